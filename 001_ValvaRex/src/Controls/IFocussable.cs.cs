@@ -1,0 +1,10 @@
+namespace ValvaRex.Controls
+{
+    /// <summary>
+    /// A control that can take input focus when asked.
+    /// </summary>
+    public interface IFocussable
+    {
+        void SetFocus();
+    }
+}

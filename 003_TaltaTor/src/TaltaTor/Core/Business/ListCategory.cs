@@ -1,0 +1,53 @@
+using System;
+using System.Data;
+using TaltaTor.Core.Business;
+using TaltaTor.Core.Data;
+
+namespace TaltaTor.Core.Business
+{
+    [BClass("CAT_LISTS")]
+    public class ListCategory : BObject
+    {
+        public const string ColUiList = "UI_LIST";
+        public const string ColUiCategory = "UI_CATEGORY";
+        public const string ColIdUsInsert = "ID_US_INSERT";
+        public const string ColDtInsert = "DT_INSERT";
+        public const string ColIdUsUpdate = "ID_US_UPDATE";
+        public const string ColDtUpdate = "DT_UPDATE";
+        public const string ColUiSync = "UI_SYNC";
+
+        public const string TableName = "CAT_LISTS";
+
+        [BField(ColUiList)]
+        public Guid UiList;
+
+        [BField(ColUiCategory)]
+        public Guid UiCategory;
+
+        [BField(ColIdUsInsert)]
+        public long IdUsInsert;
+
+        [BField(ColDtInsert)]
+        public DateTime DtInsert;
+
+        [BField(ColIdUsUpdate)]
+        public long IdUsUpdate;
+
+        [BField(ColDtUpdate)]
+        public DateTime DtUpdate;
+
+        [BField(ColUiSync)]
+        public Guid UiSync;
+
+        public override void LoadFromDb(IDataReader r)
+        {
+            this.UiList = GetBoValueGuid(r, ColUiList);
+            this.UiCategory = GetBoValueGuid(r, ColUiCategory);
+            this.IdUsInsert = GetBoValueLong(r, ColIdUsInsert);
+            this.DtInsert = GetBoValueDatetime(r, ColDtInsert);
+            this.IdUsUpdate = GetBoValueLong(r, ColIdUsUpdate);
+            this.DtUpdate = GetBoValueDatetime(r, ColDtUpdate);
+            this.UiSync = GetBoValueGuid(r, ColUiSync);
+        }
+    }
+}

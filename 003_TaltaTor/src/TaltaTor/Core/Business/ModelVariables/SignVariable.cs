@@ -1,0 +1,14 @@
+using TaltaTor.Core.Business.Queues;
+using TaltaTor.Core.Data;
+using TaltaTor.Core.Loader;
+using ValvaRex.Enums.Model.ModelVariable;
+
+namespace TaltaTor.Core.Business.ModelVariables
+{
+    /// <summary>
+    /// Adds nothing to ModelVariable; the type marks a signature field.
+    /// </summary>
+    public class SignVariable : ModelVariable
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace TaltaTor.Core.TaskSchedulerProvider
+{
+    public interface ITaskSchedulerProvider
+    {
+        TaskScheduler GetUITaskScheduler();
+    }
+}

@@ -1,0 +1,10 @@
+namespace TaltaTor.Core.WorkflowUtils
+{
+    /// <summary>
+    /// Supplies the data needed to initialize a workflow.
+    /// </summary>
+    public interface IInitializationDataManager
+    {
+        InitializationData GetInitializationData();
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaRex.Enums
+{
+    public class EnumGenerateAttribute : Attribute
+    {
+        public EnumGenerateAttribute()
+        {
+        }
+    }
+}

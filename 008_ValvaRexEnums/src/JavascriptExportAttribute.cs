@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaRex.Enums
+{
+    public class JavascriptExportAttribute : Attribute
+    {
+        public JavascriptExportAttribute()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaRex.Enums.Utils
+{
+    public class ValvaRexTrimStringAttribute : Attribute
+    {
+        public ValvaRexTrimStringAttribute()
+        {
+        }
+    }
+}

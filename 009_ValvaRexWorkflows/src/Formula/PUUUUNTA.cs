@@ -1,0 +1,9 @@
+namespace ValvaRex.Workflows.Formula
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class PUUUUNTA
+    {
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using ValvaRex.Enums.Formula;
+using ValvaRex.Enums.Model.Formula;
+using ValvaRex.Enums.Model.ModelVariable;
+using ValvaRex.Enums.Model.ModelVariable.CategoryFilter;
+using ValvaRex.Enums.Utils;
+using ValvaRex.Workflow.Contracts.Repositories;
+using ValvaRex.Workflow.DocumentModel;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
+
+namespace ValvaRex.Workflow.Describers{
+  /// <summary>
+  /// Describes a customer picker; both builders share the same entity revision repository.
+  /// </summary>
+  internal class CustomerVariableDescriber : VariableDescriber, ICustomerVariableDescriber {
+    #region Implementazione delle proprietà dell'interfaccia ICustomerVariableDescriber
+
+    private readonly GuiModeValues                  _GuiMode                   ;
+    private readonly Boolean                        _IsRecomputingEnabler      ;
+    private readonly Boolean                        _AdditionalDataVisible     ;
+    private readonly Boolean                        _DocumentsVisible          ;
+    private readonly Boolean                        _DetailsVisible            ;
+    private readonly Boolean                        _CategoriesVisible         ;
+    private readonly CategoryFilterGroup            _CategoryFilter            ;
+    private readonly FormulaDefinition              _DefaultValueFormula       ;
+    private readonly FormulaDefinition              _UserListSelectorFormula   ;
+    /// <summary>
+    /// Held only to hand to the form and agenda builders; the describer itself never queries it.
+    /// </summary>
+    private readonly IEntityRevisionRepository      _EntityRevisionRepository  ;
+    private readonly FormulaDefinition              _UserListFilterFormula     ;
+
+    public Boolean                  AdditionalDataVisible        => _AdditionalDataVisible   ;
+    public Boolean                  CategoriesVisible            => _CategoriesVisible       ;
+    public Boolean                  DetailsVisible               => _DetailsVisible          ;
+    public Boolean                  DocumentsVisible             => _DocumentsVisible        ;
+    public GuiModeValues            GuiMode                      => _GuiMode                 ;
+    public Boolean                  IsRecomputingEnabler         => _IsRecomputingEnabler    ;
+    public CategoryFilterGroup      CategoryFilter               => _CategoryFilter          ;
+    public FormulaDefinition        DefaultValueFormula          => _DefaultValueFormula     ;
+    public FormulaDefinition        AutoCompileUserListSelectorFormula  => _UserListSelectorFormula ;
+    public FormulaDefinition        AutoCompileUserListFilterFormula    => _UserListFilterFormula   ;
+    #endregion Implementazione delle proprietà dell'interfaccia ICustomerVariableDescriber
+    
+    /// <summary>
+    /// Nothing is validated; four visibility flags follow guiMode and isRecomputingEnabler, and
+    /// their argument order differs from the property order, so callers must match by position
+    /// carefully.
+    /// </summary>
+    public CustomerVariableDescriber(
+        long                                    idModelRevision,
+        long                                    idStep,
+        long                                    idVariable,
+        ModelVariable.InputTypes                inputType,
+        string                                  label,
+        string                                  name,
+        bool                                    mandatory,
+        int                                     order,
+        ModelVariable.ValueTypes                valueType,
+        ModelVariable.VisibleCondition.ConditionFormula visibleCondition, 
+        GuiModeValues                           guiMode,
+        bool                                    isRecomputingEnabler,
+        bool                                    documentsVisible,
+        bool                                    additionalDataVisible,
+        bool                                    categoriesVisible,
+        bool                                    detailsVisible,
+        CategoryFilterGroup                     categoryFilter,
+        FormulaDefinition                       defaultValueFormula,
+        FormulaDefinition                       userListSelectorFormulaForAutoCompile,
+        IEntityRevisionRepository               entityRevisionRepository,
+        FormulaDefinition                       userListFilterFormulaForAutoCompile)
+      : base(idModelRevision, idStep, idVariable, inputType, label, name, mandatory, order, valueType, visibleCondition){
+      
+      _GuiMode                    = guiMode;
+      _IsRecomputingEnabler       = isRecomputingEnabler;
+
+      _DocumentsVisible           = documentsVisible;
+      _AdditionalDataVisible      = additionalDataVisible;
+      _CategoriesVisible          = categoriesVisible;
+      _DetailsVisible             = detailsVisible;
+      _CategoryFilter             = categoryFilter;
+      _DefaultValueFormula        = defaultValueFormula;
+      _EntityRevisionRepository                 = entityRevisionRepository;
+      _UserListSelectorFormula    = userListSelectorFormulaForAutoCompile;
+      _UserListFilterFormula      = userListFilterFormulaForAutoCompile;
+
+    }
+
+    /// <summary>
+    /// Unlike most describers here, the form builder also needs the entity repository.
+    /// </summary>
+    public override DocumentModel.IItemBuilder GetItemBuilder() {
+      return new CustomerItemBuilder(this, _EntityRevisionRepository);
+    }
+
+    public override DocumentModel.IAgendaItemBuilder GetAgendaItemBuilder() {
+      return new CustomerAgendaItemBuilder(this, _EntityRevisionRepository);
+    }
+
+    /// <summary>
+    /// Seeds every customer field formulas may read as null, including the raw entity revision JSON
+    /// key, so a reference to any of them resolves to an empty value instead of a missing key. A
+    /// field added to the picker must be added here too to be readable before selection.
+    /// </summary>
+    public override ValvaRex.Enums.Formula.Model.DataContainerVariable GetEmptyDataContainerVariable() {
+      return new ValvaRex.Enums.Formula.Model.DataContainerVariable(this.Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()){
+        Values = {
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.EntityRevision_JSON        ]    = null, 
+          
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Code                       ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.FirstName                  ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Surname                    ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.BusinessName               ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ClientMainAdressStreet     ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ClientMainAdressCountry    ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.FiscalNumber               ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.BestContactName            ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Phone                      ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Mobile                     ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Email                      ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Iban                       ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Age                        ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.FirstLetterBestContactName ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Certified                  ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ErpCode                    ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Title                      ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ClientMainAdressCity       ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ClientMainAdressZipCode    ]    = null,
+               
+        }
+      };
+    }
+
+  }
+}

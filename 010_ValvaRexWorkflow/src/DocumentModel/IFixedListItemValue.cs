@@ -1,0 +1,15 @@
+using System;
+using ValvaRex.Enums.Business.WorkflowVariable;
+using ValvaRex.Workflow.DocumentModel.Extensions;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Value of a fixed-list field. It can be compared both with another item value and with the
+    /// agenda value of the same kind.
+    /// </summary>
+    internal interface IFixedListItemValue : IItemValue, IEquatable<IFixedListItemValue>, IEquatable<IFixedListAgendaItemValue>
+    {
+        string Description { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using ValvaRex.Enums.Business.WorkflowSave;
+using ValvaRex.Enums.Business.WorkflowVariable;
+using ValvaRex.Workflow.Contracts.Save;
+using ValvaRex.Workflow.DocumentModel.ItemVisitors;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Value of a PDF preview field. It holds a whole save data object, the same type that
+    /// IWorkflowSaveDataBuilder produces.
+    /// </summary>
+    internal interface IPdfPreviewItemValue : IItemValue, IEquatable<IPdfPreviewItemValue>, IEquatable<IPdfPreviewAgendaItemValue>
+    {
+        IWorkflowSaveData Value { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using ValvaRex.Enums.Business.WorkflowVariable;
+using ValvaRex.Workflow.DocumentModel.Extensions;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Value of a photo field. Only the hash is kept here, not the image itself.
+    /// </summary>
+    internal interface IPhotoItemValue : IItemValue, IEquatable<IPhotoItemValue>, IEquatable<IPhotoAgendaItemValue>
+    {
+        string Hash { get; }
+    }
+}

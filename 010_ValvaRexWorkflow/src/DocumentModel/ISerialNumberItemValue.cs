@@ -1,0 +1,14 @@
+using System;
+using ValvaRex.Enums.Business.WorkflowVariable;
+using ValvaRex.Workflow.DocumentModel.Extensions;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Value of a serial number field, held as text so that leading zeros and letters are kept.
+    /// </summary>
+    internal interface ISerialNumberItemValue : IItemValue, IEquatable<ISerialNumberItemValue>, IEquatable<ISerialNumberAgendaItemValue>
+    {
+        string Value { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using ValvaRex.Enums.Business.WorkflowVariable;
+using ValvaRex.Workflow.DocumentModel.Extensions;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Value of a signature field. Only the hash is kept here, not the drawn image.
+    /// </summary>
+    internal interface ISignatureItemValue : IItemValue, IEquatable<ISignatureItemValue>, IEquatable<ISignatureAgendaItemValue>
+    {
+        string Hash { get; }
+    }
+}

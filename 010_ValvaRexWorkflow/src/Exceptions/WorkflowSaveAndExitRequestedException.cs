@@ -1,0 +1,21 @@
+using System;
+using System.Threading.Tasks;
+using ValvaRex.Workflow.State;
+
+namespace ValvaRex.Workflow.Exceptions
+{
+    /// <summary>
+    /// Asks the caller to save and exit. It holds the function that gives the next step state.
+    /// </summary>
+    public class WorkflowSaveAndExitRequestedException : WorkflowException
+    {
+        private const string _Message = "The workflow has to be saved and exited";
+
+        private Func<Task<IStepStateBase>> Next { get; }
+
+        internal WorkflowSaveAndExitRequestedException(Func<Task<IStepStateBase>> nextFunction) : base(_Message)
+        {
+            Next = nextFunction;
+        }
+    }
+}

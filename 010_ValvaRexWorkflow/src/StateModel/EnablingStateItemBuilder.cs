@@ -1,0 +1,31 @@
+using Conditions;
+using ValvaRex.Workflow.Describers;
+
+namespace ValvaRex.Workflow.StateModel
+{
+    /// <summary>
+    /// Creates one enabling state item for a single variable, with the index given by the caller.
+    /// </summary>
+    internal class EnablingStateItemBuilder : IEnablingStateItemBuilder
+    {
+        #region Fields
+        private readonly IVariableDescriber _VariableDescriber;
+        #endregion
+
+        public EnablingStateItemBuilder(IVariableDescriber variableDescriber)
+        {
+            Condition.Requires(variableDescriber)
+                .IsNotNull();
+
+            _VariableDescriber = variableDescriber;
+        }
+
+        #region IStateItemBuilder Members
+        public IStateItem Create(int index)
+        {
+            IStateItem item = new EnablingStateItem(_VariableDescriber, index);
+            return item;
+        }
+        #endregion
+    }
+}
