@@ -1,5 +1,6 @@
 using System;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 using System.Collections.Generic;
 
 namespace ValvaRex.Enums.Formula.Model

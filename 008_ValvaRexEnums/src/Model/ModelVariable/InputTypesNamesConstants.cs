@@ -1,6 +1,5 @@
 namespace ValvaRex.Enums.Model.ModelVariable
 {
-    using enumGenerator;
     using System;
     using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using enumGenerator;
 using System;
 
 namespace ValvaRex.Enums.Model.ModelVariable

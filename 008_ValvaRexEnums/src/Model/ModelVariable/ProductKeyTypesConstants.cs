@@ -1,4 +1,3 @@
-using enumGenerator;
 
 namespace ValvaRex.Enums.Model.ModelVariable
 {

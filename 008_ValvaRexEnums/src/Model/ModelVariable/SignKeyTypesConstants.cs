@@ -1,6 +1,5 @@
 namespace ValvaRex.Enums.Model.ModelVariable
 {
-    using enumGenerator;
 
     /// <summary>
     /// Class that supports sign key types constants.

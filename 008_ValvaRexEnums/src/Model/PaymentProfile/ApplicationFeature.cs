@@ -1,4 +1,3 @@
-using enumGenerator;
 using System.ComponentModel.DataAnnotations;
 
 namespace ValvaRex.Enums.Model.PaymentProfile

@@ -1,4 +1,3 @@
-using enumGenerator;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 

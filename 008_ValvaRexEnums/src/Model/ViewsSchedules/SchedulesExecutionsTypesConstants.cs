@@ -11,7 +11,6 @@ namespace ValvaRex.Enums.Model.ViewsSchedules {
   using System.Linq;
   using System.ComponentModel.DataAnnotations;
   using System.Xml.Serialization;
-  using JavaScriptExport.Enums;
 
   [EnumGenerate]
   [JavascriptExport]

@@ -26,7 +26,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             _DocumentsVisible = false;
         }
 
-        public void MapValues(Enums.Params parameters)
+        public void MapValues(Params parameters)
         {
             Condition.Requires(parameters, nameof(parameters)).IsNotNull();
 
@@ -38,7 +38,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             {
                 // ToDictionary throws on a repeated key, and Convert.ToBoolean throws on a value
                 // it cannot parse, so one bad entry fails the whole mapping.
-                var infoVisiLists = Enums.Params.FromParametersList(parameters.InfoVisibilitySettings)
+                var infoVisiLists = Params.FromParametersList(parameters.InfoVisibilitySettings)
                                                 .ToDictionary(kvp => kvp.Key, kvp => System.Convert.ToBoolean(kvp.Value));
 
                 // A missing key keeps the current value rather than resetting it to false.

@@ -19,7 +19,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             _IsRecomputingEnabler = false;
         }
 
-        public void MapValues(Enums.Params parameters)
+        public void MapValues(Params parameters)
         {
             Condition.Requires(parameters, nameof(parameters)).IsNotNull();
 

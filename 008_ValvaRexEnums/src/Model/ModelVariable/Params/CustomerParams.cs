@@ -31,7 +31,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             _DetailsVisible = false;
         }
 
-        public void MapValues(Enums.Params parameters)
+        public void MapValues(Params parameters)
         {
             Condition.Requires(parameters, nameof(parameters)).IsNotNull();
 
@@ -43,7 +43,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             {
                 // A duplicate key or a value Convert.ToBoolean cannot read throws here, before any
                 // flag is set.
-                var infoVisiLists = Enums.Params.FromParametersList(parameters.InfoVisibilitySettings)
+                var infoVisiLists = Params.FromParametersList(parameters.InfoVisibilitySettings)
                                                 .ToDictionary(kvp => kvp.Key, kvp => System.Convert.ToBoolean(kvp.Value));
 
                 // Absent keys leave a flag as it was, so calling MapValues twice can keep values

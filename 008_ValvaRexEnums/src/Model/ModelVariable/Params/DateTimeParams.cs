@@ -22,7 +22,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             _DateTimeMode = DateTimePickerModeValues.Date;
         }
 
-        public void MapValues(Enums.Params parameters)
+        public void MapValues(Params parameters)
         {
             Condition.Requires(parameters, nameof(parameters)).IsNotNull();
 

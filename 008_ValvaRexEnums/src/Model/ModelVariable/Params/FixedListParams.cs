@@ -27,7 +27,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             _Items = new List<string>();
         }
 
-        public void MapValues(Enums.Params parameters)
+        public void MapValues(Params parameters)
         {
             Condition.Requires(parameters, nameof(parameters)).IsNotNull();
 
@@ -43,7 +43,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             {
                 // Entries are sorted by their value and only the keys are kept. With keys "A"→2
                 // and "B"→1 the result is "B", "A".
-                _Items = Enums.Params.FromParametersList(parameters.FreeList)
+                _Items = Params.FromParametersList(parameters.FreeList)
                                      .OrderBy(kvp => kvp.Value)
                                      .Select(kvp => kvp.Key)
                                      .ToList();

@@ -16,7 +16,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             _GuiMode = GuiModeValues.Editable;
         }
 
-        public void MapValues(Enums.Params parameters)
+        public void MapValues(Params parameters)
         {
             Condition.Requires(parameters, nameof(parameters)).IsNotNull();
 

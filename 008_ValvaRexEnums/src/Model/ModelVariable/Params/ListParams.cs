@@ -29,7 +29,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             _CategoriesVisible = false;
         }
 
-        public void MapValues(Enums.Params parameters)
+        public void MapValues(Params parameters)
         {
             Condition.Requires(parameters, nameof(parameters)).IsNotNull();
 
@@ -40,7 +40,7 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
             if (parameters.InfoVisibilitySettings != null)
             {
                 // A repeated key or a value that is not a boolean throws here.
-                var infoVisiLists = Enums.Params.FromParametersList(parameters.InfoVisibilitySettings)
+                var infoVisiLists = Params.FromParametersList(parameters.InfoVisibilitySettings)
                                                 .ToDictionary(kvp => kvp.Key, kvp => System.Convert.ToBoolean(kvp.Value));
 
                 // Missing keys leave the flag unchanged, so a second call can keep values from the

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using System;
-using ValvaRex.Enums.ValvaRexServices.POCO.Invoice;
 
 namespace ValvaRex.Enums.ValvaRexServices.POCO.FattureInCloud
 {
