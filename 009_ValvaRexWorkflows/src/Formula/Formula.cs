@@ -51,7 +51,7 @@ namespace ValvaRex.Workflows.Formula
             Condition.Requires(parameters, nameof(parameters)).IsNotNull();
             // Guards against running a definition meant for another event through this entry
             // point.
-            Condition.Requires(definition.MethodName, "definition.MethodName").IsEqualTo(Names.OnPdfFilenameEvent);
+            Condition.Requires(definition.MethodName, "definition.MethodName").IsEqualTo(Names.onPdfFilename);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Javascript);
 
             // No extra arguments; the script sees only the data container.
@@ -74,7 +74,7 @@ namespace ValvaRex.Workflows.Formula
 
             // Checked before the script path, so a fixed-value definition never reaches the engine
             // even if it carries script text.
-            if (definition.ValueType == ImplementationTypes.FixedValue)
+            if (definition.ValueType == ImplementationTypes.Value)
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
@@ -99,7 +99,7 @@ namespace ValvaRex.Workflows.Formula
         public OnSelectUserListItemEventResult ExecuteStepSelectUserListItemEventExpression(FormulaDefinition definition, DataContainer parameters)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            if (definition.ValueType == ImplementationTypes.FixedValue)
+            if (definition.ValueType == ImplementationTypes.Value)
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
@@ -127,7 +127,7 @@ namespace ValvaRex.Workflows.Formula
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
 
-            if (definition.ValueType == ImplementationTypes.FixedValue)
+            if (definition.ValueType == ImplementationTypes.Value)
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
@@ -151,7 +151,7 @@ namespace ValvaRex.Workflows.Formula
             Condition.Requires(definition, nameof(definition)).IsNotNull();
             // Format formulas must be custom scripts; a fixed value is rejected rather than
             // returned.
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Javascript);
 
             // This lookup throws if parameters is null, since parameters is not checked here.
@@ -172,7 +172,7 @@ namespace ValvaRex.Workflows.Formula
         public OnValidateEventResult ExecuteVariableValidateEventExpression(FormulaDefinition definition, DataContainer parameters, VariableEventArguments variableEventArguments)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Javascript);
 
             var variable = parameters.Variables.FirstOrDefault(v => v.CdName == variableEventArguments.VariableName);
@@ -193,7 +193,7 @@ namespace ValvaRex.Workflows.Formula
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
 
-            if (definition.ValueType == ImplementationTypes.FixedValue)
+            if (definition.ValueType == ImplementationTypes.Value)
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
@@ -219,7 +219,7 @@ namespace ValvaRex.Workflows.Formula
         public OnAutoCompilingFilterEventResult ExecuteAutoCompilingFilterEventExpression(FormulaDefinition definition, DataContainer parameters)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Javascript);
 
             var arguments = new FormulaArgument[]
@@ -238,7 +238,7 @@ namespace ValvaRex.Workflows.Formula
         public OnVisibleEventResult ExecuteVisibleEventExpression(FormulaDefinition definition, DataContainer parameters)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
             // No argument list is built; the table-expression executor receives only the
@@ -253,7 +253,7 @@ namespace ValvaRex.Workflows.Formula
         public OnSkipStepEventResult ExecuteSkipStepEventExpression(FormulaDefinition definition, DataContainer parameters)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
             var result = new SqlFormulaExecutor().ExecuteEventExpression<OnSkipStepEventResult, bool>(definition, parameters);
@@ -269,7 +269,7 @@ namespace ValvaRex.Workflows.Formula
         public OnStepExitEventResult ExecuteStepExitEventExpression(FormulaDefinition definition, DataContainer parameters)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
             var result = new SqlFormulaExecutor().ExecuteEventExpression<OnStepExitEventResult, bool>(definition, parameters);
@@ -279,7 +279,7 @@ namespace ValvaRex.Workflows.Formula
         public OnSummaryStepExitEventResult ExecuteSummaryStepExitEventExpression(FormulaDefinition definition, DataContainer parameters)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
             var result = new SqlFormulaExecutor().ExecuteEventExpression<OnSummaryStepExitEventResult, bool>(definition, parameters);
@@ -289,7 +289,7 @@ namespace ValvaRex.Workflows.Formula
         public OnRepeatedStepExitEventResult ExecuteRepeatedStepExitEventExpression(FormulaDefinition definition, DataContainer parameters)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
             var result = new SqlFormulaExecutor().ExecuteEventExpression<OnRepeatedStepExitEventResult, bool>(definition, parameters);
@@ -317,7 +317,7 @@ namespace ValvaRex.Workflows.Formula
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
 
-            if (definition.ValueType == ImplementationTypes.FixedValue)
+            if (definition.ValueType == ImplementationTypes.Value)
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
@@ -341,7 +341,7 @@ namespace ValvaRex.Workflows.Formula
         public OnUserListSearcherFilterEventResult ExecuteUserListSearcherFilterEventExpression(FormulaDefinition definition, DataContainer parameters)
         {
             Condition.Requires(definition, nameof(definition)).IsNotNull();
-            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Custom);
+            Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Javascript);
 
             var arguments = new FormulaArgument[]

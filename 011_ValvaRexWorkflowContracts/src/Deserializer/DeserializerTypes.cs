@@ -7,6 +7,9 @@ namespace ValvaRex.Workflow.Contracts.Deserializer
     {
         Xml,
         Json,
-        Binary
+        Binary,
+        // Model step texts (conditions, user list definitions) are stored as JSON.
+        JsonDeserializer = Json,
+        TxtDeserializer = Json
     }
 }

@@ -154,7 +154,7 @@ namespace ValvaRex.Workflows.Formula.Javascript
             {
                 // A variable whose only key is VALUE is exposed as the bare value. Otherwise it
                 // becomes an object keyed by the PascalCase key names.
-                if (v.Keys.Count == 1 && v.Keys[0].Key == KeyTypes.VALUE)
+                if (v.Keys.Count == 1 && v.Keys[0].Key == KeyTypes.Value)
                 {
                     KeyTypes key = v.Keys[0].Key;
                     // Two variables with the same CdName would make Add throw.
@@ -189,17 +189,17 @@ namespace ValvaRex.Workflows.Formula.Javascript
             String template = null;
             // Every platform value shown loads the same resource. Any other platform value leaves
             // template null, and the Replace below then throws.
-            if (this._Platform == Platform.Web)
+            if (this._Platform == Platform.Android)
             {
                 template = ResourceManager.GetResourceTextFile(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.templates.executeEvent.js");
             }
-            else if (this._Platform == Platform.Desktop)
+            else if (this._Platform == Platform.Windows)
             {
                 template = ResourceManager.GetResourceTextFile(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.templates.executeEvent.js");
             }
-            else if (this._Platform == Platform.None)
+            else if (this._Platform == Platform.iOS)
             {
                 template = ResourceManager.GetResourceTextFile(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.templates.executeEvent.js");
@@ -218,17 +218,17 @@ namespace ValvaRex.Workflows.Formula.Javascript
         {
             // load the template script.
             String template = null;
-            if (this._Platform == Platform.Web)
+            if (this._Platform == Platform.Android)
             {
                 template = ResourceManager.GetResourceTextFile(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.templates.executeBarcodeScanInMenu.js");
             }
-            else if (this._Platform == Platform.Desktop)
+            else if (this._Platform == Platform.Windows)
             {
                 template = ResourceManager.GetResourceTextFile(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.templates.executeBarcodeScanInMenu.js");
             }
-            else if (this._Platform == Platform.None)
+            else if (this._Platform == Platform.iOS)
             {
                 template = ResourceManager.GetResourceTextFile(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.templates.executeBarcodeScanInMenu.js");

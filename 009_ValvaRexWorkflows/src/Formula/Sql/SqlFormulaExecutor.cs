@@ -319,7 +319,7 @@ namespace ValvaRex.Workflows.Formula.Sql
 #pragma warning restore 618
                     // build the column name
 
-                    string colName = $"Var.{(keyType.Key == KeyTypes.VALUE ? cdName : $"{cdName}__{sKey}")}";
+                    string colName = $"Var.{(keyType.Key == KeyTypes.Value ? cdName : $"{cdName}__{sKey}")}";
 
                     _DtValues.Columns.Add(colName, colType);
                     alValues.Add(colValue);

@@ -41,7 +41,7 @@ namespace ValvaRex.Workflows.Interpreters.Javascript {
         }
         private JavascriptProgram GetProgram() {
             JavascriptProgram program = null;
-            if (_Platform == Platform.Server) {
+            if (_Platform == Platform.Windows) {
                 program = new JavascriptProgram(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.plugins.selfish.js",
 
@@ -63,7 +63,7 @@ namespace ValvaRex.Workflows.Interpreters.Javascript {
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.valvarex.model.valvarex.model.userListSearcherFilterEventResult.js"
                 );
             }
-            else if (_Platform == Platform.Mobile) {
+            else if (_Platform == Platform.Android) {
                 program = new JavascriptProgram(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.plugins.selfish.js",
 
@@ -85,7 +85,7 @@ namespace ValvaRex.Workflows.Interpreters.Javascript {
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.valvarex.model.valvarex.model.userListSearcherFilterEventResult.js"
                 );
             }
-            else if (_Platform == Platform.Browser) {
+            else if (_Platform == Platform.iOS) {
                 program = new JavascriptProgram(
                     "ValvaRex.Foundation.Interpreters.Javascript.Resources.plugins.selfish.js",
 

@@ -1,0 +1,3 @@
+valvarex.application.executeBarcodeScanInMenu(function (menu, barcode, barcodeType) {
+{implementation}
+}, menu, barcode, barcodeType);

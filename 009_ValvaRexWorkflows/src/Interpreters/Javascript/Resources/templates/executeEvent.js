@@ -1,0 +1,4 @@
+function {methodName}({arguments}) {
+{methodImplementation}
+}
+valvarex.events.execute('{methodName}', {methodName}, [{arguments}]);

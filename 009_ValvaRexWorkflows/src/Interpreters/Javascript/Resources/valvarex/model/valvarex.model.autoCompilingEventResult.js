@@ -1,0 +1,1 @@
+valvarex.model.AutoCompilingEventResult = valvarex.model.EventResult.extend({});

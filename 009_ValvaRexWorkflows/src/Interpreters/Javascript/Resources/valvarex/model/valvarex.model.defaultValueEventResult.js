@@ -1,0 +1,1 @@
+valvarex.model.DefaultValueEventResult = valvarex.model.EventResult.extend({});

@@ -1,0 +1,1 @@
+valvarex.model.FormatEventResult = valvarex.model.EventResult.extend({});

@@ -1,0 +1,1 @@
+valvarex.model.PdfFilenameEventResult = valvarex.model.EventResult.extend({});

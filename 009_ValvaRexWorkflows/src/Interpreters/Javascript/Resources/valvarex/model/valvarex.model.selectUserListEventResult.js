@@ -1,0 +1,1 @@
+valvarex.model.SelectUserListEventResult = valvarex.model.EventResult.extend({});

@@ -1,0 +1,1 @@
+valvarex.model.SelectUserListItemEventResult = valvarex.model.EventResult.extend({});

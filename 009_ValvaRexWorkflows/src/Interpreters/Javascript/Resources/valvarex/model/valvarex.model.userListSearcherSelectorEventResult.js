@@ -1,0 +1,1 @@
+valvarex.model.UserListSearcherSelectorEventResult = valvarex.model.EventResult.extend({});

@@ -1,0 +1,6 @@
+namespace ValvaRex.Workflows.Parameters
+{
+    public interface IProductParameters : IParameters
+    {
+    }
+}
