@@ -160,5 +160,10 @@ namespace Conditions
         {
             return validator.Check(predicate(validator.Value), "should pass the check.");
         }
+
+        public static ConditionValidator<T> Evaluate<T>(this ConditionValidator<T> validator, Func<T, bool> predicate, string message)
+        {
+            return validator.Check(predicate(validator.Value), message);
+        }
     }
 }

@@ -49,6 +49,26 @@ namespace ValvaRex.Enums.Model
         [XmlEnum("ListItem")]
         [ValvaRexValue(IAdditionalDataEntityTypeConstants.ListItem)]
         ListItem,
+
+        [EnumMember(Value = "IAText")]
+        [XmlEnum("IAText")]
+        [ValvaRexValue(IAdditionalDataEntityTypeConstants.IAText)]
+        IAText,
+
+        [EnumMember(Value = "IATinyText")]
+        [XmlEnum("IATinyText")]
+        [ValvaRexValue(IAdditionalDataEntityTypeConstants.IATinyText)]
+        IATinyText,
+
+        [EnumMember(Value = "IAVeryTinyText")]
+        [XmlEnum("IAVeryTinyText")]
+        [ValvaRexValue(IAdditionalDataEntityTypeConstants.IAVeryTinyText)]
+        IAVeryTinyText,
+
+        [EnumMember(Value = "IAVideo")]
+        [XmlEnum("IAVideo")]
+        [ValvaRexValue(IAdditionalDataEntityTypeConstants.IAVideo)]
+        IAVideo,
     }
 
     /// <summary>
@@ -70,5 +90,13 @@ namespace ValvaRex.Enums.Model
         public const string Product = "Product";
 
         public const string ListItem = "ListItem";
+
+        public const string IAText = "IAText";
+
+        public const string IATinyText = "IATinyText";
+
+        public const string IAVeryTinyText = "IAVeryTinyText";
+
+        public const string IAVideo = "IAVideo";
     }
 }

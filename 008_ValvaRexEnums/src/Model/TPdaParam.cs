@@ -116,6 +116,10 @@ namespace ValvaRex.Enums.Model
         [EnumMember(Value = "FROM_LOGIN_FORM")]
         [XmlEnum("FROM_LOGIN_FORM")]
         FROM_LOGIN_FORM,
+        [ValvaRexValue("PDA_COMPRESSION")]
+        [EnumMember(Value = "PDA_COMPRESSION")]
+        [XmlEnum("PDA_COMPRESSION")]
+        PDA_COMPRESSION,
 
     }
 }

@@ -6,7 +6,7 @@ namespace TaltaTor.Core
     /// <summary>
     /// Classe per gestire il bypass dei certificati ssl sulle chiamate web.
     /// </summary>
-    public class CertPolicy : ICertificatePolicy
+    public class CertPolicy
     {
         /// <summary>
         /// Accetta qualunque certificato.
@@ -22,7 +22,9 @@ namespace TaltaTor.Core
         /// </summary>
         public static void Apply()
         {
-            ServicePointManager.CertificatePolicy = new CertPolicy();
+            CertPolicy policy = new CertPolicy();
+            ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) =>
+                policy.CheckValidationResult(null, certificate, sender as WebRequest, (int)errors);
         }
 
         #pragma warning disable 1591, 649

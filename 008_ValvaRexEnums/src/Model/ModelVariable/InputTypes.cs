@@ -122,5 +122,20 @@ namespace ValvaRex.Enums.Model.ModelVariable
         [System.Xml.Serialization.XmlEnumAttribute("STEPUSERINFO")]
         [System.Runtime.Serialization.EnumMember(Value = "STEPUSERINFO")]
         UserInfo,
+
+        [Utils.ValvaRexValue("EMAIL")]
+        [System.Xml.Serialization.XmlEnumAttribute("EMAIL")]
+        [System.Runtime.Serialization.EnumMember(Value = "EMAIL")]
+        Email,
+
+        [Utils.ValvaRexValue("VIDEO_FILE")]
+        [System.Xml.Serialization.XmlEnumAttribute("VIDEO_FILE")]
+        [System.Runtime.Serialization.EnumMember(Value = "VIDEO_FILE")]
+        VideoFile,
+
+        [Utils.ValvaRexValue("MULTISELECT")]
+        [System.Xml.Serialization.XmlEnumAttribute("MULTISELECT")]
+        [System.Runtime.Serialization.EnumMember(Value = "MULTISELECT")]
+        MultiSelect,
     }
 }

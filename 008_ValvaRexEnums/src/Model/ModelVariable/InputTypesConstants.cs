@@ -36,5 +36,8 @@ namespace ValvaRex.Enums.Model.ModelVariable
         /// UserInfo has no matching display name in InputTypesNamesConstants.
         /// </summary>
         public const string UserInfo = "STEPUSERINFO";
+        public const string Email = "EMAIL";
+        public const string VideoFile = "VIDEO_FILE";
+        public const string MultiSelect = "MULTISELECT";
     }
 }

@@ -85,7 +85,7 @@ namespace TaltaTor.Core.Authentication
                 {
                     return null;
                 }
-                final = new SerializatorFactory().GetSerializator<PaymentProfileRules>(SerializatorType.JSON).Deserialize(myProfile);
+                final = new SerializatorFactory().GetSerializator<PaymentProfileRules>(SerializatorType.Json).Deserialize(myProfile);
             }
             else
             {
@@ -94,7 +94,7 @@ namespace TaltaTor.Core.Authentication
                 {
                     return null;
                 }
-                final = new SerializatorFactory().GetSerializator<PaymentProfileRules>(SerializatorType.JSON).Deserialize(defaultProfile);
+                final = new SerializatorFactory().GetSerializator<PaymentProfileRules>(SerializatorType.Json).Deserialize(defaultProfile);
 
             }
             

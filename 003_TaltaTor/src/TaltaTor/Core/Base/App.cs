@@ -1,6 +1,5 @@
 using System;
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Loader;
 using Environment = System.Environment;
 
 namespace TaltaTor.Core.Base

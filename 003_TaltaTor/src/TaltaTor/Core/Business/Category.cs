@@ -178,19 +178,19 @@ namespace TaltaTor.Core.Business
             string lSelect = " SELECT CAT.* FROM CAT_CATEGORIES CAT";
             switch (entityType)
             {
-                case IAdditionalDataEntityType.PRODUCT:
+                case IAdditionalDataEntityType.Product:
                     lSelect += " INNER JOIN CAT_PRODUCTS PRO_CAT " +
                     "  ON CAT.UI_SYNC = PRO_CAT.UI_CATEGORY" +
                     " WHERE " +
                     "  PRO_CAT.UI_PRODUCT = " + QueryFormatUtility.Q(key);
                     break;
-                case IAdditionalDataEntityType.ENTITY:
+                case IAdditionalDataEntityType.Customer:
                     lSelect += " INNER JOIN CAT_ENTITIES CUS_CAT " +
                     "  ON CAT.UI_SYNC = CUS_CAT.UI_CATEGORY" +
                     " WHERE " +
                     "  CUS_CAT.UI_ENTITY = " + QueryFormatUtility.Q(key);
                     break;
-                case IAdditionalDataEntityType.LIST:
+                case IAdditionalDataEntityType.ListItem:
                     lSelect += " INNER JOIN CAT_LISTS LIS_CAT " +
                     "  ON CAT.UI_SYNC = LIS_CAT.UI_CATEGORY" +
                     " WHERE " +

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using TaltaTor.Core.Data;
 using TaltaTor.Core.Base;
-using TaltaTor.Core.Services;
 using ValvaRex.Enums.Settings.CustomSettings;
 using TaltaTor.Core.CustomSettingsProviders;
 

@@ -166,7 +166,7 @@ namespace TaltaTor.Core.Business
         {
             // The transaction name says ChangeSet, not Instance; it is only a label, but searching
             // logs for Instance.SaveToDb will not find it.
-            App.Instance.Db.BeginTransaction(nameof(ChangeSet) + "." + nameof(SaveToDb));
+            App.Instance.Db.BeginTransaction(nameof(BObjectChangeSet) + "." + nameof(SaveToDb));
             try
             {
                 // The instance is saved first, then steps, variables and refs. Steps, Variables

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Resources;
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Utility;
 using TaltaTor.Core.Base;
 
 

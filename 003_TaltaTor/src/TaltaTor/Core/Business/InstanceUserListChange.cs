@@ -153,17 +153,17 @@ namespace TaltaTor.Core.Business
         /// The primary key is composite: instance, step, index, list and value code together. Two
         /// changes to the same entry in the same step can coexist only if they differ in PrIndex.
         /// </summary>
-        [BField("UI_INSTANCE", isPk: true)]
+        [BField("UI_INSTANCE", isKey: true)]
         public Guid UiInstance; 
 
-        [BField("ID_STEP", isPk: true)]
+        [BField("ID_STEP", isKey: true)]
         public long IdStep; 
 
         /// <summary>
         /// PrIndex is part of the key, so it is what separates repeated changes that share
         /// instance, step, list and value code.
         /// </summary>
-        [BField("PR_INDEX", isPk: true)]
+        [BField("PR_INDEX", isKey: true)]
         public int PrIndex; 
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace TaltaTor.Core.Business
         [BField("TX_ALIAS")]
         public string TxAlias; 
 
-        [BField("UI_LIST", isPk: true)]
+        [BField("UI_LIST", isKey: true)]
         public Guid UiList; 
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace TaltaTor.Core.Business
         /// This string is part of the key, so its exact text, including case and spacing, decides
         /// which entry a change belongs to.
         /// </summary>
-        [BField("CD_USER_LIST_VALUE_CODE", isPk: true)]
+        [BField("CD_USER_LIST_VALUE_CODE", isKey: true)]
         public string CdUserListValueCode; 
 
         [BField("ID_CHANGE_ACTION")]

@@ -4,8 +4,6 @@ using System.Data;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Fields;
-using TaltaTor.Core.Util;
 
 namespace TaltaTor.Core.Business
 {

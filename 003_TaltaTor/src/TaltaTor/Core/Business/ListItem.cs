@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Util;
 
 namespace TaltaTor.Core.Business
 {

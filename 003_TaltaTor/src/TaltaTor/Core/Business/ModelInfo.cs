@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using TaltaTor.Core.Data;
 using ValvaRex.Enums.Model.Instance;
+using ValvaRex.Enums.Utils;
 
 namespace TaltaTor.Core.Business
 {
@@ -149,7 +150,7 @@ namespace TaltaTor.Core.Business
                 "       INNER JOIN WFL15_REVISION_MIN_VERSION RMV ON RMV.ID_MODEL_REV = CURR_WFL02.ID_MODEL_REV" +
                 "       LEFT JOIN WFL21_MODELS_FILES MF ON M.ID_MODEL = MF.ID_MODEL" +
                 "       LEFT JOIN MODELS_GROUPS_MODELS MGM ON MGM.ID_MODEL = M.ID_MODEL WHERE" +
-                "       WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.RUN.ToString()) +
+                "       WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.Open.GetValvaRexValue()) +
                 "       AND M.DS_TITLE LIKE " + QueryFormatUtility.Q("%" + word + "%") +
                  "       AND M.ID_CENTER = " + QueryFormatUtility.Q(idCenter) +
                  "       AND MGM.ID_MODEL_GROUP IS NULL";
@@ -287,7 +288,7 @@ namespace TaltaTor.Core.Business
                 "       LEFT JOIN WFL21_MODELS_FILES MF" +
                 "                ON M.ID_MODEL = MF.ID_MODEL" +
                 " WHERE" +
-                "  WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.RUN.ToString()) + " AND WFL04.CD_INPUT_TYPE  = " + QueryFormatUtility.Q(controlType);
+                "  WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.Open.GetValvaRexValue()) + " AND WFL04.CD_INPUT_TYPE  = " + QueryFormatUtility.Q(controlType);
             // In this running branch the input type and minimum version are checked against the
             // revision that has the running instance, not against the current one. The returned
             // revision columns are still the current revision's. If that older revision has
@@ -355,7 +356,7 @@ namespace TaltaTor.Core.Business
                 "       INNER JOIN WFL15_REVISION_MIN_VERSION RMV ON RMV.ID_MODEL_REV = CURR_WFL02.ID_MODEL_REV" +
                 "       INNER JOIN MODELS_GROUPS_MODELS MGM ON MGM.ID_MODEL = M.ID_MODEL"+
                 "       LEFT JOIN WFL21_MODELS_FILES MF ON M.ID_MODEL = MF.ID_MODEL WHERE" +
-                "       WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.RUN.ToString()) +
+                "       WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.Open.GetValvaRexValue()) +
                 "       AND M.ID_CENTER = " + QueryFormatUtility.Q(idCenter) +
                 "       AND MGM.ID_MODEL_GROUP = " + QueryFormatUtility.Q(idGroup);
             // The running branch for a group also requires the group link, so running templates

@@ -1,5 +1,4 @@
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Workflows;
 using System;
 using System.Collections.Generic;
 using System.Data;

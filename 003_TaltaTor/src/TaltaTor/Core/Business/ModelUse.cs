@@ -1,5 +1,4 @@
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Workflows;
 
 namespace TaltaTor.Core.Business
 {

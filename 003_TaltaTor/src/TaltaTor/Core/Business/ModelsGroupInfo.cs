@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using TaltaTor.Core.Business;
 using TaltaTor.Core.Data;
 using ValvaRex.Enums.Model.Instance;
+using ValvaRex.Enums.Utils;
 
 namespace TaltaTor.Core.Business
 {
@@ -87,7 +88,7 @@ namespace TaltaTor.Core.Business
                                     INNER JOIN WFL11_INSTANCES WFL11 ON WFL11.ID_MODEL_REV = WFL02.ID_MODEL_REV
                                 WHERE
                                     ARC18.ID_CENTER = " + QueryFormatUtility.Q(idCenter) + @"
-                                    AND WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.Started.ToString());
+                                    AND WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.Open.GetValvaRexValue());
 
             // Users with the EXT role code do not get the whitelist branch, so they see only
             // groups reached through the other branches.

@@ -5,9 +5,9 @@ using TaltaTor.Core.Data;
 namespace TaltaTor.Core.Business
 {
     /// <summary>
-    /// The class represents the TYPE_ROLES table.
+    /// The class represents the TYPE_FIELDS_USERS_LISTS table.
     /// </summary>
-    [BClass("TYPE_ROLES")]
+    [BClass(TableName)]
     public class TypeFieldUserList : BObject
     {
 
@@ -22,10 +22,6 @@ namespace TaltaTor.Core.Business
         public const string ColDtUpdate = "DT_UPDATE";
         public const string ColUiSync = "UI_SYNC";
 
-        /// <summary>
-        /// TableName differs from the name given to BClass above, so the two are not
-        /// interchangeable.
-        /// </summary>
         public const string TableName = "TYPE_FIELDS_USERS_LISTS";
 
         [BField(ColIdFieldType)]

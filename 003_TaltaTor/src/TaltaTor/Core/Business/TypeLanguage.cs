@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using TaltaTor.Core.Data;
 using TaltaTor.Core.Base;
-using TaltaTor.Core.SessionLib;
 
 
 namespace TaltaTor.Core.Business

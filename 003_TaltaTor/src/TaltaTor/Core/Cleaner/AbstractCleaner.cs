@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using TaltaTor.Core.Data.InstanceData;
 using TaltaTor.Core.Data;
 using ValvaRex.Enums.Settings.CustomSettings;
 using System.Linq;
@@ -323,7 +322,7 @@ namespace TaltaTor.Core.Cleaner
             {
                 string filter = string.Empty;
                 string filter2 = string.Empty;
-                AdvancedDataDownloadSettings settings = this._SettingsProvider.GetSettingOrDefault<AdvancedDataDownloadSettings>(CustomSettingsTypes.AdvancedDataDownload, idCenter);
+                AdvancedDataDownloadSettings settings = this._SettingsProvider.GetSettingOrDefault<AdvancedDataDownloadSettings>(CustomSettingsTypes.AdvancedDataDownloadSettings, idCenter);
                 if (sqlEventsRangeFilter != string.Empty)
                     filter += " OR ";
                 // Selects events of this center lying wholly outside the window from today minus
@@ -374,7 +373,7 @@ namespace TaltaTor.Core.Cleaner
             App.Instance.AuthenticatedUser.Centers.Select((c) => c.IdCenter).ToList().ForEach((long idCenter) =>
             {
                 string filter = string.Empty;
-                AdvancedDataDownloadSettings settings = this._SettingsProvider.GetSettingOrDefault<AdvancedDataDownloadSettings>(CustomSettingsTypes.AdvancedDataDownload, idCenter);
+                AdvancedDataDownloadSettings settings = this._SettingsProvider.GetSettingOrDefault<AdvancedDataDownloadSettings>(CustomSettingsTypes.AdvancedDataDownloadSettings, idCenter);
                 if (sqlValidityHoursFilter != string.Empty)
                     filter += " OR ";
                 filter += " (" +

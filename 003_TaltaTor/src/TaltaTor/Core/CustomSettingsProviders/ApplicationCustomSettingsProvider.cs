@@ -11,6 +11,7 @@ using TaltaTor.Core.Base;
 using TaltaTor.Core.Logging;
 using ValvaRex.Workflows.Serializators;
 using ValvaRex.Enums.Settings.CustomSettings;
+using CustomSettingValues = ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
 using ValvaRex.Enums.Utils;
 
 namespace TaltaTor.Core.CustomSettingsProviders
@@ -26,13 +27,13 @@ namespace TaltaTor.Core.CustomSettingsProviders
 			get
 			{
 				string centerSettings =
-					this.GetValue(CustomSettingsTypes.GPS.GetValvaRexValue(),
+					this.GetValue(CustomSettingsTypes.PdaGpsMode.GetValvaRexValue(),
 						App.Instance.AuthenticatedUser.CurrentCenter.IdCenter);
 				// An empty value, or one enclosed in angle brackets such as "<x>", counts as not
 				// set for this center.
 				if (String.IsNullOrEmpty(centerSettings) || (centerSettings.StartsWith("<") && centerSettings.EndsWith(">"))) //not set, getting default
 				{
-					return this.GetSettingOrDefault<GPSSettings>(CustomSettingsTypes.GPS);
+					return this.GetSettingOrDefault<GPSSettings>(CustomSettingsTypes.PdaGpsMode);
 				}
 
 				GPSSettings retVal = new GPSSettings();
@@ -64,7 +65,7 @@ namespace TaltaTor.Core.CustomSettingsProviders
 		{
 			get
 			{
-				return this.GetSettingOrDefault<DocumentsVisibility>(CustomSettingsTypes.DocumentsVisibility);
+				return this.GetSettingOrDefault<DocumentsVisibility>(CustomSettingsTypes.UserCenterDocumentsVisibility);
 			}
 		}
 
@@ -73,23 +74,23 @@ namespace TaltaTor.Core.CustomSettingsProviders
 		/// </summary>
 		public SyncSettings SyncSettings
 		{
-			get { return this.GetSettingOrDefault<SyncSettings>(CustomSettingsTypes.Synchro); }
+			get { return this.GetSettingOrDefault<SyncSettings>(CustomSettingsTypes.PdaSyncSettings); }
 		}
 		public DeviceMenuSettings DeviceMenuSettings
 		{
-			get { return this.GetSettingOrDefault<DeviceMenuSettings>(CustomSettingsTypes.DeviceMenu); }
+			get { return this.GetSettingOrDefault<DeviceMenuSettings>(CustomSettingsTypes.DeviceMenuSettings); }
 		}
 		public DeviceAgendaSettings DeviceAgendaSettings
 		{
-			get { return this.GetSettingOrDefault<DeviceAgendaSettings>(CustomSettingsTypes.DeviceAgenda); }
+			get { return this.GetSettingOrDefault<DeviceAgendaSettings>(CustomSettingsTypes.DeviceAgendaSettings); }
 		}
 		public DeviceInstancesSettings DeviceInstancesSettings
 		{
-			get { return this.GetSettingOrDefault<DeviceInstancesSettings>(CustomSettingsTypes.DeviceInstances); }
+			get { return this.GetSettingOrDefault<DeviceInstancesSettings>(CustomSettingsTypes.DeviceInstancesSettings); }
 		}
 		public AdvancedDataDownloadSettings AdvancedDataDownloadSettings
 		{
-			get { return this.GetSettingOrDefault<AdvancedDataDownloadSettings>(CustomSettingsTypes.AdvancedDataDownload); }
+			get { return this.GetSettingOrDefault<AdvancedDataDownloadSettings>(CustomSettingsTypes.AdvancedDataDownloadSettings); }
 		}
 	}
 }

@@ -2,12 +2,10 @@ using System;
 using ValvaRex.Workflows.Serializators;
 using ValvaRex.Enums.Settings.CustomSettings;
 using ValvaRex.Enums.Utils;
-using TaltaTor.Core.Foundation;
 using System.Xml.Linq;
 using System.Linq;
 using TaltaTor.Core.Logging;
 using TaltaTor.Core.Base;
-using TaltaTor.Core.Ui;
 using TaltaTor.Core.Data;
 using System.Collections.Generic;
 

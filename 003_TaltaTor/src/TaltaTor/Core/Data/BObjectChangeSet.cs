@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection.Emit;
 using Conditions;
-using ValvaRex.Product.Orm;
 using TaltaTor.Core.Base;
 
 namespace TaltaTor.Core.Data

@@ -124,6 +124,11 @@ namespace TaltaTor.Core.Data
         /// </summary>
         T QueryValue<T>(string sql, T replacement);
 
+        /// <summary>
+        /// The same with default(T) as the replacement.
+        /// </summary>
+        T QueryValue<T>(string sql);
+
         void RollbackTransaction();
 
         /// <summary>

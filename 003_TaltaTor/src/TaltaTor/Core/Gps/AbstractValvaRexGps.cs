@@ -1,9 +1,10 @@
 using TaltaTor.Core.CustomSettingsProviders;
 using System;
+using Conditions;
 using System.Linq;
 using System.Threading.Tasks;
 using ValvaRex.Enums.Settings.CustomSettings;
-using static ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
+using ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
 
 namespace TaltaTor.Core.Gps
 {
@@ -87,8 +88,8 @@ namespace TaltaTor.Core.Gps
             {
                 // Cached fixes are reused only in SERVER_POSITION and DEVICE_GPS modes; in any
                 // other mode the cache is always cleared and a new fix is awaited.
-                if (_settingsProvider.GpsSettings.GpsMode == PdaGpsMode.SERVER_POSITION
-               || _settingsProvider.GpsSettings.GpsMode == PdaGpsMode.DEVICE_GPS)
+                if (_settingsProvider.GpsSettings.GpsMode == PdaGpsMode.CenterMode
+               || _settingsProvider.GpsSettings.GpsMode == PdaGpsMode.ControllMode)
                 {
                     if (this.PositionStillValid)
                     {

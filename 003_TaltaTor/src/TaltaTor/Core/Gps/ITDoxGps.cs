@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using ValvaRex.Enums.Settings.CustomSettings;
+using CustomSettingValues = ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
 
 namespace TaltaTor.Core.Gps
 {

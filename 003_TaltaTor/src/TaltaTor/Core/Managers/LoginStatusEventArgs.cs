@@ -1,27 +1,7 @@
 using AutoMapper;
-using CAFNotification;
-using CAFNotification.Interfaces;
-using SelvadexMP.Services.Transports.Requests;
-using SelvadexMP.Services.Transports.Responses;
 using Newtonsoft.Json.Linq;
-using TaltaTor.Core.Infrastructure;
-using TaltaTor.Core.Services;
-using TaltaTor.SharedLib.Managers;
-using TaltaTor.SharedLib.Model;
 using System;
-using ValvaRex.Data.CenterDB;
-using ValvaRex.Data.CenterDB.Dao;
-using ValvaRex.Data.Common;
-using ValvaRex.Data.Common.Dao;
-using ValvaRex.Data.Common.Infrastructure.Services;
-using ValvaRex.Data.Common.Infrastructure.UnitsOfWork;
-using ValvaRex.Data.Common.Services;
-using ValvaRex.Data.Common.Services.UnitOfWork;
-using ValvaRex.Enums.Account;
 using ValvaRex.Enums.Services.DeepLink;
-using ValvaRex.Product.Foundation.Exceptions;
-using ValvaRex.Product.Logging.Tpl;
-using ValvaRex.Services.Contracts.DTO;
 
 namespace TaltaTor.Core.Managers
 {

@@ -44,11 +44,11 @@ namespace TaltaTor.Core.Managers
        // A blank or whitespace barcode selects the table build without barcode filtering.
        if (String.IsNullOrWhiteSpace(barcode))
        {
-         ProductsInfo.CreateTempTable(_Db, filterCategory, filterWord, idCenter, UiInstance);
+         ProductsInfo.CreateTempTable(_Db, filterCategory, filterWord, idCenter, UiInstance, null);
        }
        else
        {
-         ProductsInfo.CreateTempTable(_Db, filterCategory, barcode, filterWord, idCenter, UiInstance);
+         ProductsInfo.CreateTempTable(_Db, filterCategory, barcode, filterWord, idCenter, UiInstance, null);
        }
 
        while (loadMoreProducts)

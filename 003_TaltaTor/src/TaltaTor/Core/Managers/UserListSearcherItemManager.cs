@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using ValvaRex.Enums.Model.ModelVariable;
 using TaltaTor.Core.Business;
+using UserListSearcherItem = TaltaTor.Core.SQLNet.UserListSearcherItem;
 
 namespace TaltaTor.Core.Managers
 {

@@ -7,22 +7,22 @@ namespace TaltaTor.Core.Mapper
 {
     public class InputTypesToIAdditionalDataEntityType : Profile
     {
-        protected override void Configure()
+        public InputTypesToIAdditionalDataEntityType()
         {
             // Any input type not listed throws, so adding a new InputTypes value needs a case here
             // or mapping it will fail.
-            CreateMap<InputTypes, IAdditionalDataEntityType>().ConvertUsing(delegate (InputTypes inputType)
+            CreateMap<InputTypes, IAdditionalDataEntityType>().ConvertUsing(delegate (InputTypes inputType, IAdditionalDataEntityType destination)
             {
                 switch (inputType)
                 {
-                    case InputTypes.text:
+                    case InputTypes.Text:
                         return IAdditionalDataEntityType.IATinyText;
                     // Dates map to IAText, which is not the tiny type used for text and email.
-                    case InputTypes.date: return IAdditionalDataEntityType.IAText;
-                    case InputTypes.email: return IAdditionalDataEntityType.IATinyText;
-                    case InputTypes.video_file: return IAdditionalDataEntityType.IAVideo;
-                    case InputTypes.select:
-                    case InputTypes.multiselect:
+                    case InputTypes.DateTime: return IAdditionalDataEntityType.IAText;
+                    case InputTypes.Email: return IAdditionalDataEntityType.IATinyText;
+                    case InputTypes.VideoFile: return IAdditionalDataEntityType.IAVideo;
+                    case InputTypes.DropDownList:
+                    case InputTypes.MultiSelect:
                         return IAdditionalDataEntityType.IAVeryTinyText;
                     default:
                         {

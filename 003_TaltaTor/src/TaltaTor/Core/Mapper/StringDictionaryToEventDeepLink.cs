@@ -7,9 +7,9 @@ namespace TaltaTor.Core.Mapper
 {
     public class StringDictionaryToEventDeepLink : Profile
     {
-        protected override void Configure()
+        public StringDictionaryToEventDeepLink()
         {
-            CreateMap<Dictionary<String,String>, EventDeepLink>().ConvertUsing(delegate (Dictionary<String, String> dict) {
+            CreateMap<Dictionary<String,String>, EventDeepLink>().ConvertUsing(delegate (Dictionary<String, String> dict, EventDeepLink destination) {
 
                 // Exactly two entries are accepted, and both keys are case-sensitive; any extra
                 // key makes the whole link be rejected.

@@ -1,27 +1,26 @@
 using System;
 using System.Linq;
 using AutoMapper;
-using ValvaRex.Product.Logging.Tpl;
 
 namespace TaltaTor.Core.Mapper
 {
     public class ValvaRexMapper : IMapper
     {
+        private readonly AutoMapper.IMapper _Mapper;
+
         public ValvaRexMapper()
         {
-            // Initialize sets static global configuration; creating another instance replaces it
-            // for every user.
-            AutoMapper.Mapper.Initialize(cfg =>
+            _Mapper = new MapperConfiguration(cfg =>
             {
                 cfg.AddProfile<InputTypesToIAdditionalDataEntityType>();
                 cfg.AddProfile<StringDictionaryToEventDeepLink>();
-            });
+            }).CreateMapper();
         }
         public TDest Map<TSource, TDest>(TSource source)
         {
             try
             {
-                var destination = AutoMapper.Mapper.Map<TSource, TDest>(source);
+                var destination = _Mapper.Map<TSource, TDest>(source);
                 return destination;
             }
             catch (Exception e)

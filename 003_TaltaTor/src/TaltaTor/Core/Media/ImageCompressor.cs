@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Android.Graphics;
 using TaltaTor.Core.Media;
-using ValvaRex.Product.Logging.Tpl;
 using Conditions;
 
 namespace TaltaTor.Core.Media

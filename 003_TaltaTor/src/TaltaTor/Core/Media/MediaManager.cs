@@ -4,7 +4,6 @@ using Conditions;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using TaltaTor.Core.Media;
-using ValvaRex.Product.Logging.Tpl;
 
 namespace TaltaTor.Core.Media
 {

@@ -120,7 +120,7 @@ namespace TaltaTor.Core.ProfileManagement
 						}
 					}
 					break;
-				case ComponentType.SN:
+				case ComponentType.Barcode:
 					if (r.Enabled == false)
 					{
 						if (listOfModelVariable.Where(mv => mv.CdInputType == "SN").Count() > 0)
@@ -138,7 +138,7 @@ namespace TaltaTor.Core.ProfileManagement
 						}
 					}
 					break;
-				case ComponentType.DropDown:
+				case ComponentType.DynamicList:
 					if (r.Enabled == false)
 					{
 						// Dropdowns and radio buttons count as this component only when they have
@@ -168,7 +168,7 @@ namespace TaltaTor.Core.ProfileManagement
 						}
 					}
 					break;
-				case ComponentType.CategoryList:
+				case ComponentType.Category:
 					if (r.Enabled == false)
 					{
 						if (listOfModelVariable.Where(mv => mv.CdInputType == "CATEGORY_LIST").Count() > 0
@@ -178,7 +178,7 @@ namespace TaltaTor.Core.ProfileManagement
 						}
 					}
 					break;
-				case ComponentType.StringText:
+				case ComponentType.Printer:
 					if (r.Enabled == false)
 					{
 						// A text field counts only when its parameters deserialize and allow
@@ -198,7 +198,7 @@ namespace TaltaTor.Core.ProfileManagement
 								Params parameters;
 
 								SerializatorFactory sf = new SerializatorFactory();
-								serializator = sf.GetSerializator<Params>(SerializatorType.LinkOS_2_0_to_ValvaRex_1_0);
+								serializator = sf.GetSerializator<Params>(SerializatorType.Json);
 								parameters = serializator.Deserialize(mv.TxParams);
 
 								StringTextParams stp = null;
@@ -218,7 +218,7 @@ namespace TaltaTor.Core.ProfileManagement
 						}
 					}
 					break;
-				case ComponentType.RepeaterItem:
+				case ComponentType.Repeater:
 					// A disabled rule fails as soon as a repeater step exists, even if that step
 					// holds no repeater items.
 					if (r.Enabled == false && listOfModelStep.Where(ms => ms.CdStepType == "REPEATER").Count() > 0)

@@ -3,7 +3,6 @@ using SQLite.Net;
 using SQLite.Net.Attributes;
 using System.Collections.Generic;
 using TaltaTor.Core.Data;
-using Android.Database;
 using System.Linq;
 using TaltaTor.Core.Logging;
  

@@ -13,22 +13,14 @@ using System.IO;
 using System.Diagnostics;
 using TaltaTor.Core.Base.Exceptions;
 using System.Data;
-using TaltaTor.Core.Entities;
 using System.Reflection;
 using TaltaTor.Core.Business;
-using TaltaTor.Core.Extensions;
-using ValvaRex.Product.Foundation.Common.Model;
-using ValvaRex.Product.Foundation.Common.Utils;
 using Newtonsoft.Json;
-using TaltaTor.Core.LogReports;
-using Foundation.Common.Utils;
-using Foundation.Common.Consts;
 using TaltaTor.Core.Connection;
+using TaltaTor.Core.Logging;
 using ValvaRex.Workflows.Parameters.ParamList;
 using ValvaRex.Enums.Model;
-using ValvaRex.Product.Enums.Model;
 using Param = TaltaTor.Core.WS.Param;
-using Foundation.Common.Extensions;
 
 namespace TaltaTor.Core.Sync
 {
@@ -395,24 +387,24 @@ namespace TaltaTor.Core.Sync
 
                 ParamList reqParams = new ParamList();
 
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.currentTime}]");
-                reqParams.Add(TPdaParam.currentTime.ToString(), "yyyy-MM-dd HH:mm:sszzzzzz");
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.currentTimeFormatted}]");
-                reqParams.Add(TPdaParam.currentTimeFormatted.ToString(), DateTime.Now.ToString("yyyy-MM-dd HH:mm:sszzzzzz"));
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.currentTimezone}]");
-                reqParams.Add(TPdaParam.currentTimezone.ToString(), App.Instance.Device.GetLocalTimeZoneInfoId());
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.deviceId}]");
-                reqParams.Add(TPdaParam.deviceId.ToString(), App.Instance.Device.GetDeviceId());
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.dbEncryption}]");
-                reqParams.Add(TPdaParam.dbEncryption.ToString(), App.Instance.Db.SupportsEncryption.ToString().ToUpper());
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.swVersionDate}]");
-                reqParams.Add(TPdaParam.swVersionDate.ToString(), File.GetLastWriteTime(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).ToString("yyyy-MM-dd HH:mm:sszzzzzz"));
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.store}]");
-                reqParams.Add(TPdaParam.store.ToString(), App.Instance.StoreConfig.Store.ToString());
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.appVersion}]");
-                reqParams.Add(TPdaParam.appVersion.ToString(), App.Instance.StoreConfig.AppVersion.ToString());
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.syncViaToken}]");
-                reqParams.Add(TPdaParam.syncViaToken.ToString(), fromLoginForm ? "1" : "0");
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.DATE_TIME_FORMAT}]");
+                reqParams.Add(TPdaParam.DATE_TIME_FORMAT.ToString(), "yyyy-MM-dd HH:mm:sszzzzzz");
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_TIME}]");
+                reqParams.Add(TPdaParam.PDA_TIME.ToString(), DateTime.Now.ToString("yyyy-MM-dd HH:mm:sszzzzzz"));
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_TIME_ZONE}]");
+                reqParams.Add(TPdaParam.PDA_TIME_ZONE.ToString(), App.Instance.Device.GetLocalTimeZoneInfoId());
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_DEVICE_ID}]");
+                reqParams.Add(TPdaParam.PDA_DEVICE_ID.ToString(), App.Instance.Device.GetDeviceId());
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_DB_ENCRYPT}]");
+                reqParams.Add(TPdaParam.PDA_DB_ENCRYPT.ToString(), App.Instance.Db.SupportsEncryption.ToString().ToUpper());
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_EXE_DATETIME}]");
+                reqParams.Add(TPdaParam.PDA_EXE_DATETIME.ToString(), System.IO.File.GetLastWriteTime(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).ToString("yyyy-MM-dd HH:mm:sszzzzzz"));
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_STORE}]");
+                reqParams.Add(TPdaParam.PDA_STORE.ToString(), App.Instance.StoreConfig.Store.ToString());
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_APP_VERSION}]");
+                reqParams.Add(TPdaParam.PDA_APP_VERSION.ToString(), App.Instance.StoreConfig.AppVersion.ToString());
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.FROM_LOGIN_FORM}]");
+                reqParams.Add(TPdaParam.FROM_LOGIN_FORM.ToString(), fromLoginForm ? "1" : "0");
 
                 if (App.Instance.DatabaseSettings.Store != App.Instance.StoreConfig.Store.ToString()) //force sync via authentication in case new login is with a different company
                 {
@@ -444,29 +436,29 @@ namespace TaltaTor.Core.Sync
                     }
                 }
 
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.syncVersion}]");
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_SYNC_VERSION}]");
                 if (!String.IsNullOrEmpty(syncVersion))
-                    reqParams.Add(TPdaParam.syncVersion.ToString(), syncVersion);
+                    reqParams.Add(TPdaParam.PDA_SYNC_VERSION.ToString(), syncVersion);
                 else
-                    reqParams.Add(TPdaParam.syncVersion.ToString(), App.Instance.StoreConfig.SyncVersion.ToString());
+                    reqParams.Add(TPdaParam.PDA_SYNC_VERSION.ToString(), App.Instance.StoreConfig.SyncVersion.ToString());
 
                 if (App.Instance.DatabaseSettings != null)
                 {
-                    App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.lastFullSync}]");
-                    reqParams.Add(TPdaParam.lastFullSync.ToString(), App.Instance.DatabaseSettings.LastFullSync.ToString("yyyy-MM-dd HH:mm:ss"));
-                    App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.lastDiffSync}]");
-                    reqParams.Add(TPdaParam.lastDiffSync.ToString(), App.Instance.DatabaseSettings.LastSync.ToString("yyyy-MM-dd HH:mm:ss"));
+                    App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_LAST_FULL_SYNC}]");
+                    reqParams.Add(TPdaParam.PDA_LAST_FULL_SYNC.ToString(), App.Instance.DatabaseSettings.LastFullSync.ToString("yyyy-MM-dd HH:mm:ss"));
+                    App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_LAST_SYNC}]");
+                    reqParams.Add(TPdaParam.PDA_LAST_SYNC.ToString(), App.Instance.DatabaseSettings.LastSync.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.dbSize}]");
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_DATABASE_SIZE}]");
                 if (isFullSync)
-                    reqParams.Add(TPdaParam.dbSize.ToString(), "0");
+                    reqParams.Add(TPdaParam.PDA_DATABASE_SIZE.ToString(), "0");
                 else
-                    reqParams.Add(TPdaParam.dbSize.ToString(), App.Instance.Db.DatabaseFileSize.ToString());
+                    reqParams.Add(TPdaParam.PDA_DATABASE_SIZE.ToString(), App.Instance.Db.DatabaseFileSize.ToString());
 
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.compression}]");
-                reqParams.Add(TPdaParam.compression.ToString(), "1"); // ZIP on WS
-                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.imsi}]");
-                reqParams.Add(TPdaParam.imsi.ToString(), App.Instance.DatabaseSettings.IMSI);
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_COMPRESSION}]");
+                reqParams.Add(TPdaParam.PDA_COMPRESSION.ToString(), "1"); // ZIP on WS
+                App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.IMSI}]");
+                reqParams.Add(TPdaParam.IMSI.ToString(), App.Instance.DatabaseSettings.IMSI);
 
                 try
                 {
@@ -482,10 +474,10 @@ namespace TaltaTor.Core.Sync
                     App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: Connection end");
                     App.Instance.Logger.Write("Synchronize: ConnectionManager.Connect end", LogType.Sync, LogLevel.Info);
 
-                    App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.connName}]");
-                    reqParams.Add(TPdaParam.connName.ToString(), App.Instance.ConnectionManager.CurrentConnection.Name);
-                    App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.connDescription}]");
-                    reqParams.Add(TPdaParam.connDescription.ToString(), App.Instance.ConnectionManager.GetIpAddress());
+                    App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_CONNECTION}]");
+                    reqParams.Add(TPdaParam.PDA_CONNECTION.ToString(), App.Instance.ConnectionManager.CurrentConnection.Name);
+                    App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [Add parameter: {TPdaParam.PDA_ADDRESS}]");
+                    reqParams.Add(TPdaParam.PDA_ADDRESS.ToString(), App.Instance.ConnectionManager.GetIpAddress());
 
                     App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: [reqParams: {reqParams}]");
 
@@ -561,7 +553,7 @@ namespace TaltaTor.Core.Sync
                 {
                     App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: WriteReceivedDataFullBinary begin");
                     App.Instance.Logger.Write("Synchronize: WriteReceivedDataFullBinary begin", LogType.Sync, LogLevel.Info);
-                    WriteReceivedDataFullBinary(stat, sd, @params[TPdaParam.forceBinary.ToString()]);
+                    WriteReceivedDataFullBinary(stat, sd, @params[TPdaParam.BINARY_FULL_SYNC_DOWNLOAD_ID.ToString()]);
                     App.Instance.SerilogLogger.Advanced($"AdvancedLogSynchronizer: WriteReceivedDataFullBinary end");
                     App.Instance.Logger.Write("Synchronize: WriteReceivedDataFullBinary end", LogType.Sync, LogLevel.Info);
                 }
@@ -585,8 +577,8 @@ namespace TaltaTor.Core.Sync
                 if (isFullSync)
                 {
                     App.Instance.DatabaseSettings.LastFullSync = sd.LastSync;
-                    App.Instance.DatabaseSettings.SyncVersion = @params[TPdaParam.syncVersion.ToString()];
-                    App.Instance.DatabaseSettings.Store = @params[TPdaParam.store.ToString()]; // set store value from webservice
+                    App.Instance.DatabaseSettings.SyncVersion = @params[TPdaParam.PDA_SYNC_VERSION.ToString()];
+                    App.Instance.DatabaseSettings.Store = @params[TPdaParam.PDA_STORE.ToString()]; // set store value from webservice
                 }
                 App.Instance.DatabaseSettings.LastSync = sd.LastSync;
                 App.Instance.DatabaseSettings.LastSyncLocalTime = DateTime.Now;
@@ -793,8 +785,8 @@ namespace TaltaTor.Core.Sync
 
             string tempFile = System.IO.Path.Combine(outDir, "temp_db");
 
-            if (File.Exists(tempFile))
-                File.Delete(tempFile);
+            if (System.IO.File.Exists(tempFile))
+                System.IO.File.Delete(tempFile);
 
             HttpWebResponse resp = null;
             Stream strm = null;
@@ -899,8 +891,8 @@ namespace TaltaTor.Core.Sync
             }
 
             // move new db
-            File.Copy(tempFile, App.Instance.Db.DatabaseFilePath);
-            File.Delete(tempFile);
+            System.IO.File.Copy(tempFile, App.Instance.Db.DatabaseFilePath);
+            System.IO.File.Delete(tempFile);
 
             // reconnecting
             App.Instance.Db.Connect();

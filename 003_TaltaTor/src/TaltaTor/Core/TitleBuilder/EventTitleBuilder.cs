@@ -53,7 +53,7 @@ namespace TaltaTor.Core.TitleBuilder
 
                 switch (varObject.CdInputType)
                 {
-                    case ModelInputType.CUSTOMER:
+                    case ValvaRex.Enums.Model.ModelVariable.InputTypesConstants.Customer:
                         EntityRevision entityRevision = null;
                         var entityObject = g.Where(row => row.CdVarKey.Equals("ENTITY")).FirstOrDefault();
                         if (entityObject != null)
@@ -65,7 +65,7 @@ namespace TaltaTor.Core.TitleBuilder
 
                         ret.Add(varObject.CdName, GetCustomerContext(entityRevision));
                         break;
-                    case ModelInputType.PRODUCT:
+                    case ValvaRex.Enums.Model.ModelVariable.InputTypesConstants.Product:
                         ProductRevision productRevision = null;
                         var productObject = g.Where(row => row.CdVarKey.Equals("PRODUCT")).FirstOrDefault();
                         if (productObject != null)
@@ -78,7 +78,7 @@ namespace TaltaTor.Core.TitleBuilder
                         // int.Parse throws if the MODE parameter is missing or is not numeric.
                         var mode = int.Parse(varObject.ModelVar.Parameters["MODE"]);
 
-                        if (mode == (int)InputProductType.BARCODE || mode == (int)InputProductType.BARCODE_DESCRIPTION)
+                        if (mode == (int)ValvaRex.Enums.Model.ProductModes.OnlyFromInput || mode == (int)ValvaRex.Enums.Model.ProductModes.Both)
                         {
                             // In barcode modes the raw row values overlay the product context. Any
                             // missing key is set to null.

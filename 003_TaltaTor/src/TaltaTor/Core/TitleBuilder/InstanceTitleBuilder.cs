@@ -51,7 +51,7 @@ namespace TaltaTor.Core.TitleBuilder
                 // the event object itself.
                 switch (varObject.ModelVar.CdInputType)
                 {
-                    case ModelInputType.CUSTOMER:
+                    case ValvaRex.Enums.Model.ModelVariable.InputTypesConstants.Customer:
                         EntityRevision entityRevision = null;
                         // The exact ENTITY_REVISION key is used here, so the title shows the
                         // customer as it was when recorded.
@@ -63,7 +63,7 @@ namespace TaltaTor.Core.TitleBuilder
 
                         ret.Add(varObject.CdName, GetCustomerContext(entityRevision));
                         break;
-                    case ModelInputType.PRODUCT:
+                    case ValvaRex.Enums.Model.ModelVariable.InputTypesConstants.Product:
                         ProductRevision productRevision = null;
                         var productObject = g.Where(row => row.CdVarKey.Equals("PRODUCT_REVISION")).FirstOrDefault();
                         if (productObject != null)
@@ -75,7 +75,7 @@ namespace TaltaTor.Core.TitleBuilder
                         // This fails in the same way if MODE is missing or is not numeric.
                         var mode = int.Parse(varObject.ModelVar.Parameters["MODE"]);
 
-                        if (mode == (int)InputProductType.BARCODE || mode == (int)InputProductType.BARCODE_DESCRIPTION)
+                        if (mode == (int)ValvaRex.Enums.Model.ProductModes.OnlyFromInput || mode == (int)ValvaRex.Enums.Model.ProductModes.Both)
                         {
                             tmpDict["Barcode"] = g.Where(row => row.CdVarKey.Equals("BARCODE")).FirstOrDefault()?.Value;
                             tmpDict["Description"] = g.Where(row => row.CdVarKey.Equals("DESCRIPTION")).FirstOrDefault()?.Value;

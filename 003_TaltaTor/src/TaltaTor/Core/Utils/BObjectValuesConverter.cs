@@ -11,7 +11,6 @@ using System;
 
 using ValvaRex.Enums.Formula;
 using ValvaRex.Enums.Formula.Model;
-using ValvaRex.Enums.Model.Base;
 using ValvaRex.Enums.Model.ModelVariable.CategoryFilter;
 
 using TaltaTor.Core.Utils;
@@ -138,7 +137,7 @@ namespace TaltaTor.Core.Utils
                     else
                         return int.MinValue;
 
-                case ValvaRex.Enums.Model.ModelVariable.ValueTypes.Identifier:
+                case ValvaRex.Enums.Model.ModelVariable.ValueTypes.Guid:
                     if (value != null)
                         return value;
                     else
@@ -150,7 +149,7 @@ namespace TaltaTor.Core.Utils
                     else
                         return null;
 
-                case ValvaRex.Enums.Model.ModelVariable.ValueTypes.Boolean:
+                case ValvaRex.Enums.Model.ModelVariable.ValueTypes.Bit:
                     if (value != null)
                         return value;
                     else
@@ -172,10 +171,10 @@ namespace TaltaTor.Core.Utils
             if (product != null)
             {
                 variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.UiProduct] = FromBObjectMinValueToNullable(product.UiProduct, "UI");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.UiProductSync] = FromBObjectMinValueToNullable(product.UiSync, "UI");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CodeErp] = FromBObjectMinValueToNullable(product.CdErpCode, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CodeBarcode] = FromBObjectMinValueToNullable(product.CdBarcode, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.ProductDescription] = FromBObjectMinValueToNullable(product.DsDescription, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.ProductRevision] = FromBObjectMinValueToNullable(product.UiSync, "UI");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CdErpCode] = FromBObjectMinValueToNullable(product.CdErpCode, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CdBarcode] = FromBObjectMinValueToNullable(product.CdBarcode, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.DsDescription] = FromBObjectMinValueToNullable(product.DsDescription, "TX");
                 // Price, discounts, quantity and VAT all go through FL, so double.MinValue in any
                 // of them is stored as null.
                 variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.Price] = FromBObjectMinValueToNullable(product.FlPrice, "FL");
@@ -185,7 +184,7 @@ namespace TaltaTor.Core.Utils
                 variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.Discount4] = FromBObjectMinValueToNullable(product.FlDiscount4, "FL");
                 variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.Discount5] = FromBObjectMinValueToNullable(product.FlDiscount5, "FL");
                 variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.Qty] = FromBObjectMinValueToNullable(product.FlQty, "FL");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.UmPhisical] = FromBObjectMinValueToNullable(product.TxUm, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxUm] = FromBObjectMinValueToNullable(product.TxUm, "TX");
                 variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.Vat] = FromBObjectMinValueToNullable(product.FlVat, "FL");               
             }
         }
@@ -199,31 +198,31 @@ namespace TaltaTor.Core.Utils
             if (customer != null)
             {
                 //Customer
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.Customer] = FromBObjectMinValueToNullable(customer.UiEntity, "UI");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerSync] = FromBObjectMinValueToNullable(customer.UiSync, "UI");                
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.Entity] = FromBObjectMinValueToNullable(customer.UiEntity, "UI");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.EntityRevision] = FromBObjectMinValueToNullable(customer.UiSync, "UI");                
                 // IsPerson goes through BIT, which only passes the value on, so a non-null flag is
                 // stored as it is.
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerIsPerson] = FromBObjectMinValueToNullable(customer.IsPerson, "BIT");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerBusinessName] = FromBObjectMinValueToNullable(customer.DsBusinessName, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerFirstName] = FromBObjectMinValueToNullable(customer.TxFirstName, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerLastName] = FromBObjectMinValueToNullable(customer.TxLastName, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerFullName] = FromBObjectMinValueToNullable(customer.FullName, "TX");                
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.IsPerson] = FromBObjectMinValueToNullable(customer.IsPerson, "BIT");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.DsBusinessName] = FromBObjectMinValueToNullable(customer.DsBusinessName, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxFirstName] = FromBObjectMinValueToNullable(customer.TxFirstName, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxLastName] = FromBObjectMinValueToNullable(customer.TxLastName, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxFullName] = FromBObjectMinValueToNullable(customer.FullName, "TX");                
                 // CodeErp is the same key the product method writes, so when both methods fill one
                 // variable, the method called last decides this value.
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CodeErp] = FromBObjectMinValueToNullable(customer.CdErpCode, "TX");                
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerPhone] = FromBObjectMinValueToNullable(customer.TxPhone1, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerFax] = FromBObjectMinValueToNullable(customer.TxFax1, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerMobilePhone] = FromBObjectMinValueToNullable(customer.TxMobile1, "TX");                
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerWeb] = FromBObjectMinValueToNullable(customer.TxWebSite, "TX");                
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerEmail] = FromBObjectMinValueToNullable(customer.TxEmail, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerTaxCode] = FromBObjectMinValueToNullable(customer.TxTaxCode, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerVatCode] = FromBObjectMinValueToNullable(customer.TxVatCode, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerStatus] = FromBObjectMinValueToNullable(customer.CdStatus, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerAddress] = FromBObjectMinValueToNullable(customer.TxAddress, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerZIP] = FromBObjectMinValueToNullable(customer.TxZip, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerCity] = FromBObjectMinValueToNullable(customer.TxCity, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerProvince] = FromBObjectMinValueToNullable(customer.TxProvince, "TX");
-                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CustomerCountry] = FromBObjectMinValueToNullable(customer.TxCountry, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CdErpCode] = FromBObjectMinValueToNullable(customer.CdErpCode, "TX");                
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxPhone1] = FromBObjectMinValueToNullable(customer.TxPhone1, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxFax1] = FromBObjectMinValueToNullable(customer.TxFax1, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxMobile1] = FromBObjectMinValueToNullable(customer.TxMobile1, "TX");                
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxWebSite] = FromBObjectMinValueToNullable(customer.TxWebSite, "TX");                
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxEMail] = FromBObjectMinValueToNullable(customer.TxEmail, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxTaxCode] = FromBObjectMinValueToNullable(customer.TxTaxCode, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxVatCode] = FromBObjectMinValueToNullable(customer.TxVatCode, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.CdStatus] = FromBObjectMinValueToNullable(customer.CdStatus, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxAddress] = FromBObjectMinValueToNullable(customer.TxAddress, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxZip] = FromBObjectMinValueToNullable(customer.TxZip, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxCity] = FromBObjectMinValueToNullable(customer.TxCity, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxProvince] = FromBObjectMinValueToNullable(customer.TxProvince, "TX");
+                variable.Values[ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxCountry] = FromBObjectMinValueToNullable(customer.TxCountry, "TX");
             }
         }
     }

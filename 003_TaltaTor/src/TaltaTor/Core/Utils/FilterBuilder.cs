@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using ValvaRex.Core;
 using ValvaRex.Enums.Formula.Model;
-using ValvaRex.Enums.Model.Base;
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Model.ModelVariable.CategoryFilter;
 

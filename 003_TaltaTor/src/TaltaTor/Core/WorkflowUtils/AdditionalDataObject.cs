@@ -38,7 +38,7 @@ namespace TaltaTor.Core.WorkflowUtils
                 componentFeatures = myWorkflowRuleOfThisComponent.ComponentFeatures;
             }
 
-            var myComponentFeatureOfThisComponent = componentFeatures.Where(cf => cf.Feature == ComponentFeatures.AdditionalDataManagment).FirstOrDefault();
+            var myComponentFeatureOfThisComponent = componentFeatures.Where(cf => cf.Feature == ComponentFeatures.Attachable).FirstOrDefault();
 
             // A missing AdditionalDataManagment feature leaves documents and infos enabled; only
             // an explicit feature entry can turn them off.

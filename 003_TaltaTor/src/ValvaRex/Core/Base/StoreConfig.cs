@@ -24,13 +24,13 @@ namespace ValvaRex.Core.Base
         {
             switch(Store)
             {
-                case TStore.Play:
+                case TStore.ANDROID:
                     return CheckRevisionMinVersionAndroid(minVersion);
-                case TStore.Zebra:
+                case TStore.ZEBRA:
                     return CheckRevisionMinVersionZebra(minVersion);
-                case TStore.AppleStore:
+                case TStore.IOS:
                     return CheckRevisionMinVersionIos(minVersion);
-                case TStore.Seltris:
+                case TStore.SELTRIS:
                     return CheckRevisionMinVersionSeltris(minVersion);
                 default:
                     return false;

@@ -38,7 +38,7 @@ namespace ValvaRex.Core.Multiscan
 			}
 
 			// Only documents whose status equals the upper-cased OPEN name may be rescanned.
-			if((string)instance.CdStatus != ValvaRex.Enums.Model.Instance.InstanceStatus.OPEN.ToString().ToUpper())
+			if((string)instance.CdStatus != ValvaRex.Enums.Model.Instance.InstanceStatus.Open.ToString().ToUpper())
 			{
 				throw new InputException(App.Instance.Lang.GetTranslation("Invalid document status"));
 			}
@@ -49,7 +49,7 @@ namespace ValvaRex.Core.Multiscan
 				throw new Exception("Event Not Found");
 			}
 
-			if(eventOfInstance.IdEventStatus != (long)ValvaRex.Enums.Event.EventStatus.INPROCESS && eventOfInstance.IdEventStatus != (long)ValvaRex.Enums.Event.EventStatus.PLANNED)
+			if(eventOfInstance.IdEventStatus != (long)ValvaRex.Enums.Model.TEventStatus.STARTED && eventOfInstance.IdEventStatus != (long)ValvaRex.Enums.Model.TEventStatus.CONFIRMED)
 			{
 				throw new InputException(App.Instance.Lang.GetTranslation("Invalid event status"));
 			}
@@ -79,7 +79,7 @@ namespace ValvaRex.Core.Multiscan
 			if(!string.IsNullOrEmpty(modelRevision.TxParams))
 			{
 				var serializatorFactory = new SerializatorFactory();
-				var serializator = serializatorFactory.GetSerializator<ValvaRex.Enums.Model.Revision.Params>(ValvaRex.Workflows.Serializators.SerializatorType.JSON);
+				var serializator = serializatorFactory.GetSerializator<ValvaRex.Enums.Model.Revision.Params>(ValvaRex.Workflows.Serializators.SerializatorType.Json);
 				multipleScanningParams = serializator.Deserialize(modelRevision.TxParams);
 			}
 

@@ -130,7 +130,7 @@ namespace ValvaRex.Core.Utils
                      
             // The appointment is updated only after every variable is built. An exception thrown
             // above leaves the appointment untouched and nothing saved.
-            var typeEventStatus = TypeEventStatus.GetTypeEventstatusFromStatusCode(TEventStatus.PENDING.ToString());
+            var typeEventStatus = TypeEventStatus.GetTypeEventstatusFromStatusCode(TEventStatus.DONE.ToString());
             _eventSelected.IdEventStatus = typeEventStatus.IdEventStatus;
             _eventSelected._ChangeStatus = ChangeStatus.Modified;
             _eventSelected.IdUsUpdate = _IdUs;

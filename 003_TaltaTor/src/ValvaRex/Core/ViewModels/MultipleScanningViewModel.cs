@@ -16,6 +16,7 @@ using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Business;
 using TaltaTor.Core.Utils.Strings;
 using ValvaRex.Core.Utils;
+using ValvaRex.Enums.Model;
 using System.Threading.Tasks;
 
 
@@ -76,21 +77,21 @@ namespace ValvaRex.Core.ViewModels
         /// </summary>
         private void CheckEventSelectedStatus(Event eventSelected)
         {
-            if (eventSelected.IdEventStatus != (byte)EventStatus.Open)
+            if (eventSelected.IdEventStatus != (byte)TEventStatus.CONFIRMED)
             {
-                if (eventSelected.IdEventStatus == (byte)EventStatus.Close)
+                if (eventSelected.IdEventStatus == (byte)TEventStatus.DONE)
                 {
 
                     throw new InputException(App.Instance.Lang.GetTranslation("Serial number is linked to an agenda event already done"));
                 }
 
-                if (eventSelected.IdEventStatus == (byte)EventStatus.Started)
+                if (eventSelected.IdEventStatus == (byte)TEventStatus.STARTED)
                 {
 
                     throw new InputException(App.Instance.Lang.GetTranslation("Serial number is linked to an agenda event already started"));
                 }
 
-                if (eventSelected.IdEventStatus == (byte)EventStatus.PreparedSyncTools || eventSelected.IdEventStatus == (byte)EventStatus.InvalidForOffSets)
+                if (eventSelected.IdEventStatus == (byte)TEventStatus.INVALID || eventSelected.IdEventStatus == (byte)TEventStatus.INVALID)
                 {
                     throw new InputException(App.Instance.Lang.GetTranslation("Serial number is linked to an invalid agenda event"));
                 }
@@ -193,7 +194,7 @@ namespace ValvaRex.Core.ViewModels
                     throw new InputException(App.Instance.Lang.GetTranslation("Serial number not set"));
                 }
                 //cerco serial number in evtInfoTodo
-                EventInfo evtInfoToDo = this._listOfEventInfoToDo.Where((e) => e.FirstSerialNumber == this.Barcode && e.IdEventStatus == (byte)EventStatus.Open)
+                EventInfo evtInfoToDo = this._listOfEventInfoToDo.Where((e) => e.FirstSerialNumber == this.Barcode && e.IdEventStatus == (byte)TEventStatus.CONFIRMED)
                 .FirstOrDefault();
 
                 if (evtInfoToDo == null)

@@ -197,9 +197,9 @@ namespace ValvaRex.Core.WebApiClient
             // a request being made.
             switch (contentType)
             {
-                case WebApiContentTypes.xml:
+                case WebApiContentTypes.ApplicationXml:
                     return false;
-                case WebApiContentTypes.json:
+                case WebApiContentTypes.ApplicationJson:
                     using (Stream ms = new MemoryStream())
                     {
                         using (StreamWriter sr = new StreamWriter(ms, UTF8Encoding.UTF8))

@@ -1,6 +1,4 @@
-using TaltaTor.Core.Business.Queues;
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Loader;
 using ValvaRex.Enums.Model.ModelVariable;
 
 namespace TaltaTor.Core.Business.ModelVariables

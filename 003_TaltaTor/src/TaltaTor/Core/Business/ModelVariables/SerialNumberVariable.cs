@@ -1,7 +1,5 @@
 using System;
-using TaltaTor.Core.Business.Queues;
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Loader;
 using Newtonsoft.Json;
 using ValvaRex.Enums.Model.ModelVariable;
 

@@ -36,8 +36,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var response = client.GetResponse(
                     "AdditionalData/Blobs/" + ((int)tuple.Item2).ToString() + "/" + tuple.Item1.ToString(),
                     HttpMethod.Get,
-                    WebApiContentTypes.json,
-                    WebApiContentTypes.json);
+                    WebApiContentTypes.ApplicationJson,
+                    WebApiContentTypes.ApplicationJson);
 
                 return response;
             },
@@ -46,8 +46,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(pair);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(pair);
         }
 
         /// <summary>
@@ -64,8 +64,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var response = client.GetResponse(
                     "AdditionalData/Blobs/" + ((int)tuple.Item2).ToString() + "/" + tuple.Item1.ToString(),
                     HttpMethod.Get,
-                    WebApiContentTypes.json,
-                    WebApiContentTypes.json);
+                    WebApiContentTypes.ApplicationJson,
+                    WebApiContentTypes.ApplicationJson);
 
                 return response;
             },
@@ -74,8 +74,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(pair);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(pair);
         }
 
         /// <summary>
@@ -94,8 +94,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var response = client.GetResponse(
                     "AdditionalData/Blobs/" + ((int)tuple.Item3).ToString() + "/" + tuple.Item1.ToString() + "/" + tuple.Item2.ToString(),
                     HttpMethod.Get,
-                    WebApiContentTypes.json,
-                    WebApiContentTypes.json);
+                    WebApiContentTypes.ApplicationJson,
+                    WebApiContentTypes.ApplicationJson);
 
                 return response;
             },
@@ -104,8 +104,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(pair);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(pair);
         }
 
         /// <summary>
@@ -122,8 +122,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var response = client.GetResponse(
                     "AdditionalData/Blob/" + ((int)tuple.Item2).ToString() + "/" + tuple.Item1.ToString(),
                     HttpMethod.Get,
-                    WebApiContentTypes.json,
-                    WebApiContentTypes.json);
+                    WebApiContentTypes.ApplicationJson,
+                    WebApiContentTypes.ApplicationJson);
 
                 return response;
             },
@@ -132,8 +132,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(pair);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(pair);
         }
         #endregion 
 
@@ -156,8 +156,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var response = client.GetResponse(
                     "PdfCreator/Pdf/" + uiInstance.ToString() + "/" + idUs.ToString(),
                     HttpMethod.Get,
-                    WebApiContentTypes.json,
-                    WebApiContentTypes.json);
+                    WebApiContentTypes.ApplicationJson,
+                    WebApiContentTypes.ApplicationJson);
 
                 return response;
             },
@@ -166,8 +166,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(uiInstance);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(uiInstance);
         }
 
         /// <summary>
@@ -195,8 +195,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                         var response = client.GetResponse(
                             "PdfCreator/Pdf/" + idUs,
                             HttpMethod.Post,
-                            WebApiContentTypes.json,
-                            WebApiContentTypes.json,
+                            WebApiContentTypes.ApplicationJson,
+                            WebApiContentTypes.ApplicationJson,
                             ms);
 
                         return response;
@@ -208,8 +208,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(workflowData);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(workflowData);
         }
         #endregion
 
@@ -230,8 +230,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var response = client.GetResponse(
                     "AdditionalData/XmlAttachment/" + ((int)tuple.Item2).ToString() + "/" + tuple.Item1.ToString(),
                     HttpMethod.Get,
-                    WebApiContentTypes.json,
-                    WebApiContentTypes.json);
+                    WebApiContentTypes.ApplicationJson,
+                    WebApiContentTypes.ApplicationJson);
 
                 return response;
             },
@@ -240,8 +240,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(pair);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(pair);
         }
 
         /// <summary>
@@ -259,8 +259,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var response = client.GetResponse(
                     "AdditionalData/XmlAttachment/" + ((int)tuple.Item2).ToString() + "/" + tuple.Item1.ToString(),
                     HttpMethod.Get,
-                    WebApiContentTypes.json,
-                    WebApiContentTypes.json);
+                    WebApiContentTypes.ApplicationJson,
+                    WebApiContentTypes.ApplicationJson);
 
                 return response;
             },
@@ -269,8 +269,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(pair);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(pair);
         }
 
         /// <summary>
@@ -289,8 +289,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var response = client.GetResponse(
                     "AdditionalData/XmlAttachment/" + ((int)tuple.Item3).ToString() + "/" + tuple.Item1.ToString() + "/" + tuple.Item2.ToString(),
                     HttpMethod.Get,
-                    WebApiContentTypes.json,
-                    WebApiContentTypes.json);
+                    WebApiContentTypes.ApplicationJson,
+                    WebApiContentTypes.ApplicationJson);
 
                 return response;
             },
@@ -299,8 +299,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(pair);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(pair);
         }
         #endregion
 
@@ -407,8 +407,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                         var response = client.GetResponse(
                             "UserPosition/" + tuple.Item1,
                             HttpMethod.Post,
-                            WebApiContentTypes.json,
-                            WebApiContentTypes.json,
+                            WebApiContentTypes.ApplicationJson,
+                            WebApiContentTypes.ApplicationJson,
                             ms);
 
                         return response;
@@ -420,8 +420,8 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
                 var obj = JsonConvert.DeserializeObject<SharedUserPosition>(response.ResponseString);
                 return obj;
             },
-            WebApiContentTypes.json,
-            WebApiContentTypes.json)(pair);
+            WebApiContentTypes.ApplicationJson,
+            WebApiContentTypes.ApplicationJson)(pair);
         }
 
         #endregion

@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Net;
+using TaltaTor.Core.Base;
+using TaltaTor.Core.Base.Exceptions;
+using TaltaTor.Core.Business;
+using TaltaTor.Core.Connection;
+using TaltaTor.Core.Data;
+using TaltaTor.Core.Managers;
+using TaltaTor.Core.Sync;
+using TaltaTor.Core.Utils;
+using ValvaRex.Enums.Formula.Model;
+using ValvaRex.Enums.Model.ModelVariable.CategoryFilter;
+using Xunit;
+
+namespace ValvaRex.Tests.Core
+{
+    /// <summary>
+    /// The core against a real SQLite file. App.Instance is process-wide, so these tests share one
+    /// class and run one after another.
+    /// </summary>
+    public class CoreTests : IDisposable
+    {
+        private readonly TestApp _App;
+
+        public CoreTests()
+        {
+            _App = CoreTestHost.Start();
+        }
+
+        public void Dispose()
+        {
+            CoreTestHost.Stop(_App);
+        }
+
+        [Fact]
+        public void DbSettingsAreStoredAndReadBack()
+        {
+            Assert.False(_App.DatabaseSettings.IsDbInitialized);
+            DateTime lastSync = new DateTime(2024, 5, 6, 7, 8, 9, DateTimeKind.Utc);
+            _App.DatabaseSettings.LastUserName = "ann@test";
+            _App.DatabaseSettings.Token = "s3cret;pw";
+            _App.DatabaseSettings.LastSync = lastSync;
+            _App.DatabaseSettings.SyncVersion = "7";
+
+            ISystemInfo reread = new DbSettings(_App.Db);
+            Assert.True(reread.IsDbInitialized);
+            Assert.Equal("ann@test", reread.LastUserName);
+            Assert.Equal("s3cret;pw", reread.Token);
+            Assert.Equal(lastSync, reread.LastSync.ToUniversalTime());
+            Assert.Equal("7", reread.SyncVersion);
+            // The password is not stored as it was typed.
+            string stored = _App.Db.QueryValue<string>("SELECT V FROM SETTINGS WHERE K = 'TOKEN'", null);
+            Assert.False(string.IsNullOrEmpty(stored));
+            Assert.DoesNotContain("s3cret", stored);
+        }
+
+        [Fact]
+        public void BObjectInsertUpdateDeleteKeepsSyncTracking()
+        {
+            CoreTestHost.SignIn(11, 3);
+            var category = new TaltaTor.Core.Business.Category { IdCenter = 3, CdCategory = "RED", TxDescription = "Red", CdClassification = "COLOR" };
+            category.InsertIntoDb();
+            Assert.NotEqual(Guid.Empty, category.UiSync);
+            DataRow row = _App.Db.QueryRow("SELECT * FROM CAT_CATEGORIES WHERE UI_SYNC = " + category.UiSync.Q());
+            Assert.Equal("Red", row["TX_DESCRIPTION"]);
+            Assert.Equal(11L, Convert.ToInt64(row["ID_US_INSERT"]));
+            // A row written on the device is newer than the 1980 mark of server rows, so it is sent.
+            Assert.True(Convert.ToDateTime(row["DT_UPDATE"]) > new DateTime(1980, 1, 2));
+
+            category.TxDescription = "Dark red";
+            category.UpdateDb();
+            Assert.Equal("Dark red", _App.Db.QueryValue<string>("SELECT TX_DESCRIPTION FROM CAT_CATEGORIES WHERE UI_SYNC = " + category.UiSync.Q()));
+
+            Assert.Equal(1, DataAccess.DeleteByUiSync(category.UiSync, "CAT_CATEGORIES"));
+            Assert.False(_App.Db.QueryExists("SELECT 1 FROM CAT_CATEGORIES WHERE UI_SYNC = " + category.UiSync.Q()));
+            DataRow deleted = _App.Db.QueryRow("SELECT * FROM SYS10_SYNC_DELETED");
+            Assert.Equal("CAT_CATEGORIES", deleted["CD_TABLE_NAME"]);
+            Assert.Equal(category.UiSync, (Guid)deleted["UI_SYNC"]);
+            Assert.Equal(3L, Convert.ToInt64(deleted["ID_CENTER"]));
+
+            // Deleting a row that is not there records nothing to send.
+            Assert.Equal(0, DataAccess.DeleteByUiSync(Guid.NewGuid(), "CAT_CATEGORIES"));
+            Assert.Equal(1, _App.Db.QueryValue<int>("SELECT COUNT(*) FROM SYS10_SYNC_DELETED", 0));
+        }
+
+        [Fact]
+        public void YConverterRoundTripsATableAndItIsWrittenBySyncId()
+        {
+            var dt = new DataTable("CAT_CATEGORIES");
+            dt.Columns.Add("UI_SYNC", typeof(Guid));
+            dt.Columns.Add("ID_CENTER", typeof(long));
+            dt.Columns.Add("CD_CATEGORY", typeof(string)).MaxLength = 50;
+            dt.Columns.Add("TX_DESCRIPTION", typeof(string)).MaxLength = 255;
+            dt.Columns.Add("DT_UPDATE", typeof(DateTime));
+            dt.PrimaryKey = new[] { dt.Columns["UI_SYNC"] };
+            Guid id = Guid.NewGuid();
+            DateTime serverStamp = new DateTime(1980, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            dt.Rows.Add(id, 3L, "A;B", "50% @home\r\nnext", serverStamp);
+            dt.Rows.Add(Guid.NewGuid(), 3L, "EMPTY", DBNull.Value, serverStamp);
+            var ds = new DataSet();
+            ds.Tables.Add(dt);
+
+            TaltaTor.Core.WS.ydataset y = YConverter.ConvertToY(ds, false);
+            DataTable back = YConverter.ConvertFromY(y.tables[0]);
+
+            Assert.Equal("CAT_CATEGORIES", back.TableName);
+            Assert.Equal(2, back.Rows.Count);
+            Assert.Equal(id, back.Rows[0]["UI_SYNC"]);
+            Assert.Equal("A;B", back.Rows[0]["CD_CATEGORY"]);
+            Assert.Equal("50% @home\r\nnext", back.Rows[0]["TX_DESCRIPTION"]);
+            Assert.Equal(serverStamp, ((DateTime)back.Rows[0]["DT_UPDATE"]).ToUniversalTime());
+            Assert.Equal(new[] { "UI_SYNC" }, back.PrimaryKey.Select(c => c.ColumnName));
+
+            // The same rows arriving twice update instead of duplicating.
+            Assert.Equal(2, _App.Db.UpdInsBySyncId(back));
+            back.Rows[0]["TX_DESCRIPTION"] = "changed";
+            Assert.Equal(2, _App.Db.UpdInsBySyncId(back));
+            Assert.Equal(2, _App.Db.QueryValue<int>("SELECT COUNT(*) FROM CAT_CATEGORIES", 0));
+            Assert.Equal("changed", _App.Db.QueryValue<string>("SELECT TX_DESCRIPTION FROM CAT_CATEGORIES WHERE UI_SYNC = " + id.Q()));
+
+            // A row with a wrong number of cells is rejected.
+            var cols = YConverter.GetColumns(y.tables[0]);
+            Assert.Throws<GenericException>(() => YConverter.GetRow(cols, "only;two"));
+        }
+
+        [Fact]
+        public void LoginDecidesBetweenSyncAndOfflineAccess()
+        {
+            var sync = new FakeSynchronizer { Failure = new WebException("server unreachable") };
+            _App.SetSynchronizer(sync);
+            var device = new TestDevice();
+            var config = new TestConfig { MaxOfflineDaysValue = 3 };
+            var login = new LoginManager(_App.Db, sync, _App.DatabaseSettings, device, config, _App.Lang, null);
+
+            // Never synced: the first login must sync fully, and fails without the server.
+            Assert.Throws<ConnectionException>(() => login.Login("ann@test", "pw", true));
+            Assert.Equal(new[] { "SetAuth", "SyncTime", "Synchronize(full)" }, sync.Calls);
+
+            // Synced yesterday, same version: an automatic login falls back offline.
+            _App.DatabaseSettings.LastSync = DateTime.UtcNow.AddDays(-1);
+            _App.DatabaseSettings.LastSyncLocalTime = DateTime.Now.AddDays(-1);
+            _App.DatabaseSettings.LastSyncTime = DateTime.UtcNow;
+            _App.DatabaseSettings.SwVersionOfLastSync = device.Version;
+            sync.Calls.Clear();
+            login.Login("ann@test", "pw", true);
+            Assert.Equal(new[] { "SetAuth", "Synchronize(diff)", "AuthenticateLocal" }, sync.Calls);
+
+            // A manual login never falls back offline.
+            Assert.Throws<ConnectionException>(() => login.Login("ann@test", "pw", false));
+
+            // Offline for longer than MAX_OFFLINE_DAYS: refused.
+            _App.DatabaseSettings.LastSyncLocalTime = DateTime.Now.AddDays(-4);
+            Assert.Throws<ConnectionException>(() => login.Login("ann@test", "pw", true));
+
+            // A new installed version needs a sync first.
+            _App.DatabaseSettings.LastSyncLocalTime = DateTime.Now.AddDays(-1);
+            device.Version = "2.0";
+            Assert.Throws<ConnectionException>(() => login.Login("ann@test", "pw", true));
+        }
+
+        [Fact]
+        public void CleanerRemovesEventObjectsOfDeletedEvents()
+        {
+            Guid liveEvent = Guid.NewGuid();
+            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_CENTER, ID_EVENT_STATUS) VALUES (?, 1, 2)", liveEvent));
+            Guid kept = Guid.NewGuid();
+            Guid orphan = Guid.NewGuid();
+            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO EVT02_EVENTS_OBJECTS (UI_SYNC, UI_EVENT, CD_NAME) VALUES (?, ?, 'A')", kept, liveEvent));
+            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO EVT02_EVENTS_OBJECTS (UI_SYNC, UI_EVENT, CD_NAME) VALUES (?, ?, 'B')", orphan, Guid.NewGuid()));
+
+            new TaltaTor.Core.Cleaner.Cleaner(null).CleanDirtyEventsObject();
+
+            Assert.Equal(new[] { kept }, _App.Db.QueryGuidArray("SELECT UI_SYNC FROM EVT02_EVENTS_OBJECTS"));
+        }
+
+        [Fact]
+        public void CategoryFilterSqlSelectsTheProductsOfTheCategory()
+        {
+            Guid cat = Guid.NewGuid(), inCat = Guid.NewGuid(), outCat = Guid.NewGuid();
+            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO CAT_CATEGORIES (UI_SYNC, ID_CENTER, CD_CATEGORY) VALUES (?, 3, ?)", cat, "O'NEIL"));
+            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO CAT_PRODUCTS (UI_SYNC, UI_PRODUCT, UI_CATEGORY) VALUES (?, ?, ?)", Guid.NewGuid(), inCat, cat));
+            foreach (Guid p in new[] { inCat, outCat })
+                _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO ARC06_PRODUCTS_REVISIONS (UI_SYNC, UI_PRODUCT) VALUES (?, ?)", Guid.NewGuid(), p));
+            var group = new CategoryFilterGroup
+            {
+                CategoryFilters = new List<CategoryFilter>
+                {
+                    new CategoryFilter { Type = "cat", Condition = "IN", Categories = new List<ValvaRex.Enums.Model.ModelVariable.CategoryFilter.Category> { new ValvaRex.Enums.Model.ModelVariable.CategoryFilter.Category { Text = "O'NEIL" } } }
+                }
+            };
+
+            string filter = new FilterBuilder(FilterTypes.Product, 11, 3).CreateSqlFilter(new DataContainer(), group);
+
+            Assert.Contains("PRODREV.UI_PRODUCT IN (", filter);
+            Assert.Contains("CD_CATEGORY IN ('O''NEIL')", filter);
+            Assert.Equal(new[] { inCat }, _App.Db.QueryGuidArray("SELECT PRODREV.UI_PRODUCT FROM ARC06_PRODUCTS_REVISIONS PRODREV WHERE " + filter));
+            Assert.Equal(string.Empty, new FilterBuilder(FilterTypes.Product, 11, 3).CreateSqlFilter(new DataContainer(), null));
+
+            group.CategoryFilters[0].Type = "unknown";
+            Assert.Throws<InputException>(() => new FilterBuilder(FilterTypes.Product, 11, 3).CreateSqlFilter(new DataContainer(), group));
+        }
+    }
+
+    /// <summary>
+    /// Records what the login asks of the synchronizer; every server call fails with Failure.
+    /// </summary>
+    public sealed class FakeSynchronizer : ISynchronizer
+    {
+        public Exception Failure;
+        public readonly List<string> Calls = new List<string>();
+#pragma warning disable CS0067
+        public event SynchronizerDelegates.OnFinishHandler Finish;
+        public event SynchronizerDelegates.RequestPasswordEventHandler RequestPassword;
+        public event SynchronizerDelegates.OnStartHandler Start;
+        public event SynchronizerDelegates.StatusChangedEventHandler StatusChanged;
+        public event SynchronizerDelegates.WrongVersionMessageReceivedEventHandler WrongVersionMessageReceived;
+#pragma warning restore CS0067
+        public string CurrentAction => "";
+        public bool IsWorking => false;
+        public Exception LastException => null;
+        public void AuthenticateLocal(string sUser, string sPass) => Calls.Add("AuthenticateLocal");
+        public DateTime GetServerTime() => throw Failure;
+        public bool Ping() => false;
+        public void Synchronize(bool isFullSync) => Synchronize(isFullSync, null, false, false);
+        public void Synchronize(bool isFullSync, bool suppressExceptions) => Synchronize(isFullSync, null, suppressExceptions, false);
+        public void Synchronize(bool isFullSync, IProgress<string> progress) => Synchronize(isFullSync, progress, false, false);
+        public void Synchronize(bool isFullSync, IProgress<string> progress, bool suppressExceptions, bool fromLoginForm)
+        {
+            Calls.Add(isFullSync ? "Synchronize(full)" : "Synchronize(diff)");
+            throw Failure;
+        }
+        public void SyncTime()
+        {
+            Calls.Add("SyncTime");
+        }
+        public void Abort() { }
+        public void SetAuth(string userName, string password) => Calls.Add("SetAuth");
+        public bool IsObjectSyncronized(BObject objectToCheck) => true;
+    }
+}
