@@ -4,7 +4,6 @@ using Java.Interop;
 
 namespace Com.Cognex.Dataman.Sdk {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.cognex.dataman.sdk']/class[@name='DataManSystem']"
-	[global::Android.Runtime.Register ("com/cognex/dataman/sdk/DataManSystem", DoNotGenerateAcw=true)]
 	public partial class DataManSystem : global::Java.Lang.Object {
 
 		/// <summary>

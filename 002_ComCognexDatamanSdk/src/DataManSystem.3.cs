@@ -12,7 +12,6 @@ using Android.Runtime;
 using Java.Interop;
 
 namespace Com.Cognex.Dataman.Sdk {
-	[global::Android.Runtime.Register ("com/cognex/dataman/sdk/DataManSystem", DoNotGenerateAcw=true)]
 	public partial class DataManSystem : global::Java.Lang.Object {
 
 

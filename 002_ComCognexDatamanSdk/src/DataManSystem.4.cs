@@ -33,7 +33,7 @@ namespace Com.Cognex.Dataman.Sdk
                 // receives as null.
                 JValue* __args = stackalloc JValue[2];
                 __args[0] = new JValue(dms == null ? IntPtr.Zero : ((Java.Lang.Object)dms).Handle);
-                __args[1] = new JValue(exception == null ? IntPtr.Zero : ((Java.Lang.Object)exception).Handle);
+                __args[1] = new JValue(exception == null ? IntPtr.Zero : exception.Handle);
                 // CallVoidMethod dispatches virtually on the Java object that this wrapper holds,
                 // so the Java implementation's override is the code that runs.
                 JNIEnv.CallVoidMethod(((Java.Lang.Object)this).Handle, id_onConnectionError_Lcom_cognex_dataman_sdk_DataManSystem_Ljava_lang_Exception_, __args);

@@ -904,6 +904,30 @@ namespace Intermec.Aidc
 				// Java call.
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("setISBTConcatTrans.(I)V", this, __args);
 			}
+
+			static readonly JniPeerMembers _members = new XAPeerMembers ("com/intermec/aidc/Symbology$Code128", typeof (Code128));
+
+			static Delegate GetSetVerifyCheckDigit_IHandler ()
+			{
+				if (cb_setVerifyCheckDigit_I == null)
+					cb_setVerifyCheckDigit_I = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPI_V) n_SetVerifyCheckDigit_I);
+				return cb_setVerifyCheckDigit_I;
+			}
+
+			static void n_SetVerifyCheckDigit_I (IntPtr jnienv, IntPtr native__this, int p0)
+			{
+				global::Intermec.Aidc.Symbology.Code128 __this = global::Java.Lang.Object.GetObject<global::Intermec.Aidc.Symbology.Code128> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+				__this.SetVerifyCheckDigit (p0);
+			}
+
+			[Register ("setVerifyCheckDigit", "(I)V", "GetSetVerifyCheckDigit_IHandler")]
+			public virtual unsafe void SetVerifyCheckDigit (int p0)
+			{
+				const string __id = "setVerifyCheckDigit.(I)V";
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (p0);
+				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+			}
 		}
 	}
 }

@@ -16,7 +16,6 @@ namespace Intermec.Aidc
 {
     public partial class Symbology 
     {
-        [global::Android.Runtime.RegisterAttribute("com/intermec/aidc/Symbology$Gs1DataBarExpanded", DoNotGenerateAcw=true)]
         public partial class Gs1DataBarExpanded : global::Java.Lang.Object
         {
             /// <summary>
@@ -1012,6 +1011,41 @@ namespace Intermec.Aidc
                 if (cb_getCodeMark == null)
                     cb_getCodeMark = global::Android.Runtime.JNINativeWrapper.CreateDelegate(new _JniMarshal_PP_L(n_GetCodeMark));
                 return cb_getCodeMark;
+            }
+
+            static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers("com/intermec/aidc/Symbology$HanXin", typeof(global::Intermec.Aidc.Symbology.HanXin));
+
+            static nint n_GetCodeMark(nint jnienv, nint native__this)
+            {
+                global::Intermec.Aidc.Symbology.HanXin __this = global::Java.Lang.Object.GetObject<global::Intermec.Aidc.Symbology.HanXin>(jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer)!;
+                return global::Android.Runtime.JNIEnv.NewString(__this.CodeMark);
+            }
+
+            public virtual unsafe string CodeMark
+            {
+                [global::Android.Runtime.Register("getCodeMark", "()Ljava/lang/String;", "GetGetCodeMarkHandler")]
+                get
+                {
+                    const string __id = "getCodeMark.()Ljava/lang/String;";
+                    var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod(__id, this, null);
+                    return global::Android.Runtime.JNIEnv.GetString(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+                }
+                [global::Android.Runtime.Register("setCodeMark", "(Ljava/lang/String;)V", "GetSetCodeMark_Ljava_lang_String_Handler")]
+                set
+                {
+                    const string __id = "setCodeMark.(Ljava/lang/String;)V";
+                    nint native_value = global::Android.Runtime.JNIEnv.NewString(value);
+                    try
+                    {
+                        global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
+                        __args[0] = new global::Java.Interop.JniArgumentValue(native_value);
+                        _members.InstanceMethods.InvokeVirtualVoidMethod(__id, this, __args);
+                    }
+                    finally
+                    {
+                        global::Android.Runtime.JNIEnv.DeleteLocalRef(native_value);
+                    }
+                }
             }
         }
     }

@@ -929,6 +929,23 @@ namespace Intermec.Aidc
 			/// whether the wrapper owns javaReference.
 			/// </summary>
 			protected CodablockA (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+			static readonly JniPeerMembers _members = new XAPeerMembers ("com/intermec/aidc/Symbology$CodablockA", typeof (CodablockA));
+
+			static void n_SetEnable_Z (IntPtr jnienv, IntPtr native__this, bool p0)
+			{
+				global::Intermec.Aidc.Symbology.CodablockA __this = global::Java.Lang.Object.GetObject<global::Intermec.Aidc.Symbology.CodablockA> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+				__this.SetEnable (p0);
+			}
+
+			[Register ("setEnable", "(Z)V", "GetSetEnable_ZHandler")]
+			public virtual unsafe void SetEnable (bool p0)
+			{
+				const string __id = "setEnable.(Z)V";
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (p0);
+				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+			}
 		}
 	}
 }

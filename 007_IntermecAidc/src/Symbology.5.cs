@@ -19,6 +19,12 @@ namespace Intermec.Aidc
     {
         public partial class Code11 : Java.Lang.Object
         {
+            static Delegate cb_getVerifyCheckDigit;
+            static Delegate cb_setEnable_Z;
+            static Delegate cb_setLengthMode_I;
+            static Delegate cb_setTransmitCheckDigitEnable_Z;
+            static Delegate cb_setVerifyCheckDigit_I;
+
             /// <summary>
             /// Shared lookup table for Code11's Java class. Every instance call below resolves its
             /// Java method through it, keyed by "name.signature", so each __id string must match

@@ -16,11 +16,41 @@ using Java.Interop;
 #pragma warning disable 1591
 
 	namespace Intermec.Aidc {
-	[global::Android.Runtime.Register ("com/intermec/aidc/Symbology", DoNotGenerateAcw=true)]
 	public partial class Symbology : global::Java.Lang.Object {
 
 		[global::Android.Runtime.Register ("com/intermec/aidc/Symbology$Code39", DoNotGenerateAcw=true)]
 		public partial class Code39 : global::Java.Lang.Object {
+			static Delegate cb_getCodeMark;
+			static Delegate cb_getFullAsciiConversion;
+			static Delegate cb_getLength1;
+			static Delegate cb_getLength2;
+			static Delegate cb_getLength3;
+			static Delegate cb_getLengthMode;
+			static Delegate cb_getReaderTolerance;
+			static Delegate cb_getReadingRange;
+			static Delegate cb_getStartCharacter;
+			static Delegate cb_getUserDefinedSymbologyId;
+			static Delegate cb_getVerifyCheckDigit;
+			static Delegate cb_isEnabled;
+			static Delegate cb_isStartStopTransmissionEnabled;
+			static Delegate cb_isTransmitCheckDigitEnabled;
+			static Delegate cb_isUnconventionalCode39Enabled;
+			static Delegate cb_setCodeMark_Ljava_lang_String_;
+			static Delegate cb_setEnable_Z;
+			static Delegate cb_setFullAsciiConversion_I;
+			static Delegate cb_setLength1_I;
+			static Delegate cb_setLength2_I;
+			static Delegate cb_setLength3_I;
+			static Delegate cb_setLengthMode_I;
+			static Delegate cb_setReaderTolerance_I;
+			static Delegate cb_setReadingRange_I;
+			static Delegate cb_setStartCharacter_I;
+			static Delegate cb_setStartStopTransmissionEnable_Z;
+			static Delegate cb_setTransmitCheckDigitEnable_Z;
+			static Delegate cb_setUnconventionalCode39Enable_Z;
+			static Delegate cb_setUserDefinedSymbologyId_Ljava_lang_String_;
+			static Delegate cb_setVerifyCheckDigit_I;
+
 			/// <summary>
 			/// Hands out the raw JNI class handle that _members resolved for the Java Code39 class,
 			/// the same handle ThresholdClass returns.

@@ -1027,6 +1027,65 @@ namespace Intermec.Aidc {
 				__this.SetStructuredAppendHeaderTransmissionEnable (p0);
 			}
 #pragma warning restore 0169
+
+			static readonly JniPeerMembers _members = new XAPeerMembers ("com/intermec/aidc/Symbology$Datamatrix", typeof (Datamatrix));
+
+			public virtual unsafe string UserDefinedSymbologyId {
+				[Register ("getUserDefinedSymbologyId", "()Ljava/lang/String;", "GetGetUserDefinedSymbologyIdHandler")]
+				get {
+					const string __id = "getUserDefinedSymbologyId.()Ljava/lang/String;";
+					var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+					return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				}
+				[Register ("setUserDefinedSymbologyId", "(Ljava/lang/String;)V", "GetSetUserDefinedSymbologyId_Ljava_lang_String_Handler")]
+				set {
+					const string __id = "setUserDefinedSymbologyId.(Ljava/lang/String;)V";
+					IntPtr native_value = JNIEnv.NewString (value);
+					try {
+						JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+						__args [0] = new JniArgumentValue (native_value);
+						_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+					} finally {
+						JNIEnv.DeleteLocalRef (native_value);
+					}
+				}
+			}
+
+			[Register ("setEnable", "(Z)V", "GetSetEnable_ZHandler")]
+			public virtual unsafe void SetEnable (bool p0)
+			{
+				const string __id = "setEnable.(Z)V";
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (p0);
+				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+			}
+
+			[Register ("setMirroredLabelsEnable", "(Z)V", "GetSetMirroredLabelsEnable_ZHandler")]
+			public virtual unsafe void SetMirroredLabelsEnable (bool p0)
+			{
+				const string __id = "setMirroredLabelsEnable.(Z)V";
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (p0);
+				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+			}
+
+			[Register ("setStructuredAppendEnable", "(Z)V", "GetSetStructuredAppendEnable_ZHandler")]
+			public virtual unsafe void SetStructuredAppendEnable (bool p0)
+			{
+				const string __id = "setStructuredAppendEnable.(Z)V";
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (p0);
+				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+			}
+
+			[Register ("setStructuredAppendHeaderTransmissionEnable", "(Z)V", "GetSetStructuredAppendHeaderTransmissionEnable_ZHandler")]
+			public virtual unsafe void SetStructuredAppendHeaderTransmissionEnable (bool p0)
+			{
+				const string __id = "setStructuredAppendHeaderTransmissionEnable.(Z)V";
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (p0);
+				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+			}
 		}
 
 	}

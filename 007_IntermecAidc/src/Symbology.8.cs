@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace Intermec.Aidc {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']"
-	[global::Android.Runtime.Register ("com/intermec/aidc/Symbology", DoNotGenerateAcw=true)]
 	public partial class Symbology : global::Java.Lang.Object {
 	}
 }

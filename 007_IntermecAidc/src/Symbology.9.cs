@@ -24,6 +24,63 @@ namespace Intermec.Aidc
 		/// <java-name>com/intermec/aidc/Symbology$EanUpc</java-name>
 		public partial class EanUpc : global::Java.Lang.Object
 		{
+			static global::System.Delegate cb_getAddOnDigits;
+			static global::System.Delegate cb_getEan13UserDefinedSymId;
+			static global::System.Delegate cb_getEan8CodeMark;
+			static global::System.Delegate cb_getEan8UserDefinedSymId;
+			static global::System.Delegate cb_getUPCACodeMark;
+			static global::System.Delegate cb_getUPCAUserDefinedSymId;
+			static global::System.Delegate cb_getUPCECodeMark;
+			static global::System.Delegate cb_getUPCEUserDefinedSymId;
+			static global::System.Delegate cb_isAddOn2DigitsEnabled;
+			static global::System.Delegate cb_isAddOn5DigitsEnabled;
+			static global::System.Delegate cb_isEan13CheckDigitEnabled;
+			static global::System.Delegate cb_isEan13Enabled;
+			static global::System.Delegate cb_isEan8CheckDigitEnabled;
+			static global::System.Delegate cb_isEan8Enabled;
+			static global::System.Delegate cb_isEan8XmitAsEan13Enabled;
+			static global::System.Delegate cb_isGtinCompliantEnabled;
+			static global::System.Delegate cb_isIsbnConversionForEan13Enabled;
+			static global::System.Delegate cb_isIsmnConversionForEan13Enabled;
+			static global::System.Delegate cb_isIssnConversionForEan13Enabled;
+			static global::System.Delegate cb_isUPCACheckDigitEnabled;
+			static global::System.Delegate cb_isUPCAEnabled;
+			static global::System.Delegate cb_isUPCANumberSystemTransmissionEnabled;
+			static global::System.Delegate cb_isUPCAXmitAsEan13Enabled;
+			static global::System.Delegate cb_isUPCE1Enabled;
+			static global::System.Delegate cb_isUPCECheckDigitEnabled;
+			static global::System.Delegate cb_isUPCEEnabled;
+			static global::System.Delegate cb_isUPCENumberSystemTransmissionEnabled;
+			static global::System.Delegate cb_isUPCEXmitAsUPCAEnabled;
+			static global::System.Delegate cb_setAddOn2DigitsEnable_Z;
+			static global::System.Delegate cb_setAddOn5DigitsEnable_Z;
+			static global::System.Delegate cb_setAddOnDigits_I;
+			static global::System.Delegate cb_setEan13CheckDigitEnable_Z;
+			static global::System.Delegate cb_setEan13Enable_Z;
+			static global::System.Delegate cb_setEan13UserDefinedSymId_Ljava_lang_String_;
+			static global::System.Delegate cb_setEan8CheckDigitEnable_Z;
+			static global::System.Delegate cb_setEan8CodeMark_Ljava_lang_String_;
+			static global::System.Delegate cb_setEan8Enable_Z;
+			static global::System.Delegate cb_setEan8UserDefinedSymId_Ljava_lang_String_;
+			static global::System.Delegate cb_setEan8XmitAsEan13Enable_Z;
+			static global::System.Delegate cb_setGtinCompliantEnable_Z;
+			static global::System.Delegate cb_setIsbnConversionForEan13Enable_Z;
+			static global::System.Delegate cb_setIsmnConversionForEan13Enable_Z;
+			static global::System.Delegate cb_setIssnConversionForEan13Enable_Z;
+			static global::System.Delegate cb_setUPCACheckDigitEnable_Z;
+			static global::System.Delegate cb_setUPCACodeMark_Ljava_lang_String_;
+			static global::System.Delegate cb_setUPCAEnable_Z;
+			static global::System.Delegate cb_setUPCANumberSystemTransmissionEnable_Z;
+			static global::System.Delegate cb_setUPCAUserDefinedSymId_Ljava_lang_String_;
+			static global::System.Delegate cb_setUPCAXmitAsEan13Enable_Z;
+			static global::System.Delegate cb_setUPCE1Enable_Z;
+			static global::System.Delegate cb_setUPCECheckDigitEnable_Z;
+			static global::System.Delegate cb_setUPCECodeMark_Ljava_lang_String_;
+			static global::System.Delegate cb_setUPCEEnable_Z;
+			static global::System.Delegate cb_setUPCENumberSystemTransmissionEnable_Z;
+			static global::System.Delegate cb_setUPCEUserDefinedSymId_Ljava_lang_String_;
+			static global::System.Delegate cb_setUPCEXmitAsUPCAEnable_Z;
+
 			/// <summary>
 			/// Shared member table for the EanUpc wrapper. It resolves the Java class by its JNI
 			/// name and caches method IDs under the "name.signature" keys used below, so each

@@ -25,7 +25,7 @@ namespace Intermec.Aidc {
 			/// Read-only; the native library holds the setting, and each read goes to the device
 			/// with no managed cache.
 			/// </summary>
-			public virtual bool IsUPCENumberSystemTransmissionEnabled {
+			public virtual unsafe bool IsUPCENumberSystemTransmissionEnabled {
 				[global::Android.Runtime.Register ("isUPCENumberSystemTransmissionEnabled", "()Z", "GetIsUPCENumberSystemTransmissionEnabledHandler")]
 				get {
 					// The id must match the Java name plus JNI signature exactly ("()Z" = no
@@ -58,7 +58,7 @@ namespace Intermec.Aidc {
 			}
 #pragma warning restore 0169
 
-			public virtual bool IsUPCEXmitAsUPCAEnabled {
+			public virtual unsafe bool IsUPCEXmitAsUPCAEnabled {
 				// The third Register argument names the handler factory above; renaming either
 				// breaks override dispatch from Java without a compile error.
 				[global::Android.Runtime.Register ("isUPCEXmitAsUPCAEnabled", "()Z", "GetIsUPCEXmitAsUPCAEnabledHandler")]
@@ -330,7 +330,7 @@ namespace Intermec.Aidc {
 			/// meaning comes from that library.
 			/// </summary>
 			[global::Android.Runtime.Register ("getAddOnDigits", "()I", "GetGetAddOnDigitsHandler")]
-			public virtual int GetAddOnDigits ()
+			public virtual unsafe int GetAddOnDigits ()
 			{
 				const string __id = "getAddOnDigits.()I";
 				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, null);

@@ -114,6 +114,28 @@ namespace Intermec.Aidc
 
 			static Delegate cb_setVerifyCheckDigit_I;
 		
+			static readonly JniPeerMembers _members = new XAPeerMembers ("com/intermec/aidc/Symbology$Msi", typeof (Msi));
+
+			public virtual unsafe string CodeMark {
+				[Register ("getCodeMark", "()Ljava/lang/String;", "GetGetCodeMarkHandler")]
+				get {
+					const string __id = "getCodeMark.()Ljava/lang/String;";
+					var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+					return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				}
+				[Register ("setCodeMark", "(Ljava/lang/String;)V", "GetSetCodeMark_Ljava_lang_String_Handler")]
+				set {
+					const string __id = "setCodeMark.(Ljava/lang/String;)V";
+					IntPtr native_value = JNIEnv.NewString (value);
+					try {
+						JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+						__args [0] = new JniArgumentValue (native_value);
+						_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+					} finally {
+						JNIEnv.DeleteLocalRef (native_value);
+					}
+				}
+			}
 		}
 	}
 }

@@ -16,13 +16,35 @@ using Java.Interop;
 
 namespace Intermec.Aidc {
 	public partial class Symbology {
-		public partial class Postnet {
+		[global::Android.Runtime.Register ("com/intermec/aidc/Symbology$Postnet", DoNotGenerateAcw=true)]
+		public partial class Postnet : global::Java.Lang.Object {
+			static Delegate cb_getCodeMark;
+			static Delegate cb_getUserDefinedSymbologyId;
+			static Delegate cb_isEnabled;
+			static Delegate cb_isTransmitCheckDigitEnabled;
+			static Delegate cb_setCodeMark_Ljava_lang_String_;
+			static Delegate cb_setEnable_Z;
+			static Delegate cb_setTransmitCheckDigitEnable_Z;
+			static Delegate cb_setUserDefinedSymbologyId_Ljava_lang_String_;
+
 			/// <summary>
 			/// Binds this managed class to the Java class named by the JNI string. Every outgoing
 			/// call below finds its Java method through this one static instance, so the string
 			/// must match the Java class exactly or no method can be found.
 			/// </summary>
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/intermec/aidc/Symbology$Postnet", typeof (Postnet));
+
+			internal static IntPtr class_ref {
+				get { return _members.JniPeerType.PeerReference.Handle; }
+			}
+
+			public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+				get { return _members; }
+			}
+
+			protected override IntPtr ThresholdClass {
+				get { return _members.JniPeerType.PeerReference.Handle; }
+			}
 
 			/// <summary>
 			/// Gives the managed type bound to the Java class, which the runtime compares with an

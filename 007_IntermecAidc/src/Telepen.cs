@@ -16,6 +16,18 @@ using Java.Interop;
 namespace Intermec.Aidc {
     public partial class Symbology : Java.Lang.Object {
         public partial class Telepen : Java.Lang.Object {
+            static Delegate cb_getFormat;
+            static Delegate cb_getLength2;
+            static Delegate cb_getLength3;
+            static Delegate cb_getLengthMode;
+            static Delegate cb_getUserDefinedSymbologyId;
+            static Delegate cb_setEnable_Z;
+            static Delegate cb_setFormat_I;
+            static Delegate cb_setLength2_I;
+            static Delegate cb_setLength3_I;
+            static Delegate cb_setLengthMode_I;
+            static Delegate cb_setUserDefinedSymbologyId_Ljava_lang_String_;
+
             /// <summary>
             /// First length setting, held entirely on the Java side: the getter and setter keep no
             /// managed copy, so every read is a JNI call that returns whatever the Java object

@@ -275,6 +275,29 @@ namespace Intermec.Aidc {
             static Delegate? cb_setEnable_Z;
 
             static Delegate? cb_setLinearOnlyXmitModeEnable_Z;
+
+            static readonly JniPeerMembers _members = new XAPeerMembers ("com/intermec/aidc/Symbology$Tlc39", typeof (Tlc39));
+
+            public virtual unsafe string UserDefinedSymbologyId {
+                [Register ("getUserDefinedSymbologyId", "()Ljava/lang/String;", "GetGetUserDefinedSymbologyIdHandler")]
+                get {
+                    const string __id = "getUserDefinedSymbologyId.()Ljava/lang/String;";
+                    var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+                    return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                }
+                [Register ("setUserDefinedSymbologyId", "(Ljava/lang/String;)V", "GetSetUserDefinedSymbologyId_Ljava_lang_String_Handler")]
+                set {
+                    const string __id = "setUserDefinedSymbologyId.(Ljava/lang/String;)V";
+                    IntPtr native_value = JNIEnv.NewString (value);
+                    try {
+                        JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+                        __args [0] = new JniArgumentValue (native_value);
+                        _members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
+                    }
+                }
+            }
         }
     }
 }

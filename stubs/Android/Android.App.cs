@@ -36,7 +36,6 @@ namespace Android.App {
 		public string Theme { get; set; }
 		public LaunchMode LaunchMode { get; set; }
 		public ConfigChanges ConfigurationChanges { get; set; }
-		public ScreenOrientation ScreenOrientation { get; set; }
 		public SoftInput WindowSoftInputMode { get; set; }
 	}
 
@@ -267,7 +266,6 @@ namespace Android.App {
 		public virtual Intent Intent { get; set; }
 		public string Title { get; set; }
 		public virtual bool IsFinishing { get; private set; }
-		public bool IsDestroyed => destroyed;
 		public Application Application => (Application) Application.Context;
 		public Window Window { get; }
 		public Android.Content.Res.Resources.Theme Theme { get; } = new Android.Content.Res.Resources.Theme ();
@@ -329,9 +327,7 @@ namespace Android.App {
 				a.Finish ();
 		}
 
-		public bool MoveTaskToBack (bool nonRoot) => true;
-
-		public void InvalidateOptionsMenu ()
+		void InvalidateOptionsMenu ()
 		{
 			if (!created)
 				return;
@@ -510,17 +506,6 @@ namespace Android.App {
 
 		public bool RequestFeature (WindowFeatures featureId) => true;
 
-		public SoftInput SoftInputMode { get; private set; }
-
-		public void SetSoftInputMode (SoftInput mode) => SoftInputMode = mode;
-
-		public void AddFlags (WindowManagerFlags flags)
-		{
-		}
-
-		public void ClearFlags (WindowManagerFlags flags)
-		{
-		}
 	}
 
 	// The dialogs and toasts on screen, newest last.
@@ -636,8 +621,6 @@ namespace Android.App {
 
 		public void SetButton2 (string text, EventHandler<DialogClickEventArgs> handler) => SetButton ((int) DialogButtonType.Negative, text, handler);
 
-		public void SetButton3 (string text, EventHandler<DialogClickEventArgs> handler) => SetButton ((int) DialogButtonType.Neutral, text, handler);
-
 		// A press runs the button's callback, then closes the dialog, as Android does.
 		public Button GetButton (int whichButton)
 		{
@@ -739,12 +722,6 @@ namespace Android.App {
 		{
 		}
 
-		public bool Indeterminate { get; set; }
-
-		public void SetProgressStyle (ProgressDialogStyle style)
-		{
-		}
-
 		public static ProgressDialog Show (Context context, string title, string message)
 		{
 			var d = new ProgressDialog (context);
@@ -753,11 +730,6 @@ namespace Android.App {
 			d.Show ();
 			return d;
 		}
-	}
-
-	public enum ProgressDialogStyle {
-		Spinner = 0,
-		Horizontal = 1,
 	}
 
 	public class DatePickerDialog : AlertDialog {
@@ -804,12 +776,6 @@ namespace Android.App {
 			SetButton ((int) DialogButtonType.Positive, "OK", (s, e) =>
 				callback?.Invoke (this, new TimeSetEventArgs (picker.Hour, picker.Minute)));
 			SetButton ((int) DialogButtonType.Negative, "Cancel", null);
-		}
-
-		public void UpdateTime (int hourOfDay, int minuteOfHour)
-		{
-			picker.Hour = hourOfDay;
-			picker.Minute = minuteOfHour;
 		}
 
 		public class TimeSetEventArgs : EventArgs {
@@ -872,16 +838,6 @@ namespace Android.App {
 	}
 
 	public class ActivityManager : Java.Lang.Object {
-		public class RunningAppProcessInfo : Java.Lang.Object {
-			public string ProcessName { get; set; }
-			public Importance Importance { get; set; }
-		}
-
-		public enum Importance {
-			Foreground = 100,
-			Background = 400,
-		}
-
 		public class RunningTaskInfo : Java.Lang.Object {
 			public int NumActivities { get; set; }
 			public ComponentName BaseActivity { get; set; }
@@ -902,13 +858,6 @@ namespace Android.App {
 				}
 			};
 		}
-
-		public IList<RunningAppProcessInfo> RunningAppProcesses => new List<RunningAppProcessInfo> {
-			new RunningAppProcessInfo {
-				ProcessName = Application.Context.PackageName,
-				Importance = ActivityThread.Top != null ? Importance.Foreground : Importance.Background,
-			}
-		};
 	}
 
 	public class Fragment : Java.Lang.Object {
@@ -916,17 +865,12 @@ namespace Android.App {
 		public View View { get; internal set; }
 		public string Tag { get; internal set; }
 		public Bundle Arguments { get; set; }
-		public bool IsAdded => Activity != null;
 
 		public virtual void OnCreate (Bundle savedInstanceState)
 		{
 		}
 
 		public virtual View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-
-		public virtual void OnViewCreated (View view, Bundle savedInstanceState)
-		{
-		}
 
 		public virtual void OnResume ()
 		{
@@ -936,9 +880,6 @@ namespace Android.App {
 		{
 		}
 
-		public virtual void OnDestroyView ()
-		{
-		}
 	}
 
 	public class FragmentManager : Java.Lang.Object {
@@ -952,8 +893,6 @@ namespace Android.App {
 
 		public FragmentTransaction BeginTransaction () => new FragmentTransaction (this);
 
-		public Fragment FindFragmentByTag (string tag) => Added.Select (a => a.fragment).LastOrDefault (f => f.Tag == tag);
-
 		// Puts the fragment's view in the container, in place of the fragments there before.
 		internal void Replace (int containerViewId, Fragment fragment, string tag)
 		{
@@ -961,7 +900,6 @@ namespace Android.App {
 				?? throw new Java.Lang.IllegalArgumentException ("No view found for id 0x" + containerViewId.ToString ("x") + " for fragment " + fragment);
 			foreach (var old in Added.Where (a => a.container == containerViewId).ToList ()) {
 				old.fragment.OnPause ();
-				old.fragment.OnDestroyView ();
 				old.fragment.Activity = null;
 				Added.Remove (old);
 			}
@@ -973,7 +911,6 @@ namespace Android.App {
 			fragment.View = fragment.OnCreateView (activity.LayoutInflater, container, null);
 			if (fragment.View != null) {
 				container.AddView (fragment.View);
-				fragment.OnViewCreated (fragment.View, null);
 			}
 			fragment.OnResume ();
 		}

@@ -34,7 +34,6 @@ namespace Android.Content {
 		public const string AlarmService = "alarm";
 		public const string ConnectivityService = "connectivity";
 		public const string InputMethodService = "input_method";
-		public const string LayoutInflaterService = "layout_inflater";
 		public const string NotificationService = "notification";
 		public const string PowerService = "power";
 		public const string TelephonyService = "phone";
@@ -54,9 +53,6 @@ namespace Android.Content {
 		internal static string DataDir => Path.Combine (Android.OS.Environment.DataRoot, "data", ApplicationInfo.PackageName);
 
 		public virtual Java.IO.File FilesDir => Dir (Path.Combine (DataDir, "files"));
-		public virtual Java.IO.File CacheDir => Dir (Path.Combine (DataDir, "cache"));
-		public virtual Java.IO.File GetExternalFilesDir (string type) =>
-			Dir (Path.Combine (Android.OS.Environment.ExternalRoot, "Android", "data", PackageName, "files", type ?? ""));
 
 		static Java.IO.File Dir (string path)
 		{
@@ -73,7 +69,6 @@ namespace Android.Content {
 						AlarmService => new AlarmManager (),
 						ConnectivityService => new Android.Net.ConnectivityManager (),
 						InputMethodService => new Android.Views.InputMethods.InputMethodManager (),
-						LayoutInflaterService => new Android.Views.LayoutInflater (this),
 						NotificationService => new NotificationManager (),
 						PowerService => new PowerManager (),
 						TelephonyService => new Android.Telephony.TelephonyManager (),
@@ -210,7 +205,6 @@ namespace Android.Content {
 
 		public Intent SetAction (string action) { Action = action; return this; }
 		public Intent SetData (Android.Net.Uri data) { Data = data; return this; }
-		public Intent SetType (string type) { Type = type; return this; }
 		public Intent SetDataAndType (Android.Net.Uri data, string type) { Data = data; Type = type; return this; }
 		public Intent SetFlags (ActivityFlags flags) { Flags = flags; return this; }
 		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
@@ -244,18 +238,13 @@ namespace Android.Content {
 
 		public Intent PutExtras (Intent src) => PutExtras (src.extras);
 
-		public bool HasExtra (string name) => extras != null && extras.ContainsKey (name);
-		public void RemoveExtra (string name) => extras?.Remove (name);
+		public bool HasExtra (string name) => extras != null && extras.Map.ContainsKey (name);
 
 		public string GetStringExtra (string name) => Get<string> (name, null);
-		public int GetIntExtra (string name, int defaultValue) => Get (name, defaultValue);
 		public long GetLongExtra (string name, long defaultValue) => Get (name, defaultValue);
 		public bool GetBooleanExtra (string name, bool defaultValue) => Get (name, defaultValue);
-		public double GetDoubleExtra (string name, double defaultValue) => Get (name, defaultValue);
-		public Bundle GetBundleExtra (string name) => Get<Bundle> (name, null);
 		public Java.Lang.Object GetParcelableExtra (string name) => Get<Java.Lang.Object> (name, null);
 		public IList<string> GetStringArrayListExtra (string name) => Get<IList<string>> (name, null);
-		public IList<IParcelable> GetParcelableArrayListExtra (string name) => Get<IList<IParcelable>> (name, null);
 
 		public int DescribeContents () => 0;
 
@@ -534,12 +523,6 @@ namespace Android.Content.PM {
 		SingleInstance = 3,
 	}
 
-	public enum ScreenOrientation {
-		Unspecified = -1,
-		Landscape = 0,
-		Portrait = 1,
-	}
-
 	[Flags]
 	public enum PackageInfoFlags {
 		Activities = 1,
@@ -627,9 +610,6 @@ namespace Android.Content.Res {
 			return System.IO.File.OpenRead (path);
 		}
 
-		public string[] List (string path) => Directory.Exists (Path.Combine (Root, path))
-			? Directory.EnumerateFileSystemEntries (Path.Combine (Root, path)).Select (Path.GetFileName).ToArray ()
-			: new string [0];
 	}
 
 	public partial class Resources : Java.Lang.Object {
@@ -650,18 +630,12 @@ namespace Android.Content.Res {
 			return ApplicationInfo.PackageName + ":" + type + "/" + name;
 		}
 
-		public string GetResourceEntryName (int id) => ResourceTable.Name (id).name;
-
-		public int GetIdentifier (string name, string defType, string defPackage) => ResourceTable.Id (defType, name);
-
 		public string GetString (int id) => ResourceTable.Value (id, "string");
 
 		public string GetString (int id, params Java.Lang.Object[] formatArgs) =>
 			Java.Lang.String.Format (GetString (id), formatArgs);
 
 		public string GetText (int id) => GetString (id);
-
-		public string[] GetStringArray (int id) => ResourceTable.Array (id);
 
 		public Android.Graphics.Color GetColor (int id) => Android.Graphics.Color.ParseColor (ResourceTable.Value (id, "color"));
 
@@ -672,12 +646,6 @@ namespace Android.Content.Res {
 			outValue.String = new Java.Lang.String (ResourceTable.FilePath (type, name) ?? ResourceTable.Value (id, type));
 		}
 
-		public Stream OpenRawResource (int id)
-		{
-			var (type, name) = ResourceTable.Name (id);
-			var path = ResourceTable.FilePath (type, name) ?? throw new NotFoundException ("Resource ID #0x" + id.ToString ("x"));
-			return System.IO.File.OpenRead (path);
-		}
 	}
 
 	// The app's resources: ids come from its Resource class (named by [assembly: ResourceDesigner]);
@@ -757,8 +725,6 @@ namespace Android.Content.Res {
 			}
 			return v;
 		}
-
-		public static string[] Array (int id) => Element (id, "array").Elements ("item").Select (e => e.Value).ToArray ();
 
 		// A resource kept as a file of its own, such as a layout, a menu, a drawable or a raw sound.
 		public static string FilePath (string type, string name)

@@ -33,8 +33,6 @@ namespace Android.Graphics {
 
 		public static Color Argb (int alpha, int red, int green, int blue) => new Color ((byte) red, (byte) green, (byte) blue, (byte) alpha);
 
-		public static Color Rgb (int red, int green, int blue) => new Color ((byte) red, (byte) green, (byte) blue);
-
 		// "#RRGGBB" or "#AARRGGBB", or a colour name Android knows.
 		public static Color ParseColor (string colorString)
 		{
@@ -81,7 +79,6 @@ namespace Android.Graphics {
 		public sealed class CompressFormat : Java.Lang.Object {
 			public static readonly CompressFormat Jpeg = new CompressFormat (SKEncodedImageFormat.Jpeg);
 			public static readonly CompressFormat Png = new CompressFormat (SKEncodedImageFormat.Png);
-			public static readonly CompressFormat Webp = new CompressFormat (SKEncodedImageFormat.Webp);
 
 			internal readonly SKEncodedImageFormat Format;
 
@@ -217,9 +214,6 @@ namespace Android.Graphics {
 
 		public static Task<Bitmap> DecodeStreamAsync (Stream stream) => Task.Run (() => DecodeStream (stream));
 
-		public static Bitmap DecodeFile (string pathName) => File.Exists (pathName) ? Decode (SKCodec.Create (pathName), null) : null;
-
-		public static Bitmap DecodeFile (string pathName, Options opts) => File.Exists (pathName) ? Decode (SKCodec.Create (pathName), opts) : null;
 	}
 
 	public class Rect : Java.Lang.Object {
@@ -242,8 +236,6 @@ namespace Android.Graphics {
 		public int Width () => Right - Left;
 		public int Height () => Bottom - Top;
 		public bool Contains (int x, int y) => Left < Right && Top < Bottom && x >= Left && x < Right && y >= Top && y < Bottom;
-		public int CenterX () => (Left + Right) / 2;
-		public int CenterY () => (Top + Bottom) / 2;
 
 		public void Set (int left, int top, int right, int bottom)
 		{
@@ -285,8 +277,6 @@ namespace Android.Graphics {
 	public class Paint : Java.Lang.Object {
 		public sealed class Style : Java.Lang.Object {
 			public static readonly Style Fill = new Style ();
-			public static readonly Style Stroke = new Style ();
-			public static readonly Style FillAndStroke = new Style ();
 		}
 
 		public sealed class Align : Java.Lang.Object {
@@ -298,7 +288,6 @@ namespace Android.Graphics {
 		public Color Color { get; set; } = Color.Black;
 		public bool AntiAlias { get; set; }
 		public float TextSize { get; set; } = 12;
-		public float StrokeWidth { get; set; }
 		public Align TextAlign { get; set; } = Align.Left;
 		public Typeface Typeface { get; private set; } = Typeface.Default;
 
@@ -331,17 +320,6 @@ namespace Android.Graphics {
 		{
 		}
 
-		public void DrawRect (Rect r, Paint paint)
-		{
-		}
-
-		public void DrawColor (Color color)
-		{
-		}
-
-		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint paint)
-		{
-		}
 	}
 }
 

@@ -162,7 +162,6 @@ namespace Android.Util {
 		public float ScaledDensity { get; set; } = 2;
 		public int WidthPixels { get; set; } = 1080;
 		public int HeightPixels { get; set; } = 1920;
-		public int DensityDpi { get; set; } = 320;
 	}
 
 	public class TypedValue : Java.Lang.Object {
@@ -190,23 +189,9 @@ namespace Android.Net {
 
 		public static Uri Parse (string uriString) => new Uri (uriString);
 
-		public static Uri FromFile (Java.IO.File file) => new Uri ("file://" + file.AbsolutePath);
-
 		public string Scheme => uri?.Scheme ?? (text.Contains (':') ? text.Substring (0, text.IndexOf (':')) : null);
 		public string Host => uri?.Host;
 		public string Path => uri?.AbsolutePath;
-		public string Query => uri?.Query.TrimStart ('?');
-
-		public string GetQueryParameter (string key)
-		{
-			foreach (var part in (Query ?? "").Split ('&')) {
-				var kv = part.Split (new [] { '=' }, 2);
-				if (System.Uri.UnescapeDataString (kv [0]) == key)
-					return kv.Length > 1 ? System.Uri.UnescapeDataString (kv [1].Replace ('+', ' ')) : "";
-			}
-			return null;
-		}
-
 		public override string ToString () => text;
 	}
 
@@ -224,9 +209,7 @@ namespace Android.Net {
 
 		public ConnectivityType Type { get; }
 		public bool IsConnected { get; }
-		public bool IsConnectedOrConnecting => IsConnected;
 		public bool IsRoaming => false;
-		public bool IsAvailable => IsConnected;
 	}
 
 	// The host's network is reported as Wi-Fi: up when the machine has a network interface up.
@@ -248,7 +231,7 @@ namespace Android.Net.Wifi {
 }
 
 namespace Android.Webkit {
-	public class WebView : AbsoluteLayout {
+	public class WebView : ViewGroup {
 		public WebView (Context context) : base (context)
 		{
 		}
@@ -258,41 +241,11 @@ namespace Android.Webkit {
 		}
 
 		internal string Html { get; private set; }
-		public string Url { get; private set; }
-		public WebSettings Settings { get; } = new WebSettings ();
 
 		public void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Html = data;
 
-		public void LoadData (string data, string mimeType, string encoding) => Html = data;
-
-		public void LoadUrl (string url) => Url = url;
-
-		public void SetWebViewClient (WebViewClient client)
-		{
-		}
 	}
 
-	public class WebSettings : Java.Lang.Object {
-		public bool JavaScriptEnabled { get; set; }
-		public bool BuiltInZoomControls { get; set; }
-		public bool LoadWithOverviewMode { get; set; }
-		public bool UseWideViewPort { get; set; }
-	}
-
-	public class WebViewClient : Java.Lang.Object {
-	}
-}
-
-namespace Android.Widget {
-	public class AbsoluteLayout : ViewGroup {
-		public AbsoluteLayout (Context context) : base (context)
-		{
-		}
-
-		public AbsoluteLayout (Context context, IAttributeSet attrs) : base (context, attrs)
-		{
-		}
-	}
 }
 
 namespace Android.Telephony {
@@ -300,9 +253,6 @@ namespace Android.Telephony {
 	public class TelephonyManager : Java.Lang.Object {
 		public string DeviceId => null;
 		public string SimSerialNumber => null;
-		public string Line1Number => null;
-		public string NetworkOperatorName => "";
-		public bool IsNetworkRoaming => false;
 	}
 }
 
@@ -310,15 +260,9 @@ namespace Android.Media {
 	public class MediaPlayer : Java.Lang.Object {
 		public static MediaPlayer Create (Context context, int resid) => new MediaPlayer ();
 
-		public event EventHandler Completion;
-
-		public bool IsPlaying { get; private set; }
-
-		// There is no speaker: a sound ends as soon as it starts.
+		// There is no speaker: nothing is heard.
 		public void Start ()
 		{
-			IsPlaying = false;
-			Completion?.Invoke (this, EventArgs.Empty);
 		}
 
 		public void Release ()
@@ -364,10 +308,6 @@ namespace Android.Hardware.Usb {
 		public const string ExtraPermissionGranted = "permission";
 		public const string ExtraDevice = "device";
 		public const string ExtraAccessory = "accessory";
-
-		public IDictionary<string, UsbDevice> DeviceList => new Dictionary<string, UsbDevice> ();
-
-		public UsbAccessory[] GetAccessoryList () => null;
 
 		public bool HasPermission (UsbDevice device) => true;
 
@@ -452,9 +392,6 @@ namespace Android.Support.V4.App {
 		public class Style : Java.Lang.Object {
 		}
 
-		public class BigTextStyle : Style {
-			public BigTextStyle BigText (string text) => this;
-		}
 	}
 }
 
@@ -482,13 +419,11 @@ namespace Android.Support.V7.App {
 		public void SetIcon (Drawable icon) { }
 		public void SetHomeButtonEnabled (bool enabled) { }
 		public void SetDisplayShowTitleEnabled (bool showTitle) { }
-		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) { }
 	}
 
 	public class AppCompatActivity : Android.Support.V4.App.FragmentActivity {
-		public ActionBar SupportActionBar { get; private set; } = new ActionBar ();
+		public ActionBar SupportActionBar { get; } = new ActionBar ();
 
-		public void SetSupportActionBar (Android.Support.V7.Widget.Toolbar toolbar) => SupportActionBar = new ActionBar ();
 	}
 }
 

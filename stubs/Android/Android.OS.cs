@@ -53,7 +53,6 @@ namespace Android.OS {
 
 		readonly List<(DateTime due, long seq, Action action)> queue = new List<(DateTime, long, Action)> ();
 		long seq;
-		bool quit;
 
 		Looper (System.Threading.Thread thread)
 		{
@@ -97,14 +96,6 @@ namespace Android.OS {
 				Dispatch (a);
 		}
 
-		public void Quit ()
-		{
-			lock (queue) {
-				quit = true;
-				Monitor.PulseAll (queue);
-			}
-		}
-
 		internal bool IsCurrentThread => System.Threading.Thread.CurrentThread == Thread;
 
 		internal void Enqueue (Action action, long delayMillis)
@@ -115,12 +106,6 @@ namespace Android.OS {
 				queue.Insert (i < 0 ? queue.Count : i, item);
 				Monitor.PulseAll (queue);
 			}
-		}
-
-		internal void Remove (Action action)
-		{
-			lock (queue)
-				queue.RemoveAll (q => q.action == action);
 		}
 
 		// True once nothing is due now; used to wait until the queue has run what was posted.
@@ -138,8 +123,6 @@ namespace Android.OS {
 			lock (queue) {
 				busy = 0;
 				while (true) {
-					if (quit)
-						return null;
 					if (queue.Count > 0) {
 						var wait = queue [0].due - DateTime.UtcNow;
 						if (wait <= TimeSpan.Zero) {
@@ -199,7 +182,6 @@ namespace Android.OS {
 			return true;
 		}
 
-		public void RemoveCallbacks (Action action) => looper.Remove (action);
 	}
 
 	public sealed class Bundle : Java.Lang.Object {
@@ -217,12 +199,8 @@ namespace Android.OS {
 
 		internal IDictionary<string, object> Map => map;
 
-		public bool IsEmpty => map.Count == 0;
-		public int Size () => map.Count;
 		public ICollection<string> KeySet () => map.Keys.ToList ();
 		public bool ContainsKey (string key) => map.ContainsKey (key);
-		public void Remove (string key) => map.Remove (key);
-		public void Clear () => map.Clear ();
 
 		public void PutAll (Bundle other)
 		{
@@ -258,14 +236,12 @@ namespace Android.OS {
 		public void PutDouble (string key, double value) => map [key] = value;
 		public void PutChar (string key, char value) => map [key] = value;
 		public void PutBundle (string key, Bundle value) => map [key] = value;
-		public void PutParcelable (string key, IParcelable value) => map [key] = value;
 		public void PutStringArray (string key, string[] value) => map [key] = value;
 		public void PutIntArray (string key, int[] value) => map [key] = value;
 		public void PutFloatArray (string key, float[] value) => map [key] = value;
 		public void PutDoubleArray (string key, double[] value) => map [key] = value;
 		public void PutCharArray (string key, char[] value) => map [key] = value;
 		public void PutBooleanArray (string key, bool[] value) => map [key] = value;
-		public void PutStringArrayList (string key, IList<string> value) => map [key] = value;
 
 		public string GetString (string key) => Get<string> (key, null);
 		public string GetString (string key, string defaultValue) => Get (key, defaultValue);
@@ -275,12 +251,6 @@ namespace Android.OS {
 		public long GetLong (string key, long defaultValue) => Get (key, defaultValue);
 		public bool GetBoolean (string key) => Get (key, false);
 		public bool GetBoolean (string key, bool defaultValue) => Get (key, defaultValue);
-		public float GetFloat (string key) => Get (key, 0f);
-		public double GetDouble (string key) => Get (key, 0d);
-		public Bundle GetBundle (string key) => Get<Bundle> (key, null);
-		public Java.Lang.Object GetParcelable (string key) => Get<Java.Lang.Object> (key, null);
-		public string[] GetStringArray (string key) => Get<string[]> (key, null);
-		public IList<string> GetStringArrayList (string key) => Get<IList<string>> (key, null);
 	}
 
 	// Wraps a value stored in a Bundle that has no java.lang type of its own, such as an array.
@@ -313,10 +283,6 @@ namespace Android.OS {
 	public sealed class Parcel : Java.Lang.Object {
 		readonly Queue<object> values = new Queue<object> ();
 
-		public static Parcel Obtain () => new Parcel ();
-
-		public void Recycle () => values.Clear ();
-
 		public void WriteString (string value) => values.Enqueue (value);
 		public void WriteInt (int value) => values.Enqueue (value);
 		public void WriteLong (long value) => values.Enqueue (value);
@@ -340,8 +306,6 @@ namespace Android.OS {
 		public sealed class WakeLock : Java.Lang.Object {
 			int count;
 
-			public bool IsHeld => count > 0;
-
 			public void Acquire () => count++;
 
 			public void Release ()
@@ -354,8 +318,6 @@ namespace Android.OS {
 	}
 
 	public class Vibrator : Java.Lang.Object {
-		public virtual bool HasVibrator => false;
-
 		public virtual void Vibrate (long milliseconds)
 		{
 		}
@@ -371,8 +333,6 @@ namespace Android.OS {
 		// The data root: $ANDROID_DATA as on Android, else "data" under the program's folder.
 		internal static string DataRoot => System.Environment.GetEnvironmentVariable ("ANDROID_DATA")
 			?? System.IO.Path.Combine (AppContext.BaseDirectory, "data");
-
-		public static Java.IO.File ExternalStorageDirectory => new Java.IO.File (ExternalRoot);
 
 		public static Java.IO.File GetExternalStoragePublicDirectory (string type) => new Java.IO.File (ExternalRoot, type);
 	}

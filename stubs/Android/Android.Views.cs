@@ -30,26 +30,6 @@ namespace Android.Views {
 		StateAlwaysHidden = 3,
 	}
 
-	[Flags]
-	public enum WindowManagerFlags {
-		KeepScreenOn = 128,
-		Fullscreen = 1024,
-	}
-
-	[Flags]
-	public enum GravityFlags {
-		NoGravity = 0,
-		Center = 17,
-		CenterHorizontal = 1,
-		CenterVertical = 16,
-		Left = 3,
-		Right = 5,
-		Top = 48,
-		Bottom = 80,
-		Start = 8388611,
-		End = 8388613,
-	}
-
 	public class ContextThemeWrapper : ContextWrapper {
 		public ContextThemeWrapper () : base (null)
 		{
@@ -59,9 +39,6 @@ namespace Android.Views {
 		{
 		}
 
-		public void SetTheme (int resid)
-		{
-		}
 	}
 
 	public interface IViewParent : IJavaObject {
@@ -92,39 +69,6 @@ namespace Android.Views {
 
 			public bool Handled { get; set; }
 			public bool HasFocus { get; }
-		}
-
-		public class LongClickEventArgs : EventArgs {
-			public LongClickEventArgs (bool handled)
-			{
-				Handled = handled;
-			}
-
-			public bool Handled { get; set; }
-		}
-
-		public class TouchEventArgs : EventArgs {
-			public TouchEventArgs (bool handled, MotionEvent e)
-			{
-				Handled = handled;
-				Event = e;
-			}
-
-			public bool Handled { get; set; }
-			public MotionEvent Event { get; }
-		}
-
-		public class KeyEventArgs : EventArgs {
-			public KeyEventArgs (bool handled, Keycode keyCode, KeyEvent e)
-			{
-				Handled = handled;
-				KeyCode = keyCode;
-				Event = e;
-			}
-
-			public bool Handled { get; set; }
-			public Keycode KeyCode { get; }
-			public KeyEvent Event { get; }
 		}
 
 		ViewStates visibility;
@@ -163,7 +107,6 @@ namespace Android.Views {
 		public IViewParent Parent { get; internal set; }
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
 		public bool Clickable { get; set; }
-		public bool LongClickable { get; set; }
 		public bool Focusable { get; set; } = true;
 		public bool FocusableInTouchMode { get; set; }
 		public bool Selected { get; set; }
@@ -171,8 +114,6 @@ namespace Android.Views {
 		public Drawable Background { get; set; }
 		public int Width => 0;
 		public int Height => 0;
-		public int MeasuredHeight => 0;
-		public int MeasuredWidth => 0;
 		public View RootView => Parent is View p ? p.RootView : this;
 		public IBinder WindowToken { get; } = new Android.OS.Binder ();
 
@@ -191,10 +132,7 @@ namespace Android.Views {
 		public bool IsShown => Visibility == ViewStates.Visible && (Parent is not View p || p.IsShown);
 
 		public event EventHandler Click;
-		public event EventHandler<LongClickEventArgs> LongClick;
 		public event EventHandler<FocusChangeEventArgs> FocusChange;
-		public event EventHandler<TouchEventArgs> Touch;
-		public event EventHandler<KeyEventArgs> KeyPress;
 
 		public void SetOnClickListener (IOnClickListener l)
 		{
@@ -213,25 +151,10 @@ namespace Android.Views {
 			return true;
 		}
 
-		public virtual bool PerformLongClick ()
-		{
-			if (!Enabled || LongClick == null)
-				return false;
-			var e = new LongClickEventArgs (true);
-			LongClick (this, e);
-			return e.Handled;
-		}
-
 		public virtual bool DispatchTouchEvent (MotionEvent e)
 		{
 			if (touchListener != null && touchListener.OnTouch (this, e))
 				return true;
-			if (Touch != null) {
-				var args = new TouchEventArgs (true, e);
-				Touch (this, args);
-				if (args.Handled)
-					return true;
-			}
 			return OnTouchEvent (e);
 		}
 
@@ -242,15 +165,7 @@ namespace Android.Views {
 			return false;
 		}
 
-		public virtual bool DispatchKeyEvent (KeyEvent e)
-		{
-			if (KeyPress != null) {
-				var args = new KeyEventArgs (true, e.KeyCode, e);
-				KeyPress (this, args);
-				return args.Handled;
-			}
-			return false;
-		}
+		public virtual bool DispatchKeyEvent (KeyEvent e) => false;
 
 		public bool RequestFocus ()
 		{
@@ -288,8 +203,6 @@ namespace Android.Views {
 
 		public void SetBackgroundColor (Android.Graphics.Color color) => Background = new ColorDrawable (color);
 
-		public void SetBackgroundResource (int resid) => Background = new BitmapDrawable ();
-
 		public void SetBackgroundDrawable (Drawable d) => Background = d;
 
 		public void SetPadding (int left, int top, int right, int bottom)
@@ -300,25 +213,7 @@ namespace Android.Views {
 		{
 		}
 
-		public void Invalidate ()
-		{
-		}
-
-		public void RequestLayout ()
-		{
-		}
-
 		public bool Post (Action action) => new Handler (Looper.MainLooper).Post (action);
-
-		public bool PostDelayed (Action action, long delayMillis) => new Handler (Looper.MainLooper).PostDelayed (action, delayMillis);
-
-		public void StartAnimation (Android.Views.Animations.Animation animation)
-		{
-		}
-
-		public void ClearAnimation ()
-		{
-		}
 	}
 
 	public class ViewGroup : View, IViewParent {
@@ -447,7 +342,6 @@ namespace Android.Views {
 		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent (action, x, y);
 
 		public MotionEventActions Action { get; }
-		public MotionEventActions ActionMasked => Action;
 		public float RawX { get; }
 		public float RawY { get; }
 		public float GetX () => RawX;
@@ -508,8 +402,6 @@ namespace Android.Views {
 			_ => 0,
 		};
 
-		public int GetUnicodeChar (int metaState) => UnicodeChar;
-
 		public bool IsPrintingKey => UnicodeChar != 0 && !char.IsControl ((char) UnicodeChar);
 	}
 
@@ -560,16 +452,8 @@ namespace Android.Views {
 		}
 	}
 
-	public enum ShowAsAction {
-		Never = 0,
-		IfRoom = 1,
-		Always = 2,
-		WithText = 4,
-	}
-
 	public interface IMenuItem : IJavaObject {
 		int ItemId { get; }
-		int GroupId { get; }
 		string TitleFormatted { get; }
 		bool IsVisible { get; }
 		bool IsEnabled { get; }
@@ -578,11 +462,6 @@ namespace Android.Views {
 		IMenuItem SetEnabled (bool enabled);
 		IMenuItem SetIcon (int iconRes);
 		IMenuItem SetIcon (Drawable icon);
-		IMenuItem SetShowAsAction (ShowAsAction actionEnum);
-		View ActionView { get; }
-		IMenuItem SetActionView (View view);
-		bool HasSubMenu { get; }
-		IMenu SubMenu { get; }
 	}
 
 	public interface IMenu : IJavaObject {
@@ -605,18 +484,13 @@ namespace Android.Views {
 		public string TitleFormatted { get; set; }
 		public bool IsVisible { get; set; } = true;
 		public bool IsEnabled { get; set; } = true;
-		public View ActionView { get; private set; }
 		public Menu Sub { get; set; }
-		public bool HasSubMenu => Sub != null;
-		public IMenu SubMenu => Sub;
 
 		public IMenuItem SetTitle (string title) { TitleFormatted = title; return this; }
 		public IMenuItem SetVisible (bool visible) { IsVisible = visible; return this; }
 		public IMenuItem SetEnabled (bool enabled) { IsEnabled = enabled; return this; }
 		public IMenuItem SetIcon (int iconRes) => this;
 		public IMenuItem SetIcon (Drawable icon) => this;
-		public IMenuItem SetShowAsAction (ShowAsAction actionEnum) => this;
-		public IMenuItem SetActionView (View view) { ActionView = view; return this; }
 		public override string ToString () => TitleFormatted;
 	}
 
@@ -857,30 +731,15 @@ namespace Android.Views.InputMethods {
 		ImplicitOnly = 1,
 	}
 
-	[Flags]
-	public enum ShowFlags {
-		Implicit = 1,
-		Forced = 2,
-	}
-
 	// There is no on-screen keyboard; asking to show or hide one is answered as done.
 	public class InputMethodManager : Java.Lang.Object {
 		public bool HideSoftInputFromWindow (IBinder windowToken, HideSoftInputFlags flags) => true;
 
-		public bool ShowSoftInput (View view, ShowFlags flags) => true;
-
-		public void ToggleSoftInput (ShowFlags showFlags, HideSoftInputFlags hideFlags)
-		{
-		}
 	}
 }
 
 namespace Android.Views.Animations {
 	public class Animation : Java.Lang.Object {
-		public long Duration { get; set; }
 	}
 
-	public static class AnimationUtils {
-		public static Animation LoadAnimation (Context context, int id) => new Animation ();
-	}
 }

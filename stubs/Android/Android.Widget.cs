@@ -85,11 +85,9 @@ namespace Android.Widget {
 		public string Hint { get; set; }
 		public string Error { get; private set; }
 		public float TextSize { get; set; } = 14;
-		public GravityFlags Gravity { get; set; }
 		public InputTypes InputType { get; set; }
 		public ImeAction ImeOptions { get; set; }
 		public Typeface Typeface { get; private set; }
-		public Color CurrentTextColor { get; private set; } = Color.Black;
 		public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
 		public PaintFlags PaintFlags { get; set; }
 
@@ -115,7 +113,9 @@ namespace Android.Widget {
 
 		public virtual void SetError (ICharSequence error, Drawable icon) => Error = error?.ToString ();
 
-		public void SetTextColor (Color color) => CurrentTextColor = color;
+		public void SetTextColor (Color color)
+		{
+		}
 
 		public void SetLinkTextColor (Color color)
 		{
@@ -191,24 +191,7 @@ namespace Android.Widget {
 			Focusable = true;
 		}
 
-		public int SelectionStart { get; private set; }
-		public int SelectionEnd { get; private set; }
-
-		public void SetSelection (int index) => SelectionStart = SelectionEnd = index;
-
-		public void SelectAll ()
-		{
-			SelectionStart = 0;
-			SelectionEnd = Text.Length;
-		}
-	}
-
-	public class AutoCompleteTextView : EditText {
-		public AutoCompleteTextView (Context context) : base (context)
-		{
-		}
-
-		public AutoCompleteTextView (Context context, IAttributeSet attrs) : base (context, attrs)
+		public void SetSelection (int index)
 		{
 		}
 	}
@@ -323,14 +306,6 @@ namespace Android.Widget {
 	}
 
 	public class ImageView : View {
-		public sealed class ScaleType : Java.Lang.Object {
-			public static readonly ScaleType Center = new ScaleType ();
-			public static readonly ScaleType CenterCrop = new ScaleType ();
-			public static readonly ScaleType CenterInside = new ScaleType ();
-			public static readonly ScaleType FitCenter = new ScaleType ();
-			public static readonly ScaleType FitXy = new ScaleType ();
-		}
-
 		public ImageView (Context context) : base (context)
 		{
 		}
@@ -349,12 +324,6 @@ namespace Android.Widget {
 		}
 
 		public void SetImageBitmap (Bitmap bm) => Drawable = bm == null ? null : new BitmapDrawable (Context.Resources, bm);
-
-		public virtual void SetImageDrawable (Drawable drawable) => Drawable = drawable;
-
-		public void SetScaleType (ScaleType scaleType)
-		{
-		}
 
 		public void SetColorFilter (Color color)
 		{
@@ -381,10 +350,6 @@ namespace Android.Widget {
 		public ProgressBar (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
-
-		public int Progress { get; set; }
-		public int Max { get; set; } = 100;
-		public bool Indeterminate { get; set; }
 	}
 
 	public class FrameLayout : ViewGroup {
@@ -405,19 +370,6 @@ namespace Android.Widget {
 		public ScrollView (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
-
-		public void FullScroll (FocusSearchDirection direction)
-		{
-		}
-
-		public void ScrollTo (int x, int y)
-		{
-		}
-	}
-
-	public enum FocusSearchDirection {
-		Up = 33,
-		Down = 130,
 	}
 
 	public class LinearLayout : ViewGroup {
@@ -428,11 +380,7 @@ namespace Android.Widget {
 
 			public LayoutParams (int width, int height, float weight) : base (width, height)
 			{
-				Weight = weight;
 			}
-
-			public float Weight { get; set; }
-			public GravityFlags Gravity { get; set; }
 		}
 
 		public LinearLayout (Context context) : base (context)
@@ -449,9 +397,6 @@ namespace Android.Widget {
 
 		public Orientation Orientation { get; set; }
 		public ShowDividers ShowDividers { get; set; }
-		public void SetGravity (GravityFlags gravity)
-		{
-		}
 	}
 
 	[Flags]
@@ -491,14 +436,6 @@ namespace Android.Widget {
 			public LayoutParams (ViewGroup.LayoutParams source) : base (source.Width, source.Height)
 			{
 			}
-
-			public void AddRule (LayoutRules verb)
-			{
-			}
-
-			public void AddRule (LayoutRules verb, int subject)
-			{
-			}
 		}
 
 		public RelativeLayout (Context context) : base (context)
@@ -508,15 +445,6 @@ namespace Android.Widget {
 		public RelativeLayout (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
-	}
-
-	public enum LayoutRules {
-		LeftOf = 0,
-		RightOf = 1,
-		Below = 3,
-		AlignParentTop = 10,
-		AlignParentBottom = 12,
-		CenterInParent = 13,
 	}
 
 	public class RadioGroup : LinearLayout {
@@ -679,13 +607,8 @@ namespace Android.Widget {
 		public abstract long GetItemId (int position);
 		public abstract View GetView (int position, View convertView, ViewGroup parent);
 		public virtual View GetDropDownView (int position, View convertView, ViewGroup parent) => GetView (position, convertView, parent);
-		public virtual bool HasStableIds => false;
-		public virtual bool IsEmpty => Count == 0;
-		public virtual int ViewTypeCount => 1;
-		public virtual int GetItemViewType (int position) => 0;
 		public virtual bool IsEnabled (int position) => true;
 		public virtual void NotifyDataSetChanged () => Changed?.Invoke ();
-		public virtual void NotifyDataSetInvalidated () => Changed?.Invoke ();
 	}
 
 	public abstract class BaseAdapter<T> : BaseAdapter {
@@ -710,7 +633,6 @@ namespace Android.Widget {
 		public override int Count => Items.Count;
 		public override Java.Lang.Object GetItem (int position) => Items [position] as Java.Lang.Object ?? Items [position]?.ToString ();
 		public override long GetItemId (int position) => position;
-		public void SetDropDownViewResource (int resource) => dropDownResource = resource;
 
 		public void Clear ()
 		{
@@ -752,12 +674,6 @@ namespace Android.Widget {
 			Items.Add (item);
 			NotifyDataSetChanged ();
 		}
-
-		public void AddAll (ICollection<T> items)
-		{
-			Items.AddRange (items.Cast<object> ());
-			NotifyDataSetChanged ();
-		}
 	}
 
 	public abstract class AdapterView : ViewGroup {
@@ -791,15 +707,6 @@ namespace Android.Widget {
 			}
 		}
 
-		public class NothingSelectedEventArgs : EventArgs {
-			public NothingSelectedEventArgs (AdapterView parent)
-			{
-				Parent = parent;
-			}
-
-			public AdapterView Parent { get; }
-		}
-
 		public const int InvalidPosition = -1;
 
 		protected AdapterView (Context context) : base (context)
@@ -817,7 +724,6 @@ namespace Android.Widget {
 		public event EventHandler<ItemClickEventArgs> ItemClick;
 		public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
 		public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-		public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 
 		internal abstract IAdapter RawAdapter { get; }
 		public int Count => RawAdapter?.Count ?? 0;
@@ -845,9 +751,7 @@ namespace Android.Widget {
 
 		internal void RaiseItemSelected (int position)
 		{
-			if (position < 0)
-				NothingSelected?.Invoke (this, new NothingSelectedEventArgs (this));
-			else
+			if (position >= 0)
 				ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, GetChildAt (position), position, GetItemIdAtPosition (position)));
 		}
 
@@ -927,13 +831,7 @@ namespace Android.Widget {
 				checkedItems.Remove (position);
 		}
 
-		public bool IsItemChecked (int position) => checkedItems.Contains (position);
-
 		public void ClearChoices () => checkedItems.Clear ();
-
-		public void SmoothScrollToPosition (int position)
-		{
-		}
 	}
 
 	public class ListView : AbsListView {
@@ -956,9 +854,6 @@ namespace Android.Widget {
 		// Shown in place of the list while the adapter has no rows.
 		public View EmptyView { get; set; }
 
-		public Drawable Divider { get; set; }
-		public int DividerHeight { get; set; }
-
 		public void SetSelection (int position)
 		{
 		}
@@ -977,8 +872,6 @@ namespace Android.Widget {
 
 		public int SelectedItemPosition => selected;
 		public Java.Lang.Object SelectedItem => selected >= 0 && selected < Count ? GetItemAtPosition (selected) : null;
-		public long SelectedItemId => selected >= 0 && selected < Count ? GetItemIdAtPosition (selected) : long.MinValue;
-		public View SelectedView => GetChildAt (selected);
 
 		// A new selection is reported once, after the current message, as on Android.
 		public void SetSelection (int position)
@@ -1012,8 +905,6 @@ namespace Android.Widget {
 		public Spinner (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 		}
-
-		public string Prompt { get; set; }
 	}
 
 	public class PopupMenu : Java.Lang.Object {
@@ -1033,13 +924,11 @@ namespace Android.Widget {
 		public PopupMenu (Context context, View anchor)
 		{
 			this.context = context;
-			Anchor = anchor;
 			Menu = new Android.Views.Menu (context);
 		}
 
 		internal static PopupMenu Showing { get; private set; }
 
-		public View Anchor { get; }
 		public IMenu Menu { get; }
 		public MenuInflater MenuInflater => new MenuInflater (context);
 

@@ -196,7 +196,6 @@ namespace Java.Lang {
 
 		public string SimpleName => Name.Substring (Name.LastIndexOf ('.') + 1);
 
-		public static Class FromType (Type type) => new Class (type);
 	}
 
 	public class Error : Throwable {
@@ -274,7 +273,6 @@ namespace Java.Lang {
 	public sealed class Integer : Object {
 		readonly int value;
 		public Integer (int value) { this.value = value; }
-		public int IntValue () => value;
 		public override string ToString () => value.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		public override bool Equals (object obj) => obj is Integer o && o.value == value;
 		public override int GetHashCode () => value;
@@ -285,7 +283,6 @@ namespace Java.Lang {
 	public sealed class Long : Object {
 		readonly long value;
 		public Long (long value) { this.value = value; }
-		public long LongValue () => value;
 		public override string ToString () => value.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		public override bool Equals (object obj) => obj is Long o && o.value == value;
 		public override int GetHashCode () => value.GetHashCode ();
@@ -295,7 +292,6 @@ namespace Java.Lang {
 	public sealed class Boolean : Object {
 		readonly bool value;
 		public Boolean (bool value) { this.value = value; }
-		public bool BooleanValue () => value;
 		public override string ToString () => value ? "true" : "false";
 		public override bool Equals (object obj) => obj is Boolean o && o.value == value;
 		public override int GetHashCode () => value.GetHashCode ();
@@ -305,7 +301,6 @@ namespace Java.Lang {
 	public sealed class Float : Object {
 		readonly float value;
 		public Float (float value) { this.value = value; }
-		public float FloatValue () => value;
 		public override string ToString () => value.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		public override bool Equals (object obj) => obj is Float o && o.value == value;
 		public override int GetHashCode () => value.GetHashCode ();
@@ -315,7 +310,6 @@ namespace Java.Lang {
 	public sealed class Double : Object {
 		readonly double value;
 		public Double (double value) { this.value = value; }
-		public double DoubleValue () => value;
 		public override string ToString () => value.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		public override bool Equals (object obj) => obj is Double o && o.value == value;
 		public override int GetHashCode () => value.GetHashCode ();
@@ -325,24 +319,13 @@ namespace Java.Lang {
 	public sealed class Character : Object {
 		readonly char value;
 		public Character (char value) { this.value = value; }
-		public char CharValue () => value;
 		public override string ToString () => value.ToString ();
 		public override bool Equals (object obj) => obj is Character o && o.value == value;
 		public override int GetHashCode () => value;
 		public static explicit operator char (Character value) => value.value;
 	}
 
-	public interface IRunnable : IJavaObject {
-		void Run ();
-	}
-
-	public sealed class Runnable : Object, IRunnable {
-		readonly Action action;
-		public Runnable (Action action) { this.action = action; }
-		public void Run () => action ();
-	}
-
-	public class Thread : Object, IRunnable {
+	public class Thread : Object {
 		[ThreadStatic] static Thread current;
 		readonly System.Threading.Thread thread;
 
@@ -361,11 +344,6 @@ namespace Java.Lang {
 
 		public static void Sleep (long millis) => System.Threading.Thread.Sleep ((int) millis);
 
-		public string Name => thread.Name;
-
-		public virtual void Run ()
-		{
-		}
 	}
 
 	public static class JavaSystem {

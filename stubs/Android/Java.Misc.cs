@@ -37,10 +37,8 @@ namespace Java.IO {
 		public string Parent => System.IO.Path.GetDirectoryName (Path);
 		public string CanonicalPath => System.IO.Path.GetFullPath (Path).TrimEnd ('/');
 		public File CanonicalFile => new File (CanonicalPath);
-		public File ParentFile => Parent == null ? null : new File (Parent);
 
 		public bool Exists () => System.IO.File.Exists (Path) || Directory.Exists (Path);
-		public bool IsDirectory => Directory.Exists (Path);
 		public long Length () => System.IO.File.Exists (Path) ? new FileInfo (Path).Length : 0;
 
 		public bool Mkdirs ()
@@ -64,9 +62,6 @@ namespace Java.IO {
 			return false;
 		}
 
-		public File[] ListFiles () => Directory.Exists (Path)
-			? Directory.EnumerateFileSystemEntries (Path).Select (p => new File (p)).ToArray ()
-			: null;
 
 		public override string ToString () => Path;
 	}
@@ -167,8 +162,6 @@ namespace Org.Json {
 				throw new JSONException ("No value for " + name);
 			return v;
 		}
-
-		public bool Has (string name) => json.ContainsKey (name);
 
 		public string GetString (string name)
 		{

@@ -42,7 +42,7 @@ namespace Com.Cognex.Dataman.Sdk.Cognamer.Packets {
         }
         
         [Register (".ctor", "()V", "")]
-        public FlagType () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe FlagType () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // The base call passes IntPtr.Zero, so Handle is normally still zero here; if a Java
             // peer is already attached, returning early avoids creating a second Java object.
