@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
-using ValvaRex.Device.Workflow.Contracts.Enums;
 using ValvaRex.Device.Workflow.Contracts.Implementations.Attributes;
 using ValvaRex.Device.Workflow.Contracts.Implementations.DTO;
 using ValvaRex.Workflow.Contracts.DTO;
@@ -13,6 +12,8 @@ using ValvaRex.Workflow.Contracts.Interfaces;
 using ValvaRex.Workflow.Contracts.Save;
 using Business = TaltaTor.Core.Business;
 using TaltaTor.Core.Data;
+using ValvaRex.Enums.Business.UsersLists;
+using ValvaRex.Enums.Utils;
 
 namespace ValvaRex.Device.Workflow.Save
 {
@@ -235,7 +236,7 @@ namespace ValvaRex.Device.Workflow.Save
                                             instanceVariables[i].IdVariable,
                                             instanceVariables[i].PrIndex,
 
-                                            instanceVariables[i].PrIndex,
+                                            instanceVariables[i].PrRow,
                                             instanceVariables[i].IdStep,
 
                                             instanceVariables[i].CdName,
@@ -445,7 +446,7 @@ namespace ValvaRex.Device.Workflow.Save
                                                 })
                                .Select(g => g.OrderByDescending(i => i.Item1)
                                              .First().Item2)
-                               .Where(i => i.ChangeAction != nameof(UserListValueAction.DELETE))
+                               .Where(i => i.ChangeAction != InstanceUsersListChangeAction.Delete.GetValvaRexValue())
                                .Select(i => new UserListValuesProperties(
                                             userListUi   : i.UiList,
                                             userListCode : i.CdUserListCodeLog,
@@ -491,7 +492,7 @@ namespace ValvaRex.Device.Workflow.Save
                                                 })
                                .Select(g => g.OrderByDescending(i => i.Item1)
                                              .First().Item2)
-                               .Where(i => i.ChangeAction == nameof(UserListValueAction.DELETE))
+                               .Where(i => i.ChangeAction == InstanceUsersListChangeAction.Delete.GetValvaRexValue())
                                .Select(i => new UserListValuesProperties(
                                             userListUi: i.UiList,
                                             userListCode: i.CdUserListCodeLog,

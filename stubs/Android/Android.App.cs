@@ -609,7 +609,12 @@ namespace Android.App {
 
 		public void SetMessage (string message) => Message = message;
 
-		public void SetView (View view) => View = view;
+		// The view is the dialog's content: FindViewById on the dialog finds its views.
+		public void SetView (View view)
+		{
+			View = view;
+			SetContentView (view);
+		}
 
 		public void SetIcon (int iconId)
 		{

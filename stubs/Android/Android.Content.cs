@@ -658,6 +658,11 @@ namespace Android.Content.Res {
 
 		internal static string Root => Path.Combine (AppContext.BaseDirectory, "Resources");
 
+		// The Resource class's names for the kinds whose folder or tag is named otherwise.
+		static readonly Dictionary<string, string> KindNames = new Dictionary<string, string> {
+			["Animation"] = "anim", ["Attribute"] = "attr", ["Boolean"] = "bool", ["Dimension"] = "dimen",
+		};
+
 		static void Load ()
 		{
 			if (names != null)
@@ -666,7 +671,7 @@ namespace Android.Content.Res {
 			var i = new Dictionary<(string, string), int> ();
 			foreach (var type in DesignerTypes ()) {
 				foreach (var nested in type.GetNestedTypes ()) {
-					string kind = char.ToLowerInvariant (nested.Name [0]) + nested.Name.Substring (1);
+					string kind = KindNames.TryGetValue (nested.Name, out var k) ? k : char.ToLowerInvariant (nested.Name [0]) + nested.Name.Substring (1);
 					foreach (var f in nested.GetFields (BindingFlags.Public | BindingFlags.Static).Where (f => f.FieldType == typeof (int))) {
 						int id = (int) f.GetValue (null);
 						n.TryAdd (id, (kind, f.Name));
@@ -724,6 +729,20 @@ namespace Android.Content.Res {
 				return Value (Id (parts [0], parts [1]), parts [0]);
 			}
 			return v;
+		}
+
+		// A drawable: a layer-list file gives its layers by id, anything else a blank bitmap.
+		public static Android.Graphics.Drawables.Drawable Drawable (int id)
+		{
+			var (type, name) = Name (id);
+			var path = FilePath (type, name);
+			if (path == null || !path.EndsWith (".xml") || XDocument.Load (path).Root is not XElement root || root.Name.LocalName != "layer-list")
+				return new Android.Graphics.Drawables.BitmapDrawable ();
+			var layer = new Android.Graphics.Drawables.LayerDrawable (new Android.Graphics.Drawables.Drawable [0]);
+			foreach (var item in root.Elements ("item"))
+				if ((string) item.Attribute (Android.Views.LayoutInflater.AndroidNs + "id") is string layerId)
+					layer.SetDrawableByLayerId (Android.Views.LayoutInflater.IdOf (layerId), new Android.Graphics.Drawables.BitmapDrawable ());
+			return layer;
 		}
 
 		// A resource kept as a file of its own, such as a layout, a menu, a drawable or a raw sound.

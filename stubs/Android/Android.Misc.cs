@@ -329,7 +329,7 @@ namespace Android.Support.V4.Content {
 
 		public static Android.Graphics.Color GetColor (Context context, int id) => context.Resources.GetColor (id);
 
-		public static Drawable GetDrawable (Context context, int id) => new BitmapDrawable ();
+		public static Drawable GetDrawable (Context context, int id) => Android.Content.Res.ResourceTable.Drawable (id);
 	}
 
 	public class FileProvider : ContentProvider {
@@ -344,7 +344,7 @@ namespace Android.Support.V4.Content {
 
 namespace Android.Support.V4.Content.Res {
 	public static class ResourcesCompat {
-		public static Drawable GetDrawable (Android.Content.Res.Resources res, int id, Android.Content.Res.Resources.Theme theme) => new BitmapDrawable ();
+		public static Drawable GetDrawable (Android.Content.Res.Resources res, int id, Android.Content.Res.Resources.Theme theme) => Android.Content.Res.ResourceTable.Drawable (id);
 	}
 }
 

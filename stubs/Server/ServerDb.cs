@@ -110,15 +110,16 @@ namespace ValvaRex.Server
         }
 
         /// <summary>
-        /// Writes each row of dt into its table by key (INSERT OR REPLACE), keeping only the
-        /// columns the table has.
+        /// Writes each row of dt into its table, updating the row that has the same key or
+        /// UI_SYNC; only the columns of dt that the table has are written.
         /// </summary>
         public void Upsert(DataTable dt)
         {
             List<string> known = Columns(dt.TableName);
             DataColumn[] cols = dt.Columns.Cast<DataColumn>().Where(c => known.Contains(c.ColumnName, StringComparer.OrdinalIgnoreCase)).ToArray();
-            string sql = "INSERT OR REPLACE INTO \"" + dt.TableName + "\" (" + string.Join(", ", cols.Select(c => "\"" + c.ColumnName + "\""))
-                + ") VALUES (" + string.Join(", ", cols.Select((c, i) => "@p" + i)) + ")";
+            string sql = "INSERT INTO \"" + dt.TableName + "\" (" + string.Join(", ", cols.Select(c => "\"" + c.ColumnName + "\""))
+                + ") VALUES (" + string.Join(", ", cols.Select((c, i) => "@p" + i)) + ") ON CONFLICT DO UPDATE SET "
+                + string.Join(", ", cols.Select(c => "\"" + c.ColumnName + "\" = excluded.\"" + c.ColumnName + "\""));
             foreach (DataRow dr in dt.Rows)
                 Exec(sql, cols.SelectMany((c, i) => new object[] { "@p" + i, dr[c] }).ToArray());
         }

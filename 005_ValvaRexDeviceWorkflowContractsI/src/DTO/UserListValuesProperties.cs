@@ -70,6 +70,16 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.DTO
             TxConstraintsDate3 = txConstraintsDate3;
         }
 
+        /// <summary>
+        /// The stored values only, as a workflow's user-list changes give them; the field
+        /// descriptors, which are not saved, stay null.
+        /// </summary>
+        public UserListValuesProperties(Guid userListUi, string userListCode, string value, string text1, string text2, string text3, double numeric1, double numeric2, double numeric3, int integer1, int integer2, int integer3, bool bit1, bool bit2, bool bit3, DateTime date1, DateTime date2, DateTime date3, bool isEnabled)
+            : this(userListUi, userListCode, value, text1, text2, text3, numeric1, numeric2, numeric3, integer1, integer2, integer3, bit1, bit2, bit3, date1, date2, date3, isEnabled,
+                   null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null)
+        {
+        }
+
         [FieldMapping("UI_LIST")]
         public Guid UiList { get; }
 

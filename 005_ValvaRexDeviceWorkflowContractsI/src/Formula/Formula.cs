@@ -117,9 +117,9 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
 
             FormulaDefinition formulaDefinition = new FormulaDefinition()
             {
-                FormulaType = FormulaTypeValues.Expression,
-                ValueType = ImplementationTypes.SqlImplementation,
-                MethodName = Names.SkipStepEvent,
+                FormulaType = FormulaTypeValues.Sql,
+                ValueType = ImplementationTypes.Formula,
+                MethodName = Names.onSkipStep,
                 Implementation = formula
             };
 
@@ -142,9 +142,9 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
 
             FormulaDefinition formulaDefinition = new FormulaDefinition()
             {
-                FormulaType = FormulaTypeValues.Expression,
-                ValueType = ImplementationTypes.SqlImplementation,
-                MethodName = Names.VisibleEvent,
+                FormulaType = FormulaTypeValues.Sql,
+                ValueType = ImplementationTypes.Formula,
+                MethodName = Names.onVisible,
                 Implementation = formula
             };
             ValvaRex.Workflows.Formula.Sql.SqlFormulaExecutor formulaExecutor = new ValvaRex.Workflows.Formula.Sql.SqlFormulaExecutor();
@@ -164,9 +164,9 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
             string formula = DecodeGroupFilter(definition.Group, parameters);
             FormulaDefinition formulaDefinition = new FormulaDefinition()
             {
-                FormulaType = FormulaTypeValues.Expression,
-                ValueType = ImplementationTypes.SqlImplementation,
-                MethodName = Names.StepExitEvent,
+                FormulaType = FormulaTypeValues.Sql,
+                ValueType = ImplementationTypes.Formula,
+                MethodName = Names.onStepExit,
                 Implementation = formula
             };
             // Exit conditions go through the shared engine with the SQL definition built above.
@@ -185,9 +185,9 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
             string formula = DecodeGroupFilter(definition.Group, parameters);
             FormulaDefinition formulaDefinition = new FormulaDefinition()
             {
-                FormulaType = FormulaTypeValues.Expression,
-                ValueType = ImplementationTypes.SqlImplementation,
-                MethodName = Names.StepExitEvent,
+                FormulaType = FormulaTypeValues.Sql,
+                ValueType = ImplementationTypes.Formula,
+                MethodName = Names.onStepExit,
                 Implementation = formula
             };
             return _Formula.ExecuteSummaryStepExitEventExpression(formulaDefinition, parameters);
@@ -205,9 +205,9 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
             string formula = DecodeGroupFilter(definition.Group, parameters);
             FormulaDefinition formulaDefinition = new FormulaDefinition()
             {
-                FormulaType = FormulaTypeValues.Expression,
-                ValueType = ImplementationTypes.SqlImplementation,
-                MethodName = Names.RepeatedStepExitEvent,
+                FormulaType = FormulaTypeValues.Sql,
+                ValueType = ImplementationTypes.Formula,
+                MethodName = Names.onRepeatedStepExit,
                 Implementation = formula
             };
             return _Formula.ExecuteRepeatedStepExitEventExpression(formulaDefinition, parameters);
@@ -259,7 +259,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
         private string EvaluateCategoryProductVariable(DataContainerVariable productData, CategoryDefinition category, DataContainer dataContainer)
         {
             // A missing product key yields FALSE rather than a query.
-            Guid? value = (Guid?)productData.Values[KeyTypes.Product];
+            Guid? value = (Guid?)productData.Values[KeyTypes.UiProduct];
             if (value.HasValue && _PoductRevisionRepository.IsProductInCategory(category.CategoryFilterGroup, dataContainer, value.Value, _User.IdUser, _Center.IdCenter))
             {
                 return TRUE;
@@ -271,7 +271,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
         {
             // The entity repository takes center before user, unlike the other repositories; keep
             // this order.
-            Guid? value = (Guid?)customerData.Values[KeyTypes.Customer];
+            Guid? value = (Guid?)customerData.Values[KeyTypes.UiEntity];
             if (value.HasValue && _EntityRevisionRepository.IsEntityInCategory(category.CategoryFilterGroup, dataContainer, value.Value, _Center.IdCenter, _User.IdUser))
             {
                 return TRUE;
@@ -281,7 +281,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
 
         private string EvaluateCategoryListVariable(DataContainerVariable listData, CategoryDefinition category, DataContainer dataContainer)
         {
-            Guid? listID = (Guid?)listData.Values[KeyTypes.List];
+            Guid? listID = (Guid?)listData.Values[KeyTypes.Guid];
             string code = (string)listData.Values[KeyTypes.Value];
             // Without a list id the code cannot be resolved to its parent list, so the condition
             // is false.
@@ -300,7 +300,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Formula
         private string EvaluateCategoryCategoryListVariable(DataContainerVariable categoryData, CategoryDefinition category, DataContainer dataContainer)
         {
             string code = (string)categoryData.Values[KeyTypes.Value];
-            string categoryCode = (string)categoryData.Values[KeyTypes.Category];
+            string categoryCode = (string)categoryData.Values[KeyTypes.Classification];
             if (_CategoryRepository.IsCodeInCategory(category.CategoryFilterGroup, dataContainer, categoryCode, code, _User.IdUser, _Center.IdCenter))
             {
                 return TRUE;

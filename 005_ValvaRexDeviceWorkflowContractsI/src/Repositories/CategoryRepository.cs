@@ -32,7 +32,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
         {
             // The filter is built from the user, the center and the current data container values,
             // so the same group can give different results per call.
-            var filter = new FilterBuilder(FilterTypes.Category, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
+            var filter = new FilterBuilder(FilterTypes.CategoryList, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
             var categories = TaltaTor.Core.Business.Category.GetCategoryListFromClassificationAndCenter(filter, classification, System.Convert.ToInt32(idCenter));
 
             if (categories == null)
@@ -61,7 +61,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
         /// </summary>
         public ICategory GetCategory(ValvaRex.Enums.Model.ModelVariable.CategoryFilter.CategoryFilterGroup categoryFilter, DataContainer dataContainer, string classification, string category, long idUser, long idCenter)
         {
-            var filter = new FilterBuilder(FilterTypes.Category, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
+            var filter = new FilterBuilder(FilterTypes.CategoryList, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
             var categoryBusiness = TaltaTor.Core.Business.Category.GetCategory(filter, classification, category, System.Convert.ToInt32(idCenter));
 
             if (categoryBusiness == null)
@@ -74,7 +74,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
 
         public ICategory GetFirstCategory(ValvaRex.Enums.Model.ModelVariable.CategoryFilter.CategoryFilterGroup categoryFilter, DataContainer dataContainer, string classification, long idUser, long idCenter)
         {
-            var filter = new FilterBuilder(FilterTypes.Category, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
+            var filter = new FilterBuilder(FilterTypes.CategoryList, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
             var categoryBusiness = TaltaTor.Core.Business.Category.GetFirstCategory(filter, classification, System.Convert.ToInt32(idCenter));
 
             if (categoryBusiness == null)
@@ -91,7 +91,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
         /// </summary>
         public bool IsCodeInCategory(ValvaRex.Enums.Model.ModelVariable.CategoryFilter.CategoryFilterGroup categoryFilter, DataContainer dataContainer, string classification, string code, long idUser, long idCenter)
         {
-            var filter = new FilterBuilder(FilterTypes.Category, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
+            var filter = new FilterBuilder(FilterTypes.CategoryList, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
 
             return TaltaTor.Core.Business.Category.IsThisCategoryInFilteredListCategory(filter, classification, code, System.Convert.ToInt32(idCenter));
         }

@@ -97,9 +97,9 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
         /// </summary>
         public IEntityRevision GetEntityRevision(ValvaRex.Enums.Model.ModelVariable.CategoryFilter.CategoryFilterGroup categoryFilter, DataContainer dataContainer, string code, long idCenter, long idUser)
         {
-            // Builds the filter with the Entity filter type; the category methods use
-            // FilterTypes.Category.
-            var filter = new TaltaTor.Core.Utils.FilterBuilder(TaltaTor.Core.Utils.FilterTypes.Entity, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
+            // Builds the filter with the Customer filter type; the category methods use
+            // FilterTypes.CategoryList.
+            var filter = new TaltaTor.Core.Utils.FilterBuilder(TaltaTor.Core.Utils.FilterTypes.Customer, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
             var entityRevision = TaltaTor.Core.Business.EntityRevision.GetEntityRevision(filter,
                                                                                          code,
                                                                                          idCenter);
@@ -177,7 +177,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
         /// </summary>
         public bool IsEntityInCategory(ValvaRex.Enums.Model.ModelVariable.CategoryFilter.CategoryFilterGroup categoryFilter, DataContainer dataContainer, Guid uiEntity, long idCenter, long idUser)
         {
-            var filter = new TaltaTor.Core.Utils.FilterBuilder(TaltaTor.Core.Utils.FilterTypes.Entity, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
+            var filter = new TaltaTor.Core.Utils.FilterBuilder(TaltaTor.Core.Utils.FilterTypes.Customer, idUser, idCenter).CreateSqlFilter(dataContainer, categoryFilter);
 
             return TaltaTor.Core.Business.Entity.IsEntityInCategory(filter, uiEntity, idCenter);
         }

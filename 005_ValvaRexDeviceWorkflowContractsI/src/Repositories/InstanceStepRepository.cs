@@ -25,12 +25,11 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                 return null;
             }
 
-            // This single-step path builds the DTO with the record's DtInsert as its date value.
             IInstanceStep instanceStep = new DTO.InstanceStep(instanceStepProxy.UiInstance,
                                                               instanceStepProxy.IdModelRev,
                                                               instanceStepProxy.IdStep,
                                                               instanceStepProxy.IdUsStep,
-                                                              instanceStepProxy.DtInsert,
+                                                              instanceStepProxy.DtStep,
                                                               instanceStepProxy.PrOrder,
                                                               instanceStepProxy.CdAction,
                                                               instanceStepProxy.CdStatus);

@@ -32,14 +32,14 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
             List<IInstanceVariable> instanceVariableList = new List<IInstanceVariable>();
             foreach (var instanceVariable in instanceVariables)
             {
-                // PrIndex is passed to two constructor positions here; the argument order must
+                // PrIndex and PrRow fill neighbouring int positions; the argument order must
                 // match the DTO constructor exactly, since several neighbouring parameters share a
                 // type.
                 instanceVariableList.Add(new DTO.InstanceVariable(instanceVariable.UiInstance,
                                                                   instanceVariable.IdModelRev,
                                                                   instanceVariable.IdVariable,
                                                                   instanceVariable.PrIndex,
-                                                                  instanceVariable.PrIndex,
+                                                                  instanceVariable.PrRow,
                                                                   instanceVariable.IdStep,
                                                                   instanceVariable.CdName,
                                                                   instanceVariable.CdVarKey,
@@ -76,7 +76,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                                                                   instanceVariable.IdModelRev,
                                                                   instanceVariable.IdVariable,
                                                                   instanceVariable.PrIndex,
-                                                                  instanceVariable.PrIndex,
+                                                                  instanceVariable.PrRow,
                                                                   instanceVariable.IdStep,
                                                                   instanceVariable.CdName,
                                                                   instanceVariable.CdVarKey,
@@ -109,7 +109,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                                                                   instanceVariable.IdModelRev,
                                                                   instanceVariable.IdVariable,
                                                                   instanceVariable.PrIndex,
-                                                                  instanceVariable.PrIndex,
+                                                                  instanceVariable.PrRow,
                                                                   instanceVariable.IdStep,
                                                                   instanceVariable.CdName,
                                                                   instanceVariable.CdVarKey,

@@ -113,6 +113,28 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
             return listIListItem;
         }
 
+        /// <summary>
+        /// All enabled items of the list, with no category filter.
+        /// </summary>
+        public IEnumerable<IListItem> GetItemsList(string listCode, long idCenter)
+        {
+            var listItems = ListItem.GetListItems(null, listCode, Convert.ToInt32(idCenter));
+            if (listItems == null)
+                return null;
+
+            return listItems.Select((listItem) =>
+                               new DTO.ListItem(listItem.UiSync,
+                                              listItem.IdCenter,
+                                              listItem.UiParent,
+                                              listItem.CdCode,
+                                              listItem.DsDescription,
+                                              listItem.PrOrder,
+                                              listItem.IfFlag,
+                                              listItem.TxParams,
+                                              listItem.IsEnabled))
+                                  .ToList();
+        }
+
 
         /// <summary>
         /// Answers whether the item code belongs to the filtered category of the list, using the

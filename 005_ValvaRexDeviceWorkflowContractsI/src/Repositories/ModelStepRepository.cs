@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using TaltaTor.Core;
 using TaltaTor.Core.Business;
-using TaltaTor.Core.Business.Parser.Flows;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Repositories;
 using System.Linq;

@@ -30,9 +30,9 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
         /// </summary>
         public bool IsUserInCategory(CategoryFilterGroup categoryFilter, DataContainer dataContainer, long idUser, long idCenter)
         {
-            // FilterTypes.UserList selects the filter flavour used to build the SQL for user
+            // FilterTypes.User selects the filter flavour used to build the SQL for user
             // checks.
-            TaltaTor.Core.Utils.FilterBuilder filter = new TaltaTor.Core.Utils.FilterBuilder(TaltaTor.Core.Utils.FilterTypes.UserList, idUser, idCenter);
+            TaltaTor.Core.Utils.FilterBuilder filter = new TaltaTor.Core.Utils.FilterBuilder(TaltaTor.Core.Utils.FilterTypes.User, idUser, idCenter);
             string filterString = filter.CreateSqlFilter(dataContainer, categoryFilter);
             return TaltaTor.Core.Business.User.IsThisUserInFilterCategory(filterString, idUser);
         }

@@ -46,6 +46,10 @@ namespace ValvaRex.Enums.Model
         [ValvaRexValue("VALUE")]
         [EnumMember(Value = "VALUE")]
         [XmlEnum("VALUE")]
-        Value
+        Value,
+        [ValvaRexValue("CODE")]
+        [EnumMember(Value = "CODE")]
+        [XmlEnum("CODE")]
+        ProductCode
     }
 }

@@ -16,6 +16,7 @@ namespace ValvaRex.Enums.Model
         public const string ProductUm = "UM";
         public const string ProductBarcode = "BARCODE";
         public const string ProductDescription = "DESCRIPTION";
+        public const string ProductCode = "CODE";
         public const string Value = "VALUE";
     }
 

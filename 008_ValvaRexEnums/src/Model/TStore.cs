@@ -35,6 +35,10 @@ namespace ValvaRex.Enums.Model
         [ValvaRexValue("UNKNOWN")]
         [EnumMember(Value = "UNKNOWN")]
         [XmlEnum("UNKNOWN")]
-        UNKNOWN
+        UNKNOWN,
+        [ValvaRexValue("MSSQLCLOUD")]
+        [EnumMember(Value = "MSSQLCLOUD")]
+        [XmlEnum("MSSQLCLOUD")]
+        MSSQLCLOUD
     }
 }

@@ -16,6 +16,11 @@ namespace ValvaRex.Workflow.Contracts.DTO
 
         int PrIndex { get; }
 
+        /// <summary>
+        /// Row stored in PR_ROW; a value made without one takes its index as row.
+        /// </summary>
+        int PrRow => PrIndex;
+
         long IdStep { get; }
 
         string CdName { get; }

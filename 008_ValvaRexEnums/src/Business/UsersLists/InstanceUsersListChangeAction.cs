@@ -30,6 +30,27 @@ namespace ValvaRex.Enums.Business.UsersLists
         [EnumMember(Value = "DISABLE")]
         [XmlEnum("DISABLE")]
         [ValvaRexValue("DISABLE" /*Tr:Deve essere uno tra: INSERTORUPDATE | DELETE | DISABLE*/)]
-        Disable
+        Disable,
+        /// <summary>
+        /// Write settings of a step: keep the row, clearing every column value.
+        /// </summary>
+        [EnumMember(Value = "IGNORE")]
+        [XmlEnum("IGNORE")]
+        [ValvaRexValue("IGNORE")]
+        Ignore,
+        /// <summary>
+        /// Write settings of a step: keep the row values as they are, with no mandatory check.
+        /// </summary>
+        [EnumMember(Value = "OVERWRITE")]
+        [XmlEnum("OVERWRITE")]
+        [ValvaRexValue("OVERWRITE")]
+        Overwrite,
+        /// <summary>
+        /// A row inserted and deleted within the same run.
+        /// </summary>
+        [EnumMember(Value = "ADDANDDELETE")]
+        [XmlEnum("ADDANDDELETE")]
+        [ValvaRexValue("ADDANDDELETE")]
+        AddAndDelete
     }
 }

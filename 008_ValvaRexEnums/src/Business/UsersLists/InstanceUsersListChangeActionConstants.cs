@@ -21,5 +21,11 @@ namespace ValvaRex.Enums.Business.UsersLists
         /// Desativar a linha no backend.
         /// </summary>
         public const string Disable = @"DISABLE";
+
+        public const string Ignore = @"IGNORE";
+
+        public const string Overwrite = @"OVERWRITE";
+
+        public const string AddAndDelete = @"ADDANDDELETE";
     }
 }

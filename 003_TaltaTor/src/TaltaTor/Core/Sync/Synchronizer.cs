@@ -276,8 +276,9 @@ namespace TaltaTor.Core.Sync
                 HttpWebRequest req = WebRequest.Create(u) as HttpWebRequest;
                 req.Timeout = 10000;
                 HttpWebResponse response = req.GetResponse() as HttpWebResponse;
+                HttpStatusCode status = response.StatusCode;
                 response.Close();
-                if (response.StatusCode == HttpStatusCode.OK)
+                if (status == HttpStatusCode.OK)
                 {
                     return true;
                 }
