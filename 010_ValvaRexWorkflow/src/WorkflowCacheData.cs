@@ -5,6 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Conditions;
 using ValvaRex.Workflow.Describers;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
 namespace ValvaRex.Workflow
 {

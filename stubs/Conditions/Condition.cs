@@ -67,6 +67,12 @@ namespace Conditions
             _ExceptionType = exceptionType;
         }
 
+        /// <summary>The same check, failing with the given exception type from here on.</summary>
+        public ConditionValidator<T> WithExceptionOnFailure<TException>() where TException : Exception
+        {
+            return new ConditionValidator<T>(Value, ArgumentName, typeof(TException));
+        }
+
         internal ConditionValidator<T> Check(bool ok, string message, bool valueIsNull = false)
         {
             if (ok)

@@ -12,7 +12,7 @@ namespace SQLite.Net
     /// <summary>
     /// A sqlite-net connection that stores dates as text, as the ADO.NET side of the app does.
     /// </summary>
-    public class SQLiteConnection : SQLite.SQLiteConnection
+    public partial class SQLiteConnection : SQLite.SQLiteConnection
     {
         public SQLiteConnection(string databasePath)
             : base(databasePath, SQLite.SQLiteOpenFlags.ReadWrite | SQLite.SQLiteOpenFlags.Create | SQLite.SQLiteOpenFlags.FullMutex, false)

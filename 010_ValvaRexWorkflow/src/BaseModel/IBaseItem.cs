@@ -1,3 +1,4 @@
+using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Workflow.Describers;
 
 namespace ValvaRex.Workflow.BaseModel
@@ -9,5 +10,15 @@ namespace ValvaRex.Workflow.BaseModel
     {
         IVariableDescriber VariableDescriber { get; }
         int Index { get; }
+
+        /// <summary>
+        /// True when the GUI mode hides the field, so the user never sees it.
+        /// </summary>
+        bool IsHidden => VariableDescriber is IGuiModeSettableVariableDescriber d && d.GuiMode == GuiModeValues.Hidden;
+
+        /// <summary>
+        /// True when the GUI mode does not let the user write the field (hidden or read only).
+        /// </summary>
+        bool IsReadOnly => VariableDescriber is IGuiModeSettableVariableDescriber d && d.GuiMode != GuiModeValues.Editable;
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Conditions;
-using ValvaRex.Workflow.Contracts.BaseModel;
 
 namespace ValvaRex.Workflow.BaseModel
 {
@@ -32,7 +31,7 @@ namespace ValvaRex.Workflow.BaseModel
     {
       // An item counts only when its describer implements both recomputing interfaces and
       // IsRecomputingEnabler is true.
-      return _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s && v.VariableDescriber is Workflow.Describers.IRecomputingEnablerDependentVariableDescriber && s.IsRecomputingEnabler));
+      return _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s && v.VariableDescriber is Describers.IRecomputingEnablerDependentVariableDescriber && s.IsRecomputingEnabler));
     }
 
     /// <summary>
@@ -40,38 +39,38 @@ namespace ValvaRex.Workflow.BaseModel
     /// pattern match makes the negation true.
     /// </summary>
     public TCollection GetHiddenAndReadonlyNonRecomputingItems()
-      => _ConstructionFunc(_Items.Where(v => v.IsHidden && v.IsReadOnly && (!(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler)));
+      => _ConstructionFunc(_Items.Where(v => v.IsHidden && v.IsReadOnly && (!(v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler)));
 
     /// <summary>
     /// This is the part of the hidden, read-only, non-recomputing group whose describer lacks the
     /// dependent interface.
     /// </summary>
     public TCollection GetHiddenAndReadonlyNonDependentRecomputingItems()
-      => _ConstructionFunc(_Items.Where(v => v.IsHidden && v.IsReadOnly && (!(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler) && !(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerDependentVariableDescriber)));
+      => _ConstructionFunc(_Items.Where(v => v.IsHidden && v.IsReadOnly && (!(v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler) && !(v.VariableDescriber is Describers.IRecomputingEnablerDependentVariableDescriber)));
 
     /// <summary>
     /// This is the other part of that group, so this method and the one above split it without
     /// overlap.
     /// </summary>
     public TCollection GetHiddenAndReadonlyDependentRecomputingItems()
-      => _ConstructionFunc(_Items.Where(v => v.IsHidden && v.IsReadOnly && (!(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler) && v.VariableDescriber is Workflow.Describers.IRecomputingEnablerDependentVariableDescriber));
+      => _ConstructionFunc(_Items.Where(v => v.IsHidden && v.IsReadOnly && (!(v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler) && v.VariableDescriber is Describers.IRecomputingEnablerDependentVariableDescriber));
 
     public TCollection GetAlwaysCalculatedNonDependentRecomputingItems()
-      => _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s && s.IsRecomputingEnabler && !(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerDependentVariableDescriber) && v.VariableDescriber is Workflow.Describers.IAlwaysCalculatedVariableDescriber));
+      => _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s && s.IsRecomputingEnabler && !(v.VariableDescriber is Describers.IRecomputingEnablerDependentVariableDescriber) && v.VariableDescriber is Describers.IAlwaysCalculatedVariableDescriber));
 
     public TCollection GetAlwaysCalculatedDependentRecomputingItems()
-      => _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s && s.IsRecomputingEnabler && v.VariableDescriber is Workflow.Describers.IRecomputingEnablerDependentVariableDescriber && v.VariableDescriber is Workflow.Describers.IAlwaysCalculatedVariableDescriber));
+      => _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s && s.IsRecomputingEnabler && v.VariableDescriber is Describers.IRecomputingEnablerDependentVariableDescriber && v.VariableDescriber is Describers.IAlwaysCalculatedVariableDescriber));
 
     /// <summary>
     /// The third disjunct is already covered by the first, so the rule is the same as
     /// GetNonRecomputingItems plus the always-calculated test.
     /// </summary>
     public TCollection GetAlwaysCalculatedNonRecomputingItems()
-      => _ConstructionFunc(_Items.Where(v => (!(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler || !(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber)) && v.VariableDescriber is Workflow.Describers.IAlwaysCalculatedVariableDescriber));
+      => _ConstructionFunc(_Items.Where(v => (!(v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler || !(v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber)) && v.VariableDescriber is Describers.IAlwaysCalculatedVariableDescriber));
 
     public TCollection GetNonDependentRecomputingItems()
     {
-      return _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s && !(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerDependentVariableDescriber) && s.IsRecomputingEnabler));
+      return _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s && !(v.VariableDescriber is Describers.IRecomputingEnablerDependentVariableDescriber) && s.IsRecomputingEnabler));
     }
 
     /// <summary>
@@ -80,12 +79,12 @@ namespace ValvaRex.Workflow.BaseModel
     /// </summary>
     public TCollection GetNonRecomputingItems()
     {
-      return _ConstructionFunc(_Items.Where(v => !(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler || !(v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber)));
+      return _ConstructionFunc(_Items.Where(v => !(v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s) || !s.IsRecomputingEnabler || !(v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber)));
     }
 
     public TCollection GetRecomputingItems()
     {
-      return _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Workflow.Describers.IRecomputingEnablerVariableDescriber s && s.IsRecomputingEnabler));
+      return _ConstructionFunc(_Items.Where(v => v.VariableDescriber is Describers.IRecomputingEnablerVariableDescriber s && s.IsRecomputingEnabler));
     }
   }
 }

@@ -104,15 +104,15 @@ namespace ValvaRex.Workflow.Describers {
     }
 
     /// <summary>
-    /// Builds a fresh container on each call with the value, list value and filter type keys
-    /// present but null, so formulas see the keys before any input exists.
+    /// Builds a fresh container on each call with the value, description and classification keys
+    /// present but null (value, description and classification), so formulas see the keys before any input exists.
     /// </summary>
     public override ValvaRex.Enums.Formula.Model.DataContainerVariable GetEmptyDataContainerVariable() {
       return new ValvaRex.Enums.Formula.Model.DataContainerVariable(this.Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()){
         Values = {
           [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Value                                       ] = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ListValue                                   ] = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.CategoryList_FilterType                     ] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Dsc                                         ] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Classification                              ] = null,
           
         }
       };

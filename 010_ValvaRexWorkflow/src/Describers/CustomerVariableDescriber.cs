@@ -98,34 +98,33 @@ namespace ValvaRex.Workflow.Describers{
     }
 
     /// <summary>
-    /// Seeds every customer field formulas may read as null, including the raw entity revision JSON
-    /// key, so a reference to any of them resolves to an empty value instead of a missing key. A
+    /// Seeds every customer field that CustomerItem fills (the CUSTOMER key set) as null, so a
+    /// reference to any of them resolves to an empty value instead of a missing key. A
     /// field added to the picker must be added here too to be readable before selection.
     /// </summary>
     public override ValvaRex.Enums.Formula.Model.DataContainerVariable GetEmptyDataContainerVariable() {
       return new ValvaRex.Enums.Formula.Model.DataContainerVariable(this.Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()){
         Values = {
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.EntityRevision_JSON        ]    = null, 
-          
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Code                       ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.FirstName                  ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Surname                    ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.BusinessName               ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ClientMainAdressStreet     ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ClientMainAdressCountry    ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.FiscalNumber               ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.BestContactName            ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Phone                      ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Mobile                     ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Email                      ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Iban                       ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Age                        ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.FirstLetterBestContactName ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Certified                  ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ErpCode                    ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Title                      ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ClientMainAdressCity       ]    = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ClientMainAdressZipCode    ]    = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.UiEntity] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.EntityRevision] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.IsPerson] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.DsBusinessName] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxFirstName] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxLastName] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxFullName] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.CdErpCode] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxPhone1] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxFax1] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxMobile1] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxWebSite] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxEMail] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxTaxCode] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxVatCode] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxAddress] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxZip] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxCity] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxProvince] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.TxCountry] = null
                
         }
       };

@@ -80,12 +80,12 @@ namespace ValvaRex.Workflow.Describers {
     }
 
     /// <summary>
-    /// Only the list value key is seeded, not a plain value key as the numeric and date inputs use.
+    /// Only the value key is seeded; the other list keys are preset to null by the container.
     /// </summary>
     public override ValvaRex.Enums.Formula.Model.DataContainerVariable GetEmptyDataContainerVariable() {
       return new ValvaRex.Enums.Formula.Model.DataContainerVariable(this.Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()){
         Values = {
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.ListValue] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Value] = null,
           
         }
       };

@@ -46,7 +46,7 @@ namespace ValvaRex.Workflow.Describers {
     }
 
     /// <summary>
-    /// Seeds the value plus latitude, longitude, state and city keys as null, so formulas can
+    /// Seeds the value plus latitude, longitude, provider and timestamp keys as null, so formulas can
     /// reference any location part before a position is captured.
     /// </summary>
     public override ValvaRex.Enums.Formula.Model.DataContainerVariable GetEmptyDataContainerVariable() {
@@ -56,8 +56,8 @@ namespace ValvaRex.Workflow.Describers {
           [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Value                  ] = null,
           [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Latitude               ] = null,
           [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Longitude              ] = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.State                  ] = null,
-          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.City                   ] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Provider                  ] = null,
+          [ValvaRex.Enums.Model.ModelVariable.KeyTypes.Timestamp                   ] = null,
         
         }
       

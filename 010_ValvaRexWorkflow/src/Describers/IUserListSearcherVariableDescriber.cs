@@ -8,7 +8,8 @@ namespace ValvaRex.Workflow.Describers
     /// </summary>
     internal interface IUserListSearcherVariableDescriber :
         IComputedValueVariableDescriber,
-        IRecomputingEnablerDependentVariableDescriber
+        IRecomputingEnablerDependentVariableDescriber,
+        IAlwaysCalculatedVariableDescriber
     {
         /// <summary>
         /// Whether the searched value is filled in automatically.

@@ -4,6 +4,7 @@ using ValvaRex.Enums.Model.Formula;
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.DocumentModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 
 namespace ValvaRex.Workflow.Describers {
     /// <summary>

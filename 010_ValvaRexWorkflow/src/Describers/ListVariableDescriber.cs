@@ -6,6 +6,8 @@ using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.Contracts.Repositories;
 using ValvaRex.Workflow.DocumentModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
+using CategoryFilter = ValvaRex.Enums.Model.ModelVariable.CategoryFilter;
 
 namespace ValvaRex.Workflow.Describers {
     /// <summary>
@@ -140,16 +142,16 @@ namespace ValvaRex.Workflow.Describers {
         }
 
         /// <summary>
-        /// It presets three empty slots, for predefined item, custom item and user name. Each key
+        /// It presets three empty slots, for the value, description and guid keys. Each key
         /// is assigned by the indexer, so a repeated key would overwrite the earlier one rather
         /// than throw.
         /// </summary>
         public override DataContainerVariable GetEmptyDataContainerVariable() {
             return new DataContainerVariable(Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()) {
                            Values = {
-                               [KeyTypes.PredefinedItem] = null,
-                               [KeyTypes.CustomItem] = null,
-                               [KeyTypes.UserName] = null
+                               [KeyTypes.Value] = null,
+                               [KeyTypes.Dsc] = null,
+                               [KeyTypes.Guid] = null
                            }
                        };
         }

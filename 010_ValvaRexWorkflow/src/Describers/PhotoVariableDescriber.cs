@@ -3,6 +3,7 @@ using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.DocumentModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 
 namespace ValvaRex.Workflow.Describers {
     /// <summary>
@@ -48,7 +49,7 @@ namespace ValvaRex.Workflow.Describers {
         public override DataContainerVariable GetEmptyDataContainerVariable() {
             return new DataContainerVariable(Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()) {
                 Values = {
-                    [KeyTypes.PhotoData] = null
+                    [KeyTypes.Value] = null
                 }
             };
         }

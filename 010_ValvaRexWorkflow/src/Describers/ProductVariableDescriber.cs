@@ -6,6 +6,8 @@ using ValvaRex.Enums.Model.ModelVariable.Params;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.Repositories;
 using ValvaRex.Workflow.DocumentModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
+using CategoryFilter = ValvaRex.Enums.Model.ModelVariable.CategoryFilter;
 
 namespace ValvaRex.Workflow.Describers {
     /// <summary>
@@ -156,45 +158,45 @@ namespace ValvaRex.Workflow.Describers {
         }
 
         /// <summary>
-        /// It presets thirty empty slots, covering quantities, weights, volumes, units, prices and
-        /// currencies, mode, codes, dates, item and customer fields. Every key exists with a null
-        /// value before any product is chosen. A key added to the product data must also be added
-        /// here, or the empty container will lack it. Assigning through the indexer means a
+        /// It presets the thirty keys that ProductItem fills (the registry and the calculated
+        /// parts of the PRODUCT key set), so every key exists with a null value before any product
+        /// is chosen. A key added to the product data must also be added here, or the empty
+        /// container will lack it. Assigning through the indexer means a
         /// duplicated key would silently keep only the last assignment.
         /// </summary>
         public override DataContainerVariable GetEmptyDataContainerVariable() {
             return new DataContainerVariable(Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()) {
                 Values = {
-                            [KeyTypes.NominalQuantity] = null,
-                            [KeyTypes.ValvaRexNumber] = null,
-                            [KeyTypes.BarCode] = null,
-                            [KeyTypes.PackedQuantity] = null,
-                            [KeyTypes.NetWeight] = null,
-                            [KeyTypes.GrossWeight] = null,
-                            [KeyTypes.NetVolume] = null,
-                            [KeyTypes.GrossVolume] = null,
-                            [KeyTypes.RequestedQuantity] = null,
-                            [KeyTypes.OpenQuantity] = null,
-                            [KeyTypes.ConfirmedQuantity] = null,
-                            [KeyTypes.WeightUnits] = null,
-                            [KeyTypes.QuantityUnits] = null,
-                            [KeyTypes.VolumeUnits] = null,
-                            [KeyTypes.PriceCurrencies] = null,
+                            [KeyTypes.UiProduct] = null,
+                            [KeyTypes.ProductRevision] = null,
+                            [KeyTypes.CdErpCode] = null,
+                            [KeyTypes.CdBarcode] = null,
+                            [KeyTypes.DsDescription] = null,
+                            [KeyTypes.FlPrice] = null,
+                            [KeyTypes.FlDiscount1] = null,
+                            [KeyTypes.FlDiscount2] = null,
+                            [KeyTypes.FlDiscount3] = null,
+                            [KeyTypes.FlDiscount4] = null,
+                            [KeyTypes.FlDiscount5] = null,
+                            [KeyTypes.FlQty] = null,
+                            [KeyTypes.TxUm] = null,
+                            [KeyTypes.FlVat] = null,
+                            [KeyTypes.Barcode] = null,
+                            [KeyTypes.Description] = null,
                             [KeyTypes.Price] = null,
-                            [KeyTypes.Mode] = null,
-                            [KeyTypes.LotCode] = null,
-                            [KeyTypes.MachineCode] = null,
-                            [KeyTypes.PurchaseCurrencies] = null,
-                            [KeyTypes.PurchasePrice] = null,
-                            [KeyTypes.PackagingCode] = null,
-                            [KeyTypes.ProductionDate] = null,
-                            [KeyTypes.ConfigurationCode] = null,
-                            [KeyTypes.BoxCode] = null,
-                            [KeyTypes.ExpirationDate] = null,
-                            [KeyTypes.ItemCode] = null,
-                            [KeyTypes.ItemName] = null,
-                            [KeyTypes.CustomerCode] = null,
-                            [KeyTypes.CustomerName] = null
+                            [KeyTypes.FullDiscount] = null,
+                            [KeyTypes.Discount1] = null,
+                            [KeyTypes.Discount2] = null,
+                            [KeyTypes.Discount3] = null,
+                            [KeyTypes.Discount4] = null,
+                            [KeyTypes.Discount5] = null,
+                            [KeyTypes.Qty] = null,
+                            [KeyTypes.Um] = null,
+                            [KeyTypes.Vat] = null,
+                            [KeyTypes.PriceCalculated] = null,
+                            [KeyTypes.FinalDiscount] = null,
+                            [KeyTypes.Subtotal] = null,
+                            [KeyTypes.Total] = null
                 }
             };
         }

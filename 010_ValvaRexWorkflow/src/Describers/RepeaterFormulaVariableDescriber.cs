@@ -3,6 +3,7 @@ using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.DocumentModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 
 namespace ValvaRex.Workflow.Describers {
     /// <summary>
@@ -109,7 +110,7 @@ namespace ValvaRex.Workflow.Describers {
         public override Enums.Formula.Model.DataContainerVariable GetEmptyDataContainerVariable() {
             return new Enums.Formula.Model.DataContainerVariable(Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()) {
                 Values = {
-                    [KeyTypes.Computed] = null
+                    [KeyTypes.Value] = null
                 }
             };
         }
@@ -155,7 +156,7 @@ namespace ValvaRex.Workflow.Describers {
         public override Enums.Formula.Model.DataContainerVariable GetEmptyDataContainerVariable() {
             return new Enums.Formula.Model.DataContainerVariable(Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()) {
                 Values = {
-                    [KeyTypes.Computed] = null
+                    [KeyTypes.Value] = null
                 }
             };
         }

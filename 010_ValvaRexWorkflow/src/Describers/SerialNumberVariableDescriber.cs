@@ -4,6 +4,7 @@ using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.DocumentModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 
 namespace ValvaRex.Workflow.Describers {
     /// <summary>
@@ -97,7 +98,7 @@ namespace ValvaRex.Workflow.Describers {
         public override DataContainerVariable GetEmptyDataContainerVariable() {
             return new DataContainerVariable(Name, InputType.GetValvaRexValue(), ValueType.GetValvaRexValue()) {
                 Values = {
-                  [KeyTypes.Computed] = null
+                  [KeyTypes.Value] = null
               }
             };
         }

@@ -4,6 +4,7 @@ using ValvaRex.Enums.Model.ModelVariable.Params;
 using ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 using ValvaRex.Workflow.Contracts.Deserializer;
 using ValvaRex.Workflow.Contracts.DTO;
+using ModelStep = ValvaRex.Enums.Model.ModelStep;
 
 namespace ValvaRex.Workflow.Describers
 {

@@ -8,6 +8,7 @@ using ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.Deserializer;
 using ValvaRex.Workflow.Contracts.DTO;
+using ModelStep = ValvaRex.Enums.Model.ModelStep;
 
 namespace ValvaRex.Workflow.Describers
 {
@@ -25,7 +26,7 @@ namespace ValvaRex.Workflow.Describers
             // default branch then rejects it.
             switch (modelStep.CdStepType.AsValvaRexValueOrDefault<ModelStep.StepTypes>())
             {
-                case ModelStep.StepTypes.Standard:
+                case ModelStep.StepTypes.Ok:
                     return GetStepDescriber(modelStep);
                 case ModelStep.StepTypes.Repeater:
                     return GetRepeaterStepDescriber(modelStep);

@@ -1,6 +1,7 @@
 using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Model.ModelStep.UsersLists;
 using ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
+using ModelStep = ValvaRex.Enums.Model.ModelStep;
 
 namespace ValvaRex.Workflow.Describers
 {

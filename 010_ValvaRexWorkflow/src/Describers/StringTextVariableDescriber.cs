@@ -4,6 +4,7 @@ using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.StateModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 
 namespace ValvaRex.Workflow.Describers
 {

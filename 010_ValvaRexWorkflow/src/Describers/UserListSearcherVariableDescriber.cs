@@ -5,6 +5,7 @@ using ValvaRex.Enums.Model.ModelVariable.Params;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.StateModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 
 namespace ValvaRex.Workflow.Describers
 {
@@ -121,23 +122,24 @@ namespace ValvaRex.Workflow.Describers
             return new DataContainerVariable(this.Name, this.InputType.GetValvaRexValue(), this.ValueType.GetValvaRexValue())
             {
                 Values = {
-                    [KeyTypes.UserListSearcherKeyValue] = null,
-                    [KeyTypes.UserListSearcherKeySelectionValue] = null,
-                    [KeyTypes.UserListSearcherDisplayNames] = null,
-                    [KeyTypes.UserListSearcherDisplayValues] = null,
-                    [KeyTypes.UserListSearcherDisplayFormats] = null,
-                    [KeyTypes.UserListSearcherEditModes] = null,
-                    [KeyTypes.UserListSearcherContexts] = null,
-                    [KeyTypes.UserListSearcherDisplayTypes] = null,
-                    [KeyTypes.UserListSearcherSpecialTypes] = null,
-                    [KeyTypes.UserListSearcherTabularGroups] = null,
-                    [KeyTypes.UserListSearcherDisplayGroups] = null,
-                    [KeyTypes.UserListSearcherLabels] = null,
-                    [KeyTypes.UserListSearcherRows] = null,
-                    [KeyTypes.UserListSearcherUserLists] = null,
-                    [KeyTypes.UserListSearcherValues] = null,
-                    [KeyTypes.UserListSearcherKeys] = null,
-                    [KeyTypes.UserListSearcherBehaviors] = null
+                    [KeyTypes.UserListCode] = null,
+                    [KeyTypes.UserListItemCode] = null,
+                    [KeyTypes.Text1] = null,
+                    [KeyTypes.Text2] = null,
+                    [KeyTypes.Text3] = null,
+                    [KeyTypes.Numeric1] = null,
+                    [KeyTypes.Numeric2] = null,
+                    [KeyTypes.Numeric3] = null,
+                    [KeyTypes.Integer1] = null,
+                    [KeyTypes.Integer2] = null,
+                    [KeyTypes.Integer3] = null,
+                    [KeyTypes.Date1] = null,
+                    [KeyTypes.Date2] = null,
+                    [KeyTypes.Date3] = null,
+                    [KeyTypes.Bit1] = null,
+                    [KeyTypes.Bit2] = null,
+                    [KeyTypes.Bit3] = null,
+                    [KeyTypes.AvailableItems] = null
                 }
             };
         }

@@ -2,6 +2,7 @@ using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.StateModel;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 
 namespace ValvaRex.Workflow.Describers
 {

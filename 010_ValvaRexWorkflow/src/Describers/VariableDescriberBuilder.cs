@@ -13,6 +13,7 @@ using ValvaRex.Enums.Model.Formula;
 using ValvaRex.Enums.Model.Formula.Enums;
 using ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 using Conditions;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.Describers
 {
@@ -87,7 +88,7 @@ namespace ValvaRex.Workflow.Describers
                             // type, or an unmapped one, reaches the throw below.
                             switch (valueCd)
                             {
-                                case ModelVariable.ValueTypes.String:
+                                case ModelVariable.ValueTypes.Text:
                                     return GetStringTextVariableDescriber(modelVariable);
 
                                 case ModelVariable.ValueTypes.Number:
@@ -109,8 +110,8 @@ namespace ValvaRex.Workflow.Describers
 
                     // List and CustomList are told apart only by the stored input type, which is
                     // passed through to the describer unchanged.
-                    case ModelVariable.InputTypes.List:
-                    case ModelVariable.InputTypes.CustomList:
+                    case ModelVariable.InputTypes.DropDownList:
+                    case ModelVariable.InputTypes.Radio:
 
                         // The split depends only on whether CdListItems is null. A non-null value
                         // goes to the repository-backed list, which also requires it to be
@@ -152,8 +153,8 @@ namespace ValvaRex.Workflow.Describers
 
                     // Both radio category kinds produce the same describer; the stored input type
                     // is kept so it can still tell them apart.
-                    case ModelVariable.InputTypes.RadioClassificationList:
-                    case ModelVariable.InputTypes.RadioFolderList:
+                    case ModelVariable.InputTypes.CategoryDropDownList:
+                    case ModelVariable.InputTypes.CategoryRadio:
                         return GetCategoryListVariableDescriber(modelVariable);
 
                     case ModelVariable.InputTypes.RepeaterFormula:
@@ -186,7 +187,7 @@ namespace ValvaRex.Workflow.Describers
             // argument-null error.
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(modelVariable, nameof(modelVariable))
                 .Evaluate(modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Text, "Wrong variable describer. Must be a 'Text' type.")
-                .Evaluate(modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.String, "Wrong variable describer value. Must be a 'Text' type.");
+                .Evaluate(modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
             var parameters = _DeserializerFactory
                 .GetDeserializer<Params>(DeserializerTypes.Json)
@@ -227,11 +228,11 @@ namespace ValvaRex.Workflow.Describers
                 params_?.AllowScan ?? false,
                 params_?.AllowPrint ?? false,
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.GuiMode ?? GuiModeValues.Masked,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnLostFocus),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnEnter),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.SignatureAccept));
+                params_?.GuiMode ?? GuiModeValues.Editable,
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompiling),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onFormat),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompilingFilter));
         }
 
         /// <summary>
@@ -278,9 +279,9 @@ namespace ValvaRex.Workflow.Describers
                 visibleCondition,
                 params_?.AllowScan ?? false,
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.GuiMode ?? GuiModeValues.Masked,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnEnter));
+                params_?.GuiMode ?? GuiModeValues.Editable,
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onFormat));
         }
 
         /// <summary>
@@ -326,9 +327,9 @@ namespace ValvaRex.Workflow.Describers
                 visibleCondition,
                 params_?.AllowScan ?? false,
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.GuiMode ?? GuiModeValues.Masked,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnEnter));
+                params_?.GuiMode ?? GuiModeValues.Editable,
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onFormat));
         }
         #endregion
 
@@ -375,11 +376,11 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
                 visibleCondition,
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.GuiMode ?? GuiModeValues.Masked,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnLostFocus),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnInit),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.SignatureAccept));
+                params_?.GuiMode ?? GuiModeValues.Editable,
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompiling),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onValidate),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompilingFilter));
         }
 
         /// <summary>
@@ -418,7 +419,7 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.IsMandatory,
                 modelVariable.PrOrder,
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
-                params_?.GuiMode ?? GuiModeValues.Masked,
+                params_?.GuiMode ?? GuiModeValues.Editable,
                 visibleCondition);
         }
 
@@ -432,7 +433,7 @@ namespace ValvaRex.Workflow.Describers
             // The second check requires CdListItems to be non-empty, which is stricter than the
             // null test Create uses to pick this builder.
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(modelVariable, nameof(modelVariable))
-                .Evaluate(modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.List || modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.CustomList, "Wrong variable describer. Must be a 'List' type.")
+                .Evaluate(modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.DropDownList || modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Radio, "Wrong variable describer. Must be a 'List' type.")
                 .Evaluate(!string.IsNullOrEmpty(modelVariable.CdListItems), "CdListItem of ListInputType can not be null");
 
             var parameters = _DeserializerFactory
@@ -474,16 +475,16 @@ namespace ValvaRex.Workflow.Describers
                 visibleCondition,
                 modelVariable.CdListItems,
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.GuiMode ?? GuiModeValues.Masked,
+                params_?.GuiMode ?? GuiModeValues.Editable,
                 params_?.DocumentsVisible ?? false,
                 params_?.AdditionalDataVisible ?? false,
                 params_?.CategoriesVisible ?? false,
                 filter,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnLostFocus),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompiling),
                 _ListRepository,
                 _IdCenter,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.SignatureAccept));
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompilingFilter));
         }
 
         /// <summary>
@@ -494,7 +495,7 @@ namespace ValvaRex.Workflow.Describers
         {
             Condition.Requires(modelVariable, nameof(modelVariable)).IsNotNull();
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(modelVariable, nameof(modelVariable))
-                .Evaluate(modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.List || modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.CustomList, "Wrong variable describer. Must be a 'List' type.")
+                .Evaluate(modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.DropDownList || modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Radio, "Wrong variable describer. Must be a 'List' type.")
                 .Evaluate(string.IsNullOrEmpty(modelVariable.CdListItems), "Wrong variable describer. Must be a 'List' type.");
 
             var parameters = _DeserializerFactory
@@ -530,10 +531,10 @@ namespace ValvaRex.Workflow.Describers
                 visibleCondition,
                 params_?.Items ?? new List<string>(),
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.GuiMode ?? GuiModeValues.Masked,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnLostFocus),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.SignatureAccept));
+                params_?.GuiMode ?? GuiModeValues.Editable,
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompiling),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompilingFilter));
         }
 
         /// <summary>
@@ -582,19 +583,19 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.PrOrder,
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
                 visibleCondition,
-                params_?.UsageMode ?? ProductModes.None,
+                params_?.UsageMode ?? ProductModes.Both,
                 params_?.ProductParamsVisibility ?? new ProductParamsVisibility(),
                 params_?.ProductParamsEditability ?? new ProductParamsEditability(),
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.GuiMode ?? GuiModeValues.Masked,
+                params_?.GuiMode ?? GuiModeValues.Editable,
                 params_?.DocumentsVisible ?? false,
                 params_?.AdditionalDataVisible ?? false,
                 params_?.CategoriesVisible ?? false,
                 filter,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnLostFocus),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompiling),
                 _ProductRevisionRepository,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.SignatureAccept));
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompilingFilter));
         }
 
         /// <summary>
@@ -633,7 +634,7 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.IsMandatory,
                 modelVariable.PrOrder,
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
-                params_?.GuiMode ?? GuiModeValues.Masked,
+                params_?.GuiMode ?? GuiModeValues.Editable,
                 visibleCondition);
         }
 
@@ -665,9 +666,9 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.IsMandatory,
                 modelVariable.PrOrder,
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
-                GuiModeValues.Readonly,
+                GuiModeValues.ReadOnly,
                 visibleCondition,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_));
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue));
         }
 
         /// <summary>
@@ -707,7 +708,7 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.PrOrder,
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
                 visibleCondition,
-                params_?.GuiMode ?? GuiModeValues.Masked);
+                params_?.GuiMode ?? GuiModeValues.Editable);
         }
 
         /// <summary>
@@ -749,11 +750,11 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.PrOrder,
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
                 visibleCondition,
-                params_?.GuiMode ?? GuiModeValues.Masked,
+                params_?.GuiMode ?? GuiModeValues.Editable,
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.DateTimeMode ?? DateTimePickerModeValues.DateTimePicker,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnEnter));
+                params_?.DateTimeMode ?? DateTimePickerModeValues.DateTime,
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onFormat));
         }
 
         /// <summary>
@@ -801,17 +802,17 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.PrOrder,
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
                 visibleCondition,
-                params_?.GuiMode ?? GuiModeValues.Masked,
+                params_?.GuiMode ?? GuiModeValues.Editable,
                 params_?.IsRecomputingEnabler ?? false,
                 params_?.DocumentsVisible ?? false,
                 params_?.AdditionalDataVisible ?? false,
                 params_?.CategoriesVisible ?? false,
                 params_?.DetailsVisible ?? false,
                 filter,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnLostFocus),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompiling),
                 _CustomerRevisionRepository,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.SignatureAccept));
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompilingFilter));
         }
 
         /// <summary>
@@ -855,10 +856,10 @@ namespace ValvaRex.Workflow.Describers
                 modelVariable.PrOrder,
                 modelVariable.CdValueType.AsValvaRexValueOrDefault<ModelVariable.ValueTypes>(),
                 visibleCondition,
-                params_?.GuiMode ?? GuiModeValues.Masked,
+                params_?.GuiMode ?? GuiModeValues.Editable,
                 params_?.IsRecomputingEnabler ?? false,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnEnter));
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onFormat));
         }
 
         /// <summary>
@@ -869,7 +870,7 @@ namespace ValvaRex.Workflow.Describers
         {
             Condition.Requires(modelVariable, nameof(modelVariable)).IsNotNull();
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(modelVariable, nameof(modelVariable))
-                .Evaluate(modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.RadioClassificationList || modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.RadioFolderList, "Wrong variable describer. Must be a 'Category List' type.");
+                .Evaluate(modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.CategoryDropDownList || modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.CategoryRadio, "Wrong variable describer. Must be a 'Category List' type.");
 
             var parameters = _DeserializerFactory
                 .GetDeserializer<Params>(DeserializerTypes.Json)
@@ -908,15 +909,15 @@ namespace ValvaRex.Workflow.Describers
                 visibleCondition,
                 modelVariable.CdListItems,
                 params_?.IsRecomputingEnabler ?? false,
-                params_?.GuiMode ?? GuiModeValues.Masked,
+                params_?.GuiMode ?? GuiModeValues.Editable,
                 params_?.DocumentsVisible ?? false,
                 params_?.AdditionalDataVisible ?? false,
                 filter,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.NewValue_),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnLostFocus),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onDefaultValue),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompiling),
                 _CategoryRepository,
                 _IdCenter,
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.SignatureAccept));
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.onAutoCompilingFilter));
         }
 
         private IRepeaterFormulaVariableDescriber GetRepeaterFormulaVariableDescriber(IModelVariable modelVariable)
@@ -1027,8 +1028,8 @@ namespace ValvaRex.Workflow.Describers
                 visibleCondition,
                 params_?.IsRecomputingEnabler ?? false,
                 params_?.IsUserListSearcherAutoValue ?? false,   
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnFill),
-                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.OnFillConditionFormula),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.userListSearcherSelector),
+                formula?.Events?.FirstOrDefault(f => f.MethodName == Names.userListSearcherFilter),
                 params_?.UserListSearcherVisibility,
                 params_?.UserListSearcherParamsSearchability);
         }

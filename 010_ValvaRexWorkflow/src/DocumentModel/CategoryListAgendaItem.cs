@@ -35,7 +35,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // Accepts both plain category lists and user list mappings, but both must hold Text.
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, "variableDescriber")
-                .Evaluate(variableDescriber.InputType == ValvaRexModelEnum.InputTypes.Lista || variableDescriber.InputType == ValvaRexModelEnum.InputTypes.MapeamentoListaUtilizadores, "Wrong variable describer. Must be a 'Category List' type.")
+                .Evaluate(variableDescriber.InputType == ValvaRexModelEnum.InputTypes.CategoryDropDownList || variableDescriber.InputType == ValvaRexModelEnum.InputTypes.CategoryRadio, "Wrong variable describer. Must be a 'Category List' type.")
                 .Evaluate(variableDescriber.ValueType == ValvaRexModelEnum.ValueTypes.Text, "Wrong variable describer. Must be a 'Text' value type.");
 
             _Value = value;

@@ -7,6 +7,7 @@ using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Repositories;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -29,7 +30,7 @@ namespace ValvaRex.Workflow.DocumentModel
             Condition.Requires(categoryRepository, "categoryRepository")
                 .IsNotNull();
             Condition.WithExceptionOnFailure<System.ArgumentException>().Requires(variableDescriber, "variableDescriber")
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.CategoryList || variableDescriber.InputType == ModelVariable.InputTypes.CategoryCheckList,
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.CategoryDropDownList || variableDescriber.InputType == ModelVariable.InputTypes.CategoryRadio,
                     "Wrong variable describer. Must be a 'Category List' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text,
                     "Wrong variable describer. Must be a 'Text' value type.");
@@ -51,8 +52,8 @@ namespace ValvaRex.Workflow.DocumentModel
 
             var eventObject = eventObjects.First();
             Condition.WithExceptionOnFailure<System.ArgumentException>().Requires(eventObject, "eventObject")
-                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.CategoryList
-                    || eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.CategoryCheckList)
+                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.CategoryDropDownList
+                    || eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.CategoryRadio)
                 .Evaluate(eventObject.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text);
 
             var listCategoryVariableDescriber = _VariableDescriber;

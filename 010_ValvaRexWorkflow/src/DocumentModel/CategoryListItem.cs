@@ -18,6 +18,7 @@ using ValvaRex.Workflow.Infrastructure;
 using Conditions;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -43,8 +44,8 @@ namespace ValvaRex.Workflow.DocumentModel
             // if either test fails, an ArgumentException is thrown with the matching message.
             Condition.WithExceptionOnFailure<ArgumentException>()
                      .Requires(variableDescriber, nameof(variableDescriber))
-                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.ListValue ||
-                               variableDescriber.InputType == ModelVariable.InputTypes.ListValueMenu, "Wrong variable describer. Must be a 'Category List' type.")
+                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.CategoryDropDownList ||
+                               variableDescriber.InputType == ModelVariable.InputTypes.CategoryRadio, "Wrong variable describer. Must be a 'Category List' type.")
                      .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer. Must be a 'Text' value type.");
             _VariableDescriber = variableDescriber;
 
@@ -141,9 +142,9 @@ namespace ValvaRex.Workflow.DocumentModel
                 {
                     Values =
                     {
-                        [ModelVariable.KeyTypes.CategoryListCode] = Value.Code,
-                        [ModelVariable.KeyTypes.CategoryListDescription] = Value.Description,
-                        [ModelVariable.KeyTypes.CategoryListClassification] = Value.Classification
+                        [ModelVariable.KeyTypes.Value] = Value.Code,
+                        [ModelVariable.KeyTypes.Dsc] = Value.Description,
+                        [ModelVariable.KeyTypes.Classification] = Value.Classification
                     }
                 };
         }

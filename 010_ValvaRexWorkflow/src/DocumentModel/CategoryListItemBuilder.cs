@@ -8,6 +8,7 @@ namespace ValvaRex.Workflow.DocumentModel
     using ValvaRex.Enums.Utils;
     using ValvaRex.Workflow.Contracts.DTO;
     using ValvaRex.Workflow.Describers;
+    using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
     /// <summary>
     /// Builds a category-list item either empty at a given index or from the three stored text
@@ -25,7 +26,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // this builder reads is text.
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, nameof(variableDescriber))
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.CategoryList || variableDescriber.InputType == ModelVariable.InputTypes.MdmCategoryList,
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.CategoryDropDownList || variableDescriber.InputType == ModelVariable.InputTypes.CategoryRadio,
                         "Wrong variable describer. Must be a 'Category List' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer. Must be a 'Text' value type.");
             _VariableDescriber = variableDescriber;
@@ -56,8 +57,8 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Evaluate(!instanceVariables.Select(v => v.PrIndex).Distinct().Skip(1).Any())
                 .Evaluate(!instanceVariables.Select(v => v.UiInstance).Distinct().Skip(1).Any())
                 .Evaluate(instanceVariables.Any(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
-                .Evaluate(instanceVariables.Any(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.IdInstance && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
-                .Evaluate(instanceVariables.Any(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Key && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key");
+                .Evaluate(instanceVariables.Any(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Dsc && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
+                .Evaluate(instanceVariables.Any(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Classification && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key");
 
 
             // An empty or null Value text means nothing was chosen; the other two values are then
@@ -70,12 +71,12 @@ namespace ValvaRex.Workflow.DocumentModel
                 value = new CategoryListItemValue();
             else
             {
-                // The Value key's text is passed as key and the Key entry's text as value, so the
-                // names cross over here.
+                // The rows written on save: Value holds the code, Dsc the description and
+                // Classification the classification.
                 value = new CategoryListItemValue(
-                    key: key,
-                    id: instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.IdInstance && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue,
-                    value: instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Key && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue
+                    code: key,
+                    description: instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Dsc && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue,
+                    classification: instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Classification && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue
                 );
             }
 

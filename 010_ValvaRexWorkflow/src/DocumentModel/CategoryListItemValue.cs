@@ -8,7 +8,6 @@ using System;
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.Infrastructure;
-using static ValvaRex.Workflow.DocumentModel.IModelValue;
 using Conditions;
 
 namespace ValvaRex.Workflow.DocumentModel

@@ -1,13 +1,18 @@
 using Conditions;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using ValvaRex.Enums.Utils;
+using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
     /// <summary>
-    /// Builds agenda items only for check variables stored as bits. Only empty, non-fixed items can
-    /// be created.
+    /// Builds agenda items only for check variables stored as bits, empty or from the one recorded
+    /// event.
     /// </summary>
     internal class CheckAgendaItemBuilder : ICheckAgendaItemBuilder
     {
@@ -37,6 +42,24 @@ namespace ValvaRex.Workflow.DocumentModel
         {
             IAgendaItem item = new CheckAgendaItem(_VariableDescriber, index, false);
             return Task.FromResult(item);
+        }
+
+        /// <summary>
+        /// Requires exactly one event, coded Check and Bit; its bit is the value.
+        /// </summary>
+        public Task<IAgendaItem> CreateAsync(IEnumerable<IEventObject> eventObjects)
+        {
+            Condition.WithExceptionOnFailure<System.ArgumentException>()
+                .Requires(eventObjects, "eventObjects")
+                .Evaluate(eventObjects.Count() == 1);
+
+            var eventObject = eventObjects.First();
+            Condition.WithExceptionOnFailure<System.ArgumentException>()
+                .Requires(eventObject, "eventObject")
+                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Check)
+                .Evaluate(eventObject.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Bit);
+
+            return Task.FromResult<IAgendaItem>(new CheckAgendaItem(_VariableDescriber, eventObject.PrIndex, eventObject.IsFixedValue, new CheckAgendaItemValue(eventObject.BitValue)));
         }
         #endregion
     }

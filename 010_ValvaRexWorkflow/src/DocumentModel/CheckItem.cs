@@ -14,6 +14,7 @@ using ValvaRex.Workflow.Infrastructure;
 using Conditions;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -35,8 +36,8 @@ namespace ValvaRex.Workflow.DocumentModel
             // null check lets the describer's properties be read safely.
             Condition.WithExceptionOnFailure<ArgumentException>()
                      .Requires(variableDescriber, nameof(variableDescriber))
-                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.CheckTrueOrFalse, "Wrong variable describer. Must be a 'Check' type.")
-                     .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.BitAlways1, "Wrong variable describer value. Must be a 'Bit' type.");
+                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Check, "Wrong variable describer. Must be a 'Check' type.")
+                     .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Bit, "Wrong variable describer value. Must be a 'Bit' type.");
             _VariableDescriber = variableDescriber;
 
             _Value = new CheckItemValue();
@@ -128,7 +129,7 @@ namespace ValvaRex.Workflow.DocumentModel
             {
                 Values =
                 {
-                     [ModelVariable.KeyTypes.LongValueSelectVariable] = Value.Value
+                     [ModelVariable.KeyTypes.Value] = Value.Value
                 }
             };
         }

@@ -8,6 +8,7 @@ namespace ValvaRex.Workflow.DocumentModel
     using ValvaRex.Enums.Utils;
     using ValvaRex.Workflow.Contracts.DTO;
     using ValvaRex.Workflow.Describers;
+    using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
     /// <summary>
     /// Builds a check-box item either empty at a given index or from its single stored bit value.

@@ -15,6 +15,7 @@ using ValvaRex.Workflow.Infrastructure;
 using Conditions;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -92,8 +93,8 @@ namespace ValvaRex.Workflow.DocumentModel
             // reads cannot hit a null describer; a failed test throws ArgumentException.
             Condition.WithExceptionOnFailure<ArgumentException>()
                      .Requires(variableDescriber, nameof(variableDescriber))
-                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.PopUpRowRegister, "Wrong variable describer. Must be a 'Customer' type.")
-                     .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.GuidReference, "Wrong variable describer value. Must be a 'Guid' type.");
+                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Customer, "Wrong variable describer. Must be a 'Customer' type.")
+                     .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Guid, "Wrong variable describer value. Must be a 'Guid' type.");
             _VariableDescriber = variableDescriber;
 
             _Value = new CustomerItemValue();
@@ -148,26 +149,26 @@ namespace ValvaRex.Workflow.DocumentModel
                 {
                     Values =
                     {
-                        [ModelVariable.KeyTypes.CustomerPopUpCustomerGuid] = _Value.RegistryCustomerValue?.Customer,
-                        [ModelVariable.KeyTypes.CustomerPopUpCustomerRevisionGuid] = _Value.RegistryCustomerValue?.CustomerRevision,
-                        [ModelVariable.KeyTypes.CustomerPopUpIsPerson] = _Value.RegistryCustomerValue?.IsPerson,
-                        [ModelVariable.KeyTypes.CustomerPopUpBusinessName] = _Value.RegistryCustomerValue?.BusinessName,
-                        [ModelVariable.KeyTypes.CustomerPopUpFirstName] = _Value.RegistryCustomerValue?.FirstName,
-                        [ModelVariable.KeyTypes.CustomerPopUpLastName] = _Value.RegistryCustomerValue?.LastName,
-                        [ModelVariable.KeyTypes.CustomerPopUpFullName] = _Value.RegistryCustomerValue?.FullName,
-                        [ModelVariable.KeyTypes.CustomerPopUpCode] = _Value.RegistryCustomerValue?.Code,
-                        [ModelVariable.KeyTypes.CustomerPopUpPhoneNumber] = _Value.RegistryCustomerValue?.PhoneNumber,
-                        [ModelVariable.KeyTypes.CustomerPopUpFaxNumber] = _Value.RegistryCustomerValue?.FaxNumber,
-                        [ModelVariable.KeyTypes.CustomerPopUpMobileNumber] = _Value.RegistryCustomerValue?.MobileNumber,
-                        [ModelVariable.KeyTypes.CustomerPopUpWebSite] = _Value.RegistryCustomerValue?.WebSite,
-                        [ModelVariable.KeyTypes.CustomerPopUpEmailAddress] = _Value.RegistryCustomerValue?.EmailAddress,
-                        [ModelVariable.KeyTypes.CustomerPopUpTaxCode] = _Value.RegistryCustomerValue?.TaxCode,
-                        [ModelVariable.KeyTypes.CustomerPopUpVatCode] = _Value.RegistryCustomerValue?.VatCode,
-                        [ModelVariable.KeyTypes.CustomerPopUpAddress] = _Value.RegistryCustomerValue?.Address,
-                        [ModelVariable.KeyTypes.CustomerPopUpZipCode] = _Value.RegistryCustomerValue?.ZipCode,
-                        [ModelVariable.KeyTypes.CustomerPopUpCity] = _Value.RegistryCustomerValue?.City,
-                        [ModelVariable.KeyTypes.CustomerPopUpProvince] = _Value.RegistryCustomerValue?.Province,
-                        [ModelVariable.KeyTypes.CustomerPopUpCountry] = _Value.RegistryCustomerValue?.Country
+                        [ModelVariable.KeyTypes.UiEntity] = _Value.RegistryCustomerValue?.Customer,
+                        [ModelVariable.KeyTypes.EntityRevision] = _Value.RegistryCustomerValue?.CustomerRevision,
+                        [ModelVariable.KeyTypes.IsPerson] = _Value.RegistryCustomerValue?.IsPerson,
+                        [ModelVariable.KeyTypes.DsBusinessName] = _Value.RegistryCustomerValue?.BusinessName,
+                        [ModelVariable.KeyTypes.TxFirstName] = _Value.RegistryCustomerValue?.FirstName,
+                        [ModelVariable.KeyTypes.TxLastName] = _Value.RegistryCustomerValue?.LastName,
+                        [ModelVariable.KeyTypes.TxFullName] = _Value.RegistryCustomerValue?.FullName,
+                        [ModelVariable.KeyTypes.CdErpCode] = _Value.RegistryCustomerValue?.Code,
+                        [ModelVariable.KeyTypes.TxPhone1] = _Value.RegistryCustomerValue?.PhoneNumber,
+                        [ModelVariable.KeyTypes.TxFax1] = _Value.RegistryCustomerValue?.FaxNumber,
+                        [ModelVariable.KeyTypes.TxMobile1] = _Value.RegistryCustomerValue?.MobileNumber,
+                        [ModelVariable.KeyTypes.TxWebSite] = _Value.RegistryCustomerValue?.WebSite,
+                        [ModelVariable.KeyTypes.TxEMail] = _Value.RegistryCustomerValue?.EmailAddress,
+                        [ModelVariable.KeyTypes.TxTaxCode] = _Value.RegistryCustomerValue?.TaxCode,
+                        [ModelVariable.KeyTypes.TxVatCode] = _Value.RegistryCustomerValue?.VatCode,
+                        [ModelVariable.KeyTypes.TxAddress] = _Value.RegistryCustomerValue?.Address,
+                        [ModelVariable.KeyTypes.TxZip] = _Value.RegistryCustomerValue?.ZipCode,
+                        [ModelVariable.KeyTypes.TxCity] = _Value.RegistryCustomerValue?.City,
+                        [ModelVariable.KeyTypes.TxProvince] = _Value.RegistryCustomerValue?.Province,
+                        [ModelVariable.KeyTypes.TxCountry] = _Value.RegistryCustomerValue?.Country
                     }
                 };
         }

@@ -11,6 +11,7 @@ namespace ValvaRex.Workflow.DocumentModel
 	using ValvaRex.Workflow.Contracts.DTO;
 	using ValvaRex.Workflow.Contracts.Repositories;
 	using ValvaRex.Workflow.Describers;
+	using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 	/// <summary>
 	/// Builds a customer item from its single stored form-variable record, resolving the Guid it
@@ -55,7 +56,7 @@ namespace ValvaRex.Workflow.DocumentModel
 				.Evaluate(instanceVariables.All(i => i.IdVariable == this._VariableDescriber.IdVariable), "Instance variables must have same IdVariable")
 				.Evaluate(!instanceVariables.Select(v => v.PrIndex).Distinct().Skip(1).Any(), "Instance variables with different PrIndex are not supported.")
 				.Evaluate(!instanceVariables.Select(v => v.UiInstance).Distinct().Skip(1).Any(), "Instance variables with different UiInstance are not supported.")
-				.Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Customer && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid), "Instance Variable must have Value as Key");
+				.Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.EntityRevision && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid), "Instance Variable must have Value as Key");
 
 			Guid value = instanceVariables.First().UiValue;
 

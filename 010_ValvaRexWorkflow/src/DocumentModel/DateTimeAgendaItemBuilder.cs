@@ -1,14 +1,16 @@
 using Conditions;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
     /// <summary>
-    /// Builds date entry fields. Only empty fields can be made, since no overload takes recorded
-    /// event values.
+    /// Builds date entry fields, empty or from the one recorded event.
     /// </summary>
     internal class DateTimeAgendaItemBuilder : IDateTimeAgendaItemBuilder
     {
@@ -32,6 +34,26 @@ namespace ValvaRex.Workflow.DocumentModel
         public Task<IAgendaItem> CreateAsync(int index)
         {
             return Task.FromResult((IAgendaItem)new DateTimeAgendaItem(_VariableDescriber, index, isFixedValue: false));
+        }
+
+        /// <summary>
+        /// Requires exactly one event, coded DateTime and Date; DateTime.MinValue marks an unset date,
+        /// as in the stored instance variables.
+        /// </summary>
+        public Task<IAgendaItem> CreateAsync(IEnumerable<IEventObject> eventObjects)
+        {
+            Condition.WithExceptionOnFailure<ArgumentException>()
+                .Requires(eventObjects, nameof(eventObjects))
+                .Evaluate(eventObjects.Count() == 1);
+
+            var eventObject = eventObjects.First();
+            Condition.WithExceptionOnFailure<ArgumentException>()
+                .Requires(eventObject, nameof(eventObject))
+                .Evaluate(eventObject.CdInputType.AsValvaRexValue<Enums.Model.ModelVariable.InputTypes>() == Enums.Model.ModelVariable.InputTypes.DateTime)
+                .Evaluate(eventObject.CdValueType.AsValvaRexValue<Enums.Model.ModelVariable.ValueTypes>() == Enums.Model.ModelVariable.ValueTypes.Date);
+
+            var value = eventObject.DtValue == DateTime.MinValue ? new DateTimeAgendaItemValue() : new DateTimeAgendaItemValue(eventObject.DtValue);
+            return Task.FromResult((IAgendaItem)new DateTimeAgendaItem(_VariableDescriber, eventObject.PrIndex, eventObject.IsFixedValue, value));
         }
     }
 }

@@ -14,6 +14,7 @@ using ValvaRex.Workflow.Infrastructure;
 using Conditions;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -39,7 +40,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // a mismatch in either throws ArgumentException.
             Condition.WithExceptionOnFailure<ArgumentException>()
                      .Requires(variableDescriber, nameof(variableDescriber))
-                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.TypeDateTime, "Wrong variable describer. Must be a 'DateTime' type.")
+                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.DateTime, "Wrong variable describer. Must be a 'DateTime' type.")
                      .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Date, "Wrong variable describer value. Must be a 'Date' type.");
             _VariableDescriber = variableDescriber;
 
@@ -133,7 +134,7 @@ namespace ValvaRex.Workflow.DocumentModel
             {
                 Values =
                 {
-                    [ModelVariable.KeyTypes.DateTimeValue] = Value.Value
+                    [ModelVariable.KeyTypes.Value] = Value.Value
                 }
             };
         }

@@ -7,7 +7,6 @@ using System;
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.Infrastructure;
-using static ValvaRex.Workflow.DocumentModel.IModelValue;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

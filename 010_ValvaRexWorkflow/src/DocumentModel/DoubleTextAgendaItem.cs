@@ -2,6 +2,7 @@ using System;
 using Conditions;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

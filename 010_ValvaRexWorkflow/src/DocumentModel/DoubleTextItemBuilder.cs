@@ -10,6 +10,7 @@ namespace ValvaRex.Workflow.DocumentModel
 	using ValvaRex.Enums.Utils;
 	using ValvaRex.Workflow.Contracts.DTO;
 	using ValvaRex.Workflow.Describers;
+	using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 	/// <summary>
 	/// Builds a decimal-number item for a text input from its single stored form-variable record.

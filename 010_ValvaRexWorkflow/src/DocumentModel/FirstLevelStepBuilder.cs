@@ -7,6 +7,8 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Contracts.Deserializer;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
+using ModelStep = ValvaRex.Enums.Model.ModelStep;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -39,7 +41,7 @@ namespace ValvaRex.Workflow.DocumentModel
         {
             // Any step type other than Step is treated as a repeating section, and the describer
             // is cast to IRepeaterStepDescriber.
-            if (_StepDescriber.StepType == ModelStep.StepTypes.Step)
+            if (_StepDescriber.StepType == ModelStep.StepTypes.Ok)
             {
                 var items = new List<IItem>();
                 // An empty plain step gets one item per variable, each created for index 0.
@@ -58,7 +60,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .WithExceptionOnFailure<ArgumentException>()
                 .Requires(agendaItems, "agendaItems")
                 .Evaluate(agendaItems.All(e => e.VariableDescriber.IdStep == _StepDescriber.IdStep));
-            if (_StepDescriber.StepType == ModelStep.StepTypes.Step)
+            if (_StepDescriber.StepType == ModelStep.StepTypes.Ok)
             {
                 var items = new List<IItem>();
                 foreach (var describer in _VariableDescribers) items.Add(describer.GetItemBuilder().Create(0));
@@ -90,7 +92,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Evaluate(items.GroupBy(v => v.Index).Count() == 1)
                 .Evaluate(items.All(i => _VariableDescribers.Any(v => v.IdVariable == i.VariableDescriber.IdVariable)));
 
-            if (_StepDescriber.StepType == ModelStep.StepTypes.Step)
+            if (_StepDescriber.StepType == ModelStep.StepTypes.Ok)
                 return Task.FromResult<IFirstLevelStep>(new Step((IStepDescriber)_StepDescriber, NullUserListValuesContainers.Instance, new Items(items), DateTime.Now));
             else
             {
@@ -120,7 +122,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Evaluate(items.GroupBy(v => v.Index).Count() == 1)
                 .Evaluate(items.All(i => _VariableDescribers.Any(v => v.IdVariable == i.VariableDescriber.IdVariable)));
 
-            if (_StepDescriber.StepType == ModelStep.StepTypes.Step)
+            if (_StepDescriber.StepType == ModelStep.StepTypes.Ok)
             {
                 return new Step((IStepDescriber)_StepDescriber, NullUserListValuesContainers.Instance, new Items(items), DateTime.Now);
             }
@@ -134,7 +136,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 // Only non-formula variables go to the agenda builder; formula variables stay on
                 // the summary step itself.
                 var agendaStepBuilder = new AgendaStepBuilder(_StepDescriber as IRepeaterStepDescriber,
-                                     _VariableDescribers.Where(v => v.InputType != ModelVariable.InputTypes.StepFormula));
+                                     _VariableDescribers.Where(v => v.InputType != ModelVariable.InputTypes.RepeaterFormula));
                 foreach (var index in agendaItems.Select(e => e.Index).Distinct())
                     agendaSteps.Add(await agendaStepBuilder.CreateAsync(agendaItems.Where(e => e.Index == index)));
 
@@ -157,7 +159,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Requires(instanceStep, "instanceStep")
                 .Evaluate(s => s.IdStep == _StepDescriber.IdStep && s.IdModelRev == _StepDescriber.IdModelRevision);
 
-            if (_StepDescriber.StepType == ModelStep.StepTypes.Step)
+            if (_StepDescriber.StepType == ModelStep.StepTypes.Ok)
             {
                 // The plain step has no user-list data here, so it gets the null container.
                 return CreateStepInternal(instanceVariables, null, null);
@@ -191,7 +193,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Requires(usersListsFields, "usersListsFields")
                 .Evaluate(usersListsFields.All(u => instanceUserListChanges.Select(c => c.UiList).Contains(u.UiList)));
 
-            if (_StepDescriber.StepType == ModelStep.StepTypes.Step)
+            if (_StepDescriber.StepType == ModelStep.StepTypes.Ok)
             {
                 return CreateStepInternal(instanceVariables, instanceUserListChanges, usersListsFields);
             }
@@ -219,7 +221,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Evaluate(eventObjects.All(e => e.IdStep == _StepDescriber.IdStep))
                 .Evaluate(eventObjects.All(e => _VariableDescribers.Any(v => v.Name == e.CdName)));
 
-            if (_StepDescriber.StepType == ModelStep.StepTypes.Step)
+            if (_StepDescriber.StepType == ModelStep.StepTypes.Ok)
             {
                 // Event objects are checked but not used for a plain step; only a repeating
                 // section turns them into agenda steps.
@@ -260,7 +262,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Evaluate(eventObjects.All(e => e.IdStep == _StepDescriber.IdStep))
                 .Evaluate(eventObjects.All(e => _VariableDescribers.Any(v => v.Name == e.CdName)));
 
-            if (_StepDescriber.StepType == ModelStep.StepTypes.Step)
+            if (_StepDescriber.StepType == ModelStep.StepTypes.Ok)
             {
                 return CreateStepInternal(instanceVariables, instanceUserListChanges, usersListsFields);
             }
@@ -298,7 +300,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // The join keeps only stored values of non-formula variables, and values whose
             // IdVariable matches no describer drop out.
             var instances = instanceVariables.Join(
-                            _VariableDescribers.Where(v => v.InputType != ModelVariable.InputTypes.StepFormula),
+                            _VariableDescribers.Where(v => v.InputType != ModelVariable.InputTypes.RepeaterFormula),
                             i => i.IdVariable, v => v.IdVariable, (i, v) => i);
             var repeatedSteps = new List<IRepeatedStep>();
             // Each distinct PrIndex becomes one repeated row. Values with PrIndex 1, 1 and 3 give
@@ -309,7 +311,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 // group key.
                 var prIndex = group.Select(v => v.PrIndex).First();
                 var repeatedStepBuilder = new RepeatedStepBuilder((IRepeaterStepDescriber)_StepDescriber,
-                                              _VariableDescribers.Where(v => v.InputType != ModelVariable.InputTypes.StepFormula),
+                                              _VariableDescribers.Where(v => v.InputType != ModelVariable.InputTypes.RepeaterFormula),
                                               _DeserializerFactory);
                 // The null-conditional keeps this null when no user-list changes were passed.
                 var currentIndexInstanceUserListChanges = instanceUserListChanges?.Where(i => i.PrIndex == prIndex);
@@ -322,11 +324,11 @@ namespace ValvaRex.Workflow.DocumentModel
             }
             // Stored values of formula variables feed the summary items, not the rows.
             var summaryStepInstances = instanceVariables.Join(
-                                         _VariableDescribers.Where(v => v.InputType == ModelVariable.InputTypes.StepFormula),
+                                         _VariableDescribers.Where(v => v.InputType == ModelVariable.InputTypes.RepeaterFormula),
                                          i => i.IdVariable, v => v.IdVariable, (i, v) => i);
             var repeaterItemList = new List<IItem>();
             // There is one summary item per formula variable, even when it has no stored values.
-            foreach (var variableDescriber in _VariableDescribers.Where(v => v.InputType == ModelVariable.InputTypes.StepFormula))
+            foreach (var variableDescriber in _VariableDescribers.Where(v => v.InputType == ModelVariable.InputTypes.RepeaterFormula))
             {
                 var item = variableDescriber.GetItemBuilder().Create(summaryStepInstances.Where(i => i.IdVariable == variableDescriber.IdVariable));
                 repeaterItemList.Add(item);
@@ -337,7 +339,7 @@ namespace ValvaRex.Workflow.DocumentModel
             if (eventObjects != null)
             {
                 var agendaStepBuilder = new AgendaStepBuilder(_StepDescriber as IRepeaterStepDescriber,
-                                _VariableDescribers.Where(v => v.InputType != ModelVariable.InputTypes.StepFormula));
+                                _VariableDescribers.Where(v => v.InputType != ModelVariable.InputTypes.RepeaterFormula));
                 // Event objects are grouped by PrIndex, one agenda step for each distinct value.
                 foreach (var index in eventObjects.Select(e => e.PrIndex).Distinct())
                     agendaSteps.Add(await agendaStepBuilder.CreateAsync(eventObjects.Where(e => e.PrIndex == index)));

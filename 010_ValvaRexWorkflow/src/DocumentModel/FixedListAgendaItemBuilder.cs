@@ -24,7 +24,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .IsNotNull();
             // List and MultiList are both accepted. In either case the value must be Text.
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(variableDescriber, nameof(variableDescriber))
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.List || variableDescriber.InputType == ModelVariable.InputTypes.MultiList, @"Wrong variable describer. Must be a 'List' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.DropDownList || variableDescriber.InputType == ModelVariable.InputTypes.Radio, @"Wrong variable describer. Must be a 'List' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, @"Wrong variable describer value. Must be a 'Text' type.");
 
             _VariableDescriber = variableDescriber;
@@ -42,7 +42,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
             // The event must carry the same input and value types that the describer allows.
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(eventObject, nameof(eventObject))
-                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.List || eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.MultiList)
+                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.DropDownList || eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Radio)
                 .Evaluate(eventObject.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text);
 
             // TxValue is stored as recorded. No lookup against the list happens here.

@@ -6,6 +6,7 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -24,8 +25,8 @@ namespace ValvaRex.Workflow.DocumentModel
             // values is accepted.
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, "variableDescriber")
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.List
-                       || variableDescriber.InputType == ModelVariable.InputTypes.ListFixed, "Wrong variable describer. Must be a 'List' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.DropDownList
+                       || variableDescriber.InputType == ModelVariable.InputTypes.Radio, "Wrong variable describer. Must be a 'List' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
             _VariableDescriber = variableDescriber;
         }
@@ -53,17 +54,17 @@ namespace ValvaRex.Workflow.DocumentModel
                    .Evaluate(instanceVariables.All(i => i.IdStep == _VariableDescriber.IdStep), "Instance variables must have same IdStep")
                    .Evaluate(!instanceVariables.Select(v => v.PrIndex).Distinct().Skip(1).Any())
                    .Evaluate(!instanceVariables.Select(v => v.UiInstance).Distinct().Skip(1).Any())
-                   .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Caption && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
-                   .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.PreviousIndex && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
-                   .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid), "Instance Variable must have Value as Key");
+                   .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Dsc && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
+                   .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
+                   .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Guid && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid), "Instance Variable must have Value as Key");
 
             // Each lookup uses the same key and value-type pair that an Any check above already
             // required, so First finds a match here and does not throw.
-            Guid value = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value
+            Guid value = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Guid
                                                     && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid).UiValue;
-            String text = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Caption
+            String text = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Dsc
                                                     && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue;
-            String previousIndex = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.PreviousIndex
+            String previousIndex = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value
                                                     && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue;
 
             // An item whose Guid is empty and whose caption and previous index are both null

@@ -2,6 +2,7 @@ using System;
 using Conditions;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -24,7 +25,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
             Condition.WithExceptionOnFailure<System.ArgumentException>()
                 .Requires(variableDescriber, nameof(variableDescriber))
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Gps, "Wrong variable describer. Must be a 'GPS' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.GPS, "Wrong variable describer. Must be a 'GPS' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
             _Value = value;

@@ -15,6 +15,7 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Infrastructure;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -34,7 +35,7 @@ namespace ValvaRex.Workflow.DocumentModel
         {
             ValidatorExtensions.IsNotNull(Condition.Requires(variableDescriber, nameof(variableDescriber)));
             ValidatorExtensions.Evaluate(Condition.WithExceptionOnFailure<ArgumentException>().Requires(variableDescriber, nameof(variableDescriber))
-                , variableDescriber.InputType == ModelVariable.InputTypes.Location, "Wrong variable describer. Must be a 'GPS' type.");
+                , variableDescriber.InputType == ModelVariable.InputTypes.GPS, "Wrong variable describer. Must be a 'GPS' type.");
             ValidatorExtensions.Evaluate(Condition.WithExceptionOnFailure<ArgumentException>().Requires(variableDescriber, nameof(variableDescriber))
                 , variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
             _VariableDescriber = variableDescriber;
@@ -99,7 +100,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // Address, Latitude, Longitude and Timestamp are each copied under their own key. The
             // container's name and its type strings come from the describer.
             var result = new DataContainerVariable(_VariableDescriber.Name, _VariableDescriber.InputType.GetValvaRexValue(), _VariableDescriber.ValueType.GetValvaRexValue());
-            result.Values[ModelVariable.KeyTypes.Address] = Value.Address;
+            result.Values[ModelVariable.KeyTypes.Value] = Value.Address;
             result.Values[ModelVariable.KeyTypes.Latitude] = Value.Latitude;
             result.Values[ModelVariable.KeyTypes.Longitude] = Value.Longitude;
             result.Values[ModelVariable.KeyTypes.Timestamp] = Value.Timestamp;

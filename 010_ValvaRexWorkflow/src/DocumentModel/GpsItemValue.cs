@@ -4,7 +4,6 @@
  * the fields that are set, and equality and hashing both use all four fields.
  */
 using System;
-using ValvaRex.Product.Enums;
 using Conditions;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.Contracts.DTO;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using ValvaRex.Workflow.DocumentModel.ItemVisitors;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Exceptions;
 

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using ValvaRex.Enums.Business.Workflow;
 using ValvaRex.Workflow.Infrastructure;
 
 namespace ValvaRex.Workflow.DocumentModel

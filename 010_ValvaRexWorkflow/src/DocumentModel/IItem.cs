@@ -1,8 +1,5 @@
-using ValvaRex.Enums.Business.Workflow;
-using ValvaRex.Enums.Business.WorkflowVariable;
 using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Workflow.BaseModel;
-using ValvaRex.Workflow.DocumentModel.ItemVisitors;
 using ValvaRex.Workflow.Infrastructure;
 
 namespace ValvaRex.Workflow.DocumentModel

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Workflow.BaseModel;
-using ValvaRex.Workflow.DocumentModel.Extensions;
 using ValvaRex.Workflow.Infrastructure;
 
 namespace ValvaRex.Workflow.DocumentModel

@@ -1,5 +1,4 @@
 using System;
-using ValvaRex.Enums.Business.WorkflowVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

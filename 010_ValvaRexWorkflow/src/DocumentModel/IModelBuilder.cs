@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ValvaRex.Enums.Business.Instance;
-using ValvaRex.Workflow.Constants;
 using ValvaRex.Workflow.Contracts.DTO;
-using ValvaRex.Workflow.Describers.Verifier;
-using ValvaRex.Workflow.DocumentModel.ItemIterators;
-using ValvaRex.Workflow.DocumentModel.Extensions;
 using ValvaRex.Workflow.Describers;
-using ValvaRex.Enums.Business.Workflow;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

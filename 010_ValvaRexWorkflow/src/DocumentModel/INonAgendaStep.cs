@@ -1,4 +1,3 @@
-using ValvaRex.Workflow.DocumentModel.ItemIterators;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

@@ -1,8 +1,5 @@
 using System;
-using ValvaRex.Enums.Business.WorkflowSave;
-using ValvaRex.Enums.Business.WorkflowVariable;
 using ValvaRex.Workflow.Contracts.Save;
-using ValvaRex.Workflow.DocumentModel.ItemVisitors;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

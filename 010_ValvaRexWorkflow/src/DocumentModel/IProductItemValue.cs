@@ -1,5 +1,4 @@
 using System;
-using ValvaRex.Workflow.DocumentModel.ItemVisitors;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

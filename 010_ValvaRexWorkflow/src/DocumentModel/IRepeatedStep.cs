@@ -1,4 +1,3 @@
-using ValvaRex.Workflow.DocumentModel.ItemIterators;
 using ValvaRex.Workflow.Exceptions;
 
 namespace ValvaRex.Workflow.DocumentModel

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ValvaRex.Workflow.DocumentModel.ItemIterators;
 using ValvaRex.Enums.Business.UsersLists;
 
 namespace ValvaRex.Workflow.DocumentModel

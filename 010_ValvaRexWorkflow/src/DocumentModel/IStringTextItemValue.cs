@@ -1,6 +1,4 @@
 using System;
-using ValvaRex.Enums.Business.WorkflowVariable;
-using ValvaRex.Workflow.DocumentModel.Extensions;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

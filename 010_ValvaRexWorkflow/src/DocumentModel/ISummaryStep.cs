@@ -1,9 +1,4 @@
 using System.Collections.Generic;
-using ValvaRex.Enums.Business.Workflow;
-using ValvaRex.Workflow.Constants;
-using ValvaRex.Workflow.DocumentModel.Extensions;
-using ValvaRex.Workflow.DocumentModel.ItemIterators;
-using ValvaRex.Workflow.DocumentModel.ItemVisitors;
 using ValvaRex.Workflow.Exceptions;
 
 namespace ValvaRex.Workflow.DocumentModel

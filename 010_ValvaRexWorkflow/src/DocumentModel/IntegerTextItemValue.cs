@@ -3,7 +3,6 @@
  * equality and hashing all branch on whether Value is set.
  */
 using System;
-using ValvaRex.Product.Enums;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.Contracts.DTO;
 

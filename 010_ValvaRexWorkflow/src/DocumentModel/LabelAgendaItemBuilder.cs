@@ -7,6 +7,7 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -47,7 +48,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Evaluate(eventObjects.Count() == 1)
                 .Evaluate(eventObjects.Single().CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Label)
                 .Evaluate(eventObjects.Single().CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text)
-                .Evaluate(eventObjects.Single().CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.None);
+                .Evaluate(eventObjects.Single().CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value);
 
 
             // Single is only reached after the count check has passed, so it cannot throw for a

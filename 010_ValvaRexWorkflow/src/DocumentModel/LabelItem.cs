@@ -14,6 +14,7 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Infrastructure;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -34,7 +35,7 @@ namespace ValvaRex.Workflow.DocumentModel
         {
             ValidatorExtensions.IsNotNull(Condition.Requires(variableDescriber, nameof(variableDescriber)));
             ValidatorExtensions.Evaluate(Condition.WithExceptionOnFailure<ArgumentException>().Requires(variableDescriber, nameof(variableDescriber))
-                , variableDescriber.InputType == ModelVariable.InputTypes.Static, "Wrong variable describer. Must be a 'Label' type.");
+                , variableDescriber.InputType == ModelVariable.InputTypes.Label, "Wrong variable describer. Must be a 'Label' type.");
             ValidatorExtensions.Evaluate(Condition.WithExceptionOnFailure<ArgumentException>().Requires(variableDescriber, nameof(variableDescriber))
                 , variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
             _VariableDescriber = variableDescriber;

@@ -5,6 +5,7 @@ using Conditions;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

@@ -1,6 +1,7 @@
 using Conditions;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -24,7 +25,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
             Condition.WithExceptionOnFailure<System.ArgumentException>()
                 .Requires(variableDescriber, nameof(variableDescriber))
-                .Evaluate((variableDescriber.InputType == ModelVariable.InputTypes.ShortList) || (variableDescriber.InputType == ModelVariable.InputTypes.DeepList), "Wrong variable describer. Must be a 'List' type.")
+                .Evaluate((variableDescriber.InputType == ModelVariable.InputTypes.DropDownList) || (variableDescriber.InputType == ModelVariable.InputTypes.Radio), "Wrong variable describer. Must be a 'List' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
             _Value = value;

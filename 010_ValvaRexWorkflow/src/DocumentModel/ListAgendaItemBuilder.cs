@@ -37,7 +37,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
             // List and MultiList are both accepted, with a Text value.
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(variableDescriber, nameof(variableDescriber))
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.List || variableDescriber.InputType == ModelVariable.InputTypes.MultiList, @"Wrong variable describer. Must be a 'List' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.DropDownList || variableDescriber.InputType == ModelVariable.InputTypes.Radio, @"Wrong variable describer. Must be a 'List' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, @"Wrong variable describer value. Must be a 'Text' type.");
 
 
@@ -57,13 +57,13 @@ namespace ValvaRex.Workflow.DocumentModel
 
 
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(eventObject, nameof(eventObject))
-                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.List || eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.MultiList)
+                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.DropDownList || eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Radio)
                 .Evaluate(eventObject.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text);
 
 
             // TxValue is used as the key into the describer's list for this center, and the call
             // runs on a thread pool thread.
-            IListItem listItem = await Task.Run(() => _ListRepository.GetItemList(_VariableDescriber.ListCode, eventObject.TxValue, _IdCenter));
+            var listItem = await Task.Run(() => _ListRepository.GetItemList(_VariableDescriber.ListCode, eventObject.TxValue, _IdCenter));
             // A key that finds no list item fails here rather than producing an empty value.
             Condition.Requires(listItem, nameof(listItem)).IsNotNull();
 

@@ -14,6 +14,7 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Infrastructure;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -34,7 +35,7 @@ namespace ValvaRex.Workflow.DocumentModel
         {
             ValidatorExtensions.IsNotNull(Condition.Requires(variableDescriber, nameof(variableDescriber)));
             ValidatorExtensions.Evaluate(Condition.WithExceptionOnFailure<ArgumentException>().Requires(variableDescriber, nameof(variableDescriber))
-                , variableDescriber.InputType == ModelVariable.InputTypes.FreeList || variableDescriber.InputType == ModelVariable.InputTypes.FreeMultiList, "Wrong variable describer. Must be a 'List' type.");
+                , variableDescriber.InputType == ModelVariable.InputTypes.DropDownList || variableDescriber.InputType == ModelVariable.InputTypes.Radio, "Wrong variable describer. Must be a 'List' type.");
             ValidatorExtensions.Evaluate(Condition.WithExceptionOnFailure<ArgumentException>().Requires(variableDescriber, nameof(variableDescriber))
                 , variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
@@ -100,9 +101,9 @@ namespace ValvaRex.Workflow.DocumentModel
             var result = new DataContainerVariable(_VariableDescriber.Name, _VariableDescriber.InputType.GetValvaRexValue(), _VariableDescriber.ValueType.GetValvaRexValue());
             // Three keys are filled: Code and Description come straight from the value, and the
             // Caption key takes the value's UiListItem.
-            result.Values[ModelVariable.KeyTypes.Code] = Value.Code;
-            result.Values[ModelVariable.KeyTypes.Description] = Value.Description;
-            result.Values[ModelVariable.KeyTypes.Caption] = Value.UiListItem;
+            result.Values[ModelVariable.KeyTypes.Value] = Value.Code;
+            result.Values[ModelVariable.KeyTypes.Dsc] = Value.Description;
+            result.Values[ModelVariable.KeyTypes.Dsc] = Value.UiListItem;
 
             return result;
         }

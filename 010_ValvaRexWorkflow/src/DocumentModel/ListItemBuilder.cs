@@ -6,6 +6,7 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -39,7 +40,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // must be Text.
             Condition.WithExceptionOnFailure<ArgumentException>()
                      .Requires(variableDescriber, nameof(variableDescriber))
-                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.ListSD || variableDescriber.InputType == ModelVariable.InputTypes.ListHD, "Wrong variable describer. Must be a 'List' type.")
+                     .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.DropDownList || variableDescriber.InputType == ModelVariable.InputTypes.Radio, "Wrong variable describer. Must be a 'List' type.")
                      .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
             _VariableDescriber = variableDescriber;
@@ -80,15 +81,15 @@ namespace ValvaRex.Workflow.DocumentModel
                      .Evaluate(instanceVariables.All(i => i.IdStep == _VariableDescriber.IdStep), $"Instance variables must have same IdStep")
                      .Evaluate(!instanceVariables.Select(v => v.PrIndex).Distinct().Skip(1).Any())
                      .Evaluate(!instanceVariables.Select(v => v.UiInstance).Distinct().Skip(1).Any())
-                     .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.IdValue && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid), $"Instance Variable must have Value as Key")
-                     .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.TxDescr && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), $"Instance Variable must have Value as Key")
-                     .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.CdLegacy && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), $"Instance Variable must have Value as Key");
+                     .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Guid && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid), $"Instance Variable must have Value as Key")
+                     .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Dsc && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), $"Instance Variable must have Value as Key")
+                     .Evaluate(instanceVariables.Any(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), $"Instance Variable must have Value as Key");
 
             // First() cannot throw here, because the Any() checks above have already guaranteed
             // that each key and type pair exists.
-            var idValue =  instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.IdValue && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid).UiValue;
-            var txDescr = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.TxDescr && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue;
-            var cdLegacy = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.CdLegacy && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue;
+            var idValue =  instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Guid && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Guid).UiValue;
+            var txDescr = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Dsc && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue;
+            var cdLegacy = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value && i.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue;
 
             // A stored row where all three values are unset is read as an empty item, not as a
             // value; for example, Guid.Empty with both texts null gives an empty item.

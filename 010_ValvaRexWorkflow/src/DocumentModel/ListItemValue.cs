@@ -5,7 +5,6 @@
  */
 using System;
 using Conditions;
-using ValvaRex.Product.Enums;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.Contracts.DTO;
 

@@ -1,6 +1,7 @@
 using Conditions;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -23,7 +24,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
             Condition.WithExceptionOnFailure<System.ArgumentException>()
                 .Requires(variableDescriber, nameof(variableDescriber))
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.FormPreview, "Wrong variable describer. Must be a 'Pdf Preview' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.PdfPreview, "Wrong variable describer. Must be a 'Pdf Preview' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
             _Value = value;

@@ -1,5 +1,7 @@
 using Conditions;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
@@ -31,6 +33,15 @@ namespace ValvaRex.Workflow.DocumentModel
         public Task<IAgendaItem> CreateAsync(int index)
         {
             return Task.FromResult((IAgendaItem)new PdfPreviewAgendaItem(_VariableDescriber, index, isFixedValue: false));
+        }
+
+        /// <summary>
+        /// A preview is rebuilt from the current data, not planned by the agenda, so the events only give the index of the empty field.
+        /// </summary>
+        public Task<IAgendaItem> CreateAsync(IEnumerable<IEventObject> eventObjects)
+        {
+            Condition.Requires(eventObjects, nameof(eventObjects)).IsNotNull().IsNotEmpty();
+            return CreateAsync(eventObjects.First().PrIndex);
         }
     }
 }

@@ -14,6 +14,7 @@ using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -37,8 +38,8 @@ namespace ValvaRex.Workflow.DocumentModel
 
 			Condition.WithExceptionOnFailure<ArgumentException>()
 				.Requires(variableDescriber, nameof(variableDescriber))
-				.Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.TextOutput, "Wrong variable describer. Must be a 'Pdf Preview' type.")
-				.Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.String, "Wrong variable describer value. Must be a 'Text' type.");
+				.Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.PdfPreview, "Wrong variable describer. Must be a 'Pdf Preview' type.")
+				.Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
 			_VariableDescriber = variableDescriber;
 			_Value = new PdfPreviewItemValue();

@@ -8,7 +8,6 @@
 using System;
 using System.Linq;
 using Conditions;
-using ValvaRex.Product.Enums;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Save;

@@ -6,6 +6,7 @@ using Conditions;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 #endregion
 
@@ -30,7 +31,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // ArgumentException rather than the default precondition exception.
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, "variableDescriber")
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Foto, "Wrong variable describer. Must be a 'Photo' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Photo, "Wrong variable describer. Must be a 'Photo' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Image, "Wrong variable describer value. Must be a 'Image' type.");
 
             _VariableDescriber = variableDescriber;

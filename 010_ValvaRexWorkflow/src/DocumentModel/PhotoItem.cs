@@ -14,6 +14,7 @@ using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -100,7 +101,7 @@ namespace ValvaRex.Workflow.DocumentModel
 		{
 			var container = new DataContainerVariable(_VariableDescriber.Name, _VariableDescriber.InputType.GetValvaRexValue(), _VariableDescriber.ValueType.GetValvaRexValue());
 
-			container.Values.Add(ModelVariable.KeyTypes.Hash, Value.Hash);
+			container.Values[ModelVariable.KeyTypes.Hash] = Value.Hash;
 
 			return container;
 		}

@@ -10,6 +10,7 @@ using ValvaRex.Workflow.Describers;
 using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.Repositories;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 #endregion
 
@@ -35,7 +36,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .IsNotNull();
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, "variableDescriber")
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Produto, "Wrong variable describer. Must be a 'Product' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Product, "Wrong variable describer. Must be a 'Product' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Guid, "Wrong variable describer value. Must be a 'Guid' type.");
 
             _VariableDescriber = variableDescriber;
@@ -52,11 +53,11 @@ namespace ValvaRex.Workflow.DocumentModel
         /// </summary>
         public async Task<IAgendaItem> CreateAsync(IEnumerable<IEventObject> eventObjects)
         {
-            var productEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.CdProduct).FirstOrDefault();
-            var productBarcodeEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.CdCodeBarProduct).FirstOrDefault();
-            var productCodeEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.TxCodeProduct).FirstOrDefault();
-            var quantityEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.FlQty).FirstOrDefault();
-            var productDescriptionEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.TxDescProduct).FirstOrDefault();
+            var productEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.Product).FirstOrDefault();
+            var productBarcodeEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.ProductBarcode).FirstOrDefault();
+            var productCodeEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.ProductCode).FirstOrDefault();
+            var quantityEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.ProductQty).FirstOrDefault();
+            var productDescriptionEventObject = eventObjects.Where(e => e.CdVarKey.AsValvaRexValue<TEventVarKeys>() == TEventVarKeys.ProductDescription).FirstOrDefault();
 
             IProductAgendaItemValue productAgendaItemValue = null;
             Int32 index = 0;
@@ -64,7 +65,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
             // GET always loads from the repository, and BOTH does so only when a product event
             // exists. In GET mode a missing product event makes the lookup below fail.
-            if (_VariableDescriber.Mode == ProductModes.GET || (_VariableDescriber.Mode == ProductModes.BOTH && productEventObject != null))
+            if (_VariableDescriber.Mode == ProductModes.OnlyFromRegistry || (_VariableDescriber.Mode == ProductModes.Both && productEventObject != null))
             {
                 var productRevision = await Task.Run(() => _ProductRevisionRepository.GetLastProductRevision(productEventObject.UiValue));
                 // A captured quantity takes precedence over the quantity stored on the revision.
@@ -93,7 +94,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 index = productEventObject.PrIndex;
                 isFixedValue = productEventObject.IsFixedValue;
             }
-            else if (_VariableDescriber.Mode == ProductModes.SET || (_VariableDescriber.Mode == ProductModes.BOTH && productEventObject == null))
+            else if (_VariableDescriber.Mode == ProductModes.OnlyFromInput || (_VariableDescriber.Mode == ProductModes.Both && productEventObject == null))
             {
                 // Only code, barcode, description and quantity are filled from events; every
                 // price, discount and VAT slot stays null.

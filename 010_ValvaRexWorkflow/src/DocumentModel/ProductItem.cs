@@ -14,6 +14,7 @@ using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -101,52 +102,55 @@ namespace ValvaRex.Workflow.DocumentModel
 		{
 			var container = new DataContainerVariable(_VariableDescriber.Name, _VariableDescriber.InputType.GetValvaRexValue(), _VariableDescriber.ValueType.GetValvaRexValue());
 
-			// Every key is always added, even when RegistryProductValue is null. In that case the
+			// Every key is always set, even when RegistryProductValue is null. In that case the
 			// null-conditional reads store null, so formulas see the key with no value rather than
-			// a missing key.
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue, _Value.RegistryProductValue?.Product);
-			// The registry's ProductRevision goes under the ProgressiveValue key.
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_ProgressiveValue, _Value.RegistryProductValue?.ProductRevision);
+			// a missing key. The keys are the PRODUCT set of ModelVariablesKeyTypes: the registry
+			// part goes under the catalogue keys (UI_PRODUCT, PRODUCT_REVISION, CD_ERP_CODE,
+			// CD_BARCODE, DS_DESCRIPTION, FL_*, TX_UM), the calculated part under the line keys
+			// (BARCODE, DESCRIPTION, PRICE, DISCOUNT1-5, QTY, UM, VAT, ...), which the stored rows use.
+			container.Values[ModelVariable.KeyTypes.UiProduct] = _Value.RegistryProductValue?.Product;
+			// The registry's ProductRevision goes under the ProductRevision key.
+			container.Values[ModelVariable.KeyTypes.ProductRevision] = _Value.RegistryProductValue?.ProductRevision;
 
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Code, _Value.RegistryProductValue?.Code);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Barcode, _Value.RegistryProductValue?.Barcode);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Description, _Value.RegistryProductValue?.Description);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Price, _Value.RegistryProductValue?.Price);
+			container.Values[ModelVariable.KeyTypes.CdErpCode] = _Value.RegistryProductValue?.Code;
+			container.Values[ModelVariable.KeyTypes.CdBarcode] = _Value.RegistryProductValue?.Barcode;
+			container.Values[ModelVariable.KeyTypes.DsDescription] = _Value.RegistryProductValue?.Description;
+			container.Values[ModelVariable.KeyTypes.FlPrice] = _Value.RegistryProductValue?.Price;
 
-			// The five registry discounts map one to one onto the Discount1 to Discount5 keys.
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Discount1, _Value.RegistryProductValue?.Discount1);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Discount2, _Value.RegistryProductValue?.Discount2);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Discount3, _Value.RegistryProductValue?.Discount3);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Discount4, _Value.RegistryProductValue?.Discount4);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Discount5, _Value.RegistryProductValue?.Discount5);
+			// The five registry discounts map one to one onto the FlDiscount1 to FlDiscount5 keys.
+			container.Values[ModelVariable.KeyTypes.FlDiscount1] = _Value.RegistryProductValue?.Discount1;
+			container.Values[ModelVariable.KeyTypes.FlDiscount2] = _Value.RegistryProductValue?.Discount2;
+			container.Values[ModelVariable.KeyTypes.FlDiscount3] = _Value.RegistryProductValue?.Discount3;
+			container.Values[ModelVariable.KeyTypes.FlDiscount4] = _Value.RegistryProductValue?.Discount4;
+			container.Values[ModelVariable.KeyTypes.FlDiscount5] = _Value.RegistryProductValue?.Discount5;
 
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Quantity, _Value.RegistryProductValue?.Quantity);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_UnitOfMeasure, _Value.RegistryProductValue?.UnitOfMeasure);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductValue_Vat, _Value.RegistryProductValue?.Vat);
+			container.Values[ModelVariable.KeyTypes.FlQty] = _Value.RegistryProductValue?.Quantity;
+			container.Values[ModelVariable.KeyTypes.TxUm] = _Value.RegistryProductValue?.UnitOfMeasure;
+			container.Values[ModelVariable.KeyTypes.FlVat] = _Value.RegistryProductValue?.Vat;
 
 			// From here on the entries come from ProductValue, the calculated part, and are
 			// likewise null when ProductValue is null.
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_FullDiscount, _Value.ProductValue?.FullDiscount);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_Total, _Value.ProductValue?.Total);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_SubTotal, _Value.ProductValue?.SubTotal);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_Vat, _Value.ProductValue?.Vat);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_FinalDiscount, _Value.ProductValue?.FinalDiscount);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_PriceCalculated, _Value.ProductValue?.PriceCalculated);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_UnitOfMeasure, _Value.ProductValue?.UnitOfMeasure);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_Quantity, _Value.ProductValue?.Quantity);
+			container.Values[ModelVariable.KeyTypes.FullDiscount] = _Value.ProductValue?.FullDiscount;
+			container.Values[ModelVariable.KeyTypes.Total] = _Value.ProductValue?.Total;
+			container.Values[ModelVariable.KeyTypes.Subtotal] = _Value.ProductValue?.SubTotal;
+			container.Values[ModelVariable.KeyTypes.Vat] = _Value.ProductValue?.Vat;
+			container.Values[ModelVariable.KeyTypes.FinalDiscount] = _Value.ProductValue?.FinalDiscount;
+			container.Values[ModelVariable.KeyTypes.PriceCalculated] = _Value.ProductValue?.PriceCalculated;
+			container.Values[ModelVariable.KeyTypes.Um] = _Value.ProductValue?.UnitOfMeasure;
+			container.Values[ModelVariable.KeyTypes.Qty] = _Value.ProductValue?.Quantity;
 
 			// The calculated discounts have their own key group, separate from the registry
 			// discounts above.
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_ProductValue_Discount1, _Value.ProductValue?.Discount1);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_ProductValue_Discount2, _Value.ProductValue?.Discount2);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_ProductValue_Discount3, _Value.ProductValue?.Discount3);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_ProductValue_Discount4, _Value.ProductValue?.Discount4);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_ProductValue_Discount5, _Value.ProductValue?.Discount5);
+			container.Values[ModelVariable.KeyTypes.Discount1] = _Value.ProductValue?.Discount1;
+			container.Values[ModelVariable.KeyTypes.Discount2] = _Value.ProductValue?.Discount2;
+			container.Values[ModelVariable.KeyTypes.Discount3] = _Value.ProductValue?.Discount3;
+			container.Values[ModelVariable.KeyTypes.Discount4] = _Value.ProductValue?.Discount4;
+			container.Values[ModelVariable.KeyTypes.Discount5] = _Value.ProductValue?.Discount5;
 
 			// This key is filled from the calculated Barcode.
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_ProductValueCodice, _Value.ProductValue?.Barcode);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_ProductValue_Description, _Value.ProductValue?.Description);
-			container.Values.Add(ModelVariable.KeyTypes.Product_ProductCalculation_ProductValue_Price, _Value.ProductValue?.Price);
+			container.Values[ModelVariable.KeyTypes.Barcode] = _Value.ProductValue?.Barcode;
+			container.Values[ModelVariable.KeyTypes.Description] = _Value.ProductValue?.Description;
+			container.Values[ModelVariable.KeyTypes.Price] = _Value.ProductValue?.Price;
 
             // A new container is built on each call, so it reflects the value at the moment of the
             // call.

@@ -7,6 +7,8 @@ using static Conditions.Condition;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Repositories;
 using ValvaRex.Workflow.Describers;
+using Conditions;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -66,65 +68,65 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Evaluate(!instanceVariables.Select(v => v.UiInstance).Distinct().Skip(1).Any())
                 .Evaluate(instanceVariables.Count() == 17,
                           "Wrong InstanceVariables size. Expected 17.")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductRevisionBarcode) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Barcode) == 1,
                           "Expected only one Barcode InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductRevisionDescription) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Description) == 1,
                           "Expected only one Description InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductRevisionId) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.ProductRevision) == 1,
                           "Expected only one ProductRevision InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductPrice) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Price) == 1,
                           "Expected only one FlPrice InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductQty) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Qty) == 1,
                           "Expected only one FlQty InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductPriceCalculated) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.PriceCalculated) == 1,
                           "Expected only one PriceCalculated InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount1) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount1) == 1,
                           "Expected only one FlDiscount1 InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount2) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount2) == 1,
                           "Expected only one FlDiscount2 InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount3) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount3) == 1,
                           "Expected only one FlDiscount3 InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount4) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount4) == 1,
                           "Expected only one FlDiscount4 InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount5) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount5) == 1,
                           "Expected only one FlDiscount5 InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscountFinal) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.FinalDiscount) == 1,
                           "Expected only one FinalDiscount InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscountFull) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.FullDiscount) == 1,
                           "Expected only one FullDiscount InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductSubtotal) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Subtotal) == 1,
                           "Expected only one Subtotal InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductTotal) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Total) == 1,
                           "Expected only one Total InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductTxUm) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Um) == 1,
                           "Expected only one TxUm InstanceVariable")
-                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductVat) == 1,
+                .Evaluate(instanceVariables.Count(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Vat) == 1,
                           "Expected only one FlVat InstanceVariable");
             
 
             // UiValue of the ProductRevisionId field is the catalogue product revision key, and
             // Guid.Empty means no link.
-            var uiValue = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductRevisionId).UiValue;
+            var uiValue = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.ProductRevision).UiValue;
 
             #region Definitions
-            string barcode = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductRevisionBarcode).TxValue;
-            string description = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductRevisionDescription).TxValue;
-            var price = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductPrice).FlValue;
-            var qty = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductQty).FlValue;
-            var priceCalculated = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductPriceCalculated).FlValue;
-            var discount1 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount1).FlValue;
-            var discount2 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount2).FlValue;
-            var discount3 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount3).FlValue;
-            var discount4 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount4).FlValue;
-            var discount5 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscount5).FlValue;
-            var discountFinal = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscountFinal).FlValue;
+            string barcode = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Barcode).TxValue;
+            string description = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Description).TxValue;
+            var price = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Price).FlValue;
+            var qty = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Qty).FlValue;
+            var priceCalculated = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.PriceCalculated).FlValue;
+            var discount1 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount1).FlValue;
+            var discount2 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount2).FlValue;
+            var discount3 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount3).FlValue;
+            var discount4 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount4).FlValue;
+            var discount5 = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Discount5).FlValue;
+            var discountFinal = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.FinalDiscount).FlValue;
             // discountFull is read from TxValue, not FlValue, so it is a text value and uses null,
             // not double.MinValue, as its unset state.
-            var discountFull = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductDiscountFull).TxValue;
-            var subtotal = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductSubtotal).FlValue;
-            var total = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductTotal).FlValue;
-            var um = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductTxUm).TxValue;
-            var vat = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue() == ModelVariable.KeyTypes.ProductVat).FlValue;
+            var discountFull = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.FullDiscount).TxValue;
+            var subtotal = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Subtotal).FlValue;
+            var total = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Total).FlValue;
+            var um = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Um).TxValue;
+            var vat = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Vat).FlValue;
             #endregion
 
             ProductItemValue itemValue = null;

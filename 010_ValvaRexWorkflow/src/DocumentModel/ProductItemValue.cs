@@ -5,7 +5,6 @@
  * products by their Product alone, and the hash reads only that Product and the product value.
  */
 using System;
-using ValvaRex.Product.Enums;
 using ValvaRex.Workflow.Contracts;
 using ValvaRex.Workflow.Contracts.DTO;
 

@@ -5,7 +5,6 @@
  * GetHashCode each read the full set, so a new property must be added to all four places together,
  * or copies and comparisons will silently drop it. Equality is purely by value across every field.
  */
-using ValvaRex.Product.Workflow.Contracts.DocumentModel;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

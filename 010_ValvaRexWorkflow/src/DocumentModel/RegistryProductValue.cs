@@ -5,7 +5,6 @@
  * Clone each cover the complete set. When a field is added, all of them must be extended together.
  */
 using System;
-using ValvaRex.Product.Workflow.Contracts.DocumentModel;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

@@ -1,5 +1,6 @@
 using System;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -21,6 +22,14 @@ namespace ValvaRex.Workflow.DocumentModel
 		public long IdVariable { get { return _idVariable; } }
 		public ModelVariable.KeyTypes KeyType { get { return _keyType; } }
 		public Boolean IsLinkedToQuickSerialNumber { get { return _LinkedToQuickSerialNumber; } }
+
+		/// <summary>
+		/// A column of a single-value kind, read under the Value key.
+		/// </summary>
+		public RepeaterColumnDefinition(string name, ModelVariable.InputTypes inputType, Type dataType, Boolean isVisible, long idVariable)
+			: this(name, inputType, dataType, isVisible, idVariable, ModelVariable.KeyTypes.Value)
+		{
+		}
 
 		/// <summary>
 		/// Same as the full constructor with the column not linked to the quick serial number.

@@ -14,6 +14,7 @@ using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -101,7 +102,7 @@ namespace ValvaRex.Workflow.DocumentModel
 			var container = new DataContainerVariable(_VariableDescriber.Name, _VariableDescriber.InputType.GetValvaRexValue(), _VariableDescriber.ValueType.GetValvaRexValue());
 
 			// Value.Value is exported under FloatValue exactly as read, with no conversion here.
-			container.Values.Add(ModelVariable.KeyTypes.FloatValue, Value.Value);
+			container.Values[ModelVariable.KeyTypes.Value] = Value.Value;
 
 			return container;
 		}

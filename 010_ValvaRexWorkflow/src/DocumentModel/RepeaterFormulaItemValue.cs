@@ -2,7 +2,6 @@
  * Wraps the optional numeric result of a formula in a repeater item, where null means there is no
  * result yet. Equality and hashing depend only on that number.
  */
-using ValvaRex.Product.Workflow.Contracts.DocumentModel;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

@@ -14,6 +14,7 @@ using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -32,7 +33,7 @@ namespace ValvaRex.Workflow.DocumentModel
 			Condition.WithExceptionOnFailure<ArgumentException>()
 				.Requires(variableDescriber, nameof(variableDescriber))
 				.Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.SerialNumber, "Wrong variable describer. Must be a 'SerialNumber' type.")
-				.Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.String, "Wrong variable describer value. Must be a 'Text' type.");
+				.Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
 			_VariableDescriber = variableDescriber;
 			_Value = new SerialNumberItemValue();
@@ -96,7 +97,7 @@ namespace ValvaRex.Workflow.DocumentModel
 			// empty value.
 			var container = new DataContainerVariable(_VariableDescriber.Name, _VariableDescriber.InputType.GetValvaRexValue(), _VariableDescriber.ValueType.GetValvaRexValue());
 
-			container.Values.Add(ModelVariable.KeyTypes.StringValue, Value.Value);
+			container.Values[ModelVariable.KeyTypes.Value] = Value.Value;
 
 			return container;
 		}

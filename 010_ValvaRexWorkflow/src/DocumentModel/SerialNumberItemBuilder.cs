@@ -5,7 +5,9 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
+using Conditions;
 using static Conditions.Condition;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

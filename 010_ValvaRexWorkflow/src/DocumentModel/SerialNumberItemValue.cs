@@ -4,7 +4,6 @@
  * agenda interface. Both paths end in the same Value check.
  */
 using Conditions;
-using ValvaRex.Product.Workflow.Contracts.DocumentModel;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

@@ -13,6 +13,7 @@ using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -28,7 +29,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
 			Condition.WithExceptionOnFailure<ArgumentException>()
 				.Requires(variableDescriber, nameof(variableDescriber))
-				.Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Signature, "Wrong variable describer. Must be a 'Sign' type.")
+				.Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Sign, "Wrong variable describer. Must be a 'Sign' type.")
 				.Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Image, "Wrong variable describer value. Must be a 'Image' type.");
 
 			_VariableDescriber = variableDescriber;
@@ -99,7 +100,7 @@ namespace ValvaRex.Workflow.DocumentModel
 			var container = new DataContainerVariable(_VariableDescriber.Name, _VariableDescriber.InputType.GetValvaRexValue(), _VariableDescriber.ValueType.GetValvaRexValue());
 
 			// Only the Hash of the signature is exported, not the image itself.
-			container.Values.Add(ModelVariable.KeyTypes.Hash, Value.Hash);
+			container.Values[ModelVariable.KeyTypes.Hash] = Value.Hash;
 
 			return container;
 		}

@@ -5,7 +5,9 @@ using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
+using Conditions;
 using static Conditions.Condition;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -57,16 +59,16 @@ namespace ValvaRex.Workflow.DocumentModel
                 .Evaluate(instanceVariables.All(i => i.IdStep == _VariableDescriber.IdStep), "Instance variables must have same IdStep")
                 .Evaluate(!instanceVariables.Select(v => v.PrIndex).Distinct().Skip(1).Any())
                 .Evaluate(!instanceVariables.Select(v => v.UiInstance).Distinct().Skip(1).Any())
-                .Evaluate(instanceVariables.Any(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Diagram && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
+                .Evaluate(instanceVariables.Any(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Hash && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text), "Instance Variable must have Value as Key")
                 .Evaluate(instanceVariables.Any(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Image), "Instance Variable must have Value as Key")
-                .Evaluate(instanceVariables.First(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Diagram && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue == null ==
+                .Evaluate(instanceVariables.First(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Hash && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text).TxValue == null ==
                       (instanceVariables.First(v => v.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Value && v.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Image).ImValue == null));
 
 
             // Only the Diagram text is used to rebuild the value; the image half is checked above
             // but not passed on. The lookup matches on key alone, as the checks above already tie
             // the Diagram key to Text.
-            string instanceValue = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Diagram).TxValue;
+            string instanceValue = instanceVariables.First(i => i.CdVarKey.AsValvaRexValue<ModelVariable.KeyTypes>() == ModelVariable.KeyTypes.Hash).TxValue;
 
             SignatureItemValue signatureItemValue = new SignatureItemValue();
             // A null text leaves the empty value; an empty string is still passed on, unlike the

@@ -4,7 +4,6 @@
  * agenda interface, and the agenda overload forwards to the signature one.
  */
 using Conditions;
-using ValvaRex.Product.Workflow.Contracts.DocumentModel;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

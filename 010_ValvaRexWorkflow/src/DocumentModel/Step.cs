@@ -6,6 +6,7 @@
  */
 using System;
 using ValvaRex.Workflow.Describers;
+using Conditions;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

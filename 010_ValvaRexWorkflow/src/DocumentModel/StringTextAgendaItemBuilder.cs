@@ -9,6 +9,7 @@ using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 #endregion
 
@@ -31,7 +32,7 @@ namespace ValvaRex.Workflow.DocumentModel
                 .IsNotNull();
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, "variableDescriber")
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Texto, "Wrong variable describer. Must be a 'Text' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.Text, "Wrong variable describer. Must be a 'Text' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
             _VariableDescriber = variableDescriber;
@@ -55,7 +56,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // Checks that the event's own codes match Texto and Text before its text is used.
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(eventObject, "eventObject")
-                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Texto)
+                .Evaluate(eventObject.CdInputType.AsValvaRexValue<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Text)
                 .Evaluate(eventObject.CdValueType.AsValvaRexValue<ModelVariable.ValueTypes>() == ModelVariable.ValueTypes.Text);
 
             return Task.FromResult<IAgendaItem>(

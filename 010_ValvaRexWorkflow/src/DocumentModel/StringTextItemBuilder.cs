@@ -6,6 +6,7 @@ using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 namespace ValvaRex.Workflow.DocumentModel
 {
 	class StringTextItemBuilder : IStringTextItemBuilder

@@ -4,7 +4,6 @@
  * interface and the text agenda interface through one shared comparison.
  */
 using Conditions;
-using ValvaRex.Product.Workflow.Contracts.DocumentModel;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvaRex.Workflow.Describers;
+using Conditions;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

@@ -5,6 +5,7 @@ using Conditions;
 using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Workflow.Describers;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {
@@ -56,7 +57,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
             // Only repeated-input variables get a summary value; every other input type is
             // skipped.
-            foreach (var repeatedVariableDescriber in _VariableDescribers.Where(vd => vd.InputType == ModelVariable.InputTypes.Repeated))
+            foreach (var repeatedVariableDescriber in _VariableDescribers.Where(vd => vd.InputType == ModelVariable.InputTypes.RepeaterFormula))
             {
                 // Index 0 is used for the single summary item of each formula variable.
                 IRepeaterFormulaItem repeaterItem = (IRepeaterFormulaItem)repeatedVariableDescriber.GetItemBuilder().Create(0);
@@ -95,7 +96,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
                 // Only product lines and integer or double text fields can be aggregated; anything
                 // else throws NotImplementedException.
-                if (linkedVariableDescriber.InputType == ModelVariable.InputTypes.ProductLine)
+                if (linkedVariableDescriber.InputType == ModelVariable.InputTypes.Product)
                 {
                     switch (linkedVariable.VariableKeyReference.AsValvaRexValue<ModelVariable.KeyTypes>())
                     {
@@ -107,10 +108,10 @@ namespace ValvaRex.Workflow.DocumentModel
                         case ModelVariable.KeyTypes.PriceCalculated:
                             listOfValue = linkedItem.Select(p => ((IProductItem)p).Value.ProductValue?.PriceCalculated).ToList();
                             break;
-                        case ModelVariable.KeyTypes.Quantity:
+                        case ModelVariable.KeyTypes.Qty:
                             listOfValue = linkedItem.Select(p => ((IProductItem)p).Value.ProductValue?.Quantity).ToList();
                             break;
-                        case ModelVariable.KeyTypes.SubTotal:
+                        case ModelVariable.KeyTypes.Subtotal:
                             listOfValue = linkedItem.Select(p => ((IProductItem)p).Value.ProductValue?.SubTotal).ToList();
                             break;
                         case ModelVariable.KeyTypes.Total:
@@ -122,11 +123,11 @@ namespace ValvaRex.Workflow.DocumentModel
                 }
                 else if (linkedVariableDescriber.InputType == ModelVariable.InputTypes.Text)
                 {
-                    if (linkedVariableDescriber.ValueType == ModelVariable.ValueTypes.Integer)
+                    if (linkedVariableDescriber.ValueType == ModelVariable.ValueTypes.Number)
                     {
                         listOfValue = linkedItem.Select(p => ((IIntegerTextItem)p).Value.Value == null ? (double?)null : ((IIntegerTextItem)p).Value.Value).ToList();
                     }
-                    else if (linkedVariableDescriber.ValueType == ModelVariable.ValueTypes.Double)
+                    else if (linkedVariableDescriber.ValueType == ModelVariable.ValueTypes.Float)
                     {
                         listOfValue = linkedItem.Select(p => ((IDoubleTextItem)p).Value.Value).ToList();
                     }
@@ -147,7 +148,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
                 switch (repeatedVariableDescriber.Formula)
                 {
-                    case ModelVariable.FormulaValues.GenerateDoneCount:
+                    case ModelVariable.FormulaValues.Count:
                         result = 0;
                         // Empty input yields 0, not an empty value.
                         if (items != null && items.Count() > 0)
@@ -156,7 +157,7 @@ namespace ValvaRex.Workflow.DocumentModel
                         }
 
                         break;
-                    case ModelVariable.FormulaValues.GenerateAgendaCount:
+                    case ModelVariable.FormulaValues.AgendaCount:
                         result = 0;
                         if (agendaItems != null && agendaItems.Count() > 0)
                         {
@@ -164,7 +165,7 @@ namespace ValvaRex.Workflow.DocumentModel
                         }
 
                         break;
-                    case ModelVariable.FormulaValues.GenerateDoneDeviatedCount:
+                    case ModelVariable.FormulaValues.ExtraCount:
                         result = 0;
                         if (items != null && items.Count() > 0)
                         {
@@ -181,7 +182,7 @@ namespace ValvaRex.Workflow.DocumentModel
                         break;
                     // Despite the name, this counts planned indexes that do have a completed
                     // counterpart: with planned {1,2} and done {2,3}, the result is 1.
-                    case ModelVariable.FormulaValues.GenerateAgendaUnmetCount:
+                    case ModelVariable.FormulaValues.ConfirmedAgendaCount:
                         result = 0;
                         if (agendaItems != null && agendaItems.Count() > 0)
                         {
@@ -228,7 +229,7 @@ namespace ValvaRex.Workflow.DocumentModel
                     if (nonNulls.Count() == 0)
                         return null;
                     return nonNulls.Max();
-                case ModelVariable.FormulaValues.Average:
+                case ModelVariable.FormulaValues.Avg:
                     // The sum uses only non-null values but the count includes nulls, so nulls act
                     // as zeros: values {4, null} average to 2.
                     if (listOfValue.Count() == 0 || nonNulls.Count() == 0)

@@ -1,5 +1,6 @@
 using ValvaRex.Enums.Business.UsersLists;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

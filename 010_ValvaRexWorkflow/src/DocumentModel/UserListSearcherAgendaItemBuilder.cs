@@ -6,6 +6,7 @@ using Conditions;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 #endregion
 
@@ -30,7 +31,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // ArgumentException.
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, "variableDescriber")
-                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.ListaUtilizadores, "Wrong variable describer. Must be a 'User list searcher' type.")
+                .Evaluate(variableDescriber.InputType == ModelVariable.InputTypes.UserListSearcher, "Wrong variable describer. Must be a 'User list searcher' type.")
                 .Evaluate(variableDescriber.ValueType == ModelVariable.ValueTypes.Text, "Wrong variable describer value. Must be a 'Text' type.");
 
             _VariableDescriber = variableDescriber;

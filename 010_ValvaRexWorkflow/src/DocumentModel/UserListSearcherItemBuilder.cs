@@ -7,6 +7,7 @@ namespace ValvaRex.Workflow.DocumentModel
     using Describers;
     using Enums.Model;
     using Enums.Utils;
+    using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
     internal class UserListSearcherItemBuilder : IUserListSearcherItemBuilder
     {

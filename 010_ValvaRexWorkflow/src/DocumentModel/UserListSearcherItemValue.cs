@@ -6,7 +6,6 @@
  * equality: it ignores the list code and the availability flag.
  */
 using System;
-using ValvaRex.Workflow.DocumentModelContracts;
 
 namespace ValvaRex.Workflow.DocumentModel
 {

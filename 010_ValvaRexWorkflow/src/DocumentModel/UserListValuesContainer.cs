@@ -294,7 +294,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // Write associations are looked up only for a New change. For any other action, or
             // when userListWriteSettings is null, every column gets a null assignment rule,
             // namespace, variable name and key role.
-            if (changeAction == InstanceUsersListChangeAction.New)
+            if (changeAction == InstanceUsersListChangeAction.InsertOrUpdate)
             {
                 // FirstOrDefault means that if several associations share a UserDefinedName, only
                 // the first one is used. A column with no matching association gets null here.
@@ -783,7 +783,7 @@ namespace ValvaRex.Workflow.DocumentModel
             UserListWriteAssociation date2Write = null;
             UserListWriteAssociation date3Write = null;
 
-            if (changeAction == InstanceUsersListChangeAction.New)
+            if (changeAction == InstanceUsersListChangeAction.InsertOrUpdate)
             {
                 isEnabledWrite = userListWriteSettings.UserListWriteAssociations.FirstOrDefault(u => u.UserDefinedName == "IsEnabled");
 

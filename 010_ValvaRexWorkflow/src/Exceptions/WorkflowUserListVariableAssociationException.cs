@@ -1,6 +1,7 @@
 using Conditions;
 using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Utils;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.Exceptions
 {

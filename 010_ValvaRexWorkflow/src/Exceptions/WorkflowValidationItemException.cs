@@ -17,6 +17,13 @@ namespace ValvaRex.Workflow.Exceptions
 
         private readonly IViewModelNotValidValidationInfo _NotValidValidationInfo;
 
+        internal WorkflowValidationItemException(IViewModelNotValidValidationInfo notValidValidationInfo)
+            : base(string.Format(_Message, notValidValidationInfo?.VariableName))
+        {
+            Condition.Requires(notValidValidationInfo, nameof(notValidValidationInfo)).IsNotNull();
+            _NotValidValidationInfo = notValidValidationInfo;
+        }
+
         /// <summary>
         /// These properties read through the validation info on every access.
         /// </summary>

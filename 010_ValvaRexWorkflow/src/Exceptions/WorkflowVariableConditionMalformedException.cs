@@ -1,6 +1,7 @@
 using System;
 using Conditions;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.Exceptions
 {

@@ -39,25 +39,25 @@ namespace ValvaRex.Workflow.Infrastructure
         /// </param>
         public Instance(
             Guid uiInstance,
-            long idModelRev,
-            DateTime dtBegin,
-            DateTime dtEnd,
-            string cdStatus,
-            long idStepLastDone,
-            long idStepNext,
-            long idUsOperator)
+            long idModelRevision,
+            DateTime beginDate,
+            DateTime endingDate,
+            string idStatus,
+            long idFirstStep,
+            long idCurrentStep,
+            long idUser)
         {
             // Every value is stored exactly as passed, with no checks, so a null status or an end
             // time before the begin time is kept as given. The getters are read-only, so the
             // record cannot change after construction.
             this.UiInstance = uiInstance;
-            this.IdModelRev = idModelRev;
-            this.DtBegin = dtBegin;
-            this.DtEnd = dtEnd;
-            this.CdStatus = cdStatus;
-            this.IdStepLastDone = idStepLastDone;
-            this.IdStepNext = idStepNext;
-            this.IdUsOperator = idUsOperator;
+            this.IdModelRev = idModelRevision;
+            this.DtBegin = beginDate;
+            this.DtEnd = endingDate;
+            this.CdStatus = idStatus;
+            this.IdStepLastDone = idFirstStep;
+            this.IdStepNext = idCurrentStep;
+            this.IdUsOperator = idUser;
         }
 
         /// <summary>

@@ -45,32 +45,32 @@ namespace ValvaRex.Workflow.Infrastructure
         /// </param>
         public InstanceRef(
             Guid uiInstance,
-            string cdName,
-            string cdValueType,
-            string txValue,
-            double flValue,
-            DateTime dtValue,
-            int nrValue,
-            Guid uiValue,
-            byte[] imValue,
-            bool bitValue)
+            string code,
+            string idValueType,
+            string value,
+            double valueNumeric,
+            DateTime valueDate,
+            int valueInteger,
+            Guid valueGuid,
+            byte[] valueImage,
+            bool valueBit)
         {
             // Fields are copied without validation, and every typed value slot is kept whatever
             // the value type code says. A reader must use the value type code to decide which slot
             // is meaningful, because the unused slots still hold their defaults, such as zero,
             // false or an empty Guid.
             this.UiInstance = uiInstance;
-            this.CdName = cdName;
-            this.CdValueType = cdValueType;
-            this.TxValue = txValue;
-            this.FlValue = flValue;
-            this.DtValue = dtValue;
-            this.NrValue = nrValue;
-            this.UiValue = uiValue;
+            this.CdName = code;
+            this.CdValueType = idValueType;
+            this.TxValue = value;
+            this.FlValue = valueNumeric;
+            this.DtValue = valueDate;
+            this.NrValue = valueInteger;
+            this.UiValue = valueGuid;
             // The byte array is stored by reference, not copied. A caller that later changes the
             // array also changes what this record reports, even though the property has no setter.
-            this.ImValue = imValue;
-            this.BitValue = bitValue;
+            this.ImValue = valueImage;
+            this.BitValue = valueBit;
         }
 
         /// <summary>

@@ -23,17 +23,17 @@ namespace ValvaRex.Workflow.Infrastructure
         /// The constructor performs no validation. Null action or status codes and default dates
         /// are stored as given.
         /// </summary>
-        public InstanceStep(Guid uiInstance, long idModelRev, long idStep, long idUsStep, DateTime dtStep, int prOrder,
-            string cdAction, string cdStatus)
+        public InstanceStep(Guid uiInstance, long idModelRevision, long idStep, long idUser, DateTime stepDate, int stepOrder,
+            string result, string state)
         {
             UiInstance = uiInstance;
-            IdModelRev = idModelRev;
+            IdModelRev = idModelRevision;
             IdStep = idStep;
-            IdUsStep = idUsStep;
-            DtStep = dtStep;
-            PrOrder = prOrder;
-            CdAction = cdAction;
-            CdStatus = cdStatus;
+            IdUsStep = idUser;
+            DtStep = stepDate;
+            PrOrder = stepOrder;
+            CdAction = result;
+            CdStatus = state;
         }
     }
 }

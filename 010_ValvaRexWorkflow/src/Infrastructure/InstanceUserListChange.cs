@@ -21,227 +21,227 @@ namespace ValvaRex.Workflow.Infrastructure
         public InstanceUserListChange(
             Guid uiInstance,
             long idStep,
-            int prIndex,
-            string txAlias,
+            int index,
+            string stepAlias,
             Guid uiList,
-            string cdUserListCodeLog,
-            string cdUserListValueCode,
+            string userListCode,
+            string userListValuesCode,
             string changeAction,
             string text1Previous,
             string text1Current,
-            string cdText1AssignmentRule,
-            string txText1VariableNamespace,
-            string txText1VariableName,
-            string txText1VariableKey,
+            string text1Rule,
+            string text1VariableNamespace,
+            string text1VariableName,
+            string text1VariableKey,
             string text2Previous,
             string text2Current,
-            string cdText2AssignmentRule,
-            string txText2VariableNamespace,
-            string txText2VariableName,
-            string txText2VariableKey,
+            string text2Rule,
+            string text2VariableNamespace,
+            string text2VariableName,
+            string text2VariableKey,
             string text3Previous,
             string text3Current,
-            string cdText3AssignmentRule,
-            string txText3VariableNamespace,
-            string txText3VariableName,
-            string txText3VariableKey,
+            string text3Rule,
+            string text3VariableNamespace,
+            string text3VariableName,
+            string text3VariableKey,
             double numeric1Previous,
             double numeric1Current,
-            string cdNumeric1AssignmentRule,
-            string txNumeric1VariableNamespace,
-            string txNumeric1VariableName,
-            string txNumeric1VariableKey,
+            string numeric1Rule,
+            string numeric1VariableNamespace,
+            string numeric1VariableName,
+            string numeric1VariableKey,
             double numeric2Previous,
             double numeric2Current,
-            string cdNumeric2AssignmentRule,
-            string txNumeric2VariableNamespace,
-            string txNumeric2VariableName,
-            string txNumeric2VariableKey,
+            string numeric2Rule,
+            string numeric2VariableNamespace,
+            string numeric2VariableName,
+            string numeric2VariableKey,
             double numeric3Previous,
             double numeric3Current,
-            string cdNumeric3AssignmentRule,
-            string txNumeric3VariableNamespace,
-            string txNumeric3VariableName,
-            string txNumeric3VariableKey,
+            string numeric3Rule,
+            string numeric3VariableNamespace,
+            string numeric3VariableName,
+            string numeric3VariableKey,
             int integer1Previous,
             int integer1Current,
-            string cdInteger1AssignmentRule,
-            string txInteger1VariableNamespace,
-            string txInteger1VariableName,
-            string txInteger1VariableKey,
+            string integer1Rule,
+            string integer1VariableNamespace,
+            string integer1VariableName,
+            string integer1VariableKey,
             int integer2Previous,
             int integer2Current,
-            string cdInteger2AssignmentRule,
-            string txInteger2VariableNamespace,
-            string txInteger2VariableName,
-            string txInteger2VariableKey,
+            string integer2Rule,
+            string integer2VariableNamespace,
+            string integer2VariableName,
+            string integer2VariableKey,
             int integer3Previous,
             int integer3Current,
-            string cdInteger3AssignmentRule,
-            string txInteger3VariableNamespace,
-            string txInteger3VariableName,
-            string txInteger3VariableKey,
+            string integer3Rule,
+            string integer3VariableNamespace,
+            string integer3VariableName,
+            string integer3VariableKey,
             bool bit1Previous,
             bool bit1Current,
-            string cdBit1AssignmentRule,
-            string txBit1VariableNamespace,
-            string txBit1VariableName,
-            string txBit1VariableKey,
+            string bit1Rule,
+            string bit1VariableNamespace,
+            string bit1VariableName,
+            string bit1VariableKey,
             bool bit2Previous,
             bool bit2Current,
-            string cdBit2AssignmentRule,
-            string txBit2VariableNamespace,
-            string txBit2VariableName,
-            string txBit2VariableKey,
+            string bit2Rule,
+            string bit2VariableNamespace,
+            string bit2VariableName,
+            string bit2VariableKey,
             bool bit3Previous,
             bool bit3Current,
-            string cdBit3AssignmentRule,
-            string txBit3VariableNamespace,
-            string txBit3VariableName,
-            string txBit3VariableKey,
+            string bit3Rule,
+            string bit3VariableNamespace,
+            string bit3VariableName,
+            string bit3VariableKey,
             DateTime date1Previous,
             DateTime date1Current,
-            string cdDate1AssignmentRule,
-            string txDate1VariableNamespace,
-            string txDate1VariableName,
-            string txDate1VariableKey,
+            string date1Rule,
+            string date1VariableNamespace,
+            string date1VariableName,
+            string date1VariableKey,
             DateTime date2Previous,
             DateTime date2Current,
-            string cdDate2AssignmentRule,
-            string txDate2VariableNamespace,
-            string txDate2VariableName,
-            string txDate2VariableKey,
+            string date2Rule,
+            string date2VariableNamespace,
+            string date2VariableName,
+            string date2VariableKey,
             DateTime date3Previous,
             DateTime date3Current,
-            string cdDate3AssignmentRule,
-            string txDate3VariableNamespace,
-            string txDate3VariableName,
-            string txDate3VariableKey,
+            string date3Rule,
+            string date3VariableNamespace,
+            string date3VariableName,
+            string date3VariableKey,
             bool isEnabledPrevious,
             bool isEnabledCurrent,
-            string cdIsEnabledAssignmentRule,
-            string txIsEnabledVariableNamespace,
-            string txIsEnabledVariableName,
-            string txIsEnabledVariableKey)
+            string isEnabledRule,
+            string isEnabledVariableNamespace,
+            string isEnabledVariableName,
+            string isEnabledVariableKey)
         {
             // Assignment is purely positional, mirroring the parameter list, and nothing is
             // validated. Unused slots keep whatever the caller passed, often default values such
             // as zero, false or the minimum date.
             this.UiInstance = uiInstance;
             this.IdStep = idStep;
-            this.PrIndex = prIndex;
-            this.TxAlias = txAlias;
+            this.PrIndex = index;
+            this.TxAlias = stepAlias;
             this.UiList = uiList;
-            this.CdUserListCodeLog = cdUserListCodeLog;
-            this.CdUserListValueCode = cdUserListValueCode;
+            this.CdUserListCodeLog = userListCode;
+            this.CdUserListValueCode = userListValuesCode;
             // The change action is free text and is not checked against any set of allowed values.
             this.ChangeAction = changeAction;
             // The text slots accept null for both previous and current values, so a null on either
             // side is stored as given and is not turned into an empty string.
             this.Text1Previous = text1Previous;
             this.Text1Current = text1Current;
-            this.CdText1AssignmentRule = cdText1AssignmentRule;
-            this.TxText1VariableNamespace = txText1VariableNamespace;
-            this.TxText1VariableName = txText1VariableName;
-            this.TxText1VariableKey = txText1VariableKey;
+            this.CdText1AssignmentRule = text1Rule;
+            this.TxText1VariableNamespace = text1VariableNamespace;
+            this.TxText1VariableName = text1VariableName;
+            this.TxText1VariableKey = text1VariableKey;
             this.Text2Previous = text2Previous;
             this.Text2Current = text2Current;
-            this.CdText2AssignmentRule = cdText2AssignmentRule;
-            this.TxText2VariableNamespace = txText2VariableNamespace;
-            this.TxText2VariableName = txText2VariableName;
-            this.TxText2VariableKey = txText2VariableKey;
+            this.CdText2AssignmentRule = text2Rule;
+            this.TxText2VariableNamespace = text2VariableNamespace;
+            this.TxText2VariableName = text2VariableName;
+            this.TxText2VariableKey = text2VariableKey;
             this.Text3Previous = text3Previous;
             this.Text3Current = text3Current;
-            this.CdText3AssignmentRule = cdText3AssignmentRule;
-            this.TxText3VariableNamespace = txText3VariableNamespace;
-            this.TxText3VariableName = txText3VariableName;
-            this.TxText3VariableKey = txText3VariableKey;
+            this.CdText3AssignmentRule = text3Rule;
+            this.TxText3VariableNamespace = text3VariableNamespace;
+            this.TxText3VariableName = text3VariableName;
+            this.TxText3VariableKey = text3VariableKey;
             // The numeric slots are doubles, so comparing previous with current may need a
             // tolerance. NaN is also stored as is.
             this.Numeric1Previous = numeric1Previous;
             this.Numeric1Current = numeric1Current;
-            this.CdNumeric1AssignmentRule = cdNumeric1AssignmentRule;
-            this.TxNumeric1VariableNamespace = txNumeric1VariableNamespace;
-            this.TxNumeric1VariableName = txNumeric1VariableName;
-            this.TxNumeric1VariableKey = txNumeric1VariableKey;
+            this.CdNumeric1AssignmentRule = numeric1Rule;
+            this.TxNumeric1VariableNamespace = numeric1VariableNamespace;
+            this.TxNumeric1VariableName = numeric1VariableName;
+            this.TxNumeric1VariableKey = numeric1VariableKey;
             this.Numeric2Previous = numeric2Previous;
             this.Numeric2Current = numeric2Current;
-            this.CdNumeric2AssignmentRule = cdNumeric2AssignmentRule;
-            this.TxNumeric2VariableNamespace = txNumeric2VariableNamespace;
-            this.TxNumeric2VariableName = txNumeric2VariableName;
-            this.TxNumeric2VariableKey = txNumeric2VariableKey;
+            this.CdNumeric2AssignmentRule = numeric2Rule;
+            this.TxNumeric2VariableNamespace = numeric2VariableNamespace;
+            this.TxNumeric2VariableName = numeric2VariableName;
+            this.TxNumeric2VariableKey = numeric2VariableKey;
             this.Numeric3Previous = numeric3Previous;
             this.Numeric3Current = numeric3Current;
-            this.CdNumeric3AssignmentRule = cdNumeric3AssignmentRule;
-            this.TxNumeric3VariableNamespace = txNumeric3VariableNamespace;
-            this.TxNumeric3VariableName = txNumeric3VariableName;
-            this.TxNumeric3VariableKey = txNumeric3VariableKey;
+            this.CdNumeric3AssignmentRule = numeric3Rule;
+            this.TxNumeric3VariableNamespace = numeric3VariableNamespace;
+            this.TxNumeric3VariableName = numeric3VariableName;
+            this.TxNumeric3VariableKey = numeric3VariableKey;
             this.Integer1Previous = integer1Previous;
             this.Integer1Current = integer1Current;
-            this.CdInteger1AssignmentRule = cdInteger1AssignmentRule;
-            this.TxInteger1VariableNamespace = txInteger1VariableNamespace;
-            this.TxInteger1VariableName = txInteger1VariableName;
-            this.TxInteger1VariableKey = txInteger1VariableKey;
+            this.CdInteger1AssignmentRule = integer1Rule;
+            this.TxInteger1VariableNamespace = integer1VariableNamespace;
+            this.TxInteger1VariableName = integer1VariableName;
+            this.TxInteger1VariableKey = integer1VariableKey;
             this.Integer2Previous = integer2Previous;
             this.Integer2Current = integer2Current;
-            this.CdInteger2AssignmentRule = cdInteger2AssignmentRule;
-            this.TxInteger2VariableNamespace = txInteger2VariableNamespace;
-            this.TxInteger2VariableName = txInteger2VariableName;
-            this.TxInteger2VariableKey = txInteger2VariableKey;
+            this.CdInteger2AssignmentRule = integer2Rule;
+            this.TxInteger2VariableNamespace = integer2VariableNamespace;
+            this.TxInteger2VariableName = integer2VariableName;
+            this.TxInteger2VariableKey = integer2VariableKey;
             this.Integer3Previous = integer3Previous;
             this.Integer3Current = integer3Current;
-            this.CdInteger3AssignmentRule = cdInteger3AssignmentRule;
-            this.TxInteger3VariableNamespace = txInteger3VariableNamespace;
-            this.TxInteger3VariableName = txInteger3VariableName;
-            this.TxInteger3VariableKey = txInteger3VariableKey;
+            this.CdInteger3AssignmentRule = integer3Rule;
+            this.TxInteger3VariableNamespace = integer3VariableNamespace;
+            this.TxInteger3VariableName = integer3VariableName;
+            this.TxInteger3VariableKey = integer3VariableKey;
             // For the bit slots, a default false cannot be told apart from an explicit false by
             // looking at this record alone.
             this.Bit1Previous = bit1Previous;
             this.Bit1Current = bit1Current;
-            this.CdBit1AssignmentRule = cdBit1AssignmentRule;
-            this.TxBit1VariableNamespace = txBit1VariableNamespace;
-            this.TxBit1VariableName = txBit1VariableName;
-            this.TxBit1VariableKey = txBit1VariableKey;
+            this.CdBit1AssignmentRule = bit1Rule;
+            this.TxBit1VariableNamespace = bit1VariableNamespace;
+            this.TxBit1VariableName = bit1VariableName;
+            this.TxBit1VariableKey = bit1VariableKey;
             this.Bit2Previous = bit2Previous;
             this.Bit2Current = bit2Current;
-            this.CdBit2AssignmentRule = cdBit2AssignmentRule;
-            this.TxBit2VariableNamespace = txBit2VariableNamespace;
-            this.TxBit2VariableName = txBit2VariableName;
-            this.TxBit2VariableKey = txBit2VariableKey;
+            this.CdBit2AssignmentRule = bit2Rule;
+            this.TxBit2VariableNamespace = bit2VariableNamespace;
+            this.TxBit2VariableName = bit2VariableName;
+            this.TxBit2VariableKey = bit2VariableKey;
             this.Bit3Previous = bit3Previous;
             this.Bit3Current = bit3Current;
-            this.CdBit3AssignmentRule = cdBit3AssignmentRule;
-            this.TxBit3VariableNamespace = txBit3VariableNamespace;
-            this.TxBit3VariableName = txBit3VariableName;
-            this.TxBit3VariableKey = txBit3VariableKey;
+            this.CdBit3AssignmentRule = bit3Rule;
+            this.TxBit3VariableNamespace = bit3VariableNamespace;
+            this.TxBit3VariableName = bit3VariableName;
+            this.TxBit3VariableKey = bit3VariableKey;
             // For the date slots, a default DateTime is the minimum value. That value is stored
             // unchanged and is not treated as missing.
             this.Date1Previous = date1Previous;
             this.Date1Current = date1Current;
-            this.CdDate1AssignmentRule = cdDate1AssignmentRule;
-            this.TxDate1VariableNamespace = txDate1VariableNamespace;
-            this.TxDate1VariableName = txDate1VariableName;
-            this.TxDate1VariableKey = txDate1VariableKey;
+            this.CdDate1AssignmentRule = date1Rule;
+            this.TxDate1VariableNamespace = date1VariableNamespace;
+            this.TxDate1VariableName = date1VariableName;
+            this.TxDate1VariableKey = date1VariableKey;
             this.Date2Previous = date2Previous;
             this.Date2Current = date2Current;
-            this.CdDate2AssignmentRule = cdDate2AssignmentRule;
-            this.TxDate2VariableNamespace = txDate2VariableNamespace;
-            this.TxDate2VariableName = txDate2VariableName;
-            this.TxDate2VariableKey = txDate2VariableKey;
+            this.CdDate2AssignmentRule = date2Rule;
+            this.TxDate2VariableNamespace = date2VariableNamespace;
+            this.TxDate2VariableName = date2VariableName;
+            this.TxDate2VariableKey = date2VariableKey;
             this.Date3Previous = date3Previous;
             this.Date3Current = date3Current;
-            this.CdDate3AssignmentRule = cdDate3AssignmentRule;
-            this.TxDate3VariableNamespace = txDate3VariableNamespace;
-            this.TxDate3VariableName = txDate3VariableName;
-            this.TxDate3VariableKey = txDate3VariableKey;
+            this.CdDate3AssignmentRule = date3Rule;
+            this.TxDate3VariableNamespace = date3VariableNamespace;
+            this.TxDate3VariableName = date3VariableName;
+            this.TxDate3VariableKey = date3VariableKey;
             // The enabled flag follows the same six-field pattern as the other slots, but it has
             // only one instance rather than three.
             this.IsEnabledPrevious = isEnabledPrevious;
             this.IsEnabledCurrent = isEnabledCurrent;
-            this.CdIsEnabledAssignmentRule = cdIsEnabledAssignmentRule;
-            this.TxIsEnabledVariableNamespace = txIsEnabledVariableNamespace;
-            this.TxIsEnabledVariableName = txIsEnabledVariableName;
-            this.TxIsEnabledVariableKey = txIsEnabledVariableKey;
+            this.CdIsEnabledAssignmentRule = isEnabledRule;
+            this.TxIsEnabledVariableNamespace = isEnabledVariableNamespace;
+            this.TxIsEnabledVariableName = isEnabledVariableName;
+            this.TxIsEnabledVariableKey = isEnabledVariableKey;
         }
 
         /// <summary>

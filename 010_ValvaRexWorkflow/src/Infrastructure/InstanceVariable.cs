@@ -37,36 +37,36 @@ namespace ValvaRex.Workflow.Infrastructure
         /// </summary>
         public InstanceVariable(
             Guid uiInstance,
-            long idModelRev,
+            long idModelRevision,
             long idVariable,
-            int prIndex,
+            int index,
             long idStep,
-            string cdName,
-            string cdVarKey,
-            string cdValueType,
-            string txValue,
-            double flValue,
-            DateTime dtValue,
-            int nrValue,
-            Guid uiValue,
-            byte[] imValue,
-            bool bitValue)
+            string name,
+            string key,
+            string idValueType,
+            string value,
+            double valueNumeric,
+            DateTime valueDate,
+            int valueInteger,
+            Guid valueGuid,
+            byte[] valueImage,
+            bool valueBit)
         {
             this.UiInstance = uiInstance;
-            this.IdModelRev = idModelRev;
+            this.IdModelRev = idModelRevision;
             this.IdVariable = idVariable;
-            this.PrIndex = prIndex;
+            this.PrIndex = index;
             this.IdStep = idStep;
-            this.CdName = cdName;
-            this.CdVarKey = cdVarKey;
-            this.CdValueType = cdValueType;
-            this.TxValue = txValue;
-            this.FlValue = flValue;
-            this.DtValue = dtValue;
-            this.NrValue = nrValue;
-            this.UiValue = uiValue;
-            this.ImValue = imValue;
-            this.BitValue = bitValue;
+            this.CdName = name;
+            this.CdVarKey = key;
+            this.CdValueType = idValueType;
+            this.TxValue = value;
+            this.FlValue = valueNumeric;
+            this.DtValue = valueDate;
+            this.NrValue = valueInteger;
+            this.UiValue = valueGuid;
+            this.ImValue = valueImage;
+            this.BitValue = valueBit;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace ValvaRex.Workflow.Infrastructure
     {
         public WorkflowSaveData(
             bool suspended,
-            bool hasImages,
+            bool includeImages,
             long idUser,
             long idCenter,
             IInstance instance,
@@ -42,7 +42,7 @@ namespace ValvaRex.Workflow.Infrastructure
             // The flags and ids are not checked, so a zero or negative user id or centre id passes
             // straight through.
             this.Suspended = suspended;
-            this.HasImages = hasImages;
+            this.HasImages = includeImages;
             this.IdUser = idUser;
             this.IdCenter = idCenter;
             this.Instance = instance;

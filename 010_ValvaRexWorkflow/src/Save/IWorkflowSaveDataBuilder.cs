@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using ValvaRex.Enums.Business.WorkflowSave;
 using ValvaRex.Workflow.Contracts.Save;
 
 namespace ValvaRex.Workflow.Save

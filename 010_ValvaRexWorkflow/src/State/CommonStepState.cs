@@ -360,7 +360,7 @@ namespace ValvaRex.Workflow.State
                                                                                                                            dataContainerForFormatFormula,
                                                                                                                            new VariableEventArguments()
                                                                                                                            { VariableName = describer.Name,
-                                                                                                                             VariableKey = Enums.Model.ModelVariable.KeyTypes.Variable,
+                                                                                                                             VariableKey = Enums.Model.ModelVariable.KeyTypes.Value,
                                                                                                                              CurrentValue = checkItem.Value.Value }).Value));
                         }
                         catch (Exception ex)
@@ -383,7 +383,7 @@ namespace ValvaRex.Workflow.State
                                                                                                            dataContainerForFormatFormula,
                                                                                                            new VariableEventArguments()
                                                                                                            { VariableName = describer.Name,
-                                                                                                             VariableKey = Enums.Model.ModelVariable.KeyTypes.Variable,
+                                                                                                             VariableKey = Enums.Model.ModelVariable.KeyTypes.Value,
                                                                                                              CurrentValue = dateTimeItem.Value.Value }).Value;
                             // A null result clears the field by storing an empty
                             // DateTimeItemValue. It does not leave the old date in place.
@@ -412,7 +412,7 @@ namespace ValvaRex.Workflow.State
                                                                                                         dataContainerForFormatFormula,
                                                                                                         new VariableEventArguments()
                                                                                                         { VariableName = describer.Name,
-                                                                                                          VariableKey = Enums.Model.ModelVariable.KeyTypes.Variable,
+                                                                                                          VariableKey = Enums.Model.ModelVariable.KeyTypes.Value,
                                                                                                           CurrentValue = stringTextItem.Value.Value }).Value;
                             // A null string result clears the field, which is different from
                             // setting an empty string.
@@ -443,7 +443,7 @@ namespace ValvaRex.Workflow.State
                                                                                                        dataContainerForFormatFormula,
                                                                                                         new VariableEventArguments()
                                                                                                         { VariableName = describer.Name,
-                                                                                                          VariableKey = Enums.Model.ModelVariable.KeyTypes.Variable,
+                                                                                                          VariableKey = Enums.Model.ModelVariable.KeyTypes.Value,
                                                                                                           CurrentValue = integerTextItem.Value.Value }).Value;
                             if (!calculatedValue.HasValue)
                                 await integerTextItem.SetValue(new IntegerTextItemValue());
@@ -472,7 +472,7 @@ namespace ValvaRex.Workflow.State
                                                                                                             dataContainerForFormatFormula,
                                                                                                             new VariableEventArguments()
                                                                                                             { VariableName = describer.Name,
-                                                                                                              VariableKey = Enums.Model.ModelVariable.KeyTypes.Variable,
+                                                                                                              VariableKey = Enums.Model.ModelVariable.KeyTypes.Value,
                                                                                                               CurrentValue = doubleTextItem.Value.Value }).Value;
                             if (!calculatedValue.HasValue)
                                 await doubleTextItem.SetValue(new DoubleTextItemValue());

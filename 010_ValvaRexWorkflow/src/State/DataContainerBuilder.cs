@@ -6,8 +6,8 @@ using ValvaRex.Workflow.Describers;
 using System.Linq;
 using Conditions;
 using System;
-using ValvaRex.Workflow.Contracts.Extensions;
 using ValvaRex.Enums.Model.ModelVariable;
+using IModel = ValvaRex.Workflow.DocumentModel.IModel;
 
 namespace ValvaRex.Workflow.State
 {

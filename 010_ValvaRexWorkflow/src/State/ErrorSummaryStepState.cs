@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ValvaRex.Workflow.Contracts.Data;
 using ValvaRex.Workflow.Contracts.Deserializer;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Formula;

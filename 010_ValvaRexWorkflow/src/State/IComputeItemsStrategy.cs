@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using ValvaRex.Enums.Business.UsersLists;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.DocumentModel;
-using ValvaRex.Workflow.DocumentModel.ItemIterators;
 using ValvaRex.Workflow.StateModel;
 
 namespace ValvaRex.Workflow.State

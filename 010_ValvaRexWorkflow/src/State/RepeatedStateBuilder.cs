@@ -14,7 +14,6 @@ using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Formula;
 using ValvaRex.Workflow.Contracts.Repositories;
 using ValvaRex.Workflow.Contracts.Services;
-using ValvaRex.Workflow.Contracts.WorkflowProvider;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Exceptions;
@@ -23,6 +22,8 @@ using ValvaRex.Workflow.Session;
 using ValvaRex.Workflow.StateModel;
 using ValvaRex.Workflow.ViewModels;
 using ValvaRex.Workflow.Workflow;
+using IListItem = ValvaRex.Workflow.DocumentModel.IListItem;
+using IUserListSearcherItem = ValvaRex.Workflow.DocumentModel.IUserListSearcherItem;
 
 #endregion
 
@@ -319,7 +320,7 @@ namespace ValvaRex.Workflow.State
                         dataContainerBuilder,
                         previousSteps,
                         previousVariableDescribers,
-                        currentStep,
+                        (ICommonStep)currentStep,
                         workflowSaveDatabuilder)));
 
                 // The step is stored only after every view model is built. This way the stored
@@ -488,7 +489,7 @@ namespace ValvaRex.Workflow.State
                         dataContainerBuilder,
                         previousSteps,
                         previousVariableDescribers,
-                        currentStep,
+                        (ICommonStep)currentStep,
                         workflowSaveDatabuilder)));
 
                 // Stored after the view models are built, for the same reason as in the serial

@@ -4,25 +4,16 @@ using System.Linq;
 using System.Threading.Tasks;
 using Conditions;
 using ValvaRex.Enums;
-using ValvaRex.Enums.Countervalue.DTO;
 using ValvaRex.Enums.Formula.Model;
-using ValvaRex.Enums.List.DTO;
-using ValvaRex.Enums.UserListSearcherItem.DTO;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Deserializer;
-using ValvaRex.Workflow.Contracts.Exceptions;
 using ValvaRex.Workflow.Contracts.Formula;
-using ValvaRex.Workflow.Contracts.Messages;
-using ValvaRex.Workflow.Contracts.Messages.UserListSearcherItem;
 using ValvaRex.Workflow.Contracts.Repositories;
-using ValvaRex.Workflow.Contracts.Repositories.Filters;
 using ValvaRex.Workflow.Contracts.Services;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.Infrastructure;
-using ValvaRex.Workflow.Model;
-using ValvaRex.Workflow.Model.Items;
 using ValvaRex.Workflow.Session;
 using ValvaRex.Workflow.StateModel;
 using ValvaRex.Workflow.ViewModels;
@@ -192,7 +183,7 @@ namespace ValvaRex.Workflow.State
             // L'item ha un valore
             && firstStepSerialNumberItem.Value.Value != null
             // il seriale è già stato inserito nella ripetizione
-            && _ModelSession.GetActiveTransactionModel().IsQuickScannedSerialNumberAlreadyPresentInRepetition((IRepeaterStepDescriber)_Step.StepDescriber, firstStepSerialNumberItem, this.Index))
+            && _ModelSession.GetActiveTransactionModel().IsQuickScannedSerialNumberAlreadyPresentInRepetition((IRepeaterStepDescriber)_Step.StepDescriber, firstStepSerialNumberItem, (int)this.Index))
             {
                 // Roll back before throwing so the temporary transaction is not left open when the
                 // duplicate serial is reported.
@@ -225,7 +216,7 @@ namespace ValvaRex.Workflow.State
                     doContinue = _Formula.ExecuteRepeatedStepExitEventExpression((_Step.StepDescriber as IRepeaterStepDescriber).RepeaterCheckCondition, currentStateDataContainer).Value;
                 } catch (Exception)
                 {
-                    throw new WorkflowStepConditionMalformedException((_Step.StepDescriber as IRepeaterStepDescriber).RepeaterCheckCondition, ValvaRex.Enums.Model.ModelStep.StepConditionFormulaTypes.Out, this._Step.StepDescriber.IdStep, this._Step.StepDescriber.Title);
+                    throw new WorkflowStepConditionMalformedException((_Step.StepDescriber as IRepeaterStepDescriber).RepeaterCheckCondition, ValvaRex.Enums.Model.ModelStep.StepConditionFormulaTypes.DetailsStepCheck, this._Step.StepDescriber.IdStep, this._Step.StepDescriber.Title);
                 }
 
                 // A false result either blocks the step with the configured message, or asks for
@@ -242,7 +233,7 @@ namespace ValvaRex.Workflow.State
                         // same newStep. Refusing returns this state unchanged, so the user stays
                         // on the entry.
                         throw new WorkflowConfirmationNeededException<Task<IStepStateBase>>(((IRepeaterStepDescriber)_Step.StepDescriber).RepeaterCheckMessage ?? String.Empty,
-                        okCallback: async () => await Continue(newStep), koCallback: async () => await Task.FromResult((IStepStateBase)this));  
+                        positiveConfirmation: async () => await Continue(newStep), negativeConfirmation: async () => await Task.FromResult((IStepStateBase)this));  
                     }
                 }
             }

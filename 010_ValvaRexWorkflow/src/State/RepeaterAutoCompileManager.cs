@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model.Formula.Events;
-using ValvaRex.Enums.Workflow.Models.Steps;
 using ValvaRex.Workflow.Contracts.Deserializer;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Formula;
@@ -177,7 +176,7 @@ namespace ValvaRex.Workflow.State
             // selector formula with a value type other than None.
             var userListVariable = navigator.CurrentStepFrame.VariableDescribers
                 .OfType<IAutoCompileVariableDescriber>()
-                .Single(v => v.AutoCompileUserListSelectorFormula != null && v.AutoCompileUserListSelectorFormula.ValueType != TypeValueTypeFormula.None);
+                .Single(v => v.AutoCompileUserListSelectorFormula != null && v.AutoCompileUserListSelectorFormula.ValueType != ValvaRex.Enums.Model.ModelVariable.ImplementationTypes.None);
             // Formula data is built only from the steps before the current one, so the selector
             // and filter see values already entered earlier and nothing of this summary.
             DataContainer data = new DataContainerBuilder(this._User, this._Center, this._ModelSession.GetActiveTransactionModel())
@@ -241,7 +240,7 @@ namespace ValvaRex.Workflow.State
                         u.Date1.Value ?? DateTime.MinValue,
                         u.Date2.Value ?? DateTime.MinValue,
                         u.Date3.Value ?? DateTime.MinValue,
-                        u.ChangeAction != Enums.Business.UsersLists.InstanceUsersListChangeAction.Removed && u.IsEnabled.Value
+                        u.ChangeAction != Enums.Business.UsersLists.InstanceUsersListChangeAction.Delete && u.IsEnabled.Value
                     ));
 
                 // With a filter formula the repository also applies its filter, order and limit

@@ -18,6 +18,8 @@ using ValvaRex.Workflow.Session;
 using ValvaRex.Workflow.StateModel;
 using ValvaRex.Workflow.ViewModels;
 using ValvaRex.Workflow.Workflow;
+using IListItem = ValvaRex.Workflow.DocumentModel.IListItem;
+using IUserListSearcherItem = ValvaRex.Workflow.DocumentModel.IUserListSearcherItem;
 
 namespace ValvaRex.Workflow.State
 {
@@ -182,7 +184,7 @@ namespace ValvaRex.Workflow.State
                                             // disabled, whatever its IsEnabled value says. This
                                             // keeps deleted rows from looking active in list
                                             // searches.
-                                            var isEnabled = u.ChangeAction == InstanceUsersListChangeAction.Deleted ? false : u.IsEnabled.Value;
+                                            var isEnabled = u.ChangeAction == InstanceUsersListChangeAction.Delete ? false : u.IsEnabled.Value;
 
                                             return new UserListValuesProperties
                                             (
@@ -345,9 +347,9 @@ namespace ValvaRex.Workflow.State
                     !_ModelSession.PreviousTransactionContainsStep((navigator.CurrentStepFrame! as IStepNavigatorSummaryFrame)!.StepDescriber!))
                 {
                     // It also needs at least one auto-compile variable whose selector formula
-                    // exists and has a value type other than Indifferent.
+                    // exists and has a value type other than None.
                     if(navigator.CurrentStepFrame.VariableDescribers.OfType<IAutoCompileVariableDescriber>()
-                                                                    .Any(v => v.AutoCompileUserListSelectorFormula != null && v.AutoCompileUserListSelectorFormula.ValueType != FormulaValueType.Indifferent))
+                                                                    .Any(v => v.AutoCompileUserListSelectorFormula != null && v.AutoCompileUserListSelectorFormula.ValueType != ValvaRex.Enums.Model.ModelVariable.ImplementationTypes.None))
                     {
                         // AutoCompileAsync may replace the state object. The cast with "as" yields
                         // null if the result is not an ISummaryStepStateInternal, and that null is
@@ -801,7 +803,7 @@ namespace ValvaRex.Workflow.State
                                          summaryStep.GetItems()
                                                     .GetEnumerableItems().OfType<IRepeaterFormulaItem>(),
 
-                                        navigator.CurrentStepFrame!.VariableDescribers.Where(v => v.InputType != InputTypes.VIRTUAL), 
+                                        navigator.CurrentStepFrame!.VariableDescribers.Where(v => v.InputType != InputTypes.RepeaterFormula), 
                                           summaryStep.AgendaSteps.GetItems()
                                                                     .GetEnumerableAgendaItems(), 
                                        

@@ -43,7 +43,7 @@ namespace ValvaRex.Workflow.State
             {
                 // Carries the condition text, the formula kind, and the variable's id and name so
                 // the failing field can be identified.
-                throw new WorkflowVariableConditionMalformedException(variableDescriber.VisibleCondition, VariableConditionFormulaTypes.EnabledEvent, variableDescriber.IdVariable, variableDescriber.Name, exception);
+                throw new WorkflowVariableConditionMalformedException(variableDescriber.VisibleCondition, VariableConditionFormulaTypes.VariableEnabled, variableDescriber.IdVariable, variableDescriber.Name, exception);
             }
         }
     }

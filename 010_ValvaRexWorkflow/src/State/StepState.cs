@@ -346,7 +346,7 @@ namespace ValvaRex.Workflow.State
                 }
                 catch (Exception)
                 {
-                    throw new WorkflowStepConditionMalformedException(this._Step.StepDescriber.CheckCondition, ValvaRex.Enums.Model.ModelStep.StepConditionFormulaTypes.StepExitEvent, this._Step.Id, this._Step.StepDescriber.Title);
+                    throw new WorkflowStepConditionMalformedException(this._Step.StepDescriber.CheckCondition, ValvaRex.Enums.Model.ModelStep.StepConditionFormulaTypes.StepCheck, this._Step.Id, this._Step.StepDescriber.Title);
                 }
 
                 if (!checkConditionResult)

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Threading.Tasks;
-using ValvaRex.Core;
 using ValvaRex.Enums.Business.UsersLists;
 using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model.ModelStep.UsersLists;
@@ -16,6 +15,7 @@ using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.Session;
 using ValvaRex.Workflow.Workflow;
+using Conditions;
 using static Conditions.Condition;
 
 namespace ValvaRex.Workflow.State
@@ -88,46 +88,46 @@ namespace ValvaRex.Workflow.State
                     case InstanceUsersListChangeAction.Ignore:
 
                         return userListValueContainer.Clone(
-                            bit1: false,
-                            bit2: false,
-                            bit3: false,
-                            date1: null,
-                            date2: null,
-                            date3: null,
-                            integer1: null,
-                            integer2: null,
-                            integer3: null,
-                            numeric1: null,
-                            numeric2: null,
-                            numeric3: null,
-                            text1: null,
-                            text2: null,
-                            text3: null,
-                            mandatory: false);
+                            newBit1: false,
+                            newBit2: false,
+                            newBit3: false,
+                            newDate1: null,
+                            newDate2: null,
+                            newDate3: null,
+                            newInt1: null,
+                            newInt2: null,
+                            newInt3: null,
+                            newDouble1: null,
+                            newDouble2: null,
+                            newDouble3: null,
+                            newText1: null,
+                            newText2: null,
+                            newText3: null,
+                            newIsEnabled: userListValueContainer.IsEnabled.Value);
 
                     // Overwrite keeps the incoming values but drops the mandatory flag, so no
                     // required-field check applies.
                     case InstanceUsersListChangeAction.Overwrite:
 
                         return userListValueContainer.Clone(
-                            bit1: userListValueContainer.Bit1.Value,
-                            bit2: userListValueContainer.Bit2.Value,
-                            bit3: userListValueContainer.Bit3.Value,
-                            date1: userListValueContainer.Date1.Value,
-                            date2: userListValueContainer.Date2.Value,
-                            date3: userListValueContainer.Date3.Value,
-                            integer1: userListValueContainer.Integer1.Value,
-                            integer2: userListValueContainer.Integer2.Value,
-                            integer3: userListValueContainer.Integer3.Value,
-                            numeric1: userListValueContainer.Numeric1.Value,
-                            numeric2: userListValueContainer.Numeric2.Value,
-                            numeric3: userListValueContainer.Numeric3.Value,
-                            text1: userListValueContainer.Text1.Value,
-                            text2: userListValueContainer.Text2.Value,
-                            text3: userListValueContainer.Text3.Value,
-                            mandatory: false);
+                            newBit1: userListValueContainer.Bit1.Value,
+                            newBit2: userListValueContainer.Bit2.Value,
+                            newBit3: userListValueContainer.Bit3.Value,
+                            newDate1: userListValueContainer.Date1.Value,
+                            newDate2: userListValueContainer.Date2.Value,
+                            newDate3: userListValueContainer.Date3.Value,
+                            newInt1: userListValueContainer.Integer1.Value,
+                            newInt2: userListValueContainer.Integer2.Value,
+                            newInt3: userListValueContainer.Integer3.Value,
+                            newDouble1: userListValueContainer.Numeric1.Value,
+                            newDouble2: userListValueContainer.Numeric2.Value,
+                            newDouble3: userListValueContainer.Numeric3.Value,
+                            newText1: userListValueContainer.Text1.Value,
+                            newText2: userListValueContainer.Text2.Value,
+                            newText3: userListValueContainer.Text3.Value,
+                            newIsEnabled: userListValueContainer.IsEnabled.Value);
 
-                    case InstanceUsersListChangeAction.Update:
+                    case InstanceUsersListChangeAction.InsertOrUpdate:
 
                         return await SaveUserListValuesInternal(userListValueContainer, dataContainer, stepUserListDefinition.UserListWriteSettings);
 
@@ -189,9 +189,9 @@ namespace ValvaRex.Workflow.State
                     {
                         switch (value.FieldName.Value)
                         {
-                            case UsersListsFields.Flag1:
-                            case UsersListsFields.Flag2:
-                            case UsersListsFields.Flag3:
+                            case UsersListsFields.Bit1:
+                            case UsersListsFields.Bit2:
+                            case UsersListsFields.Bit3:
 
                                 ((UserListColumnValue<bool>)value.UserListColumnValue).Value = Convert.ToBoolean(value.Value);
 
@@ -205,22 +205,22 @@ namespace ValvaRex.Workflow.State
 
                                 break;
 
-                            case UsersListsFields.Number1:
-                            case UsersListsFields.Number2:
-                            case UsersListsFields.Number3:
+                            case UsersListsFields.Integer1:
+                            case UsersListsFields.Integer2:
+                            case UsersListsFields.Integer3:
 
                                 var integerUserListColumnValue = value.UserListColumnValue as UserListColumnValue<int?>;
 
                                 // Number columns obey the assignment rule; any rule other than Set
                                 // or Sum leaves the value untouched.
-                                if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Set)
+                                if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Absolute)
                                 {
                                     integerUserListColumnValue.Value = value.Value == null ? (int?)null : Convert.ToInt32(value.Value);
 
                                     break;
                                 }
 
-                                if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Sum)
+                                if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Incremental)
                                 {
                                     // Sum treats an empty column as zero and a null input as zero,
                                     // so a null column plus 7 gives 7. An int overflow in Convert
@@ -233,20 +233,20 @@ namespace ValvaRex.Workflow.State
 
                                 break;
 
-                            case UsersListsFields.Decimal1:
-                            case UsersListsFields.Decimal2:
-                            case UsersListsFields.Decimal3:
+                            case UsersListsFields.Numeric1:
+                            case UsersListsFields.Numeric2:
+                            case UsersListsFields.Numeric3:
 
                                 var doubleUserListColumnValue = value.UserListColumnValue as UserListColumnValue<double?>;
 
-                                if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Set)
+                                if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Absolute)
                                 {
                                     doubleUserListColumnValue.Value = value.Value == null ? (double?)null : Convert.ToDouble(value.Value);
 
                                     break;
                                 }
 
-                                if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Sum)
+                                if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Incremental)
                                 {
                                     // Same summing rule as the integer case, in double, so null
                                     // plus 2.5 gives 2.5.

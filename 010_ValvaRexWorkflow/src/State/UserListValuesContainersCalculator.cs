@@ -3,11 +3,9 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 
 using ValvaRex.Enums.Formula.Model;
-using ValvaRex.Enums.Formula.Result;
 using ValvaRex.Enums.Model.ModelStep.UsersLists;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Formula;
-using ValvaRex.Workflow.Contracts.UserList;
 using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Enums.Business.UsersLists;
@@ -16,6 +14,7 @@ using ValvaRex.Workflow.Contracts.Repositories;
 using ValvaRex.Workflow.Contracts.Deserializer;
 
 using Conditions;
+using IModel = ValvaRex.Workflow.DocumentModel.IModel;
 
 namespace ValvaRex.Workflow.State
 {
@@ -183,7 +182,7 @@ namespace ValvaRex.Workflow.State
                                 rs,
                                 index.Value,
                                 new InstanceUsersListChangeAction[] {
-                                    InstanceUsersListChangeAction.Add,
+                                    InstanceUsersListChangeAction.InsertOrUpdate,
                                     InstanceUsersListChangeAction.Delete,
                                     InstanceUsersListChangeAction.AddAndDelete}))
                             {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using ValvaRex.Workflow.BaseModel;
 using ValvaRex.Workflow.Describers;
+using Conditions;
 
 namespace ValvaRex.Workflow.StateModel
 {

@@ -177,7 +177,7 @@ namespace ValvaRex.Workflow.ViewModels
         /// <summary>
         /// Ottiene il flag che indica se la lista espansa
         /// </summary>
-        public bool IsExpandedList => _CategoryListItem.VariableDescriber.InputType == Enums.Model.ModelVariable.InputTypes.ExpandableList;
+        public bool IsExpandedList => _CategoryListItem.VariableDescriber.InputType == Enums.Model.ModelVariable.InputTypes.CategoryRadio;
 
         /// <summary>
         /// Ottiene il flag che indica se la il tasto dei dati aggiuntivi deve essere visibile.

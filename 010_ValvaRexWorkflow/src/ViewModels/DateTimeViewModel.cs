@@ -74,7 +74,7 @@ namespace ValvaRex.Workflow.ViewModels
         {
             if (dateTime != null)
             {
-                if (_Mode == DateTimePickerModeValues.DateOnly)
+                if (_Mode == DateTimePickerModeValues.Date)
                 {
                     // In date-only mode any time other than 00:00:00 is rejected before the zone
                     // conversion, so a converted value may no longer be at midnight.

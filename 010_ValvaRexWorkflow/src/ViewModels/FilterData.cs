@@ -1,6 +1,7 @@
 using ValvaRex.Workflow.ViewModels;
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Formula.Model;
+using CategoryFilter = ValvaRex.Enums.Model.ModelVariable.CategoryFilter;
 
 namespace ValvaRex.Workflow.ViewModels
 {

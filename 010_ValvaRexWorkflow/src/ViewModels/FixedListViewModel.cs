@@ -8,10 +8,10 @@ using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.StateModel;
-using ValvaRex.Workflow.ViewModels.Results;
 using ValvaRex.Enums.Model;
 using ValvaRex.Workflow.Infrastructure;
 using System.Runtime.CompilerServices;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.ViewModels
 {
@@ -130,7 +130,7 @@ namespace ValvaRex.Workflow.ViewModels
         {
             get
             {
-                return (_FixedListItem.VariableDescriber as IFixedListVariableDescriber).InputType == ModelVariable.InputTypes.ExpandedList;
+                return (_FixedListItem.VariableDescriber as IFixedListVariableDescriber).InputType == ModelVariable.InputTypes.Radio;
             }
         }
 

@@ -9,9 +9,9 @@ using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.StateModel;
-using ValvaRex.Workflow.ViewModels.Results;
 using ValvaRex.Workflow.Infrastructure;
 using System.Runtime.CompilerServices;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Workflow.ViewModels
 {
@@ -133,7 +133,7 @@ namespace ValvaRex.Workflow.ViewModels
 
             // Automatic GPS mode is stopped after every request, whether or not a position was
             // found.
-            _GPSManager.StopFromMode(PdaGpsMode.Automatic);
+            _GPSManager.StopFromMode(PdaGpsMode.WorkflowMode);
         }
 
         public void StopUpdatingPosition()
@@ -220,7 +220,7 @@ namespace ValvaRex.Workflow.ViewModels
                 {
                     // A new position is taken automatically on enabling only in None or ReadOnly
                     // GUI mode; other modes wait for the user.
-                    if ((this.VariableDescriber as IGuiModeSettableVariableDescriber).GuiMode == ModelVariable.GuiModeValues.None || (this.VariableDescriber as IGuiModeSettableVariableDescriber).GuiMode == ModelVariable.GuiModeValues.ReadOnly)
+                    if ((this.VariableDescriber as IGuiModeSettableVariableDescriber).GuiMode == ModelVariable.GuiModeValues.Hidden || (this.VariableDescriber as IGuiModeSettableVariableDescriber).GuiMode == ModelVariable.GuiModeValues.ReadOnly)
                     {
                         await this.UpdatePositionAsync();
                     }

@@ -6,7 +6,6 @@ using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.StateModel;
-using ValvaRex.Workflow.ViewModels.Results;
 using ValvaRex.Workflow.Infrastructure;
 using System.Runtime.CompilerServices;
 
@@ -170,7 +169,7 @@ namespace ValvaRex.Workflow.ViewModels
 
         private async Task OnCurrentItemValueChange(object sender, PropertyChangedEventArgs args)
         {
-            if(args.PropertyName == nameof(IDataTextItem<int?>.Value))
+            if(args.PropertyName == nameof(IIntegerTextItem.Value))
             {
                 await SetTextValue(_IntegerTextItem.Value.Value);
             }

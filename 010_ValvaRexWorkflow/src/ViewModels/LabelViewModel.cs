@@ -6,7 +6,6 @@ using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.StateModel;
-using ValvaRex.Workflow.ViewModels.Results;
 using ValvaRex.Workflow.Infrastructure;
 using System.Runtime.CompilerServices;
 

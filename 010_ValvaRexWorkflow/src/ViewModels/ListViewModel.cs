@@ -159,7 +159,7 @@ namespace ValvaRex.Workflow.ViewModels
         {
             get
             {
-                return _ListItem.VariableDescriber.InputType == Enums.Model.ModelVariable.InputTypes.ExpandedList;
+                return _ListItem.VariableDescriber.InputType == Enums.Model.ModelVariable.InputTypes.Radio;
             }
         }
 
@@ -272,7 +272,7 @@ namespace ValvaRex.Workflow.ViewModels
         {
             // Only the enabling item's Value change matters; it is forwarded as an IsEnabled
             // change for the view.
-            if (args.PropertyName == nameof(AsyncNotifyPropertyChanged<EnablingStateItem>.Value))
+            if (args.PropertyName == nameof(IEnablingStateItem.Value))
             {
                 await NotifyPropertyChanged(nameof(IsEnabled));
             }

@@ -110,7 +110,7 @@ namespace ValvaRex.Workflow.ViewModels
 
         private async Task OnCurrentEnablingValueChange(object sender, PropertyChangedEventArgs args)
         {
-            if (args.PropertyName == nameof(AsyncNotifyPropertyChanged<EnablingStateItem>.Value))
+            if (args.PropertyName == nameof(IEnablingStateItem.Value))
             {
                 await NotifyPropertyChanged(nameof(IsEnabled));
             }

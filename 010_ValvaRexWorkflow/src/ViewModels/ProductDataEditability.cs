@@ -6,7 +6,7 @@ namespace ValvaRex.Workflow.ViewModels {
     /// is fixed by the constructor and only exposed through getters, so a change in editability
     /// needs a new instance rather than a mutation of this one.
     /// </summary>
-    internal class ProductDataEditability : Product.Workflow.Contracts.IProductDataEditability {
+    internal class ProductDataEditability : IProductDataEditability {
 
         private bool _IsEnabledDescription;
         public bool IsEnabledDescription { get => _IsEnabledDescription; }

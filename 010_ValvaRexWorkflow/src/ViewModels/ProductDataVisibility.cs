@@ -5,7 +5,7 @@ namespace ValvaRex.Workflow.ViewModels{
     /// flags field for field, but nothing here ties the two together, so a field may be marked
     /// editable in one object and hidden in the other.
     /// </summary>
-    internal class ProductDataVisibility : Product.Workflow.Contracts.IProductDataVisibility
+    internal class ProductDataVisibility : IProductDataVisibility
     {
         private bool _IsVisibleDescription;
         public bool IsVisibleDescription { get => _IsVisibleDescription; }

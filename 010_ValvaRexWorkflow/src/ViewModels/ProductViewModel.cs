@@ -260,7 +260,7 @@ namespace ValvaRex.Workflow.ViewModels
             {
                 // Rule 1003 applies only to manual entry: ProductOnly mode, or Automatic mode with
                 // no registry product chosen.
-                if (Mode == ProductModes.ProductOnly || (Mode == ProductModes.Automatic && CurrentUiProductRevision == null))
+                if (Mode == ProductModes.OnlyFromInput || (Mode == ProductModes.Both && CurrentUiProductRevision == null))
                 {
                     // The line has no identity: no revision, serial number, description or ERP
                     // code.
@@ -518,17 +518,17 @@ namespace ValvaRex.Workflow.ViewModels
             // decide them.
             bool isEnabled = IsEnabled && !IsReadOnly;
             //Tipo di prodotto se "selezione automatica" è inserito in automatico
-            ProductModes configuredMode = productVariableDescriber.Mode == ProductModes.Automatic
-                ? registryValueIsSelected ? ProductModes.RegistryOnly : ProductModes.ProductOnly
+            ProductModes configuredMode = productVariableDescriber.Mode == ProductModes.Both
+                ? registryValueIsSelected ? ProductModes.OnlyFromRegistry : ProductModes.OnlyFromInput
                 : productVariableDescriber.Mode;
             //il prezzo può essere inserito se gli ho associato una detail editabile o se anzichè un prodotto di registro ne ho selezionata una specifica
-            bool canEditDetail = (configuredMode != ProductModes.RegistryOnly) || registryValueIsSelected;
+            bool canEditDetail = (configuredMode != ProductModes.OnlyFromRegistry) || registryValueIsSelected;
             // The argument order must match the ProductDataEditability constructor. Swapping two
             // flags would silently move a right to another field.
             _ProductDataEditability = new ProductDataEditability(
-                configuredMode != ProductModes.RegistryOnly && productVariableDescriber.ProductParamsEditability.IsEnabledDescription,
+                configuredMode != ProductModes.OnlyFromRegistry && productVariableDescriber.ProductParamsEditability.IsEnabledDescription,
                 false,
-                configuredMode != ProductModes.RegistryOnly && productVariableDescriber.ProductParamsEditability.IsEnabledSerialNumber,
+                configuredMode != ProductModes.OnlyFromRegistry && productVariableDescriber.ProductParamsEditability.IsEnabledSerialNumber,
                 productVariableDescriber.ProductParamsEditability.IsEnabledPrice && canEditDetail,
                 productVariableDescriber.ProductParamsEditability.IsEnabledDiscount1 && canEditDetail,
                 productVariableDescriber.ProductParamsEditability.IsEnabledDiscount2 && canEditDetail,

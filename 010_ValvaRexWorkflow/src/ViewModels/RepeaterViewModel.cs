@@ -10,6 +10,9 @@ using ValvaRex.Workflow.DocumentModel;
 using ValvaRex.Workflow.Session;
 using ValvaRex.Workflow.State;
 using ValvaRex.Workflow.Workflow;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
+using IListItem = ValvaRex.Workflow.DocumentModel.IListItem;
+using IUserListSearcherItem = ValvaRex.Workflow.DocumentModel.IUserListSearcherItem;
 
 namespace ValvaRex.Workflow.ViewModels {
     /// <summary>
@@ -101,117 +104,117 @@ namespace ValvaRex.Workflow.ViewModels {
                 // A field is hidden only when it supports a GUI mode and that mode is
                 // InvisibleOnController. Other fields are always visible.
                 if (mv is IGuiModeSettableVariableDescriber) {
-                    isVisible = ((IGuiModeSettableVariableDescriber)mv).GuiMode != GuiModeSettableValues.InvisibleOnController;
+                    isVisible = ((IGuiModeSettableVariableDescriber)mv).GuiMode != ModelVariable.GuiModeValues.Hidden;
                 }
 
                 switch (mv.InputType) {
-                    case ModelVariable.InputTypes.CUSTOMER_INPUT:
-                        _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.CUSTOMER));
+                    case ModelVariable.InputTypes.Customer:
+                        _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.TxFullName));
                         break;
-                    case ModelVariable.InputTypes.SERIAL_NUMBER:
+                    case ModelVariable.InputTypes.SerialNumber:
                         if (hasSerialNumber) {
                             _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable));
                         } else {
                             hasSerialNumber = true;
-                            _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.TEXT, true));
+                            _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.Value, true));
                         }
                         break;
-                    case ModelVariable.InputTypes.STRING:
+                    case ModelVariable.InputTypes.Text:
                         _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable));
                         break;
-                    case ModelVariable.InputTypes.LIST:
-                    case ModelVariable.InputTypes.PRIORITY:
-                    case ModelVariable.InputTypes.CATEGORY_LIST:
-                    case ModelVariable.InputTypes.CATEGORY_LIST_SIMPLE:
-                        _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.DESCRIPTION));
+                    case ModelVariable.InputTypes.DropDownList:
+                    case ModelVariable.InputTypes.Radio:
+                    case ModelVariable.InputTypes.CategoryDropDownList:
+                    case ModelVariable.InputTypes.CategoryRadio:
+                        _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.Dsc));
                         break;
-                    case ModelVariable.InputTypes.DATETIME:
-                        _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.TEXT));
+                    case ModelVariable.InputTypes.DateTime:
+                        _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.Value));
                         break;
-                    case ModelVariable.InputTypes.LABEL:
-                        _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.TEXT));
+                    case ModelVariable.InputTypes.Label:
+                        _ColumnDefinitions.Add(new RepeaterColumnDefinition(mv.Name, mv.InputType, typeof(string), isVisible, mv.IdVariable, ModelVariable.KeyTypes.Value));
                         break;
                     // A hidden product field adds no columns at all, instead of hidden ones. Its
                     // values then have nothing to join to and are dropped. Each sub-column keeps
                     // the field's IdVariable and InputType and differs only in KeyType and name.
                     // For example, a field "Part" with description and quantity visible gives two
                     // columns, "Part" followed by each key's display value.
-                    case ModelVariable.InputTypes.PRODUCT_INPUT:
+                    case ModelVariable.InputTypes.Product:
                         if (isVisible) {
                             var productVar = mv as IProductVariableDescriber;
                             {
                                 if (productVar.ProductParamsVisibility.IsVisibleDescription)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.PRODUCT_DESCRIPTION.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.PRODUCT_DESCRIPTION));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Description.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Description));
 
                                 if (productVar.ProductParamsVisibility.IsVisibleSerialNumber)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.PRODUCT_BARCODE.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.PRODUCT_BARCODE));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Barcode.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Barcode));
 
                                 if (productVar.ProductParamsVisibility.IsVisibleQuantity)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.PRODUCT_QUANTITY.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.PRODUCT_QUANTITY));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Qty.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Qty));
 
                                 if (productVar.ProductParamsVisibility.IsVisibleUnitOfMeasure)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.PRODUCT_UNIT_OF_MEASURE.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.PRODUCT_UNIT_OF_MEASURE));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Um.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Um));
 
                                 if (productVar.ProductParamsVisibility.IsVisibleTotal)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.PRODUCT_TOTAL.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.PRODUCT_TOTAL));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Total.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Total));
                             }
                         }
                         break;
                     // Same expansion as for products. A hidden user-list field adds no columns.
-                    case ModelVariable.InputTypes.USER_LIST:
+                    case ModelVariable.InputTypes.UserListSearcher:
                         if (isVisible) {
                             var userlist = mv as IUserListSearcherVariableDescriber;
                             {
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleCode)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_CODE.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_CODE));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.UserListItemCode.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.UserListItemCode));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleText1)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT1));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Text1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Text1));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleText2)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT2));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Text2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Text2));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleText3)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT3));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Text3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Text3));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleInteger1)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER1));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Integer1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Integer1));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleInteger2)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER2));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Integer2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Integer2));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleInteger3)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER3));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Integer3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Integer3));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleNumeric1)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC1));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Numeric1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Numeric1));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleNumeric2)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC2));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Numeric2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Numeric2));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleNumeric3)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC3));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Numeric3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Numeric3));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleDate1)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_DATE1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_DATE1));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Date1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Date1));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleDate2)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_DATE2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_DATE2));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Date2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Date2));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleDate3)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_DATE3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_DATE3));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Date3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Date3));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleBit1)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_BIT1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_BIT1));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Bit1.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Bit1));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleBit2)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_BIT2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_BIT2));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Bit2.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Bit2));
 
                                 if (userlist.UserListSearcherParamsVisibility.IsVisibleBit3)
-                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_BIT3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_BIT3));
+                                    _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.Bit3.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.Bit3));
                                 // The ID sub-column is added for every visible user-list field,
                                 // whatever the visibility flags say.
-                                _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.USER_LIST_FIELD_ID.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.USER_LIST_FIELD_ID));
+                                _ColumnDefinitions.Add(new RepeaterColumnDefinition($"{mv.Name} {ModelVariable.KeyTypes.AvailableItems.GetValvaRexValue()}", mv.InputType, typeof(string), true, mv.IdVariable, ModelVariable.KeyTypes.AvailableItems));
                             }                         
                         }
                         break;
@@ -269,21 +272,21 @@ namespace ValvaRex.Workflow.ViewModels {
                     // Only the cell named by the column is written. Cells with no matching value
                     // keep whatever the row held before, including agenda values.
                     switch (item.InputType) {
-                        case ModelVariable.InputTypes.SERIAL_NUMBER:
+                        case ModelVariable.InputTypes.SerialNumber:
                             row[item.Name] = ((ISerialNumberItem)item.InstanceVariable).Value.Value;
                             break;
-                        case ModelVariable.InputTypes.STRING:
+                        case ModelVariable.InputTypes.Text:
                             // For STRING inputs, the value type decides which typed item the value
                             // is read from. Any value type other than STRING, INTEGER or DOUBLE
                             // throws.
                             switch (item.InstanceVariable.VariableDescriber.ValueType) {
-                                case ModelVariable.ValueTypes.STRING:
+                                case ModelVariable.ValueTypes.Text:
                                     row[item.Name] = ((IStringTextItem)item.InstanceVariable).Value.Value;
                                     break;
-                                case ModelVariable.ValueTypes.INTEGER:
+                                case ModelVariable.ValueTypes.Number:
                                     row[item.Name] = ((IIntegerTextItem)item.InstanceVariable).Value.Value;
                                     break;
-                                case ModelVariable.ValueTypes.DOUBLE:
+                                case ModelVariable.ValueTypes.Float:
                                     row[item.Name] = ((IDoubleTextItem)item.InstanceVariable).Value.Value;
                                     break;
                                 default:
@@ -291,7 +294,7 @@ namespace ValvaRex.Workflow.ViewModels {
                             }
 
                             break;
-                        case ModelVariable.InputTypes.CUSTOMER_INPUT:
+                        case ModelVariable.InputTypes.Customer:
                             var customerItem = (ICustomerItem)item.InstanceVariable;
                             // The customer name is shown only for a registry customer with a
                             // non-empty revision. Otherwise the cell is set to an empty string
@@ -306,8 +309,8 @@ namespace ValvaRex.Workflow.ViewModels {
                                 row[item.Name] = string.Empty;
                             }
                             break;
-                        case ModelVariable.InputTypes.LIST:
-                        case ModelVariable.InputTypes.PRIORITY:
+                        case ModelVariable.InputTypes.DropDownList:
+                        case ModelVariable.InputTypes.Radio:
                             // A list or priority value may be a plain list item or a fixed list
                             // item. If it is neither, the cell is not written.
                             var listItem = item.InstanceVariable as IListItem;
@@ -320,16 +323,16 @@ namespace ValvaRex.Workflow.ViewModels {
                                 }
                             }
                             break;
-                        case ModelVariable.InputTypes.CATEGORY_LIST:
-                        case ModelVariable.InputTypes.CATEGORY_LIST_SIMPLE:
+                        case ModelVariable.InputTypes.CategoryDropDownList:
+                        case ModelVariable.InputTypes.CategoryRadio:
                             var catListItem = (ICategoryListItem)item.InstanceVariable;
                             row[item.Name] = catListItem.Value.Description;
                             break;
-                        case ModelVariable.InputTypes.LABEL:
+                        case ModelVariable.InputTypes.Label:
                             var labelItem = (ILabelItem)item.InstanceVariable;
                             row[item.Name] = labelItem.Value.Value;
                             break;
-                        case ModelVariable.InputTypes.DATETIME:
+                        case ModelVariable.InputTypes.DateTime:
                             var dtItem = (IDateTimeItem)item.InstanceVariable;
                             // A missing date clears the cell. With a value, DATE mode shows the
                             // short date only. DATE_TIME mode appends the time of day, for example
@@ -340,76 +343,76 @@ namespace ValvaRex.Workflow.ViewModels {
                             }
                             else
                             {
-                                if (((IDateTimeVariableDescriber)dtItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.DATE)
+                                if (((IDateTimeVariableDescriber)dtItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.Date)
                                 {
                                     row[item.Name] = dtItem.Value.Value.Value.Date.ToString("d");
                                 }
-                                else if (((IDateTimeVariableDescriber)dtItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.DATE_TIME)
+                                else if (((IDateTimeVariableDescriber)dtItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.DateTime)
                                 {
                                     row[item.Name] = $"{dtItem.Value.Value.Value.Date.ToString("d")} {dtItem.Value.Value.Value.TimeOfDay.ToString()}";
                                 }
                             }
                             break;
-                        case ModelVariable.InputTypes.PRODUCT_INPUT:
+                        case ModelVariable.InputTypes.Product:
                             // The registry product is used for description, barcode and unit of
                             // measure when one exists. Quantity and total always come from the
                             // entered product value.
                             var regProductValue = ((IProductItem)item.InstanceVariable).Value.RegistryProductValue != null;
                             switch (item.KeyType) {
-                                case ModelVariable.KeyTypes.PRODUCT_DESCRIPTION:
+                                case ModelVariable.KeyTypes.Description:
                                     var description = regProductValue ? ((IProductItem)item.InstanceVariable).Value.RegistryProductValue?.Description : ((IProductItem)item.InstanceVariable).Value.ProductValue?.Description;
                                     row[item.Name] = description;
                                     break;
-                                case ModelVariable.KeyTypes.PRODUCT_BARCODE:
+                                case ModelVariable.KeyTypes.Barcode:
                                     var barcode = regProductValue ? ((IProductItem)item.InstanceVariable).Value.RegistryProductValue?.Barcode : ((IProductItem)item.InstanceVariable).Value.ProductValue?.Barcode;
                                     row[item.Name] = barcode;
                                     break;
-                                case ModelVariable.KeyTypes.PRODUCT_QUANTITY:
+                                case ModelVariable.KeyTypes.Qty:
                                     row[item.Name] = ((IProductItem)item.InstanceVariable).Value.ProductValue?.Quantity;
                                     break;
-                                case ModelVariable.KeyTypes.PRODUCT_UNIT_OF_MEASURE:
+                                case ModelVariable.KeyTypes.Um:
                                     var unitOfMeasure = regProductValue ? ((IProductItem)item.InstanceVariable).Value.RegistryProductValue?.UnitOfMeasure : ((IProductItem)item.InstanceVariable).Value.ProductValue?.UnitOfMeasure;
                                     row[item.Name] = unitOfMeasure;
                                     break;
-                                case ModelVariable.KeyTypes.PRODUCT_TOTAL:
+                                case ModelVariable.KeyTypes.Total:
                                     row[item.Name] = ((IProductItem)item.InstanceVariable).Value.ProductValue?.Total;
                                     break;
                             }
                             break;
 
-                        case ModelVariable.InputTypes.USER_LIST:
+                        case ModelVariable.InputTypes.UserListSearcher:
                             switch (item.KeyType) {
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_CODE:
+                                case ModelVariable.KeyTypes.UserListItemCode:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.UserListItemCode;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT1:
+                                case ModelVariable.KeyTypes.Text1:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Text1;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT2:
+                                case ModelVariable.KeyTypes.Text2:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Text2;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_TEXT3:
+                                case ModelVariable.KeyTypes.Text3:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Text3;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER1:
+                                case ModelVariable.KeyTypes.Integer1:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Integer1;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER2:
+                                case ModelVariable.KeyTypes.Integer2:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Integer2;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_INTEGER3:
+                                case ModelVariable.KeyTypes.Integer3:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Integer3;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC1:
+                                case ModelVariable.KeyTypes.Numeric1:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Numeric1;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC2:
+                                case ModelVariable.KeyTypes.Numeric2:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Numeric2;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_NUMERIC3:
+                                case ModelVariable.KeyTypes.Numeric3:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Numeric3;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_DATE1:
+                                case ModelVariable.KeyTypes.Date1:
                                     // User-list dates always show both the date and the time of
                                     // day. A null date clears the cell.
                                     var d1 = ((IUserListSearcherItem)item.InstanceVariable).Value.Date1;
@@ -422,7 +425,7 @@ namespace ValvaRex.Workflow.ViewModels {
                                         row[item.Name] = $"{d1.Value.Date.ToString("d")} {d1.Value.TimeOfDay.ToString()}";
                                     }
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_DATE2:
+                                case ModelVariable.KeyTypes.Date2:
                                     var d2 = ((IUserListSearcherItem)item.InstanceVariable).Value.Date2;
                                     if (d2 == null)
                                     {
@@ -433,7 +436,7 @@ namespace ValvaRex.Workflow.ViewModels {
                                         row[item.Name] = $"{d2.Value.Date.ToString("d")} {d2.Value.TimeOfDay.ToString()}";
                                     }
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_DATE3:
+                                case ModelVariable.KeyTypes.Date3:
                                     var d3 = ((IUserListSearcherItem)item.InstanceVariable).Value.Date3;
                                     if (d3 == null)
                                     {
@@ -444,16 +447,16 @@ namespace ValvaRex.Workflow.ViewModels {
                                         row[item.Name] = $"{d3.Value.Date.ToString("d")} {d3.Value.TimeOfDay.ToString()}";
                                     }
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_BIT1:
+                                case ModelVariable.KeyTypes.Bit1:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Bit1;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_BIT2:
+                                case ModelVariable.KeyTypes.Bit2:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Bit2;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_BIT3:
+                                case ModelVariable.KeyTypes.Bit3:
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Bit3;
                                     break;
-                                case ModelVariable.KeyTypes.USER_LIST_FIELD_ID:
+                                case ModelVariable.KeyTypes.AvailableItems:
                                     // The ID column is filled with AvailableItems.
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.AvailableItems;
                                     break;
@@ -493,18 +496,18 @@ namespace ValvaRex.Workflow.ViewModels {
                              } ).ToList();
                 foreach (var item in items) {
                     switch (item.InputType) {
-                        case ModelVariable.InputTypes.SERIAL_NUMBER:
+                        case ModelVariable.InputTypes.SerialNumber:
                             row[item.Name] = ((ISerialNumberAgendaItem)item.AgendaItem).Value.Value;
                             break;
-                        case ModelVariable.InputTypes.STRING:
+                        case ModelVariable.InputTypes.Text:
                             switch (item.AgendaItem.VariableDescriber.ValueType) {
-                                case ModelVariable.ValueTypes.STRING:
+                                case ModelVariable.ValueTypes.Text:
                                     row[item.Name] = ((IStringTextAgendaItem)item.AgendaItem).Value.Value;
                                     break;
-                                case ModelVariable.ValueTypes.INTEGER:
+                                case ModelVariable.ValueTypes.Number:
                                     row[item.Name] = ((IIntegerTextAgendaItem)item.AgendaItem).Value.Value;
                                     break;
-                                case ModelVariable.ValueTypes.DOUBLE:
+                                case ModelVariable.ValueTypes.Float:
                                     row[item.Name] = ((IDoubleTextAgendaItem)item.AgendaItem).Value.Value;
                                     break;
                                 default:
@@ -512,13 +515,13 @@ namespace ValvaRex.Workflow.ViewModels {
                             }
 
                             break;
-                        case ModelVariable.InputTypes.CUSTOMER_INPUT:
+                        case ModelVariable.InputTypes.Customer:
                             // Agenda customers are read from the registry value with no
                             // empty-value fallback.
                             row[item.Name] = ((ICustomerAgendaItem)item.AgendaItem).Value.RegistryCustomerValue.FullName;
                             break;
-                        case ModelVariable.InputTypes.LIST:
-                        case ModelVariable.InputTypes.PRIORITY:
+                        case ModelVariable.InputTypes.DropDownList:
+                        case ModelVariable.InputTypes.Radio:
                             // Anything that is not a fixed list item is treated as a plain list
                             // item.
                             if (item.AgendaItem is IFixedListAgendaItem)
@@ -526,48 +529,48 @@ namespace ValvaRex.Workflow.ViewModels {
                             else
                                 row[item.Name] = ((IListAgendaItem)item.AgendaItem).Value.Description;
                             break;
-                        case ModelVariable.InputTypes.CATEGORY_LIST:
-                        case ModelVariable.InputTypes.CATEGORY_LIST_SIMPLE:
+                        case ModelVariable.InputTypes.CategoryDropDownList:
+                        case ModelVariable.InputTypes.CategoryRadio:
                             row[item.Name] = ((ICategoryListAgendaItem)item.AgendaItem).Value.Description;
                             break;
-                        case ModelVariable.InputTypes.LABEL:
+                        case ModelVariable.InputTypes.Label:
                             var labelItem = (ILabelAgendaItem)item.AgendaItem;
                             row[item.Name] = labelItem.Value.Value;
                             break;
-                        case ModelVariable.InputTypes.DATETIME:
+                        case ModelVariable.InputTypes.DateTime:
                             // Agenda dates are read as present. DATE shows the short date and
                             // DATE_TIME appends the time of day. Other modes leave the cell unset.
-                            if (((IDateTimeVariableDescriber)item.AgendaItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.DATE)
+                            if (((IDateTimeVariableDescriber)item.AgendaItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.Date)
                             {
                                 row[item.Name] = ((IDateTimeAgendaItem)item.AgendaItem).Value.Value.Value.Date.ToString("d");
                             }
-                            else if (((IDateTimeVariableDescriber)item.AgendaItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.DATE_TIME)
+                            else if (((IDateTimeVariableDescriber)item.AgendaItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.DateTime)
                             {
                                 row[item.Name] = $"{((IDateTimeAgendaItem)item.AgendaItem).Value.Value.Value.Date.ToString("d")} {((IDateTimeAgendaItem)item.AgendaItem).Value.Value.Value.TimeOfDay.ToString()}";
                             }
                             break;
-                        case ModelVariable.InputTypes.PRODUCT_INPUT:                        
+                        case ModelVariable.InputTypes.Product:                        
                             switch (item.KeyType) {
-                                case ModelVariable.KeyTypes.PRODUCT_DESCRIPTION:
+                                case ModelVariable.KeyTypes.Description:
                                     var description = ((IProductAgendaItem)item.AgendaItem).Value.RegistryProductValue != null ? ((IProductAgendaItem)item.AgendaItem).Value.RegistryProductValue.Description : ((IProductAgendaItem)item.AgendaItem).Value.ProductValue?.Description;
                                     row[item.Name] = description;
                                     break;
-                                case ModelVariable.KeyTypes.PRODUCT_BARCODE:
+                                case ModelVariable.KeyTypes.Barcode:
                                     var barcode = ((IProductAgendaItem)item.AgendaItem).Value.RegistryProductValue != null ? ((IProductAgendaItem)item.AgendaItem).Value.RegistryProductValue.Barcode : ((IProductAgendaItem)item.AgendaItem).Value.ProductValue?.Barcode;
                                     row[item.Name] = barcode;
                                     break;
-                                case ModelVariable.KeyTypes.PRODUCT_QUANTITY:
+                                case ModelVariable.KeyTypes.Qty:
                                     // Unlike entered values, the agenda quantity prefers the
                                     // registry product's quantity. The total still comes only from
                                     // the entered product value.
                                     double? quantity = ((IProductAgendaItem)item.AgendaItem).Value.RegistryProductValue != null ? ((IProductAgendaItem)item.AgendaItem).Value.RegistryProductValue.Quantity : ((IProductAgendaItem)item.AgendaItem).Value.ProductValue?.Quantity;
                                     row[item.Name] = quantity;
                                     break;
-                                case ModelVariable.KeyTypes.PRODUCT_UNIT_OF_MEASURE:
+                                case ModelVariable.KeyTypes.Um:
                                     var unitOfMeasure = ((IProductAgendaItem)item.AgendaItem).Value.RegistryProductValue != null ? ((IProductAgendaItem)item.AgendaItem).Value.RegistryProductValue.UnitOfMeasure : ((IProductAgendaItem)item.AgendaItem).Value.ProductValue?.UnitOfMeasure;
                                     row[item.Name] = unitOfMeasure;
                                     break;
-                                case ModelVariable.KeyTypes.PRODUCT_TOTAL:
+                                case ModelVariable.KeyTypes.Total:
                                     row[item.Name] = ((IProductAgendaItem)item.AgendaItem).Value.ProductValue?.Total;
                                     break;
                             }

@@ -165,9 +165,9 @@ namespace ValvaRex.Workflow.ViewModels
                         _SerialNumberItem.VariableDescriber.IdStep,
                         _SerialNumberItem.VariableDescriber.IdModelRevision, new[]
                         {
-                            new ViewModelValidationError((uint)ViewModelValidationCode.InvalidValueOnFixedValue,
+                            new ViewModelValidationError((int)ViewModelValidationCode.InvalidValueOnFixedValue,
                                 string.Format(ValidationMessages.ValidationCodesAndMessages[
-                                        (uint)ViewModelValidationCode.InvalidValueOnFixedValue],
+                                        (int)ViewModelValidationCode.InvalidValueOnFixedValue],
                                     _SerialNumberItem.VariableDescriber.Label ?? _SerialNumberItem.VariableDescriber.Name))
                         });
                 }
@@ -181,8 +181,8 @@ namespace ValvaRex.Workflow.ViewModels
                     _SerialNumberItem.VariableDescriber.IdStep,
                     _SerialNumberItem.VariableDescriber.IdModelRevision, new[]
                     {
-                        new ViewModelValidationError((uint)ViewModelValidationCode.InvalidMandatoryValue, 
-                            string.Format(ValidationMessages.ValidationCodesAndMessages[(uint)ViewModelValidationCode.InvalidMandatoryValue],
+                        new ViewModelValidationError((int)ViewModelValidationCode.InvalidMandatoryValue, 
+                            string.Format(ValidationMessages.ValidationCodesAndMessages[(int)ViewModelValidationCode.InvalidMandatoryValue],
                                 _SerialNumberItem.VariableDescriber.Label ?? _SerialNumberItem.VariableDescriber.Name))
                     });
             }
@@ -195,16 +195,16 @@ namespace ValvaRex.Workflow.ViewModels
                 ValidateSerialNumber(_CurrentSerialNumber);
             }
 
-            if (_CurrentSerialNumber.Status == OnValidateStatus.KO)
+            if (_CurrentSerialNumber.Status == OnValidateStatus.ERROR)
             {
                 return new ViewModelNotValidValidationInfo(_SerialNumberItem.VariableDescriber.Name, _SerialNumberItem.VariableDescriber.Label,
                     _SerialNumberItem.VariableDescriber.IdVariable,
                     _SerialNumberItem.VariableDescriber.IdStep,
                     _SerialNumberItem.VariableDescriber.IdModelRevision, new[]
                     {
-                        new ViewModelValidationError((uint)ViewModelValidationCode.InvalidSerialNumberValueFromFormula,
+                        new ViewModelValidationError((int)ViewModelValidationCode.InvalidSerialNumberValueFromFormula,
                             string.Format(ValidationMessages.ValidationCodesAndMessages[
-                                    (uint)ViewModelValidationCode.InvalidSerialNumberValueFromFormula],
+                                    (int)ViewModelValidationCode.InvalidSerialNumberValueFromFormula],
                                 _SerialNumberItem.VariableDescriber.Label ?? _SerialNumberItem.VariableDescriber.Name))
                     });
             }
@@ -278,7 +278,7 @@ namespace ValvaRex.Workflow.ViewModels
                         new VariableEventArguments
                         {
                             CurrentValue = serialNumber.SerialNumberBeforeValidation,
-                            VariableKey = KeyTypes.None,
+                            VariableKey = KeyTypes.Value,
                             VariableName = _SerialNumberItem.VariableDescriber.Name
                         });
                 }

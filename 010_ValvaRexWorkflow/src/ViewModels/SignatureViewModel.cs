@@ -140,8 +140,8 @@ namespace ValvaRex.Workflow.ViewModels
                     _SignatureItem.VariableDescriber.IdStep,
                     _SignatureItem.VariableDescriber.IdModelRevision, new[]
                     {
-                        new ViewModelValidationError((uint)ViewModelValidationCode.InvalidMandatoryValue,
-                            string.Format(ValidationMessages.ValidationCodesAndMessages[(uint)ViewModelValidationCode.InvalidMandatoryValue],
+                        new ViewModelValidationError((int)ViewModelValidationCode.InvalidMandatoryValue,
+                            string.Format(ValidationMessages.ValidationCodesAndMessages[(int)ViewModelValidationCode.InvalidMandatoryValue],
                                 _SignatureItem.VariableDescriber.Label ?? _SignatureItem.VariableDescriber.Name))
                     });
             }

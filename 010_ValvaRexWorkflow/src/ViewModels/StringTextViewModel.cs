@@ -7,6 +7,7 @@ using ValvaRex.Workflow.DocumentModel;
 using Conditions;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.Exceptions;
+using ValvaRex.Workflow.StateModel;
 
 namespace ValvaRex.Workflow.ViewModels
 {
@@ -99,8 +100,8 @@ namespace ValvaRex.Workflow.ViewModels
                         _TextItem.VariableDescriber.IdStep,
                         _TextItem.VariableDescriber.IdModelRevision, new[]
                         {
-                            new ViewModelValidationError((uint)ViewModelValidationCode.InvalidMandatoryValue, 
-                                string.Format(ValidationMessages.ValidationCodesAndMessages[(uint)ViewModelValidationCode.InvalidMandatoryValue],
+                            new ViewModelValidationError((int)ViewModelValidationCode.InvalidMandatoryValue, 
+                                string.Format(ValidationMessages.ValidationCodesAndMessages[(int)ViewModelValidationCode.InvalidMandatoryValue],
                                 _TextItem.VariableDescriber.Label ?? _TextItem.VariableDescriber.Name))
                         });
                 }
@@ -114,8 +115,8 @@ namespace ValvaRex.Workflow.ViewModels
                         _TextItem.VariableDescriber.IdStep,
                         _TextItem.VariableDescriber.IdModelRevision, new[]
                         {
-                            new ViewModelValidationError((uint)ViewModelValidationCode.InvalidValueOnFixedValue, 
-                                string.Format(ValidationMessages.ValidationCodesAndMessages[(uint)ViewModelValidationCode.InvalidValueOnFixedValue],
+                            new ViewModelValidationError((int)ViewModelValidationCode.InvalidValueOnFixedValue, 
+                                string.Format(ValidationMessages.ValidationCodesAndMessages[(int)ViewModelValidationCode.InvalidValueOnFixedValue],
                                 _TextItem.VariableDescriber.Label ?? _TextItem.VariableDescriber.Name))
                         });
                 }

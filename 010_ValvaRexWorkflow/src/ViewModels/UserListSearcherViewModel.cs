@@ -20,6 +20,7 @@ using static Conditions.Condition;
 using ValvaRex.Enums.Model.Formula;
 using ValvaRex.Enums.Model.Formula.Events;
 using ValvaRex.Enums.Formula.Model;
+using IUserListSearcherItem = ValvaRex.Workflow.DocumentModel.IUserListSearcherItem;
 
 namespace ValvaRex.Workflow.ViewModels
 {

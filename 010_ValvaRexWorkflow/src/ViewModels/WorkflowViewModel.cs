@@ -79,7 +79,7 @@ namespace ValvaRex.Workflow.ViewModels
 
         protected void InitializeGuidModeProperty()
         {
-            InitializeGuidModeProperty(GuiModeValues.Edit, null);
+            InitializeGuidModeProperty(GuiModeValues.Editable, null);
         }
 
         /// <summary>
@@ -90,15 +90,15 @@ namespace ValvaRex.Workflow.ViewModels
         {
             switch (guiModeValue)
             {
-                case GuiModeValues.Hide:
+                case GuiModeValues.Hidden:
                     _IsReadOnly = false;
                     _IsVisible = false;
                     break;
-                case GuiModeValues.Preview:
+                case GuiModeValues.ReadOnly:
                     _IsReadOnly = true;
                     _IsVisible = true;
                     break;
-                case GuiModeValues.Edit:
+                case GuiModeValues.Editable:
                 default:
                     _IsReadOnly = false;
                     _IsVisible = true;
@@ -118,15 +118,15 @@ namespace ValvaRex.Workflow.ViewModels
         {
             switch (guiModeValue)
             {
-                case GuiModeValues.Hide:
+                case GuiModeValues.Hidden:
                     _IsReadOnly = false;
                     _IsVisible = false;
                     break;
-                case GuiModeValues.Preview:
+                case GuiModeValues.ReadOnly:
                     _IsReadOnly = true;
                     _IsVisible = true;
                     break;
-                case GuiModeValues.Edit:
+                case GuiModeValues.Editable:
                 default:
                     _IsReadOnly = false;
                     _IsVisible = true;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Workflow.Describers;
+using VisibleCondition = ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 
 namespace ValvaRex.Workflow.Workflow
 {

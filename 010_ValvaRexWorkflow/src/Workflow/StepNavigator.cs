@@ -2,20 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Conditions;
-using ValvaRex.Enums.FileFormat;
 using ValvaRex.Workflow.Describers;
 using ValvaRex.Workflow.DocumentModel;
-using ValvaRex.Workflow.Entities;
 using ValvaRex.Workflow.Exceptions;
-using ValvaRex.Workflow.Factories;
 using ValvaRex.Workflow.Session;
 using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 using ValvaRex.Enums.Model.ModelStep;
 using ValvaRex.Workflow.State;
-using ValvaRex.Workflow.Manager;
-using ValvaRex.Workflow.Model;
 using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Formula;
 
@@ -77,7 +72,7 @@ namespace ValvaRex.Workflow.Workflow
             stepDescribers.Requires<ArgumentException>().Evaluate(stepDescribers.All(s => s.IdModelRevision == modelSession.ModelDescriber.IdModelRevision));
             // Besides the revision and step checks, at most one auto-compile variable per step may
             // carry a user list selector formula with a value type other than None.
-            variableDescribers.Requires<ArgumentException>().Evaluate(variableDescribers.All(v => v.IdModelRevision == modelSession.ModelDescriber.IdModelRevision)).Evaluate(variableDescribers.All(v => stepDescribers.Any(s => s.IdStep == v.IdStep))).Evaluate(!variableDescribers.OfType<IAutoCompileVariableDescriber>().Any(v => v.AutoCompileUserListSelectorFormula != null && v.AutoCompileUserListSelectorFormula.ValueType != Formulas.FormulaValueTypes.None) || variableDescribers.OfType<IAutoCompileVariableDescriber>().Where(v => v.AutoCompileUserListSelectorFormula != null && v.AutoCompileUserListSelectorFormula.ValueType != Formulas.FormulaValueTypes.None).GroupBy(v => v.IdStep).All(g => g.Count() <= 1));
+            variableDescribers.Requires<ArgumentException>().Evaluate(variableDescribers.All(v => v.IdModelRevision == modelSession.ModelDescriber.IdModelRevision)).Evaluate(variableDescribers.All(v => stepDescribers.Any(s => s.IdStep == v.IdStep))).Evaluate(!variableDescribers.OfType<IAutoCompileVariableDescriber>().Any(v => v.AutoCompileUserListSelectorFormula != null && v.AutoCompileUserListSelectorFormula.ValueType != ValvaRex.Enums.Model.ModelVariable.ImplementationTypes.None) || variableDescribers.OfType<IAutoCompileVariableDescriber>().Where(v => v.AutoCompileUserListSelectorFormula != null && v.AutoCompileUserListSelectorFormula.ValueType != ValvaRex.Enums.Model.ModelVariable.ImplementationTypes.None).GroupBy(v => v.IdStep).All(g => g.Count() <= 1));
             modelSession.Requires<ArgumentException>().Evaluate(!modelSession.TransactionOpen);
 
             _StepFrames = new List<IStepNavigatorFrameBase>();
@@ -247,7 +242,7 @@ namespace ValvaRex.Workflow.Workflow
                             _CurrentStepFrame = _CurrentStepFrame.PreviousStep;
                         } while (_CurrentStepFrame.IdStep != idLastSatisfied);
 
-                        throw new WorkflowStepConditionMalformedException(malformedStep.SkipStepCondition, StepConditionFormulaTypes.None, malformedStep.IdStep, malformedStep.Title);
+                        throw new WorkflowStepConditionMalformedException(malformedStep.SkipStepCondition, StepConditionFormulaTypes.StepEnabled, malformedStep.IdStep, malformedStep.Title);
                     }
 
                     (_CurrentStepFrame as IStepNavigatorSkippableFrame).Skipped = skip;
@@ -304,7 +299,7 @@ namespace ValvaRex.Workflow.Workflow
                             _CurrentStepFrame = _CurrentStepFrame.PreviousStep;
                         } while (_CurrentStepFrame.IdStep != idLastSatisfied);
 
-                        throw new WorkflowStepConditionMalformedException(malformedStep.SkipStepCondition, StepConditionFormulaTypes.None, malformedStep.IdStep, malformedStep.Title);
+                        throw new WorkflowStepConditionMalformedException(malformedStep.SkipStepCondition, StepConditionFormulaTypes.StepEnabled, malformedStep.IdStep, malformedStep.Title);
                     }
 
                     (_CurrentStepFrame as IStepNavigatorSkippableFrame).Skipped = skip;

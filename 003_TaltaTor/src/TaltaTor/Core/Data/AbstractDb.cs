@@ -402,7 +402,7 @@ namespace TaltaTor.Core.Data
                 throw new GenericException("UpdInsBySyncId: table " + dt.TableName + " has no UI_SYNC column", "$000 000 000 203");
             DataColumn[] setColumns = dt.Columns.Cast<DataColumn>().Where(c => c != syncColumn).ToArray();
             string update = "UPDATE " + dt.TableName + " SET "
-                + string.Join(", ", setColumns.Select((c, i) => c.ColumnName + " = @p" + i))
+                + string.Join(", ", setColumns.Select((c, i) => "\"" + c.ColumnName + "\" = @p" + i))
                 + " WHERE UI_SYNC = @key";
             int n = 0;
             lock (_dbLock)
@@ -483,7 +483,7 @@ namespace TaltaTor.Core.Data
             if (keys.Length != rDel.Length)
                 throw new GenericException("DeleteByPrimaryKey: " + rDel.Length + " values for " + keys.Length + " key columns of " + tableName, "$000 000 000 204");
             string where = string.Join(" AND ", keys.Select((c, i) =>
-                rDel[i] == null || rDel[i] is DBNull ? c.ColumnName + " IS NULL" : c.ColumnName + " = @k" + i));
+                rDel[i] == null || rDel[i] is DBNull ? "\"" + c.ColumnName + "\" IS NULL" : "\"" + c.ColumnName + "\" = @k" + i));
             lock (_dbLock)
             {
                 using (DbCommand cmd = NewCommand("DELETE FROM " + tableName + " WHERE " + where))
@@ -506,7 +506,7 @@ namespace TaltaTor.Core.Data
         private int Insert(string tableName, DataRow dr)
         {
             DataColumn[] cols = dr.Table.Columns.Cast<DataColumn>().ToArray();
-            string sql = "INSERT INTO " + tableName + " (" + string.Join(", ", cols.Select(c => c.ColumnName))
+            string sql = "INSERT INTO " + tableName + " (" + string.Join(", ", cols.Select(c => "\"" + c.ColumnName + "\""))
                 + ") VALUES (" + string.Join(", ", cols.Select((c, i) => "@p" + i)) + ")";
             lock (_dbLock)
             {

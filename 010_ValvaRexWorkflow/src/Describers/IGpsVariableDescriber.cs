@@ -1,0 +1,11 @@
+namespace ValvaRex.Workflow.Describers
+{
+    /// <summary>
+    /// Describes a GPS position variable.
+    /// </summary>
+    internal interface IGpsVariableDescriber :
+        IVariableDescriber,
+        IGuiModeSettableVariableDescriber
+    {
+    }
+}

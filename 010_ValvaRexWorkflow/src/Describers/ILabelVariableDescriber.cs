@@ -1,0 +1,11 @@
+namespace ValvaRex.Workflow.Describers
+{
+    /// <summary>
+    /// Describes a label variable.
+    /// </summary>
+    internal interface ILabelVariableDescriber :
+        IDefaultValuedVariableDescriber,
+        IGuiModeSettableVariableDescriber
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace ValvaRex.Workflow.Describers
+{
+    /// <summary>
+    /// Describes a PDF preview variable.
+    /// </summary>
+    internal interface IPdfPreviewVariableDescriber :
+        IVariableDescriber,
+        IAlwaysCalculatedVariableDescriber
+    {
+    }
+}

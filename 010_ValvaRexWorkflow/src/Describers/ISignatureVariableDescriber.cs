@@ -1,0 +1,11 @@
+namespace ValvaRex.Workflow.Describers
+{
+    /// <summary>
+    /// Describes a signature variable.
+    /// </summary>
+    internal interface ISignatureVariableDescriber :
+        IVariableDescriber,
+        IGuiModeSettableVariableDescriber
+    {
+    }
+}

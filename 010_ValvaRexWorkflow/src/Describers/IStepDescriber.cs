@@ -1,0 +1,9 @@
+namespace ValvaRex.Workflow.Describers
+{
+    /// <summary>
+    /// Describes a normal (not repeater) step.
+    /// </summary>
+    internal interface IStepDescriber : IStepBaseDescriber
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using ValvaRex.Enums.Model.ModelVariable;
+using ValvaRex.Workflow.Exceptions;
+using ValvaRex.Workflow.Infrastructure;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Customer value preset by the agenda: the plain value under the agenda type.
+    /// </summary>
+    internal class CustomerAgendaItemValue : CustomerItemValue, ICustomerAgendaItemValue
+    {
+        public CustomerAgendaItemValue() : base()
+        {
+        }
+
+        public CustomerAgendaItemValue(IRegistryCustomerValue registryCustomerValue) : base(registryCustomerValue)
+        {
+        }
+
+        /// <summary>
+        /// The value never changes after construction, so a member-wise copy is a full copy that
+        /// keeps the agenda type.
+        /// </summary>
+        public override IItemValue Clone()
+        {
+            return (IItemValue)MemberwiseClone();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using ValvaRex.Enums.Model.ModelVariable;
+using ValvaRex.Workflow.Exceptions;
+using ValvaRex.Workflow.Infrastructure;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Date and time value preset by the agenda: the plain value under the agenda type.
+    /// </summary>
+    internal class DateTimeAgendaItemValue : DateTimeItemValue, IDateTimeAgendaItemValue
+    {
+        public DateTimeAgendaItemValue() : base()
+        {
+        }
+
+        public DateTimeAgendaItemValue(DateTime dateTime) : base(dateTime)
+        {
+        }
+
+        /// <summary>
+        /// The value never changes after construction, so a member-wise copy is a full copy that
+        /// keeps the agenda type.
+        /// </summary>
+        public override IItemValue Clone()
+        {
+            return (IItemValue)MemberwiseClone();
+        }
+    }
+}

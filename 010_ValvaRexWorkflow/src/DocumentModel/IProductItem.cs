@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Item holding a product value.
+    /// </summary>
+    internal interface IProductItem : IItem<IProductItemValue>, IEquatable<IProductItem>
+    {
+    }
+}

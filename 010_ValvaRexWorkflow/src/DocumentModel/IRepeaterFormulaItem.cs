@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Item holding a repeater formula value.
+    /// </summary>
+    internal interface IRepeaterFormulaItem : IItem<IRepeaterFormulaItemValue>, IEquatable<IRepeaterFormulaItem>
+    {
+    }
+}

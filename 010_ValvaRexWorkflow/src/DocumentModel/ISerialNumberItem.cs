@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Item holding a serial number value.
+    /// </summary>
+    internal interface ISerialNumberItem : IItem<ISerialNumberItemValue>, IEquatable<ISerialNumberItem>
+    {
+    }
+}

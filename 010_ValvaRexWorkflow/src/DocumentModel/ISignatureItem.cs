@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Item holding a signature value.
+    /// </summary>
+    internal interface ISignatureItem : IItem<ISignatureItemValue>, IEquatable<ISignatureItem>
+    {
+    }
+}

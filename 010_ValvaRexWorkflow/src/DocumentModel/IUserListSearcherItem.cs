@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Item holding a user list searcher value.
+    /// </summary>
+    internal interface IUserListSearcherItem : IItem<IUserListSearcherItemValue>, IEquatable<IUserListSearcherItem>
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using ValvaRex.Workflow.Contracts;
+using ValvaRex.Workflow.Contracts.DTO;
+
+namespace ValvaRex.Workflow.DocumentModel
+{
+    /// <summary>
+    /// Integer value preset by the agenda: the plain value under the agenda type.
+    /// </summary>
+    internal class IntegerTextAgendaItemValue : IntegerTextItemValue, IIntegerTextAgendaItemValue
+    {
+        public IntegerTextAgendaItemValue() : base()
+        {
+        }
+
+        public IntegerTextAgendaItemValue(int value) : base(value)
+        {
+        }
+
+        /// <summary>
+        /// The value never changes after construction, so a member-wise copy is a full copy that
+        /// keeps the agenda type.
+        /// </summary>
+        public override IItemValue Clone()
+        {
+            return (IItemValue)MemberwiseClone();
+        }
+    }
+}
