@@ -22,22 +22,15 @@ using TaltaTor.Core.Utils;
 using TaltaTor.Core.Utils.Strings;
 
 using ZXing;
-using ZXing.Net.Mobile.Android;
 
-using StringResources = ValvaRex.Utils.StringResources;
 using ValvaRex.Utils;
 using Newtonsoft.Json;
-using ValvaRex.Product.Workflow.Entities.Adapter;
-using ValvaRex.Product.Workflow.Entities.Model;
 using ValvaRex.Workflows.Serializators;
 using Android.Support.V4.Widget;
 using ValvaRex.Adapters;
 
-using ValvaRex.DataLayer.Entities;
-using ValvaRex.Workflows.Model.Movement;
 using ValvaRex.Workflows;
 using Android.Support.V4.Content;
-using TaltaTor.Core.Cache;
 using ValvaRex.Base;
 using static ValvaRex.Base.MPApp;
 using ValvaRex.Core.Interfaces.Multiscan;
@@ -47,6 +40,7 @@ using ValvaRex.Enums.Model.Formula;
 using ValvaRex.Enums.Model.Formula.ApplicationEvents;
 using ValvaRex.Enums.Model.Formula.Enums;
 using ValvaRex.Enums.Settings.CustomSettings;
+using CustomSettingValues = ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
 using ValvaRex.Workflows.Formula;
 
 namespace ValvaRex
@@ -98,11 +92,11 @@ namespace ValvaRex
         /// </summary>
         protected void RedoEventInfo(EventInfo eventInfo)
         {
-            Event.SetEventStatus(eventInfo.UiEvent, ValvaRex.Enums.Model.TEventStatus.New);
+            Event.SetEventStatus(eventInfo.UiEvent, ValvaRex.Enums.Model.TEventStatus.CONFIRMED);
             if (eventInfo.UiInstance != Guid.Empty)
             {
                 //when the event has been aborted there is no instance created
-                Instance.SetInstanceStatus(eventInfo.UiInstance, "ABORTED");
+                TaltaTor.Core.Business.Instance.SetInstanceStatus(eventInfo.UiInstance, "ABORTED");
             }
 
             // Reloaded after the status change so the UpdateDb below writes the entity with both
@@ -119,9 +113,9 @@ namespace ValvaRex
         /// </summary>
         protected void AbortEvent(EventInfo EventInfoToAbort)
         {
-            Event.SetEventStatus(EventInfoToAbort.UiEvent, ValvaRex.Enums.Model.TEventStatus.Closed);
+            Event.SetEventStatus(EventInfoToAbort.UiEvent, ValvaRex.Enums.Model.TEventStatus.ABORTED);
             if (EventInfoToAbort.UiInstance != Guid.Empty) {
-                Instance.SetInstanceStatus(EventInfoToAbort.UiInstance, "ABORTED");
+                TaltaTor.Core.Business.Instance.SetInstanceStatus(EventInfoToAbort.UiInstance, "ABORTED");
             }
         }
 
@@ -176,7 +170,7 @@ namespace ValvaRex
                 var paramsObj = new ValvaRex.Enums.Model.Revision.Params();
                 if (!string.IsNullOrEmpty(EventInfoToModify.TxParams))
                 {
-                    var serializer = new ValvaRex.Workflows.Serializators.SerializatorFactory().GetSerializator<ValvaRex.Enums.Model.Revision.Params>(ValvaRex.Workflows.Serializators.SerializatorType.JSON);
+                    var serializer = new ValvaRex.Workflows.Serializators.SerializatorFactory().GetSerializator<ValvaRex.Enums.Model.Revision.Params>(ValvaRex.Workflows.Serializators.SerializatorType.Json);
                     paramsObj = serializer.Deserialize(EventInfoToModify.TxParams);
                 }
 
@@ -293,13 +287,13 @@ namespace ValvaRex
                 // The grouping mode picks the agenda activity. A mode not listed here leaves
                 // intent null, and the call below then throws into the catch.
                 switch (((IDeviceAgendaSettingsProvider)TaltaTor.Core.Base.App.Instance.CustomSettingsProvider).DeviceAgendaSettings.GroupingMode) {
-                    case CustomSettingValues.AgendaGroupingMode.Activity:
+                    case CustomSettingValues.AgendaGroupingMode.DateGrouping:
                         intent = new Intent(context, typeof(ActivityAgenda));
                         break;
-                    case CustomSettingValues.AgendaGroupingMode.Object:
+                    case CustomSettingValues.AgendaGroupingMode.ObjectGrouping:
                         intent = new Intent(context, typeof(ActivityObjectGroupedAgenda));
                         break;
-                    case CustomSettingValues.AgendaGroupingMode.None:
+                    case CustomSettingValues.AgendaGroupingMode.NoGrouping:
                         intent = new Intent(context, typeof(ActivityNoGroupingAgenda));
                         break;
                 }
@@ -338,22 +332,22 @@ namespace ValvaRex
                 //Orders by status code DESC
                 var ordered = listOfEvents.OrderByDescending(i => i.CdStatusCode);
 
-                if (setting.EventsOrderMode == CustomSettingValues.AgendaEventsOrderMode.AgendaEvents) {
-                    if (setting.EventsOrder == CustomSettingValues.AgendaEventsOrder.Ascending) {
+                if (setting.EventsOrderMode == CustomSettingValues.AgendaEventsOrderMode.DateOrderMode) {
+                    if (setting.EventsOrder == CustomSettingValues.AgendaEventsOrder.AscendingOrder) {
                         ordered = ordered.ThenBy(i => i.EventStart).ThenBy(i => i.EventEnd);
                     }
-                    else if (setting.EventsOrder == CustomSettingValues.AgendaEventsOrder.Descending) {
+                    else if (setting.EventsOrder == CustomSettingValues.AgendaEventsOrder.DescendingOrder) {
                         ordered = ordered.ThenByDescending(i => i.EventStart).ThenByDescending(i => i.EventEnd);
                     }
                 }
-                else if (setting.EventsOrderMode == CustomSettingValues.AgendaEventsOrderMode.ObjectTaxonomy) {
-                    if (setting.EventsOrder == CustomSettingValues.AgendaEventsOrder.Ascending) {
+                else if (setting.EventsOrderMode == CustomSettingValues.AgendaEventsOrderMode.ObjectOrderMode) {
+                    if (setting.EventsOrder == CustomSettingValues.AgendaEventsOrder.AscendingOrder) {
                         // Looked up per event while sorting, so each event needs a database read
                         // for its object value. EmptyStringsComparer decides where empty values
                         // go; the true flag changes that for descending order.
                         ordered = ordered.ThenBy(i => EventObject.GetEventObjectTxValue(i.UiEvent,setting.ObjectOrderModeObjectName),new EmptyStringsComparer());
                     }
-                    else if (setting.EventsOrder == CustomSettingValues.AgendaEventsOrder.Descending) {
+                    else if (setting.EventsOrder == CustomSettingValues.AgendaEventsOrder.DescendingOrder) {
                         ordered = ordered.ThenByDescending(i => EventObject.GetEventObjectTxValue(i.UiEvent, setting.ObjectOrderModeObjectName), new EmptyStringsComparer(true));
                     }
                 }
@@ -372,18 +366,18 @@ namespace ValvaRex
         protected void SetClosedEventsMode(CheckBox closedEventsCheckbox, TextView closedEventsLabel) {
             DeviceAgendaSettings setting = ((IDeviceAgendaSettingsProvider)TaltaTor.Core.Base.App.Instance.CustomSettingsProvider).DeviceAgendaSettings;
             
-            if (setting.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.NoView) {
+            if (setting.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.Never) {
                 closedEventsCheckbox.Checked = false;
                 closedEventsCheckbox.Visibility = ViewStates.Gone;
                 if(closedEventsLabel != null)
                     closedEventsLabel.Visibility = ViewStates.Gone;           
             }
-            else if (setting.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.CheckShow) {
+            else if (setting.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.OnRequest) {
                 closedEventsCheckbox.Visibility = ViewStates.Visible;
                 if (closedEventsLabel != null)
                     closedEventsLabel.Visibility = ViewStates.Visible;
             }
-            else if (setting.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.CheckHide) {
+            else if (setting.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.Always) {
                 closedEventsCheckbox.Checked = true;
                 closedEventsCheckbox.Visibility = ViewStates.Gone;
                 if (closedEventsLabel != null)
@@ -405,11 +399,11 @@ namespace ValvaRex
                 if (string.IsNullOrEmpty(deviceMenuSettings.DeviceMenuEvents.OnBarcodeScanImplementation))
                     return;
 
-                result = new ValvaRex.Workflows.Formula.Formula(Platform.Android9).ExecuteBarcodeScanInMenuExpression(Menu.AgendaMenu,e.Data, e.BarcodeType, deviceMenuSettings.DeviceMenuEvents.OnBarcodeScanImplementation);
+                result = new ValvaRex.Workflows.Formula.Formula(Platform.Android).ExecuteBarcodeScanInMenuExpression(Menu.AGENDA,e.Data, e.BarcodeType, deviceMenuSettings.DeviceMenuEvents.OnBarcodeScanImplementation);
 
                 // A formula error is shown as-is with an error beep and stops here; a result with
                 // no model and no error does nothing.
-                if (result.Status == OnBarcodeScanStatus.Error) {
+                if (result.Status == OnBarcodeScanStatus.ERROR) {
                     Android.App.AlertDialog dialog = new Android.App.AlertDialog.Builder(this).Create();
                     dialog.SetTitle(MPApp.Lang.GetTranslation("Error"));
                     dialog.SetMessage(result.Message);

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using ValvaRex.Base;
 using ValvaRex.Enums.Model;
 using ValvaRex.Utils;
-using ValvaRex_Logo;
 
 using Enum = System.Enum;
 
@@ -316,7 +315,7 @@ namespace ValvaRex
                     if (!InstanceToDelete.IsMultiuser)
                     {
                         Instance.SetInstanceStatus(InstanceToDelete.UiInstance, "ABORTED");
-                        Event.SetEventStatusFromInstanceUi(InstanceToDelete.UiInstance, TEventStatus.Ended);
+                        Event.SetEventStatusFromInstanceUi(InstanceToDelete.UiInstance, TEventStatus.ABORTED);
 
                         ValvaRex.Base.MPApp.Instance.SerilogLogger.Information(string.Format("Eliminazione istanza attiva [IdModelRevision: {0}, UiInstance: {1}]", InstanceToDelete.IdModelRev, InstanceToDelete.UiInstance));
                         // The list is reloaded before the sync, so the aborted instance leaves the
@@ -373,7 +372,7 @@ namespace ValvaRex
             try
             {
                 await this.StartSynchronization(false);
-                if(this.Status == EnumStatus.Okay)
+                if(this.Status == EnumStatus.ConnTrue)
                 {
                     var instanceToDelete = Instance.GetInstanceByUIInstance(boModelInfo.UiInstance);
                 

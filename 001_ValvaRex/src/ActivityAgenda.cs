@@ -23,6 +23,7 @@ using TaltaTor.Core.Base;
 using ValvaRex.Base;
 using ValvaRex.Enums;
 using ValvaRex.Enums.Settings.CustomSettings;
+using CustomSettingValues = ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
 using ValvaRex.Utils;
 using ValvaRex.Adapters;
 using ValvaRex.Enums.Model;
@@ -30,10 +31,6 @@ using TaltaTor.Core.Utils.Strings;
 using ValvaRex.Core.Interfaces.Multiscan;
 using ValvaRex.Core.Multiscan;
 using ValvaRex.Multiscan;
-using TaltaTor.Core.Base.CustomActions;
-using TaltaTor.Core.CustomActions;
-using TaltaTor.Core.CustomData;
-using ValvaRex.Core.CustomData;
 
 namespace ValvaRex
 {
@@ -200,18 +197,18 @@ namespace ValvaRex
             // Compulsory unchecks and hides the closed-events toggle, Hidden checks and hides it,
             // and Optional shows it. Changing Checked here raises CheckedChange, which reloads the
             // lists.
-            if (AgSettings.DeviceAgendaSettings.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.Compulsory)
+            if (AgSettings.DeviceAgendaSettings.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.Never)
             {
                 _ShowClosedCheck.Checked = false;
                 _ShowClosedCheck.Visibility = ViewStates.Gone;
                 _ShowClosedText.Visibility = ViewStates.Gone;
             }
-            else if (AgSettings.DeviceAgendaSettings.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.Optional)
+            else if (AgSettings.DeviceAgendaSettings.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.OnRequest)
             {
                 _ShowClosedCheck.Visibility = ViewStates.Visible;
                 _ShowClosedText.Visibility = ViewStates.Visible;
             }
-            else if (AgSettings.DeviceAgendaSettings.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.Hidden)
+            else if (AgSettings.DeviceAgendaSettings.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.Always)
             {
                 _ShowClosedCheck.Checked = true;
                 _ShowClosedCheck.Visibility = ViewStates.Gone;
@@ -249,7 +246,7 @@ namespace ValvaRex
         {
             await Task.Run(() =>
             {
-                AllDayEvents = EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, CurrentFilterDate, TEventStatus.Planned.ToString(), App.Instance.CustomSettingsProvider);
+                AllDayEvents = EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, CurrentFilterDate, TEventStatus.CONFIRMED.ToString(), App.Instance.CustomSettingsProvider);
             });
         }
 
@@ -266,7 +263,7 @@ namespace ValvaRex
         {
             return Task.Run(() =>
             {
-                return EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, CurrentFilterDate, TEventStatus.Pending.ToString(), App.Instance.CustomSettingsProvider);
+                return EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, CurrentFilterDate, TEventStatus.STARTED.ToString(), App.Instance.CustomSettingsProvider);
             });
         }
 
@@ -283,7 +280,7 @@ namespace ValvaRex
         {
             return Task.Run(() =>
             {
-                return EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, CurrentFilterDate, TEventStatus.Completed.ToString(), App.Instance.CustomSettingsProvider);
+                return EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, CurrentFilterDate, TEventStatus.DONE.ToString(), App.Instance.CustomSettingsProvider);
             });
         }
 
@@ -308,7 +305,7 @@ namespace ValvaRex
         /// </summary>
         private async Task LoadList()
         {
-            FilteredConfirmedEvents = FilterEvents(TEventStatus.Planned.ToString());
+            FilteredConfirmedEvents = FilterEvents(TEventStatus.CONFIRMED.ToString());
 
             List<EventInfo> tempList = await MergeLists();
             RunOnUiThread(() =>
@@ -519,7 +516,7 @@ namespace ValvaRex
 
             // The search narrows the lists already in memory rather than reloading them. Another
             // search therefore filters further, until the date changes or Clean reloads.
-            FilteredConfirmedEvents = FilterEvents(e.SearchString, TEventStatus.Planned.ToString());
+            FilteredConfirmedEvents = FilterEvents(e.SearchString, TEventStatus.CONFIRMED.ToString());
             PendingEvents = PendingEvents.Where(ev => ev.DsTitle.ToLower().Contains(e.SearchString.ToLower())).ToList();
             ClosedEvents = ClosedEvents.Where(ev => ev.DsTitle.ToLower().Contains(e.SearchString.ToLower())).ToList();
 
@@ -563,12 +560,12 @@ namespace ValvaRex
                     {
                         var eventInfoToModify = allList.FirstOrDefault();
 
-                        if (eventInfoToModify.IdEventStatus == (int)TEventStatus.Pending || eventInfoToModify.IdEventStatus == (int)TEventStatus.Planned)
+                        if (eventInfoToModify.IdEventStatus == (int)TEventStatus.STARTED || eventInfoToModify.IdEventStatus == (int)TEventStatus.CONFIRMED)
                         {
                             await InstanceStarter.StartAgendaInstance<ActivityAgenda>(this, typeof(ActivityAgenda), eventInfoToModify.UiEvent);
                         }
 
-                        else if (eventInfoToModify.IdEventStatus == (int)TEventStatus.Completed)
+                        else if (eventInfoToModify.IdEventStatus == (int)TEventStatus.DONE)
                         {
                             FilteredConfirmedEvents = plannedList;
                             PendingEvents = pendingList;
@@ -643,12 +640,12 @@ namespace ValvaRex
                 {
                     var eventInfoToModify = tempListedEvents.FirstOrDefault(x => true);
 
-                    if (eventInfoToModify.IdEventStatus == (int)TEventStatus.Pending || eventInfoToModify.IdEventStatus == (int)TEventStatus.Planned)
+                    if (eventInfoToModify.IdEventStatus == (int)TEventStatus.STARTED || eventInfoToModify.IdEventStatus == (int)TEventStatus.CONFIRMED)
                     {
                         await InstanceStarter.StartAgendaInstance<ActivityAgenda>(this, typeof(ActivityAgenda), eventInfoToModify.UiEvent, e.Data);
                     }
 
-                    else if (eventInfoToModify.IdEventStatus == (int)TEventStatus.Completed)
+                    else if (eventInfoToModify.IdEventStatus == (int)TEventStatus.DONE)
                     {
                         FilteredConfirmedEvents = plannedList;
                         PendingEvents = pendingList;
@@ -1152,7 +1149,7 @@ namespace ValvaRex
                     // and its instance ended later than now plus ClosedEventsValidityHours. It is
                     // then removed from the first list that holds it: planned, then pending, then
                     // closed.
-                    if (evtDone.CdStatusCode == TEventStatus.Completed.ToString())
+                    if (evtDone.CdStatusCode == TEventStatus.DONE.ToString())
                     {
                         if (ShowClosed)
                         {
@@ -1184,7 +1181,7 @@ namespace ValvaRex
 
                     // A pending event is moved from the planned list, or from the closed list,
                     // into PendingEvents. If it is already pending, nothing changes.
-                    if (evtDone.CdStatusCode == TEventStatus.Pending.ToString())
+                    if (evtDone.CdStatusCode == TEventStatus.STARTED.ToString())
                     {
                         var eventWithId = AllDayEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                         if (eventWithId == null)

@@ -67,7 +67,7 @@ namespace ValvaRex
 
                 // Timers from an earlier centre are dropped so position reporting never runs for
                 // two centres at once.
-                App.Instance.TimerManager.removeTimer(TimerKeys.SenGpsPosition);
+                App.Instance.TimerManager.removeTimer(TimerKeys.GpsPosition);
                 App.Instance.TimerManager.removeTimer(TimerKeys.TseStartPoolingTimer);
 
                 // se presente, imposto l'electCentres come selezionato
@@ -81,7 +81,7 @@ namespace ValvaRex
                         App.Instance.AuthenticatedUser.CurrentCenter = selectCentre;
                         bTapForExit = false;
 
-                        App.Instance.GpsService.StartWithMode(PdaGpsMode.OnUserInput);
+                        App.Instance.GpsService.StartWithMode(PdaGpsMode.CenterMode);
                         startGpsMonitor();
                         ValvaRex.Utils.SharedPreferencesUtil.StoreLastLoggedCenter(this, selectCentre.IdCenter);
                         GoToMenu();
@@ -110,7 +110,7 @@ namespace ValvaRex
                     bTapForExit = false;
                     MPApp.Instance.GpsService.Stop();
 
-                    App.Instance.TimerManager.removeTimer(TimerKeys.SenGpsPosition);
+                    App.Instance.TimerManager.removeTimer(TimerKeys.GpsPosition);
                     CheckRedirection();
 
                     // Skipped when CheckRedirection has already closed the app or moved on to the
@@ -166,17 +166,17 @@ namespace ValvaRex
         /// </summary>
         private void startGpsMonitor()
         {
-            if (App.Instance.CustomSettingsProvider.GpsSettings.GpsMode == PdaGpsMode.OnUserInput)
+            if (App.Instance.CustomSettingsProvider.GpsSettings.GpsMode == PdaGpsMode.CenterMode)
             {
                 if (App.Instance.CustomSettingsProvider.GpsSettings.GpsSendPosFreq.HasValue &&
                     App.Instance.CustomSettingsProvider.GpsSettings.PositionFetchActivated)
                 {
                     // The setting is in minutes; for example 5 gives a 300-second period.
                     double repeatingSeconds = (double)(App.Instance.CustomSettingsProvider.GpsSettings.GpsSendPosFreq.Value * 60);
-                    App.Instance.TimerManager.addTimer(TimerKeys.SenGpsPosition,
+                    App.Instance.TimerManager.addTimer(TimerKeys.GpsPosition,
                         TimeSpan.FromSeconds(repeatingSeconds),
                         getGPSPositionTick);
-                    App.Instance.TimerManager.startTimer(TimerKeys.SenGpsPosition);
+                    App.Instance.TimerManager.startTimer(TimerKeys.GpsPosition);
                 }
             }
         }
@@ -194,7 +194,7 @@ namespace ValvaRex
                 TaltaTor.Core.Base.App.Instance.AuthenticatedUser.CurrentCenter = selectedCenter;
                 bTapForExit = false;
                 //routine gps per cambio centri
-                App.Instance.GpsService.StartWithMode(PdaGpsMode.OnUserInput);
+                App.Instance.GpsService.StartWithMode(PdaGpsMode.CenterMode);
                 startGpsMonitor();
                 ValvaRex.Utils.SharedPreferencesUtil.StoreLastLoggedCenter(this, selectedCenter.IdCenter);
                 GoToMenu();
@@ -244,7 +244,7 @@ namespace ValvaRex
                     // Assumes at least one centre; with none and exit false, indexing [0] throws.
                     TaltaTor.Core.Base.App.Instance.AuthenticatedUser.CurrentCenter = TaltaTor.Core.Base.App.Instance.AuthenticatedUser.Centers[0];
                     //routine per reindirizzamento forzato
-                    MPApp.Instance.GpsService.StartWithMode(PdaGpsMode.OnUserInput);
+                    MPApp.Instance.GpsService.StartWithMode(PdaGpsMode.CenterMode);
                     startGpsMonitor();
                     GoToMenu();
                 }
@@ -264,7 +264,7 @@ namespace ValvaRex
             Intent newActivity = null;
             var conf = App.Instance.CustomSettingsProvider.DeviceMenuSettings;
 
-            if (conf.DefaultMenu == DefaultMenu.Agenda)
+            if (conf.DefaultMenu == DefaultMenu.AgendaDefault)
             {
                 // Rule for agenda restriction
                 var agendaRule = TaltaTor.Core.Base.App.Instance.AuthenticatedUser.PaymentProfileRules.MenuRules.Where(mr => mr.Menu == ValvaRex.Enums.Model.PaymentProfile.MenuType.Agenda).FirstOrDefault();
@@ -285,21 +285,21 @@ namespace ValvaRex
                 else
                 {
                     var groupingMode = App.Instance.CustomSettingsProvider.DeviceAgendaSettings.GroupingMode;
-                    if (groupingMode == AgendaGroupingMode.MultiLevel)
+                    if (groupingMode == AgendaGroupingMode.DateGrouping)
                     {
                         newActivity = new Intent(this, typeof(ActivityAgenda));
                     }
-                    else if (groupingMode == AgendaGroupingMode.SingleLevel)
+                    else if (groupingMode == AgendaGroupingMode.ObjectGrouping)
                     {
                         newActivity = new Intent(this, typeof(ActivityObjectGroups));
                     }
-                    else if (groupingMode == AgendaGroupingMode.NoCategory)
+                    else if (groupingMode == AgendaGroupingMode.NoGrouping)
                     {
                         newActivity = new Intent(this, typeof(ActivityNoGroupingAgenda));
                     }
                 }
             }
-            else if (conf.DefaultMenu == DefaultMenu.Models)
+            else if (conf.DefaultMenu == DefaultMenu.ModelsDefault)
             {
                 newActivity = new Intent(this, typeof(ActivityDocuments));
             }

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 
 using Android.App;
 using Android.Content;
+using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -260,14 +261,14 @@ namespace ValvaRex {
         // hides the wait panel.
         if (string.IsNullOrEmpty(deviceMenuSettings.DeviceMenuEvents.OnBarcodeScanImplementation)) return;
 
-        var result = new ValvaRex.Workflows.Formula.Formula(Enums.Platform.Platform.Android).ExecuteBarcodeScanInMenuExpression(Enums.Model.Formula.Enums.Menu.Documents
+        var result = new ValvaRex.Workflows.Formula.Formula(Enums.Platform.Platform.Android).ExecuteBarcodeScanInMenuExpression(Enums.Model.Formula.Enums.Menu.MODEL_LIST
                                                                                                                           , e.Data
                                                                                                                           , e.BarcodeType
                                                                                                                           , deviceMenuSettings.DeviceMenuEvents.OnBarcodeScanImplementation);
 
         // On an error status the user gets the message and the error beep, and no workflow is
         // started.
-        if (result.Status == Enums.Model.Formula.Enums.OnBarcodeScanStatus.Error) {
+        if (result.Status == Enums.Model.Formula.Enums.OnBarcodeScanStatus.ERROR) {
           var builder = new AlertDialog.Builder(this).Create();
           builder.SetTitle(MPApp.Lang.GetTranslation("Error"));
           builder.SetMessage(result.Message);

@@ -6,17 +6,13 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json.Linq;
-using ValvaRex.Entities.Data;
 using ValvaRex.Base;
-using ValvaRex.Enums.Workflow;
-using ValvaRex.Interfaces;
 using ValvaRex.Utils;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Business;
 using TaltaTor.Core.Data;
 using TaltaTor.Core.Utils;
-using TaltaTor.Core.Utils.Collections.DictionaryExtensions;
 using ZXing.Mobile;
 
 namespace ValvaRex
@@ -73,7 +69,7 @@ namespace ValvaRex
         protected override void LoadInstances()
         {
             AllInstances = CurrentFilters.Filter();                        
-            ((Adapters.ListCtlInstanceAdapter)LstInstances.Adapter).UpdateListItem(AllInstances);
+            ((ListCtlInstanceAdapter)LstInstances.Adapter).UpdateListItem(AllInstances);
             OnLoadedInstances();
         }
 

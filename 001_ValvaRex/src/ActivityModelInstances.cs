@@ -15,19 +15,13 @@ using Android.Widget;
 using ValvaRex.Adapters;
 using ValvaRex.Base;
 using ValvaRex.Controls;
-using ValvaRex.Enums.Workflow;
-using ValvaRex.FormsLayout;
-using ValvaRex.Interfaces;
 using ValvaRex.Utils;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Barcode;
 using TaltaTor.Core.Business;
 using TaltaTor.Core.Data;
-using TaltaTor.Core.Helpers;
-using TaltaTor.Core.Helpers.Attributes;
 using TaltaTor.Core.Utils;
-using TaltaTor.Core.Utils.Collections.DictionaryExtensions;
 using Newtonsoft.Json.Linq;
 using ValvaRex.Exceptions;
 
@@ -125,7 +119,7 @@ namespace ValvaRex
             // keeps its current visibility.
             if (!string.IsNullOrEmpty(modelRev.TxParams))
             {
-                var xt = new ValvaRex.Workflows.Serializators.SerializatorFactory().GetSerializator<ValvaRex.Enums.Model.Revision.Params>(ValvaRex.Workflows.Serializators.SerializatorType.IPredicate);
+                var xt = new ValvaRex.Workflows.Serializators.SerializatorFactory().GetSerializator<ValvaRex.Enums.Model.Revision.Params>(ValvaRex.Workflows.Serializators.SerializatorType.Json);
                 var currParameters = xt.Deserialize(modelRev.TxParams);
                 // A single-instance model may have at most one instance with status "OPEN". While
                 // one exists, the button is hidden; Invisible keeps its layout space.

@@ -217,7 +217,7 @@ namespace ValvaRex
             {
                 EventInfo eventInfoUpdated = EventInfo.GetEventInfo(uiEventDone);
 
-                if (eventInfoUpdated.CdStatusCode == TEventStatus.Completed.ToString())
+                if (eventInfoUpdated.CdStatusCode == TEventStatus.DONE.ToString())
                 {
                     if (_ShowCompletedEvents)
                     {
@@ -245,7 +245,7 @@ namespace ValvaRex
                     else
                         _ConfirmedEvents.Remove(eventInfo);
                 }
-                if (eventInfoUpdated.CdStatusCode == TEventStatus.Pending.ToString())
+                if (eventInfoUpdated.CdStatusCode == TEventStatus.STARTED.ToString())
                 {
                     EventInfo eventInfo = _ConfirmedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                     if (eventInfo == null)
@@ -283,19 +283,19 @@ namespace ValvaRex
         private Task<List<EventInfo>> GetConfirmedEvents()
         {
             return Task.Run(() =>
-                EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, TEventStatus.Confirmed.ToString()));
+                EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, TEventStatus.CONFIRMED.ToString()));
         }
 
         private Task<List<EventInfo>> GetPendingEvents()
         {
             return Task.Run(() =>
-                EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, TEventStatus.Pending.ToString()));
+                EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, TEventStatus.STARTED.ToString()));
         }
 
         private Task<List<EventInfo>> GetCompletedEvents()
         {
             return Task.Run(() =>
-                EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, TEventStatus.Completed.ToString()));
+                EventInfo.GetEventInfos(App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, TEventStatus.DONE.ToString()));
         }
 
         private async Task LoadGroupedEvents()

@@ -17,12 +17,12 @@ using TaltaTor.Core.Barcode;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Business;
 using TaltaTor.Core.CustomSettingsProviders;
-using TaltaTor.Core.PersistenceEntityProviders;
 using TaltaTor.Core.Utils.Strings;
 
 using ValvaRex.Adapters;
 using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Settings.CustomSettings;
+using CustomSettingValues = ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
 using ValvaRex.Multiscan;
 using ValvaRex.Utils;
 
@@ -362,7 +362,7 @@ namespace ValvaRex
             foreach (var uiEventDone in listOfUiEventDone)
             {
                 var ei = EventInfo.GetEventInfo(uiEventDone);
-                if (ei.CdStatusCode == TEventStatus.Executed.ToString())
+                if (ei.CdStatusCode == TEventStatus.DONE.ToString())
                 {
                     // A completed event is added only when closed events are shown and its
                     // instance ended after now plus the closed-events validity hours setting.
@@ -395,7 +395,7 @@ namespace ValvaRex
                     }
                 }
 
-                if (ei.CdStatusCode == TEventStatus.InProgress.ToString())
+                if (ei.CdStatusCode == TEventStatus.STARTED.ToString())
                 {
                     var eventInfoGrouped = _GroupedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                     if (eventInfoGrouped == null)
@@ -419,7 +419,7 @@ namespace ValvaRex
                 // RealizeEvent, no Pending or InProgress events are left, and the setting to keep
                 // filter options for closed groups is not set to true.
                 if (App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ObjectModeExecutionConstraint.HasValue)
-                    if (App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ObjectModeExecutionConstraint.Value == CustomSettingValues.AgendaObjectModeExecutionConstraint.EndEvent || App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ObjectModeExecutionConstraint.Value == CustomSettingValues.AgendaObjectModeExecutionConstraint.RealizeEvent)
+                    if (App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ObjectModeExecutionConstraint.Value == CustomSettingValues.AgendaObjectModeExecutionConstraint.AscendingConstraint || App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ObjectModeExecutionConstraint.Value == CustomSettingValues.AgendaObjectModeExecutionConstraint.DescendingConstraint)
                         if (!App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ShowFilterOptionsEvenIfAllGroupedEventsAreClosed.HasValue || !App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ShowFilterOptionsEvenIfAllGroupedEventsAreClosed.Value)
                             if (_GroupedEvents.Count() == 0 && _PendingEvents.Count() == 0)
                                 this.Finish();
@@ -453,7 +453,7 @@ namespace ValvaRex
                 return EventInfo.GetEventInfos(
                     App.Instance.AuthenticatedUser.CurrentCenter.IdCenter,
                     App.Instance.AuthenticatedUser.CurrentUser.IdUs,
-                    TEventStatus.Pending.ToString(),
+                    TEventStatus.STARTED.ToString(),
                     objectName,
                     groupingValue);
             });
@@ -466,7 +466,7 @@ namespace ValvaRex
                 return EventInfo.GetEventInfos(
                     App.Instance.AuthenticatedUser.CurrentCenter.IdCenter,
                     App.Instance.AuthenticatedUser.CurrentUser.IdUs,
-                    TEventStatus.InProgress.ToString(),
+                    TEventStatus.STARTED.ToString(),
                     objectName,
                     groupingValue);
             });
@@ -479,7 +479,7 @@ namespace ValvaRex
                 return EventInfo.GetEventInfos(
                     App.Instance.AuthenticatedUser.CurrentCenter.IdCenter,
                     App.Instance.AuthenticatedUser.CurrentUser.IdUs,
-                    TEventStatus.Executed.ToString(),
+                    TEventStatus.DONE.ToString(),
                     objectName,
                     groupingValue);
             });
@@ -626,11 +626,11 @@ namespace ValvaRex
             if (this._ListedEvents.Count() == 1)
             {
                 EventInfo eventInfo = this._ListedEvents.FirstOrDefault();
-                if (eventInfo.IdEventStatus == (int)TEventStatus.Pending || eventInfo.IdEventStatus == (int)TEventStatus.InProgress)
+                if (eventInfo.IdEventStatus == (int)TEventStatus.STARTED || eventInfo.IdEventStatus == (int)TEventStatus.STARTED)
                 {
                     await InstanceStarter.StartAgendaInstance<ActivityObjectGroupedAgenda>(this, this.GetType(), eventInfo.UiEvent, _SerialNumber);
                 }
-                else if (eventInfo.IdEventStatus == (int)TEventStatus.Executed)
+                else if (eventInfo.IdEventStatus == (int)TEventStatus.DONE)
                 {
                     ModifyOrRedoDialog(
                     eventInfo,

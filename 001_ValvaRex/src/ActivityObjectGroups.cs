@@ -10,7 +10,6 @@ using TaltaTor.Core.Barcode;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Business;
 using ValvaRex.Base;
-using ValvaRex_Logo;
 using AlertDialog = Android.App.AlertDialog;
 using View = Android.Views.View;
 using Java.Lang;

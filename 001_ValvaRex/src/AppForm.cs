@@ -15,9 +15,6 @@ using TaltaTor.Core.Base;
 using TaltaTor.Core.Business;
 using Android.Graphics;
 using System;
-using TaltaTor.Core.Utils.IO;
-using ValvaRex.Binder;
-using TaltaTor.Core.Action;
 using System.Threading.Tasks;
 using ValvaRex.Base;
 using System.Runtime.ExceptionServices;
@@ -28,10 +25,6 @@ using Android.Support.V4.Content;
 using ValvaRex.Device;
 using Android.Hardware.Usb;
 using Android.Util;
-using TaltaTor.Core.Base.Device;
-using TaltaTor.Core.Utils.Threading;
-using SignaturePad;
-using ValvaRex.Util;
 using TaltaTor.Core.Utils.Strings;
 using Android.Text;
 using ValvaRex.Enums;
@@ -163,18 +156,18 @@ namespace ValvaRex
             System.Console.WriteLine($"comesFromNotify => {IntentUtility.ComesFromNotify(intent)}");
             System.Console.WriteLine($"AutomaticTransition => {IntentUtility.NeedsAutomaticTransition(intent)}");
 
-            MPApp.Instance.Logger.Write("DBG: Activity " + this.Class.SimpleName + " opened", LogType.File, LogLevel.Debug);
+            MPApp.Instance.Logger.Write("DBG: Activity " + this.Class.SimpleName + " opened", LogType.Default, LogLevel.Verbose);
 
-            System.Console.WriteLine("DBG: Activity " + this.Class.SimpleName + " opened", LogType.File, LogLevel.Debug);
+            System.Console.WriteLine("DBG: Activity " + this.Class.SimpleName + " opened", LogType.Default, LogLevel.Verbose);
 
             // A notification is stored only when it carries non-empty additional_info, and acted
             // on only when the intent asks for an automatic transition.
             if (IntentUtility.ComesFromNotify(intent))
             {
 
-                MPApp.Instance.Logger.Write("APP: Activity " + this.Class.SimpleName + " opened from notification", LogType.File, LogLevel.Debug);
+                MPApp.Instance.Logger.Write("APP: Activity " + this.Class.SimpleName + " opened from notification", LogType.Default, LogLevel.Verbose);
 
-                System.Console.WriteLine("APP: Activity " + this.Class.SimpleName + " opened from notification", LogType.File, LogLevel.Debug);
+                System.Console.WriteLine("APP: Activity " + this.Class.SimpleName + " opened from notification", LogType.Default, LogLevel.Verbose);
 
                 var notifyBundle = IntentUtility.ToBundle(intent, new string[] { "title", "message", "notify_type", "additional_info" });
 
@@ -353,7 +346,7 @@ namespace ValvaRex
 
         protected virtual void HandleNotification(Bundle notifyBundle)
         {
-            MPApp.Instance.Logger.Write("APP: " + this.Class.Name + " handled a notification", LogType.File, LogLevel.Debug);
+            MPApp.Instance.Logger.Write("APP: " + this.Class.Name + " handled a notification", LogType.Default, LogLevel.Verbose);
             notifyReceiver.HandleNotification(this, notifyBundle);
         }
 

@@ -7,7 +7,6 @@ using ValvaRex.Data;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Connection;
-using TaltaTor.Core.Enums;
 
 using Android.OS;
 using Newtonsoft.Json.Linq;

@@ -15,7 +15,6 @@ using TaltaTor.Core.Logging;
 using Android.Database.Sqlite;
 using Android.Net.Wifi;
 using Android.Database;
-using TaltaTor.Core.Enums;
 
 namespace ValvaRex
 {
@@ -75,7 +74,7 @@ namespace ValvaRex
             {
                 LoggerType.DatabaseAndFile.ToString(),
                 LoggerType.File.ToString(),
-                LoggerType.Database.ToString()
+                LoggerType.DB.ToString()
             };
             ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, LogTypeItems);
             cmbLogType.Adapter = adapter;

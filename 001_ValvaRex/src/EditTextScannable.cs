@@ -79,7 +79,7 @@ namespace ValvaRex
 
             // Zero width with weight 1 makes the field take all row width left after the camera
             // button.
-            var _txtParameters = new LinearLayout.LayoutParams(0, LayoutParams.WrapContent, 1);
+            var _txtParameters = new LinearLayout.LayoutParams(0, LinearLayout.LayoutParams.WrapContent, 1);
             _txtParameters.SetMargins(0, editPadding, editPadding, editPadding);
             LayoutParameters = _txtParameters;
 
@@ -109,7 +109,7 @@ namespace ValvaRex
             // special case since a null parameter doesn't seem to set the error
             if (error.ToString() == SetErrorNullValue.ToString())
             {
-                base.SetError(null, icon);
+                base.SetError((ICharSequence)null, icon);
             }
             else
             {

@@ -52,11 +52,11 @@ namespace ValvaRex
             //There should be no need to reapply this for each getState call
             switch (_SettingsProvider.DeviceAgendaSettings.ObjectModeExecutionConstraint)
             {
-                case AgendaObjectModeExecutionConstraint.None:
-                case AgendaObjectModeExecutionConstraint.DeviceAgendaDeterminesStart: // DO_ONCE_BY_MO
+                case AgendaObjectModeExecutionConstraint.NoConstraint:
+                case AgendaObjectModeExecutionConstraint.AscendingConstraint: // DO_ONCE_BY_MO
                     _Items = _Items.OrderBy(s => s).ToList();
                     break;
-                case AgendaObjectModeExecutionConstraint.ExecutedWorkflowDeterminesStart: // DO_ONCE_GLIP
+                case AgendaObjectModeExecutionConstraint.DescendingConstraint: // DO_ONCE_GLIP
                     _Items = _Items.OrderByDescending(s => s).ToList();
                     break;
                 default:
@@ -83,8 +83,8 @@ namespace ValvaRex
         {
             switch (_SettingsProvider.DeviceAgendaSettings.ObjectModeExecutionConstraint)
             {
-                case AgendaObjectModeExecutionConstraint.DeviceAgendaDeterminesStart: 
-                case AgendaObjectModeExecutionConstraint.ExecutedWorkflowDeterminesStart:
+                case AgendaObjectModeExecutionConstraint.AscendingConstraint: 
+                case AgendaObjectModeExecutionConstraint.DescendingConstraint:
                     if (_EventExecutionLookup[_Items[position]])
                     {
                         bool lockItem = false;

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using TaltaTor.Core.Business;
 using Android.Graphics;
 using TaltaTor.Core;
+using TitleBuilder = TaltaTor.Core.TitleBuilder;
 using static Android.Views.View;
 using static Android.Widget.AdapterView;
 

@@ -7,17 +7,16 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ValvaRex.Base;
-using ValvaRex.MAF.Presentation.Base;
 using ValvaRex.Workflow.ViewModels;
 using Enums = ValvaRex.Enums;
 using Color = Android.Graphics.Color;
 using Android.Graphics.Drawables;
 using ValvaRex.Workflow.DocumentModel;
-using ValvaRexDate = ValvaRex.DateTimeExt;
 using System.Linq.Expressions;
 using System.Data;
 using TaltaTor.Core.Business;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 using Android.Text;
 
 namespace ValvaRex
@@ -283,7 +282,7 @@ namespace ValvaRex
 
 				string value = null;
 
-				if (column.InputType == ModelVariable.InputTypes.Select)
+				if (column.InputType == ModelVariable.InputTypes.DropDownList)
 				{
 					// For select variables, the description column wins over the barcode column.
 					// If neither exists, the value stays null and the variable is skipped.

@@ -18,7 +18,6 @@ using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Data;
 using TaltaTor.Core.Connection;
 using TaltaTor.Core.Managers;
-using ValvaRex.Webservice;
 using Android.Runtime;
 using ValvaRex.Data;
 using Rivets;
@@ -60,6 +59,10 @@ namespace ValvaRex
 
 			if (IsFinishing) return;
 
+			this.Window.RequestFeature(WindowFeatures.ActionBar);
+			username = TaltaTor.Core.Base.App.Instance.DatabaseSettings.LastUserName;
+
+			InitLayout();
 			if (Intent.Data != null)
 			{
 				AppLinkUrl appLink = new AppLinkUrl(Intent.Data.ToString(), Intent.DataString);
@@ -70,10 +73,6 @@ namespace ValvaRex
 				}
 			}
 
-			this.Window.RequestFeature(WindowFeatures.ActionBar);
-			username = TaltaTor.Core.Base.App.Instance.DatabaseSettings.LastUserName;
-
-			InitLayout();
 			this.OnNewIntent(this.Intent);
 			loginManager = new LoginManager(
 				App.Instance.Db,
@@ -93,13 +92,13 @@ namespace ValvaRex
 
 		private void LoginManager_LoginStatusChanged(object sender, LoginStatusEventArgs e)
 		{
-			if (e.status == (LoginStatusEventArgs.Status.ConnectionSuccessful))
+			if (e.status == (LoginStatusEventArgs.Status.PostLogin))
 				this.RunOnUiThread(() => { lblMessage.Text = this.Resources.GetText(Resource.String.connesso); });
 
-			if (e.status == (LoginStatusEventArgs.Status.ConnectionAttempt))
+			if (e.status == (LoginStatusEventArgs.Status.PreLogin))
 				this.RunOnUiThread(() => { lblMessage.Text = this.Resources.GetText(Resource.String.login_in_corso); });
 
-			if (e.status == LoginStatusEventArgs.Status.CenterSelection)
+			if (e.status == LoginStatusEventArgs.Status.LoginFinished)
 			{
 				SharedPreferencesUtil.StoreLoggedIn(this, true);
 

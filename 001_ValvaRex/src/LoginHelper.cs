@@ -9,11 +9,7 @@ using Android.Widget;
 
 using TaltaTor.Core;
 using TaltaTor.Core.Base;
-using TaltaTor.Core.Enums;
 using TaltaTor.Core.Logging;
-using TaltaTor.Core.Utils.Threading;
-using TaltaTor.Core.Plugin;
-using TaltaTor.Core.Utils.Exceptions;
 using ValvaRex.Base;
 
 namespace ValvaRex
@@ -26,7 +22,7 @@ namespace ValvaRex
         /// </summary>
         public static void PostLoginClear()
         {
-            MPApp.Instance.Logger.Write("PostLoginClear begin", LogType.Database, LogLevel.Info);
+            MPApp.Instance.Logger.Write("PostLoginClear begin", LogType.Default, LogLevel.Info);
 
             try
             {
@@ -40,7 +36,7 @@ namespace ValvaRex
                 MPApp.Instance.ManageException(ex);
             }
 
-            MPApp.Instance.Logger.Write("PostLoginClear end", LogType.Database, LogLevel.Info);
+            MPApp.Instance.Logger.Write("PostLoginClear end", LogType.Default, LogLevel.Info);
         }
 
         public static void PreLoginClear()

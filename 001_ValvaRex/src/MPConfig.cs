@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using TaltaTor.Core.Base;
-using TaltaTor.Core.Utils.Collections.DictionaryExtensions;
 
 namespace ValvaRex
 {

@@ -48,7 +48,7 @@ namespace ValvaRex
         public void SetSystemIdleTimer(bool enabled)
         {
             // Only logs a not-implemented entry; the idle timer is left as it is.
-            MPApp.Instance.Logger.Write("SetSystemIdleTimer : NotImplementedException", LogType.File, LogLevel.NotImplemented);
+            MPApp.Instance.Logger.Write("SetSystemIdleTimer : NotImplementedException", LogType.Default, LogLevel.Info);
         }
 
         public string GetCompactDeviceId()

@@ -32,14 +32,12 @@ using ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
 using ZXing.Mobile;
 using TaltaTor.Core.Barcode;
 using TaltaTor.Core.CustomSettingsProviders;
-using TaltaTor.Core.DataAccess;
 using TaltaTor.Core.Timers;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Pdf;
 using TaltaTor.Core.Utils.Strings;
 using ValvaRex.Enums.Model.PaymentProfile;
-using ValvaRex.Enums.Operations;
 
 namespace ValvaRex
 {
@@ -81,7 +79,7 @@ namespace ValvaRex
                     // The timer is stopped before any dialog or sync starts, so no second tick can
                     // run this path at the same time; every branch below must restart it or the
                     // periodic check stops.
-                    App.Instance.TimerManager.stopTimer(TimerKeys.SYNCH);
+                    App.Instance.TimerManager.stopTimer(TimerKeys.AutoSync);
                     string msg = MPApp.Lang.GetTranslation("Your device data maybe outdated ({0} mins elapsed from last synchronization). Do you want to synchronize now?");
                     // When the user has been idle, the sync runs without asking, because no one is
                     // there to answer a dialog.
@@ -93,7 +91,7 @@ namespace ValvaRex
                             // Passing false for showSyncErrors keeps error dialogs from appearing
                             // during an unattended sync.
                             await StartSynchronization(false, false);
-                            App.Instance.TimerManager.startTimer(TimerKeys.SYNCH);
+                            App.Instance.TimerManager.startTimer(TimerKeys.AutoSync);
                         }
                         finally
                         {
@@ -114,7 +112,7 @@ namespace ValvaRex
                                     {
                                         ShowInfoPanelWait(App.Instance.Lang.GetTranslation("Please wait loading data"));
                                         await StartSynchronization(false);
-                                        App.Instance.TimerManager.startTimer(TimerKeys.SYNCH);
+                                        App.Instance.TimerManager.startTimer(TimerKeys.AutoSync);
                                     }
                                     catch (Exception ex)
                                     {
@@ -132,8 +130,8 @@ namespace ValvaRex
                                     // Declining counts as user activity: the idle timer restarts,
                                     // so the next tick asks again instead of syncing silently.
                                     this.isAppIdle = false;
-                                    App.Instance.TimerManager.startTimer(TimerKeys.SET_IDLE);
-                                    App.Instance.TimerManager.startTimer(TimerKeys.SYNCH);
+                                    App.Instance.TimerManager.startTimer(TimerKeys.AppIdle);
+                                    App.Instance.TimerManager.startTimer(TimerKeys.AutoSync);
                                 });
                             });
                             // Set when the dialog is posted, not when it is answered, so later
@@ -144,12 +142,12 @@ namespace ValvaRex
                         }
                         else
                         {
-                            App.Instance.TimerManager.startTimer(TimerKeys.SYNCH);
+                            App.Instance.TimerManager.startTimer(TimerKeys.AutoSync);
                         }
                     }
                     else
                     {
-                        App.Instance.TimerManager.startTimer(TimerKeys.SYNCH);
+                        App.Instance.TimerManager.startTimer(TimerKeys.AutoSync);
                     }
                 }
             }
@@ -170,7 +168,7 @@ namespace ValvaRex
         private void setIdleTick(Object state)
         {
             this.isAppIdle = true;
-            App.Instance.TimerManager.stopTimer(TimerKeys.SET_IDLE);
+            App.Instance.TimerManager.stopTimer(TimerKeys.AppIdle);
         }
 
         protected override void OnCreate(Bundle bundle)
@@ -191,8 +189,8 @@ namespace ValvaRex
                 // The 5-second SYNCH tick only checks whether a sync is due; the real interval
                 // comes from SyncFreqMins. SET_IDLE marks the app idle after 20 seconds with no
                 // input.
-                App.Instance.TimerManager.addTimer(TimerKeys.SYNCH, TimeSpan.FromSeconds(5), autoSyncTick);
-                App.Instance.TimerManager.addTimer(TimerKeys.SET_IDLE, TimeSpan.FromSeconds(20), setIdleTick);
+                App.Instance.TimerManager.addTimer(TimerKeys.AutoSync, TimeSpan.FromSeconds(5), autoSyncTick);
+                App.Instance.TimerManager.addTimer(TimerKeys.AppIdle, TimeSpan.FromSeconds(20), setIdleTick);
 
                 SupportActionBar.SetHomeButtonEnabled(true);
 
@@ -283,10 +281,10 @@ namespace ValvaRex
                 // the timer is registered again with the current values.
                 this.SyncFreqMins = ((ISyncSettingsProvider)App.Instance.CustomSettingsProvider).SyncSettings.SyncFreqMins;
                 this.SyncOnlyInWiFi = ((ISyncSettingsProvider)App.Instance.CustomSettingsProvider).SyncSettings.SyncOnlyInWiFi;
-                App.Instance.TimerManager.addTimer(TimerKeys.SYNCH, TimeSpan.FromSeconds(5), this.autoSyncTick);
+                App.Instance.TimerManager.addTimer(TimerKeys.AutoSync, TimeSpan.FromSeconds(5), this.autoSyncTick);
 
-                App.Instance.TimerManager.startTimer(TimerKeys.SYNCH);
-                App.Instance.TimerManager.startTimer(TimerKeys.SET_IDLE);
+                App.Instance.TimerManager.startTimer(TimerKeys.AutoSync);
+                App.Instance.TimerManager.startTimer(TimerKeys.AppIdle);
             }
             catch (Exception ex)
             {
@@ -299,8 +297,8 @@ namespace ValvaRex
             base.OnPause();
             // Timers stop while paused so no sync dialog is raised over another activity; OnResume
             // restarts them.
-            App.Instance.TimerManager.stopTimer(TimerKeys.SYNCH);
-            App.Instance.TimerManager.stopTimer(TimerKeys.SET_IDLE);
+            App.Instance.TimerManager.stopTimer(TimerKeys.AutoSync);
+            App.Instance.TimerManager.stopTimer(TimerKeys.AppIdle);
         }
 
         protected override void OnNewIntent(Intent intent)
@@ -319,7 +317,7 @@ namespace ValvaRex
                 // Any touch resets idleness and restarts the countdown, so an automatic sync
                 // without asking happens only after 20 seconds with no input.
                 this.isAppIdle = false;
-                App.Instance.TimerManager.startTimer(TimerKeys.SET_IDLE);
+                App.Instance.TimerManager.startTimer(TimerKeys.AppIdle);
             }
             catch (Exception e)
             {
@@ -432,11 +430,11 @@ namespace ValvaRex
                     var AgendaGroupingMode = ((TaltaTor.Core.CustomSettingsProviders.IDeviceAgendaSettingsProvider)TaltaTor.Core.Base.App.Instance.CustomSettingsProvider).DeviceAgendaSettings.GroupingMode;
                     // An unknown grouping mode leaves intent null, and StartActivity then fails
                     // inside the try and goes to ManageException.
-                    if (AgendaGroupingMode == ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues.AgendaGroupingMode.DailyGrouping)
+                    if (AgendaGroupingMode == ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues.AgendaGroupingMode.DateGrouping)
                     {
                         intent = new Intent(this, typeof(ActivityAgenda));
                     }
-                    else if (AgendaGroupingMode == ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues.AgendaGroupingMode.TimeGrouping)
+                    else if (AgendaGroupingMode == ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues.AgendaGroupingMode.ObjectGrouping)
                     {
                         intent = new Intent(this, typeof(ActivityObjectGroups));
                     }
@@ -618,11 +616,11 @@ namespace ValvaRex
         private void Synchronyzer_UpdateStatus()
         {
             if (App.Instance.Synchronizer.IsWorking)
-                this.Status = EnumStatus.Syncronizing;
+                this.Status = EnumStatus.ConnSearch;
             else if (App.Instance.Synchronizer.LastException == null)
-                this.Status = EnumStatus.ReadyToSync;
+                this.Status = EnumStatus.ConnTrue;
             else
-                this.Status = EnumStatus.SynchronizeError;
+                this.Status = EnumStatus.ConnFalse;
         }
         #endregion
 
@@ -697,7 +695,7 @@ namespace ValvaRex
             {
                 // With no profile rule for Documents, the feature counts as enabled; a rule that
                 // exists decides. Both file menu items also depend on it.
-                var featureProfileRule = App.Instance.AuthenticatedUser.PaymentProfileRules.ApplicationFeatures.Where(af => af.Feature == ApplicationFeatures.Documents).FirstOrDefault();
+                var featureProfileRule = App.Instance.AuthenticatedUser.PaymentProfileRules.ApplicationFeatures.Where(af => af.Feature == ApplicationFeatures.Attachable).FirstOrDefault();
                 bool enabled = true;
                 if (featureProfileRule != null)
                 {
@@ -881,7 +879,7 @@ namespace ValvaRex
             fullSync.Text = App.Instance.Lang.GetTranslation("Reset totale");
 
             var syncDisconnected = dialogView.FindViewById<CheckBox>(Resource.Id.check_sync_disconnect);
-            if (((ISyncSettingsProvider)App.Instance.CustomSettingsProvider).SyncSettings.AutoSync == PdaAutoSync.Selective)
+            if (((ISyncSettingsProvider)App.Instance.CustomSettingsProvider).SyncSettings.AutoSync == PdaAutoSync.AutoSyncOnDemand)
             {
                 // The auto-sync checkbox is stored per center and shown only in Selective mode;
                 // SyncOnResume reads the same preference.
@@ -928,7 +926,7 @@ namespace ValvaRex
             };
 
             var expandEventView = dialogView.FindViewById<CheckBox>(Resource.Id.id_showExpandedEventView);
-            if (IsAgendaEnabled() && ((TaltaTor.Core.CustomSettingsProviders.IDeviceAgendaSettingsProvider)TaltaTor.Core.Base.App.Instance.CustomSettingsProvider).DeviceAgendaSettings.ExpandAgendaEventsView == AgendaExpandEventsViewValue.EventVisibilityAtUser)
+            if (IsAgendaEnabled() && ((TaltaTor.Core.CustomSettingsProviders.IDeviceAgendaSettingsProvider)TaltaTor.Core.Base.App.Instance.CustomSettingsProvider).DeviceAgendaSettings.ExpandAgendaEventsView == AgendaExpandEventsViewValue.ExpandOnDemand)
             {
                 expandEventView.Checked = SharedPreferencesUtil.GetShowExpandedEventView(this, App.Instance.AuthenticatedUser.CurrentCenter.IdCenter);
                 expandEventView.CheckedChange += (sender, e) =>
@@ -1010,7 +1008,7 @@ namespace ValvaRex
             // steps after it run.
             if (!MPApp.Instance.Synchronizer.IsWorking)
             {
-                this.Status = EnumStatus.Syncronizing;
+                this.Status = EnumStatus.ConnSearch;
 
                 PowerManager pm = (PowerManager)ApplicationContext.GetSystemService(Context.PowerService);
                 // The partial wake lock keeps the CPU awake during the sync with the screen off;
@@ -1036,7 +1034,7 @@ namespace ValvaRex
 
                 // Status here is the value the StatusChanged handler set during the sync, since
                 // this method only set Syncronizing.
-                if (this.Status == EnumStatus.ReadyToSync)
+                if (this.Status == EnumStatus.ConnTrue)
                 {
                     if (!this.CheckActivityAuthorization())
                     {
@@ -1048,7 +1046,7 @@ namespace ValvaRex
                         return;
                     }
                 }
-                else if (this.Status == EnumStatus.SynchronizeError)
+                else if (this.Status == EnumStatus.ConnFalse)
                 {
                     if (showSyncErrors && SharedPreferencesUtil.GetShowSyncError(this))
                     {
@@ -1390,8 +1388,8 @@ namespace ValvaRex
             // setting allows it: always in OpenApplication mode, or in Selective mode only when
             // this center's preference is on.
             if (forceSync || (this.Intent.GetBooleanExtra("Sync", false)
-                    && ((((ISyncSettingsProvider)(App.Instance.CustomSettingsProvider)).SyncSettings.AutoSync == PdaAutoSync.OpenApplication)
-                            || ((((ISyncSettingsProvider)(App.Instance.CustomSettingsProvider)).SyncSettings.AutoSync == PdaAutoSync.Selective) &&
+                    && ((((ISyncSettingsProvider)(App.Instance.CustomSettingsProvider)).SyncSettings.AutoSync == PdaAutoSync.AutoSyncAlways)
+                            || ((((ISyncSettingsProvider)(App.Instance.CustomSettingsProvider)).SyncSettings.AutoSync == PdaAutoSync.AutoSyncOnDemand) &&
                             SharedPreferencesUtil.GetAutoSync(this, App.Instance.AuthenticatedUser.CurrentCenter.IdCenter)))))
             {
                 try

@@ -104,7 +104,7 @@ namespace ValvaRex
                             {
                                 // "uiEvent" must parse as a Guid, or opening the agenda throws
                                 // when the user confirms.
-                                AbstractActivityAgenda.BuildAgenda(context, centerid, date, new Guid(notify.GetString("uiEvent")), isBandaja: true, bundle: bundleRaiseActivity);
+                                AbstractActivityAgenda.BuildAgenda(context, centerid, date, new Guid(notify.GetString("uiEvent")), forceSync: true, extras: bundleRaiseActivity);
                             }
                             , (s, e) =>
                             {

@@ -2,7 +2,6 @@ using System.Data.Common;
 using Mono.Data.Sqlite;
 using TaltaTor.Core.Data;
 using ValvaRex.Base;
-using ValvaRex.Droid;
 
 namespace ValvaRex
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;

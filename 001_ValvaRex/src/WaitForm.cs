@@ -13,17 +13,12 @@ using Android.Support.V4.App;
 using Android.Support.V4.Content;
 using Android.Content.PM;
 using Symbol.XamarinEMDK;
-using Symbol.XamarinEMDK.Barcode;
-using ValvaRex.Foundation;
-using ValvaRex.Foundation.Log;
 using TaltaTor.Core.Base.Exceptions;
 using ValvaRex.Utils;
 using System.Linq;
 using ValvaRex.Base;
-using ValvaRex.CloudPrinting;
 using Plugin.Iconize;
 using Plugin.Iconize.Fonts;
-using ValvaRex.Helper;
 using Microsoft.Azure.Mobile.Crashes;
 using Microsoft.Azure.Mobile;
 using ZXing.Mobile;
@@ -288,7 +283,7 @@ namespace ValvaRex
             }
             catch (Exception ex)
             {
-                App.Instance.Logger.Write(ex.Message + " " + ex.StackTrace, LogType.Column, LogLevel.Error);
+                App.Instance.Logger.Write(ex.Message + " " + ex.StackTrace, LogType.Default, LogLevel.Silent);
                 ManageException(ex);
                 await Task.Delay(TimeSpan.FromSeconds(4));
                 
@@ -400,7 +395,7 @@ namespace ValvaRex
 
         private void LoginManager_LoginStatusChanged(object sender, LoginStatusEventArgs e)
         {
-            if(e.status == LoginStatusEventArgs.Status.Start)
+            if(e.status == LoginStatusEventArgs.Status.PreLogin)
             {
                 RunOnUiThread(() =>
                 {
@@ -408,7 +403,7 @@ namespace ValvaRex
                 });
             }
 
-            if (e.status == LoginStatusEventArgs.Status.SyncStart)
+            if (e.status == LoginStatusEventArgs.Status.Synchronization)
             {
                 RunOnUiThread(() =>
                 {
@@ -416,7 +411,7 @@ namespace ValvaRex
                 });
             }
 
-            if (e.status == LoginStatusEventArgs.Status.Done)
+            if (e.status == LoginStatusEventArgs.Status.LoginFinished)
             {
                 SharedPreferencesUtil.StoreLoggedIn(this, true);
                 // Data is cleared at most once a day, and only if a sync has happened since the

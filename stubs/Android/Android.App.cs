@@ -264,7 +264,9 @@ namespace Android.App {
 		internal Intent ResultData { get; private set; }
 
 		public virtual Intent Intent { get; set; }
-		public string Title { get; set; }
+		string title;
+		// As on Android, the title starts as the activity's label.
+		public string Title { get => title ?? GetType ().GetCustomAttribute<ActivityAttribute> ()?.Label ?? ""; set => title = value; }
 		public virtual bool IsFinishing { get; private set; }
 		public Application Application => (Application) Application.Context;
 		public Window Window { get; }
@@ -524,6 +526,7 @@ namespace Android.App {
 		}
 
 		public Context Context { get; }
+		public LayoutInflater LayoutInflater => LayoutInflater.From (Context);
 		public bool IsShowing { get; private set; }
 		internal bool Cancelable { get; private set; } = true;
 		internal string Title { get; private set; }

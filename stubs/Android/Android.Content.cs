@@ -245,6 +245,7 @@ namespace Android.Content {
 		public bool GetBooleanExtra (string name, bool defaultValue) => Get (name, defaultValue);
 		public Java.Lang.Object GetParcelableExtra (string name) => Get<Java.Lang.Object> (name, null);
 		public IList<string> GetStringArrayListExtra (string name) => Get<IList<string>> (name, null);
+		public IList<IParcelable> GetParcelableArrayListExtra (string name) => Get<IList<IParcelable>> (name, null);
 
 		public int DescribeContents () => 0;
 

@@ -327,7 +327,7 @@ namespace Android.Support.V4.Content {
 	public static class ContextCompat {
 		public static Permission CheckSelfPermission (Context context, string permission) => context.CheckSelfPermission (permission);
 
-		public static Android.Graphics.Color GetColor (Context context, int id) => context.Resources.GetColor (id);
+		public static int GetColor (Context context, int id) => context.Resources.GetColor (id).ToArgb ();
 
 		public static Drawable GetDrawable (Context context, int id) => Android.Content.Res.ResourceTable.Drawable (id);
 	}
@@ -473,6 +473,33 @@ namespace Android.Bluetooth {
 
 namespace Android.Locations {
 	public class Location : Java.Lang.Object {
+	}
+
+	// The host has no geocoding service: nothing is present and no address is found.
+	public sealed class Geocoder : Java.Lang.Object {
+		public Geocoder (Context context)
+		{
+		}
+
+		public static bool IsPresent => false;
+
+		public System.Threading.Tasks.Task<IList<Address>> GetFromLocationAsync (double latitude, double longitude, int maxResults)
+			=> System.Threading.Tasks.Task.FromResult<IList<Address>> (new List<Address> ());
+	}
+
+	public sealed class Address : Java.Lang.Object {
+		readonly List<string> lines = new List<string> ();
+
+		public int MaxAddressLineIndex => lines.Count - 1;
+
+		public string GetAddressLine (int index) => index >= 0 && index < lines.Count ? lines [index] : null;
+
+		public void SetAddressLine (int index, string line)
+		{
+			while (lines.Count <= index)
+				lines.Add (null);
+			lines [index] = line;
+		}
 	}
 }
 

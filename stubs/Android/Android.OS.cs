@@ -71,6 +71,7 @@ namespace Android.OS {
 						var t = new System.Threading.Thread (() => {
 							Prepare ();
 							main = current;
+							SynchronizationContext.SetSynchronizationContext (new LooperSynchronizationContext (main));
 							ready.Set ();
 							Loop ();
 						}) { Name = "main", IsBackground = true };
@@ -154,6 +155,32 @@ namespace Android.OS {
 				}
 			}
 		}
+	}
+
+	// As on Android, the main thread has a SynchronizationContext that posts to its looper, so work
+	// scheduled from it (awaits, TaskScheduler.FromCurrentSynchronizationContext) runs there.
+	sealed class LooperSynchronizationContext : SynchronizationContext {
+		readonly Looper looper;
+
+		public LooperSynchronizationContext (Looper looper)
+		{
+			this.looper = looper;
+		}
+
+		public override void Post (SendOrPostCallback d, object state) => looper.Enqueue (() => d (state), 0);
+
+		public override void Send (SendOrPostCallback d, object state)
+		{
+			if (looper.IsCurrentThread) {
+				d (state);
+				return;
+			}
+			using var done = new ManualResetEventSlim ();
+			looper.Enqueue (() => { try { d (state); } finally { done.Set (); } }, 0);
+			done.Wait ();
+		}
+
+		public override SynchronizationContext CreateCopy () => this;
 	}
 
 	public class Handler : Java.Lang.Object {

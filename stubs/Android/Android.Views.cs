@@ -98,6 +98,7 @@ namespace Android.Views {
 		public bool GetGlobalVisibleRect (Android.Graphics.Rect r) => IsShown;
 
 		public Context Context { get; }
+		public Android.Content.Res.Resources Resources => Context.Resources;
 		public virtual int Id { get; set; } = -1;
 
 		static int nextId = 0x00ffffff;
@@ -409,6 +410,9 @@ namespace Android.Views {
 		public string Name => null;
 		public bool IsExternal => false;
 		public bool IsVirtual => true;
+
+		// The host's only input device is its virtual keyboard.
+		public static InputDevice GetDevice (int id) => new InputDevice ();
 	}
 
 	public class GestureDetector : Java.Lang.Object {
@@ -583,6 +587,8 @@ namespace Android.Views {
 		public Context Context { get; }
 
 		public static LayoutInflater From (Context context) => new LayoutInflater (context);
+
+		public static LayoutInflater FromContext (Context context) => From (context);
 
 		public View Inflate (int resource, ViewGroup root) => Inflate (resource, root, root != null);
 

@@ -113,6 +113,8 @@ namespace Android.Widget {
 
 		public virtual void SetError (ICharSequence error, Drawable icon) => Error = error?.ToString ();
 
+		public void SetError (string error, Drawable icon) => SetError (error == null ? null : new Java.Lang.String (error), icon);
+
 		public void SetTextColor (Color color)
 		{
 		}

@@ -71,6 +71,7 @@ namespace ValvaRex.Tests.Core
         public string GetDeviceId() => "TEST-DEVICE-ID";
         public double GetDeviceDateTimeNow() => Environment.TickCount64;
         public string GetLocalTimeZoneInfoId() => TimeZoneInfo.Local.Id;
+        public string ProductName => "Test";
     }
 
     public sealed class NullSerilog : ISerilogLogger

@@ -13,7 +13,6 @@ using Android.Net;
 using Android.Util;
 using ValvaRex.Utils;
 using Android.App;
-using TaltaTor.Core.Utils.Environment;
 using ValvaRex.Base;
 using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Utils.Strings;
@@ -280,12 +279,12 @@ namespace ValvaRex.Adapters
 
             // The status colours the side bar strongly and the background with a light tint. Any
             // code other than Confirmed or Closed falls through to green.
-            if (eventInfo.CdStatusCode == TEventStatus.Confirmed.ToString())
+            if (eventInfo.CdStatusCode == TEventStatus.CONFIRMED.ToString())
             {
                 colorView.SetBackgroundColor(blue);
                 globalContainer.SetBackgroundColor(lightBlue);
             }
-            else if (eventInfo.CdStatusCode == TEventStatus.Closed.ToString())
+            else if (eventInfo.CdStatusCode == TEventStatus.DONE.ToString())
             {
                 colorView.SetBackgroundColor(grey);
                 globalContainer.SetBackgroundColor(lightGrey);
@@ -487,12 +486,12 @@ namespace ValvaRex.Adapters
                 endDate.Text = eventInfo.EventEnd.ToShortDateString();
             }
 
-            if (eventInfo.CdStatusCode == TEventStatus.Confirmed.ToString())
+            if (eventInfo.CdStatusCode == TEventStatus.CONFIRMED.ToString())
             {
                 colorView.SetBackgroundColor(blue);
                 globalContainer.SetBackgroundColor(lightBlue);
             }
-            else if (eventInfo.CdStatusCode == TEventStatus.Closed.ToString())
+            else if (eventInfo.CdStatusCode == TEventStatus.DONE.ToString())
             {
                 colorView.SetBackgroundColor(grey);
                 globalContainer.SetBackgroundColor(lightGrey);
@@ -588,12 +587,12 @@ namespace ValvaRex.Adapters
 
             image.Tag = position;
 
-            if (eventInfo.CdStatusCode == TEventStatus.Confirmed.ToString())
+            if (eventInfo.CdStatusCode == TEventStatus.CONFIRMED.ToString())
             {
                 colorView.SetBackgroundColor(blue);
                 globalContainer.SetBackgroundColor(lightBlue);
             }
-            else if (eventInfo.CdStatusCode == TEventStatus.Closed.ToString())
+            else if (eventInfo.CdStatusCode == TEventStatus.DONE.ToString())
             {
                 colorView.SetBackgroundColor(grey);
                 globalContainer.SetBackgroundColor(lightGrey);
@@ -688,12 +687,12 @@ namespace ValvaRex.Adapters
 
             image.Tag = position;
 
-            if (eventInfo.CdStatusCode == TEventStatus.Confirmed.ToString())
+            if (eventInfo.CdStatusCode == TEventStatus.CONFIRMED.ToString())
             {
                 colorView.SetBackgroundColor(blue);
                 container.SetBackgroundColor(lightBlue);
             }
-            else if (eventInfo.CdStatusCode == TEventStatus.Closed.ToString())
+            else if (eventInfo.CdStatusCode == TEventStatus.DONE.ToString())
             {
                 colorView.SetBackgroundColor(grey);
                 container.SetBackgroundColor(lightGrey);
@@ -738,13 +737,13 @@ namespace ValvaRex.Adapters
             // Always, or when the setting is OnlyScanner and the per-center shared preference for
             // the current center asks for expanded views. Any other setting value always gives the
             // standard row.
-            if (((ListView)parent).CheckedItemPosition == position || App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ExpandAgendaEventsView == ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues.AgendaExpandEventsViewValue.Always
-                || (App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ExpandAgendaEventsView == ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues.AgendaExpandEventsViewValue.OnlyScanner && SharedPreferencesUtil.GetShowExpandedEventView(appFormContext, App.Instance.AuthenticatedUser.CurrentCenter.IdCenter)))
+            if (((ListView)parent).CheckedItemPosition == position || App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ExpandAgendaEventsView == ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues.AgendaExpandEventsViewValue.ExpandAlways
+                || (App.Instance.CustomSettingsProvider.DeviceAgendaSettings.ExpandAgendaEventsView == ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues.AgendaExpandEventsViewValue.ExpandOnDemand && SharedPreferencesUtil.GetShowExpandedEventView(appFormContext, App.Instance.AuthenticatedUser.CurrentCenter.IdCenter)))
             {
                 // Closed events never get the expanded layout, even when the checked-row or
                 // setting rules ask for it. The check uses the numeric IdEventStatus, while the
                 // colouring below compares the CdStatusCode string.
-                if (items[position].IdEventStatus != (int)TEventStatus.Closed)
+                if (items[position].IdEventStatus != (int)TEventStatus.DONE)
                 {
                     convertView = GetExpandedView(position, convertView, parent);
                 }

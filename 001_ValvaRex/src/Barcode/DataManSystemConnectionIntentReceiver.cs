@@ -5,6 +5,7 @@ using Android.Provider;
 using Com.Cognex.Dataman.Sdk;
 using Com.Cognex.Dataman.Sdk.Discovery;
 using TaltaTor.Core.Base;
+using Application = Android.App.Application;
 using System;
 
 namespace ValvaRex.Barcode

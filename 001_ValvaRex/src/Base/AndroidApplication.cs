@@ -5,6 +5,7 @@ using Android.OS;
 using Android.Widget;
 using Plugin.CurrentActivity;
 using System;
+using Environment = System.Environment;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Barcode;
 using TaltaTor.Core.Connection;
@@ -15,9 +16,6 @@ using ValvaRex.Core.Android.WebApiClient;
 using ValvaRex.Data;
 using ValvaRex.Logger;
 using ValvaRex.Utils;
-using EMDK;
-using Sync;
-using EMDK.Barcode;
 using TaltaTor.Core.Data;
 using ValvaRex.Core.Base;
 using ValvaRex.Core.WebApiClient;
@@ -26,7 +24,6 @@ using TaltaTor.Core.Timers;
 using Intermec.Aidc;
 using TaltaTor.Core.TaskSchedulerProvider;
 using Android.Graphics;
-using ValvaRex.Enums.Documents;
 using Com.OneSignal;
 using Com.OneSignal.Abstractions;
 using TaltaTor.Core.Gps;
@@ -126,7 +123,7 @@ namespace ValvaRex.Base
             // on demand because this can fire before it is set.
             Android.Runtime.AndroidEnvironment.UnhandledExceptionRaiser += (sender, e) =>
             {
-                App.Instance.Logger.Write("UNHANDLED EXCEPTION IN UI THREAD: \r\n" + e.Exception, LogType.File, LogLevel.Normal);
+                App.Instance.Logger.Write("UNHANDLED EXCEPTION IN UI THREAD: \r\n" + e.Exception, LogType.Default, LogLevel.Normal);
                 if (MPApp.Instance.SerilogLogger == null)
                 {
                     MPApp.Instance.SerilogLogger = new LogEntriesLogger("");
@@ -138,7 +135,7 @@ namespace ValvaRex.Base
             // this handler does not run on the UI thread.
             System.AppDomain.CurrentDomain.UnhandledException += (sender, e) =>
             {
-                App.Instance.Logger.Write("UNHANDLED EXCEPTION FROM THREAD: \r\n" + e.ExceptionObject, LogType.File, LogLevel.Normal);
+                App.Instance.Logger.Write("UNHANDLED EXCEPTION FROM THREAD: \r\n" + e.ExceptionObject, LogType.Default, LogLevel.Normal);
                 if (MPApp.Instance.SerilogLogger == null)
                 {
                     MPApp.Instance.SerilogLogger = new LogEntriesLogger("");
@@ -219,7 +216,7 @@ namespace ValvaRex.Base
                     db.CreateDatabase();
                     db.Connect();
 
-                    this.Logger.Write("WARNING: Database has been restored due to corruption", LogType.File, LogLevel.Error);
+                    this.Logger.Write("WARNING: Database has been restored due to corruption", LogType.Default, LogLevel.Silent);
                 }
             }
             catch (Exception ex)
@@ -254,7 +251,7 @@ namespace ValvaRex.Base
 
         protected override StoreConfig Initialize_StoreConfig()
         {
-            var store = new StoreConfig(TStore.GooglePlay, MPApp.Instance.VersionNumber, 8);
+            var store = new StoreConfig(TStore.ANDROID, MPApp.Instance.VersionNumber, 8);
             return store;
         }
 
@@ -265,13 +262,13 @@ namespace ValvaRex.Base
             if ((LoggerType)Enum.Parse(typeof(LoggerType), Config.LoggerType, true) == LoggerType.Console)
                 return new ConsoleLogger();
 
-            if ((LoggerType)Enum.Parse(typeof(LoggerType), Config.LoggerType, true) == LoggerType.FileSystem)
+            if ((LoggerType)Enum.Parse(typeof(LoggerType), Config.LoggerType, true) == LoggerType.File)
             {
                 List<string> providers = new List<string>();
                 return new FileSystemLogger(_FileManager.ValvaRexDirectoryPath);
             }
 
-            if ((LoggerType)Enum.Parse(typeof(LoggerType), Config.LoggerType, true) == LoggerType.Database)
+            if ((LoggerType)Enum.Parse(typeof(LoggerType), Config.LoggerType, true) == LoggerType.DB)
                 return new DBLogger();
 
             return new ConsoleLogger();
@@ -522,7 +519,7 @@ namespace ValvaRex.Base
             }
             catch (Exception e)
             {
-                this.Logger.Write("TranslateMessageWithParams " + e, LogType.File, LogLevel.Normal);
+                this.Logger.Write("TranslateMessageWithParams " + e, LogType.Default, LogLevel.Normal);
                 return this.Lang.GetTranslation(message);
             }
         }
@@ -627,7 +624,7 @@ namespace ValvaRex.Base
 
             if (ex is GenericException)
             {
-                App.Instance.Logger.Write(ex.ToString(), LogType.File, LogLevel.Normal);
+                App.Instance.Logger.Write(ex.ToString(), LogType.Default, LogLevel.Normal);
                 if (MPApp.Instance.SerilogLogger == null)
                 {
                     MPApp.Instance.SerilogLogger = new LogEntriesLogger("");
@@ -692,7 +689,7 @@ namespace ValvaRex.Base
                     + "Formula: " + validateFormulaException.Formula
                     + Environment.NewLine
                     + "Stack trace: " + validateFormulaException.InnerException.StackTrace;
-                App.Instance.Logger.Write(message, LogType.File, LogLevel.Normal);
+                App.Instance.Logger.Write(message, LogType.Default, LogLevel.Normal);
                 this.mainActivity.RunOnUiThread(() =>
                 {
                     MPApp.Instance.Alert(fixedMessage + userMessage);
@@ -711,7 +708,7 @@ namespace ValvaRex.Base
                 return;
             }
 
-            App.Instance.Logger.Write(ex.ToString(), LogType.File, LogLevel.Normal);
+            System.Console.Error.WriteLine("TMPDBG3 " + ex); App.Instance.Logger.Write(ex.ToString(), LogType.Default, LogLevel.Normal);
             if (MPApp.Instance.SerilogLogger == null)
             {
                 MPApp.Instance.SerilogLogger = new LogEntriesLogger("");
@@ -775,6 +772,27 @@ namespace ValvaRex.Base
         public static void ManageException(Exception ex, Activity sender)
         {
             Instance.ManageException(ex, sender);
+        }
+
+        /// <summary>
+        /// Writes the exception to the app's log, or to the console while no logger is set up yet,
+        /// then runs the callback, also when writing fails.
+        /// </summary>
+        public static void LogException(Exception ex, Activity sender, Action onLogged)
+        {
+            try
+            {
+                string message = (sender != null ? sender.GetType().Name + ": " : "") + ex;
+                if (Instance != null && Instance.Logger != null)
+                    Instance.Logger.Write(message, LogType.Default, LogLevel.Normal);
+                else
+                    Console.WriteLine(message);
+            }
+            finally
+            {
+                if (onLogged != null)
+                    onLogged();
+            }
         }
     }
 }

@@ -14,7 +14,7 @@ namespace ValvaRex.Base
         /// <summary>
         /// Current store type
         /// </summary>
-        public const TStore STORE = TStore.MSSQLCloud;
+        public const TStore STORE = TStore.MSSQLCLOUD;
 
         /// <summary>
         /// Synchronization version

@@ -20,6 +20,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using ValvaRex.Core.WebApiClient;
+using ValvaRex.Core.WebApiClient.IWebApiClientExtensions;
 using ValvaRex.Enums.CommonTypes;
 using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Model.Xml.AdditionalData;

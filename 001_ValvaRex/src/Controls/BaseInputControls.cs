@@ -30,9 +30,9 @@ namespace ValvaRex.Controls
         {
             _ViewModel    = categoryListViewModel;
 
-            _AdditionalDataObject = new AdditionalDataObject(ComponentType.RadioList,
+            _AdditionalDataObject = new AdditionalDataObject(ComponentType.Category,
                 _ViewModel.IsCategoriesVisible, _ViewModel.IsDetailsVisible, _ViewModel.IsDocumentsVisible, _ViewModel.IsAdditionalDataVisible,
-                ValvaRex.Enums.Model.IAdditionalDataEntityType.Variable);
+                ValvaRex.Enums.Model.IAdditionalDataEntityType.Category);
 
             Initialize();
             SetGui();
@@ -241,9 +241,9 @@ namespace ValvaRex.Controls
            _SuppressFirstSelectionEvent = true;
 
 
-            _AdditionalDataObject = new AdditionalDataObject(ComponentType.RadioList,
+            _AdditionalDataObject = new AdditionalDataObject(ComponentType.Category,
                 _ViewModel.IsCategoriesVisible, _ViewModel.IsDetailsVisible, _ViewModel.IsDocumentsVisible, _ViewModel.IsAdditionalDataVisible,
-                ValvaRex.Enums.Model.IAdditionalDataEntityType.Variable);
+                ValvaRex.Enums.Model.IAdditionalDataEntityType.Category);
 
             Initialize();
             SetGui();

@@ -5,11 +5,9 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Android.Webkit;
-using ValvaRex.Model;
 using ValvaRex.Utils;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.ViewModels;
-using TaltaTor.Core.Theme;
 
 namespace ValvaRex.Controls
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Android.Widget;
-using ValvaRex.Model;
 using ValvaRex.Workflow.ViewModels;
 
 namespace ValvaRex.Controls

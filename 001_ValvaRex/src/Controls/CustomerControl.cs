@@ -9,11 +9,9 @@ using TaltaTor.Core.SQLNet;
 using TaltaTor.Core.Utils;
 using TaltaTor.Core.Utils.Strings;
 using TaltaTor.Core.WorkflowUtils;
-using ValvaRex.Device.Workflow.Entities.Applications.Workflow;
 using ValvaRex.Enums.Model;
 using ValvaRex.Enums.Model.PaymentProfile;
 using ValvaRex.Forms;
-using ValvaRex.Forms.Base;
 using ValvaRex.Utils;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.ViewModels;
@@ -54,9 +52,9 @@ namespace ValvaRex.Controls
             _IdUser = idUser;
             _UiInstance = uiInstance;
 
-            _AdditionalDataObject = new AdditionalDataObject(ComponentType.Customers, _ViewModel.IsCategoriesVisible,
+            _AdditionalDataObject = new AdditionalDataObject(ComponentType.Customer, _ViewModel.IsCategoriesVisible,
                 _ViewModel.IsDetailsVisible, _ViewModel.IsDocumentsVisible, _ViewModel.IsAdditionalDataVisible,
-                IAdditionalDataEntityType.Valvarex_011_file);
+                IAdditionalDataEntityType.Customer);
 
             Initialize();
 

@@ -8,11 +8,10 @@ using Android.Views;
 using Android.Widget;
 using Android.Webkit;
 using ValvaRex.Enums.Model;
-using ValvaRex.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Utils;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.ViewModels;
-using TaltaTor.Core.Theme;
 
 namespace ValvaRex.Controls
 {

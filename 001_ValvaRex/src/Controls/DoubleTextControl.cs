@@ -8,7 +8,6 @@ using Android.Widget;
 using Android.Webkit;
 using TaltaTor.Core.Utils;
 using TaltaTor.Core.Utils.Strings;
-using ValvaRex.Model;
 using ValvaRex.Utils;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.ViewModels;

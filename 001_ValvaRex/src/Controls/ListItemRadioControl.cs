@@ -32,9 +32,9 @@ namespace ValvaRex.Controls
         public ListItemRadioControl(AppForm appFormContext, LinearLayout separatorLayout, IListViewModel listViewModel) : base(appFormContext, separatorLayout, listViewModel.Id)
         {
             _ViewModel = listViewModel;
-            _AdditionalDataObject = new AdditionalDataObject(ComponentType.List,
+            _AdditionalDataObject = new AdditionalDataObject(ComponentType.DynamicList,
                 _ViewModel.IsCategoriesVisible, _ViewModel.IsDetailsVisible, _ViewModel.IsDocumentsVisible,
-                _ViewModel.IsAdditionalDataVisible, IAdditionalDataEntityType.Activity);
+                _ViewModel.IsAdditionalDataVisible, IAdditionalDataEntityType.ListItem);
 
             Initialize();
             SetGui();

@@ -39,9 +39,9 @@ namespace ValvaRex.Controls
         {
             this._ViewModel = listViewModel;
             this._SuppressFirstSelectionEvent = true;
-            this._AdditionalDataObject = new AdditionalDataObject(ComponentType.List,
+            this._AdditionalDataObject = new AdditionalDataObject(ComponentType.DynamicList,
             listViewModel.IsCategoriesVisible, listViewModel.IsDetailsVisible, listViewModel.IsDocumentsVisible,
-            listViewModel.IsAdditionalDataVisible, IAdditionalDataEntityType.Activity);
+            listViewModel.IsAdditionalDataVisible, IAdditionalDataEntityType.ListItem);
 
             Initialize();
             SetGui();

@@ -459,7 +459,7 @@ namespace ValvaRex.Controls
             {
                 // In AddTemporary mode there is no catalogue lookup; the scanned text is only
                 // copied into the barcode field.
-                if (_ViewModel.Mode != Enums.Model.ProductModes.AddTemporary)
+                if (_ViewModel.Mode != Enums.Model.ProductModes.OnlyFromInput)
                 {
                     // The lookup uses the authenticated user's current center, not the _IdCenter
                     // passed to the constructor, while the search dialog below uses _IdCenter.
@@ -498,7 +498,7 @@ namespace ValvaRex.Controls
         {
             // The search button is disabled in AddTemporary mode because that mode never looks
             // products up.
-            if (_ViewModel.Mode == Enums.Model.ProductModes.AddTemporary)
+            if (_ViewModel.Mode == Enums.Model.ProductModes.OnlyFromInput)
             {
                 SearchProductButton.Enabled = false;
             }
@@ -605,7 +605,7 @@ namespace ValvaRex.Controls
 
             // Runs last so AddTemporary mode hides the ERP code and its buttons even when the
             // configuration shows them.
-            if (_ViewModel.Mode == Enums.Model.ProductModes.AddTemporary)
+            if (_ViewModel.Mode == Enums.Model.ProductModes.OnlyFromInput)
             {
                 ErpCodeLabel.Visibility = ViewStates.Gone;
                 ErpCodeText.Visibility = ViewStates.Gone;

@@ -12,11 +12,9 @@ using ZXing.Mobile;
 using TaltaTor.Core.Barcode;
 using TaltaTor.Core.Utils.Strings;
 using ValvaRex.Enums.Model.Formula.Enums;
-using ValvaRex.Forms.Base;
 using ValvaRex.Utils;
 using ValvaRex.Workflow.Infrastructure;
 using ValvaRex.Workflow.ViewModels;
-using TaltaTor.Core.GuiEvents;
 
 namespace ValvaRex.Controls
 {
@@ -97,8 +95,8 @@ namespace ValvaRex.Controls
                 // but places an error icon at the text end.
                 switch (_ViewModel.ValidationStatus)
                 {
-                    case (OnValidateStatus.Warning):
-                    case (OnValidateStatus.Error):
+                    case (OnValidateStatus.WARNING):
+                    case (OnValidateStatus.ERROR):
 
                         Drawable iconWarning = ResourcesCompat.GetDrawable(Resources, Resource.Drawable.Icon_warning, _AppFormContext.Theme);
                         iconWarning.SetBounds(0, 0, iconWarning.IntrinsicWidth, iconWarning.IntrinsicHeight);
@@ -112,7 +110,7 @@ namespace ValvaRex.Controls
 
                         break;
 
-                    case (OnValidateStatus.Info):
+                    case (OnValidateStatus.OK):
 
                         Drawable iconErrorDelete = ResourcesCompat.GetDrawable(Resources, Resource.Drawable.Icon_error, _AppFormContext.Theme);
                         iconErrorDelete.SetBounds(0, 0, iconErrorDelete.IntrinsicWidth, iconErrorDelete.IntrinsicHeight);

@@ -13,7 +13,6 @@ using TaltaTor.Core.Utils;
 using TaltaTor.Core.Utils.Strings;
 using ValvaRex.Enums.Model.Formula.Events;
 using ValvaRex.Enums.Model.ModelVariable;
-using TaltaTor.Core.Utils.Widget;
 using ValvaRex.Utils;
 using ValvaRex.Enums.Business.UsersLists;
 using ValvaRex.Enums.Utils;
@@ -28,7 +27,6 @@ using ValvaRex.Enums.Platform;
 using ZXing.Mobile;
 using ValvaRex.Workflow.Contracts;
 using TaltaTor.Core.Barcode;
-using ValvaRex.Eventargs;
 
 namespace ValvaRex.Controls
 {
@@ -290,95 +288,95 @@ namespace ValvaRex.Controls
 				switch (visibleField)
 				{
 					case UserListSearcherFields.Text1:
-						if (infosNames.Contains(UsersListsFields.CdText1.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Text1.GetValvaRexValue().ToUpper()))
 						{
 							// If several definitions share the same upper-cased name, First takes
 							// the earliest one returned by GetUserListFields.
-							_lblText1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdText1.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblText1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Text1.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Text2:
-						if (infosNames.Contains(UsersListsFields.CdText2.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Text2.GetValvaRexValue().ToUpper()))
 						{
-							_lblText2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdText2.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblText2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Text2.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Text3:
-						if (infosNames.Contains(UsersListsFields.CdText3.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Text3.GetValvaRexValue().ToUpper()))
 						{
-							_lblText3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdText3.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblText3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Text3.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Numeric1:
-						if (infosNames.Contains(UsersListsFields.CdNumeric1.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Numeric1.GetValvaRexValue().ToUpper()))
 						{
-							_lblNumeric1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdNumeric1.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblNumeric1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Numeric1.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Numeric2:
-						if (infosNames.Contains(UsersListsFields.CdNumeric2.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Numeric2.GetValvaRexValue().ToUpper()))
 						{
-							_lblNumeric2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdNumeric2.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblNumeric2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Numeric2.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Numeric3:
-						if (infosNames.Contains(UsersListsFields.CdNumeric3.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Numeric3.GetValvaRexValue().ToUpper()))
 						{
-							_lblNumeric3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdNumeric3.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblNumeric3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Numeric3.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Integer1:
-						if (infosNames.Contains(UsersListsFields.CdInteger1.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Integer1.GetValvaRexValue().ToUpper()))
 						{
-							_lblInteger1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdInteger1.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblInteger1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Integer1.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Integer2:
-						if (infosNames.Contains(UsersListsFields.CdInteger2.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Integer2.GetValvaRexValue().ToUpper()))
 						{
-							_lblInteger2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdInteger2.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblInteger2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Integer2.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Integer3:
-						if (infosNames.Contains(UsersListsFields.CdInteger3.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Integer3.GetValvaRexValue().ToUpper()))
 						{
-							_lblInteger3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdInteger3.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblInteger3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Integer3.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Date1:
-						if (infosNames.Contains(UsersListsFields.CdDate1.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Date1.GetValvaRexValue().ToUpper()))
 						{
-							_lblDate1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdDate1.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblDate1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Date1.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Date2:
-						if (infosNames.Contains(UsersListsFields.CdDate2.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Date2.GetValvaRexValue().ToUpper()))
 						{
-							_lblDate2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdDate2.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblDate2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Date2.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Date3:
-						if (infosNames.Contains(UsersListsFields.CdDate3.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Date3.GetValvaRexValue().ToUpper()))
 						{
-							_lblDate3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdDate3.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblDate3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Date3.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Bit1:
-						if (infosNames.Contains(UsersListsFields.CdBit1.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Bit1.GetValvaRexValue().ToUpper()))
 						{
-							_lblBit1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdBit1.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblBit1.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Bit1.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Bit2:
-						if (infosNames.Contains(UsersListsFields.CdBit2.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Bit2.GetValvaRexValue().ToUpper()))
 						{
-							_lblBit2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdBit2.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblBit2.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Bit2.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					case UserListSearcherFields.Bit3:
-						if (infosNames.Contains(UsersListsFields.CdBit3.GetValvaRexValue().ToUpper()))
+						if (infosNames.Contains(UsersListsFields.Bit3.GetValvaRexValue().ToUpper()))
 						{
-							_lblBit3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.CdBit3.GetValvaRexValue().ToUpper()).CdFieldUser;
+							_lblBit3.Text = infos.First(n => n.CdFieldTable.ToUpper() == UsersListsFields.Bit3.GetValvaRexValue().ToUpper()).CdFieldUser;
 						}
 						break;
 					default:
@@ -410,9 +408,9 @@ namespace ValvaRex.Controls
 
 			// Dates are formatted according to the column type declared for the current list, so a
 			// Time column shows only the time.
-			_txtDate1.Text = GetDateValueByFieldType(UsersListsFields.CdDate1.GetValvaRexValue(), userListSearcherValue.Date1);
-			_txtDate2.Text = GetDateValueByFieldType(UsersListsFields.CdDate2.GetValvaRexValue(), userListSearcherValue.Date2);
-			_txtDate3.Text = GetDateValueByFieldType(UsersListsFields.CdDate3.GetValvaRexValue(), userListSearcherValue.Date3);
+			_txtDate1.Text = GetDateValueByFieldType(UsersListsFields.Date1.GetValvaRexValue(), userListSearcherValue.Date1);
+			_txtDate2.Text = GetDateValueByFieldType(UsersListsFields.Date2.GetValvaRexValue(), userListSearcherValue.Date2);
+			_txtDate3.Text = GetDateValueByFieldType(UsersListsFields.Date3.GetValvaRexValue(), userListSearcherValue.Date3);
 
 			_txtBit1.Text = userListSearcherValue.Bit1?.ToString();
 			_txtBit2.Text = userListSearcherValue.Bit2?.ToString();
@@ -445,7 +443,7 @@ namespace ValvaRex.Controls
 			{
 				case FieldsUsersLists.Date:
 					return value?.ToShortDateString();
-				case FieldsUsersLists.DateTime:
+				case FieldsUsersLists.Datetime:
 					return value?.ToString();
 				case FieldsUsersLists.Time:
 					return value?.ToShortTimeString();

@@ -5,6 +5,7 @@ namespace ValvaRex.Forms
     using Android.OS;
     using Android.Views;
     using System;
+    using Environment = System.Environment;
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
@@ -13,11 +14,9 @@ namespace ValvaRex.Forms
     using Enums.Model.PaymentProfile;
     using Fragments;
     using Newtonsoft.Json;
-    using TaltaTor.Core.Adapter;
     using TaltaTor.Core.Base;
     using TaltaTor.Core.Base.Exceptions;
     using TaltaTor.Core.Barcode;
-    using TaltaTor.Core.Extensions;
     using TaltaTor.Core.Utils.Strings;
     using ValvaRex.Workflows.Serializators;
     using ValvaRex.Device.Workflow.Caching;
@@ -161,7 +160,7 @@ namespace ValvaRex.Forms
                 // this check comes before the Continue test.
                 if (WorkflowRepository.Instance.WorkflowManagerInitializer.HasGPSObject)
                 {
-                    App.Instance.GpsService.StartWithMode(Enums.Settings.CustomSettings.CustomSettingValues.PdaGpsMode.HighAccuracy, Enums.Settings.CustomSettings.CustomSettingValues.PdaGpsMode.Context);
+                    App.Instance.GpsService.StartWithMode(Enums.Settings.CustomSettings.CustomSettingValues.PdaGpsMode.WorkflowMode, Enums.Settings.CustomSettings.CustomSettingValues.PdaGpsMode.WorkflowMode);
                 }
 
                 // Only the first wrapper clears Continue, on an AggregateException. Any other
@@ -253,7 +252,7 @@ namespace ValvaRex.Forms
             if (!string.IsNullOrEmpty(modelRevision.TxParams))
             {
                 Enums.Model.Revision.Params p = new Enums.Model.Revision.Params();
-                p = new SerializatorFactory().GetSerializator<Enums.Model.Revision.Params>(SerializatorType.Newtonsoft).Deserialize(modelRevision.TxParams);
+                p = new SerializatorFactory().GetSerializator<Enums.Model.Revision.Params>(SerializatorType.Json).Deserialize(modelRevision.TxParams);
                 _PdfSetting = p.PdfSetting;
             }
         }
@@ -937,25 +936,25 @@ namespace ValvaRex.Forms
                 // catch block, which escapes this handler.
                 switch (ex.FormulaType)
                 {
-                    case Enums.Model.Formula.Enums.Names.Validate:
+                    case Enums.Model.Formula.Enums.Names.onValidate:
                         formulaTypeTranslated = "Validate";
                         break;
-                    case Enums.Model.Formula.Enums.Names.Format:
+                    case Enums.Model.Formula.Enums.Names.onFormat:
                         formulaTypeTranslated = "Format";
                         break;
-                    case Enums.Model.Formula.Enums.Names.PreImpost:
+                    case Enums.Model.Formula.Enums.Names.onDefaultValue:
                         formulaTypeTranslated = "Default value";
                         break;
-                    case Enums.Model.Formula.Enums.Names.AutoCompiling:
+                    case Enums.Model.Formula.Enums.Names.onAutoCompiling:
                         formulaTypeTranslated = "Auto compiling";
                         break;
-                    case Enums.Model.Formula.Enums.Names.AutoCompilingFilter:
+                    case Enums.Model.Formula.Enums.Names.onAutoCompilingFilter:
                         formulaTypeTranslated = "Auto compiling filter";
                         break;
-                    case Enums.Model.Formula.Enums.Names.UserListSearcher:
+                    case Enums.Model.Formula.Enums.Names.userListSearcherSelector:
                         formulaTypeTranslated = "User list searcher selector";
                         break;
-                    case Enums.Model.Formula.Enums.Names.UserListSearcherFilter:
+                    case Enums.Model.Formula.Enums.Names.userListSearcherFilter:
                         formulaTypeTranslated = "User list searcher filter";
                         break;
                     default:
@@ -976,10 +975,10 @@ namespace ValvaRex.Forms
 
                 switch (ex.FormulaType)
                 {
-                    case Enums.Model.Formula.Enums.Names.StepSelector:
+                    case Enums.Model.Formula.Enums.Names.userListSelector:
                         formulaTypeTranslated = "User list selector";
                         break;
-                    case Enums.Model.Formula.Enums.Names.Filter:
+                    case Enums.Model.Formula.Enums.Names.userListItemSelector:
                         formulaTypeTranslated = "User list item selector";
                         break;
                     default:
@@ -1005,7 +1004,7 @@ namespace ValvaRex.Forms
 
                 switch (ex.VariableConditionFormulaType)
                 {
-                    case Enums.Model.ModelVariable.VariableConditionFormulaTypes.VisibilityCondition:
+                    case Enums.Model.ModelVariable.VariableConditionFormulaTypes.VariableEnabled:
                         formulaTypeTranslated = "Variable visibility";
                         break;
                     default:
@@ -1024,13 +1023,13 @@ namespace ValvaRex.Forms
 
                 switch (ex.StepConditionFormulaType)
                 {
-                    case Enums.Model.ModelStep.StepConditionFormulaTypes.SingleStepMyBoxStatusCondition:
+                    case Enums.Model.ModelStep.StepConditionFormulaTypes.DetailsStepCheck:
                         formulaTypeTranslated = "Repeated step check";
                         break;
-                    case Enums.Model.ModelStep.StepConditionFormulaTypes.SingleStepAlertCondition:
+                    case Enums.Model.ModelStep.StepConditionFormulaTypes.StepCheck:
                         formulaTypeTranslated = "Step check";
                         break;
-                    case Enums.Model.ModelStep.StepConditionFormulaTypes.SingleStepVisibilityCondition:
+                    case Enums.Model.ModelStep.StepConditionFormulaTypes.StepEnabled:
                         formulaTypeTranslated = "Step visibility";
                         break;
                     default:

@@ -12,7 +12,7 @@ namespace ValvaRex.Logger
 
         public override LoggerType LoggerType
         {
-            get { return LoggerType.CONSOLE; }
+            get { return LoggerType.Console; }
         }
 
         public override void Write(LogMessage message)

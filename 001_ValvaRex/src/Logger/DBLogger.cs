@@ -18,7 +18,7 @@ namespace ValvaRex.Logger
 
   
         public override LoggerType LoggerType {          
-            get { return LoggerType.DATABASE; }            
+            get { return LoggerType.DB; }            
         }
         
         public override void Write( LogMessage message )

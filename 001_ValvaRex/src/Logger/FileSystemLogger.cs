@@ -9,7 +9,7 @@ namespace ValvaRex.Logger
     public class FileSystemLogger : AbstractLogger
     {
         public override LoggerType LoggerType {          
-            get { return LoggerType.FILESYSTEM; }            
+            get { return LoggerType.File; }            
         }
 
         /// <summary>

@@ -3,9 +3,9 @@ using System;
 namespace ValvaRex.Utils
 {
     /// <summary>
-    /// Marks a method; BypassLogin defaults to true when the attribute is used without arguments.
+    /// Marks a screen class (read from the activity's type); BypassLogin defaults to true when the attribute is used without arguments.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Method)]
+    [AttributeUsage(AttributeTargets.Class)]
     public class BypassLoginOnCrashAttribute : Attribute
     {
         private bool _bypassLogin;

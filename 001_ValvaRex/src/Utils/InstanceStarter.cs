@@ -316,7 +316,7 @@ namespace ValvaRex.Utils
             // Syncing first brings in any lock or close made elsewhere before the lock state is
             // read.
             await context.StartSynchronization(false);
-            if (context.Status == EnumStatus.Success)
+            if (context.Status == EnumStatus.ConnTrue)
             {
                 //Controlliamo nuovamente se l'istanza non è stata chiusa e ricaricata.
                 Instance editingInstance = Instance.GetInstanceByUIInstance(boModelInfo.UiInstance);

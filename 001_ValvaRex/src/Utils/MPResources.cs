@@ -13,7 +13,6 @@ using TaltaTor.Core.Base;
 using ValvaRex.Base;
 using ValvaRex.Core;
 using static Android.Views.View;
-using static ValvaRex.Core.MPDownloadManager;
 
 namespace ValvaRex.Utils
 {

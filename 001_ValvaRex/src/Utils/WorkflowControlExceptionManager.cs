@@ -32,25 +32,25 @@ namespace ValvaRex.Utils
                 // catch, and that exception leaves this method.
                 switch (ex.FormulaType)
                 {
-                    case Names.ValidateFormulaName:
+                    case Names.onValidate:
                         formulaType = "Validate";
                         break;
-                    case Names.FormatFormulaName:
+                    case Names.onFormat:
                         formulaType = "Format";
                         break;
-                    case Names.DefaultValueFormulaName:
+                    case Names.onDefaultValue:
                         formulaType = "Default value";
                         break;
-                    case Names.AutoCompilingFormulaName:
+                    case Names.onAutoCompiling:
                         formulaType = "Auto compiling";
                         break;
-                    case Names.AutoCompilingFilterFormulaName:
+                    case Names.onAutoCompilingFilter:
                         formulaType = "Auto compiling filter";
                         break;
-                    case Names.UserListSearcherSelectorFormulaName:
+                    case Names.userListSearcherSelector:
                         formulaType = "User list searcher selector";
                         break;
-                    case Names.UserListSearcherFilterFormulaName:
+                    case Names.userListSearcherFilter:
                         formulaType = "User list searcher filter";
                         break;
                     default:
@@ -78,10 +78,10 @@ namespace ValvaRex.Utils
 
                 switch (ex.FormulaType)
                 {
-                    case Names.UserListSelectorFormulaName:
+                    case Names.userListSelector:
                         formulaType = "User list selector";
                         break;
-                    case Names.UserListItemSelectorFormulaName:
+                    case Names.userListItemSelector:
                         formulaType = "User list item selector";
                         break;
                     // Only the two user list formulas are known for step errors.

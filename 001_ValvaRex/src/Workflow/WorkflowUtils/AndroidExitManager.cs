@@ -3,16 +3,18 @@ using Android.Content;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Business;
-using TaltaTor.Core.Log;
 using TaltaTor.Core.Utils.Strings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Conditions;
 using ValvaRex.Base;
 using ValvaRex.Device.Workflow.Caching;
 using ValvaRex.Device.Workflow.Save;
 using ValvaRex.Enums.Model;
+using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
+using ModelStep = ValvaRex.Enums.Model.ModelStep;
 using ValvaRex.Enums.Model.Formula;
 using ValvaRex.Enums.Model.Revision;
 using ValvaRex.Forms;
@@ -143,25 +145,25 @@ namespace ValvaRex.Workflow.WorkflowUtils
                 // block. It escapes the method, although the finally block still hides the panel.
                 switch (wVariableEx.FormulaType)
                 {
-                    case Names.VALIDATE:
+                    case Names.onValidate:
                         formulaName = "Validate";
                         break;
-                    case Names.FORMAT:
+                    case Names.onFormat:
                         formulaName = "Format";
                         break;
-                    case Names.VALUE:
+                    case Names.onDefaultValue:
                         formulaName = "Default value";
                         break;
-                    case Names.COMPILING:
+                    case Names.onAutoCompiling:
                         formulaName = "Auto compiling";
                         break;
-                    case Names.COMPILING_FILTER:
+                    case Names.onAutoCompilingFilter:
                         formulaName = "Auto compiling filter";
                         break;
-                    case Names.SEARCHER_LIST_USER_VALUE:
+                    case Names.userListSearcherSelector:
                         formulaName = "User list searcher selector";
                         break;
-                    case Names.SEARCHER_LIST_USER_FILTER:
+                    case Names.userListSearcherFilter:
                         formulaName = "User list searcher filter";
                         break;
                     default:
@@ -180,10 +182,10 @@ namespace ValvaRex.Workflow.WorkflowUtils
                 string formulaName = null;
                 switch (wStepEx.FormulaType)
                 {
-                    case Names.LIST_USER_SELECTOR:
+                    case Names.userListSelector:
                         formulaName = "User list selector";
                         break;
-                    case Names.LIST_USER_ITEM_SELECTOR:
+                    case Names.userListItemSelector:
                         formulaName = "User list item selector";
                         break;
                     default:
@@ -201,7 +203,7 @@ namespace ValvaRex.Workflow.WorkflowUtils
 
                 switch (wVariableEx.VariableConditionFormulaType)
                 {
-                    case ModelVariable.VariableConditionFormulaTypes.VARIABLE_TO_SHOW:
+                    case ModelVariable.VariableConditionFormulaTypes.VariableEnabled:
                         formulaName = "Variable visibility";
                         break;
                     default:
@@ -219,13 +221,13 @@ namespace ValvaRex.Workflow.WorkflowUtils
 
                 switch (wStepEx.StepConditionFormulaType)
                 {
-                    case ModelStep.StepConditionFormulaTypes.REPEATED_STEP_CHECK:
+                    case ModelStep.StepConditionFormulaTypes.DetailsStepCheck:
                         formulaName = "Repeated step check";
                         break;
-                    case ModelStep.StepConditionFormulaTypes.STEP_CHECK:
+                    case ModelStep.StepConditionFormulaTypes.StepCheck:
                         formulaName = "Step check";
                         break;
-                    case ModelStep.StepConditionFormulaTypes.STEP_TO_SHOW:
+                    case ModelStep.StepConditionFormulaTypes.StepEnabled:
                         formulaName = "Step visibility";
                         break;
                     default:
@@ -533,25 +535,25 @@ namespace ValvaRex.Workflow.WorkflowUtils
                 string formulaName = null;
                 switch (wVariableEx.FormulaType)
                 {
-                    case Names.VALIDATE:
+                    case Names.onValidate:
                         formulaName = "Validate";
                         break;
-                    case Names.FORMAT:
+                    case Names.onFormat:
                         formulaName = "Format";
                         break;
-                    case Names.VALUE:
+                    case Names.onDefaultValue:
                         formulaName = "Default value";
                         break;
-                    case Names.COMPILING:
+                    case Names.onAutoCompiling:
                         formulaName = "Auto compiling";
                         break;
-                    case Names.COMPILING_FILTER:
+                    case Names.onAutoCompilingFilter:
                         formulaName = "Auto compiling filter";
                         break;
-                    case Names.SEARCHER_LIST_USER_VALUE:
+                    case Names.userListSearcherSelector:
                         formulaName = "User list searcher selector";
                         break;
-                    case Names.SEARCHER_LIST_USER_FILTER:
+                    case Names.userListSearcherFilter:
                         formulaName = "User list searcher filter";
                         break;
                     default:
@@ -568,10 +570,10 @@ namespace ValvaRex.Workflow.WorkflowUtils
                 string formulaName = null;
                 switch (wStepEx.FormulaType)
                 {
-                    case Names.LIST_USER_SELECTOR:
+                    case Names.userListSelector:
                         formulaName = "User list selector";
                         break;
-                    case Names.LIST_USER_ITEM_SELECTOR:
+                    case Names.userListItemSelector:
                         formulaName = "User list item selector";
                         break;
                     default:
@@ -589,7 +591,7 @@ namespace ValvaRex.Workflow.WorkflowUtils
 
                 switch (wVariableEx.VariableConditionFormulaType)
                 {
-                    case ModelVariable.VariableConditionFormulaTypes.VARIABLE_TO_SHOW:
+                    case ModelVariable.VariableConditionFormulaTypes.VariableEnabled:
                         formulaName = "Variable visibility";
                         break;
                     default:
@@ -607,13 +609,13 @@ namespace ValvaRex.Workflow.WorkflowUtils
 
                 switch (wStepEx.StepConditionFormulaType)
                 {
-                    case ModelStep.StepConditionFormulaTypes.REPEATED_STEP_CHECK:
+                    case ModelStep.StepConditionFormulaTypes.DetailsStepCheck:
                         formulaName = "Repeated step check";
                         break;
-                    case ModelStep.StepConditionFormulaTypes.STEP_CHECK:
+                    case ModelStep.StepConditionFormulaTypes.StepCheck:
                         formulaName = "Step check";
                         break;
-                    case ModelStep.StepConditionFormulaTypes.STEP_TO_SHOW:
+                    case ModelStep.StepConditionFormulaTypes.StepEnabled:
                         formulaName = "Step visibility";
                         break;
                     default:
@@ -796,12 +798,12 @@ namespace ValvaRex.Workflow.WorkflowUtils
                 if (_WorkflowManagerInitializer.GetUiEvent() is System.Guid eventId)
                 {
                     // On this path the event is marked COMPLETED instead of DONE.
-                    Event.SetEventStatus(eventId, TEventStatus.COMPLETED);
+                    Event.SetEventStatus(eventId, TEventStatus.DONE);
                     Event.SetUiInstanceInEvent(data.Instance.UiInstance, eventId);
                 }
                 else
                 {
-                    Event.SetEventStatusFromInstanceUi(data.Instance.UiInstance, TEventStatus.COMPLETED);
+                    Event.SetEventStatusFromInstanceUi(data.Instance.UiInstance, TEventStatus.DONE);
                 }
 
                 MPApp.Instance.SerilogLogger.Information(String.Format("Workflow   completato. [IdModelRevision: {0}, UiInstance: {1}]",
@@ -920,7 +922,7 @@ namespace ValvaRex.Workflow.WorkflowUtils
         /// </summary>
         private void ClosingOperation(Guid UiInstance)
         {
-            MPApp.Instance.GpsService.StopFromMode(Enums.Settings.CustomSettings.CustomSettingValues.PdaGpsMode.WORK_TIME_TRACK, Enums.Settings.CustomSettings.CustomSettingValues.PdaGpsMode.EVERY_X_MINUTES);
+            MPApp.Instance.GpsService.StopFromMode(Enums.Settings.CustomSettings.CustomSettingValues.PdaGpsMode.WorkflowMode, Enums.Settings.CustomSettings.CustomSettingValues.PdaGpsMode.WorkflowMode);
 
             // Guid.Empty means there is no stored instance to unlock, so the lock update is
             // skipped.
@@ -940,7 +942,7 @@ namespace ValvaRex.Workflow.WorkflowUtils
             {
                 Close(true, data.Instance.UiInstance);
             }
-            else if (pdfSetting.PdfRequest == Enums.Model.Revision.PdfRequestSettingEnum.ASK_REQUEST)
+            else if (pdfSetting.PdfRequest == Enums.Model.Revision.PdfRequestSettingEnum.OnRequest)
             {
                 // The dialog is posted to the UI thread because this method can be reached after
                 // awaits that may not resume on it.
@@ -949,7 +951,7 @@ namespace ValvaRex.Workflow.WorkflowUtils
                     OpenPdfRequestDialog(data.Instance.UiInstance);
                 });
             }
-            else if (pdfSetting.PdfRequest == Enums.Model.Revision.PdfRequestSettingEnum.ONLY_REQUEST)
+            else if (pdfSetting.PdfRequest == Enums.Model.Revision.PdfRequestSettingEnum.Always)
             {
                 // ONLY_REQUEST opens the PDF without asking. Any other setting leaves without one.
                 CloseAndRequestPDF(true, data.Instance.UiInstance);
@@ -1006,13 +1008,13 @@ namespace ValvaRex.Workflow.WorkflowUtils
                 // dropped.
                 switch (pdaWorkflowRulkeItem.Component)
                 {
-                    case Enums.Model.PaymentProfile.ComponentType.PHOTO:
+                    case Enums.Model.PaymentProfile.ComponentType.Photo:
                         realComponentValueCount = step.GetNumberOfPhotos();
                         break;
-                    case Enums.Model.PaymentProfile.ComponentType.SIGNATURE:
+                    case Enums.Model.PaymentProfile.ComponentType.Signature:
                         realComponentValueCount = step.GetNumberOfSignatures();
                         break;
-                    case Enums.Model.PaymentProfile.ComponentType.USER_LIST_SEARCHER:
+                    case Enums.Model.PaymentProfile.ComponentType.UserListSearcher:
                         realComponentValueCount = step.GetNumberOfUserListSearchers();
                         break;
                     case Enums.Model.PaymentProfile.ComponentType.GPS:

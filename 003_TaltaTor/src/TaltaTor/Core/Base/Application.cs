@@ -422,7 +422,7 @@ namespace TaltaTor.Core.Base
             }
             catch (Exception ex)
             {
-                var iex = new InitializationException();
+                var iex = new InitializationException(); System.Console.Error.WriteLine("TMPDBG " + ex); 
                 try
                 {
                     Logger.Write(ex.ToString(), LogType.Default, LogLevel.Silent);

@@ -19,5 +19,7 @@ namespace TaltaTor.Core.Base
         double GetDeviceDateTimeNow();
 
         string GetLocalTimeZoneInfoId();
+
+        string ProductName { get; }
     }
 }

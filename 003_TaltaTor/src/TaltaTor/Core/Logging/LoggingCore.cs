@@ -17,7 +17,8 @@ namespace TaltaTor.Core.Logging
         File = 0,
         DB = 1,
         Console = 2,
-        Null = 3
+        Null = 3,
+        DatabaseAndFile = 4
     }
 
     /// <summary>

@@ -15,6 +15,8 @@ namespace TaltaTor.Core.Timers
 
         public const string GPS_POSITION = "gps_position";
 
+        public const string TSE_START_POOLING = "tse_start_pooling";
+
     }
 
     /// <summary>
@@ -27,7 +29,9 @@ namespace TaltaTor.Core.Timers
         [ValvaRexValue(TimerKeysConstants.APP_IDLE)]
         AppIdle = 1,
         [ValvaRexValue(TimerKeysConstants.GPS_POSITION)]
-        GpsPosition = 2
+        GpsPosition = 2,
+        [ValvaRexValue(TimerKeysConstants.TSE_START_POOLING)]
+        TseStartPoolingTimer = 3
     }
 
     public interface ITDoxTimer

@@ -29,6 +29,12 @@ namespace TaltaTor.Core.Base.Exceptions
             _code = code ?? string.Empty;
         }
 
+        public InputException(string message, Exception innerException) : base(message, innerException)
+        {
+            m_sound = SoundsEnum.Sounds.Egg;
+            _code = string.Empty;
+        }
+
         [Obsolete("This Constructor is deprecated. The parameter noAlert is no more managed.")]
         public InputException(string message, SoundsEnum.Sounds sound, bool noAlert, string code) : this(message, sound, code)
         {
