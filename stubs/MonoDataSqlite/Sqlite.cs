@@ -34,6 +34,9 @@ namespace Mono.Data.Sqlite
                 if (result.ContainsKey(key))
                     result[key] = given[key];
             }
+            // Mono's provider pools no connections: a closed connection lets go of the file, which
+            // a full sync replaces.
+            result.Pooling = false;
             return result.ConnectionString;
         }
     }

@@ -52,8 +52,11 @@ namespace ValvaRex.Server
         {
             _Db = db;
             _Clock = clock;
-            _MinSwVersion = Version.TryParse(minSwVersion, out Version v) ? v : new Version(0, 0);
+            _MinSwVersion = TryParseVersion(minSwVersion, out Version v) ? v : new Version(0, 0);
         }
+
+        // The app sends its version code, a bare number ("12"), read as 12.0.
+        private static bool TryParseVersion(string s, out Version v) => Version.TryParse(s != null && s.IndexOf('.') < 0 ? s + ".0" : s, out v);
 
         public DateTime Now
         {
@@ -91,7 +94,7 @@ namespace ValvaRex.Server
         {
             AuthInfo auth = request.Auth ?? new AuthInfo();
             long idUs = CheckUser(auth.UserName, auth.Password);
-            if (!Version.TryParse(auth.SwVersion, out Version sw) || sw < _MinSwVersion)
+            if (!TryParseVersion(auth.SwVersion, out Version sw) || sw < _MinSwVersion)
                 throw new SyncFault("WrongVersion", "Version " + auth.SwVersion + " is no longer supported");
             SyncData data = request.Data ?? new SyncData();
             Dictionary<string, string> param = (data.Params ?? new Param[0]).Where(p => p.Key != null).GroupBy(p => p.Key).ToDictionary(g => g.Key, g => g.First().Value);

@@ -708,7 +708,7 @@ namespace ValvaRex.Base
                 return;
             }
 
-            System.Console.Error.WriteLine("TMPDBG3 " + ex); App.Instance.Logger.Write(ex.ToString(), LogType.Default, LogLevel.Normal);
+            App.Instance.Logger.Write(ex.ToString(), LogType.Default, LogLevel.Normal);
             if (MPApp.Instance.SerilogLogger == null)
             {
                 MPApp.Instance.SerilogLogger = new LogEntriesLogger("");

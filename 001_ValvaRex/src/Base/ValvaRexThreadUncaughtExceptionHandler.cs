@@ -17,7 +17,7 @@ namespace ValvaRex.Base
 
         public void UncaughtException(JavaThread thread, Throwable ex)
         {
-            System.Console.Error.WriteLine("TMPDBG2 " + ex); // Throws if _AppForm is null; the attribute decides whether the next start skips
+            // Throws if _AppForm is null; the attribute decides whether the next start skips
             // login.
             var loginAttribute = (BypassLoginOnCrashAttribute)System.Attribute.GetCustomAttribute(_AppForm.GetType(), typeof(BypassLoginOnCrashAttribute));
 

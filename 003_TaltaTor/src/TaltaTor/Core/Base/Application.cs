@@ -422,7 +422,7 @@ namespace TaltaTor.Core.Base
             }
             catch (Exception ex)
             {
-                var iex = new InitializationException(); System.Console.Error.WriteLine("TMPDBG " + ex); 
+                var iex = new InitializationException();
                 try
                 {
                     Logger.Write(ex.ToString(), LogType.Default, LogLevel.Silent);
