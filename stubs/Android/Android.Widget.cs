@@ -735,6 +735,8 @@ namespace Android.Widget {
 		// A tap on a row.
 		public bool PerformItemClick (View view, int position, long id)
 		{
+			// As on Android, a list with a choice mode checks the tapped row before its listener runs.
+			(this as AbsListView)?.SetItemChecked (position, true);
 			if (ItemClick == null)
 				return false;
 			ItemClick (this, new ItemClickEventArgs (this, view, position, id));

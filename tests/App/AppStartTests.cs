@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using Microsoft.AspNetCore.Builder;
+using TaltaTor.Core.Barcode;
+using TaltaTor.Core.Base;
+using ValvaRex.Server;
+using Xunit;
+
+namespace ValvaRex.Tests.AppStart
+{
+    [CollectionDefinition("AppStart", DisableParallelization = true)]
+    public class AppStartCollection
+    {
+    }
+
+    /// <summary>
+    /// The program's start on the Android stand-in as the launcher does it (WaitForm, LoginForm,
+    /// ActivityCenterSelection, the menu), against the server stand-in started in this process on
+    /// a free port; the app is pointed at it by config2.xml, as ConnForm writes it.
+    /// </summary>
+    [Collection("AppStart")]
+    public sealed class AppStartTests : IDisposable
+    {
+        private readonly string _Dir = Path.Combine(Path.GetTempPath(), "app-start-" + Guid.NewGuid().ToString("N"));
+        private readonly Instrumentation _Host = new Instrumentation();
+        private readonly WebApplication _Server;
+        private static readonly Assembly _Android = typeof(Activity).Assembly;
+
+        public AppStartTests()
+        {
+            _Server = ServerApp.Build(new[] { "--urls", "http://127.0.0.1:0", "--DataDirectory", Path.Combine(_Dir, "server") });
+            _Server.StartAsync().GetAwaiter().GetResult();
+            // The app keeps its files in the fixed folder it names; a test starts from a fresh one.
+            if (Directory.Exists(AppConstants.FilesDir))
+                Directory.Delete(AppConstants.FilesDir, true);
+            Directory.CreateDirectory(AppConstants.FilesDir);
+            File.WriteAllText(Path.Combine(AppConstants.FilesDir, "config2.xml"),
+                "<appSettings><add key=\"SERVER_IP_PUB\" value=\"" + _Server.Urls.First() + "\" /></appSettings>");
+            Environment.SetEnvironmentVariable("ANDROID_DATA", _Dir);
+            TaltaTor.Core.Base.App.Instance = null;
+            var context = Android.App.Application.Context;
+            _Host.StartActivitySync(context.PackageManager.GetLaunchIntentForPackage(context.PackageName));
+            WaitFor(() => Top is LoginForm);
+        }
+
+        private Activity Top => Get(() => (Activity)_Android.GetType("Android.App.ActivityThread").GetProperty("Top", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+
+        private string DialogMessage => Get(() =>
+        {
+            var dialog = ((System.Collections.Generic.List<Dialog>)_Android.GetType("Android.App.WindowManagerGlobal").GetField("Dialogs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).LastOrDefault(d => d.IsShowing);
+            return dialog == null ? null : (string)dialog.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog);
+        });
+
+        private T Get<T>(Func<T> f)
+        {
+            T value = default(T);
+            _Host.RunOnMainSync(() => value = f());
+            return value;
+        }
+
+        private void WaitFor(Func<bool> condition, int seconds = 60)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!Get(() => { try { return condition(); } catch (NullReferenceException) { return false; } }))
+            {
+                if (DateTime.UtcNow >= end)
+                    Assert.Fail("timed out on " + Top?.GetType().Name + " " + DialogMessage);
+                Thread.Sleep(100);
+            }
+        }
+
+        private void LogIn(string user, string password)
+        {
+            _Host.RunOnMainSync(() =>
+            {
+                Top.FindViewById<EditText>(Resource.Id.txt_da_nonative).Text = user;
+                Top.FindViewById<EditText>(Resource.Id.txt_a_nonative).Text = password;
+                Top.FindViewById<Button>(Resource.Id.button_avanti_nonative).PerformClick();
+            });
+        }
+
+        private static string RowText(ListView list, int position) =>
+            string.Join(" ", Descendants(list.Adapter.GetView(position, null, list)).OfType<TextView>().Select(t => t.Text));
+
+        private static System.Collections.Generic.IEnumerable<View> Descendants(View v)
+        {
+            yield return v;
+            if (v is ViewGroup g)
+                for (int i = 0; i < g.ChildCount; i++)
+                    foreach (var c in Descendants(g.GetChildAt(i)))
+                        yield return c;
+        }
+
+        [Fact]
+        public void WaitFormInitialisesTheApplication()
+        {
+            var app = TaltaTor.Core.Base.App.Instance;
+            Assert.Equal("AndroidApplication", app.GetType().Name);
+            Assert.IsType<MPConfig>(app.Config);
+            Assert.Equal(_Server.Urls.First(), app.Config.ServerIpPub);
+            Assert.True(File.Exists(Path.Combine(app.Config.DatabaseDirectory, "db.sd3")));
+            Assert.NotNull(app.Logger);
+            Assert.NotNull(app.DatabaseSettings);
+            Assert.NotNull(app.WebApiClient);
+            Assert.NotNull(app.ConnectionManager);
+            Assert.NotNull(app.TimerManager);
+            Assert.IsType<DummyBarcodeScanner>(app.Scanner);
+        }
+
+        [Fact]
+        public void LoginPickCenterAndReachTheMenuWithTheCentersModels()
+        {
+            LogIn("marco@acme.test", "marco-pw");
+            WaitFor(() => Top is ActivityCenterSelection && Top.FindViewById<ListView>(Resource.Id.lstCenters).Count == 2);
+            var centers = Get(() => Top.FindViewById<ListView>(Resource.Id.lstCenters));
+            int south = Enumerable.Range(0, 2).Single(i => Get(() => RowText(centers, i)).Contains("Acme South"));
+            _Host.RunOnMainSync(() => centers.PerformItemClick(null, south, centers.GetItemIdAtPosition(south)));
+            WaitFor(() => Top is ActivityDocuments && Top.FindViewById<ListView>(Resource.Id.lstMain).Count > 0);
+            var models = Get(() => Top.FindViewById<ListView>(Resource.Id.lstMain));
+            Assert.Equal(2L, TaltaTor.Core.Base.App.Instance.AuthenticatedUser.CurrentCenter.IdCenter);
+            Assert.Equal(1, Get(() => models.Count));
+            Assert.Contains("Delivery report", Get(() => RowText(models, 0)));
+        }
+
+        [Fact]
+        public void AWrongPasswordStaysOnTheLoginScreenWithTheMessage()
+        {
+            LogIn("anna@acme.test", "not-her-password");
+            WaitFor(() => DialogMessage != null);
+            Assert.Equal(Get(() => Top.Resources.GetString(Resource.String.nlogin_passerrato)), DialogMessage);
+            Assert.IsType<LoginForm>(Top);
+        }
+
+        public void Dispose()
+        {
+            var top = Top;
+            if (top != null)
+                _Host.RunOnMainSync(top.FinishAffinity);
+            _Host.WaitForIdleSync();
+            TaltaTor.Core.Base.App.Instance?.Db?.Disconnect();
+            TaltaTor.Core.Base.App.Instance = null;
+            _Server.StopAsync().GetAwaiter().GetResult();
+            try { Directory.Delete(_Dir, true); } catch (IOException) { }
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Widget;
+using ValvaRex.Controls;
+using ValvaRex.Forms;
+using ValvaRex.Utils;
+using Xunit;
+
+namespace ValvaRex.Tests.AppScreens
+{
+    /// <summary>
+    /// The workflow step screens, the customer search dialog and the summary step, opened through
+    /// InstanceStarter from the login screen, driven by touches on the stand-in host.
+    /// </summary>
+    [Collection("AppScreens")]
+    public class WorkflowScreensTests
+    {
+        private readonly AppScreensHost _H;
+
+        public WorkflowScreensTests(AppScreensHost host)
+        {
+            _H = host;
+        }
+
+        private void Open(long idModel)
+        {
+            var from = _H.Top;
+            Task start = null;
+            _H.OnMain(() => start = InstanceStarter.StartNewInstance(from, idModel, typeof(LoginForm)));
+            _H.WaitFor(() => start.IsCompleted);
+            Assert.Null(start.Exception);
+            _H.WaitFor(() => _H.Top is ActivityWorkflow && (_H.View<LinearLayout>(Resource.Id.llControls) != null || _H.View<LinearLayout>(Resource.Id.llRepeaterList) != null));
+        }
+
+        private long[] ControlIds() => AppScreensHost.Descendants(_H.View<LinearLayout>(Resource.Id.llControls)).OfType<WorkflowControl>().Select(c => c.ControlId).ToArray();
+
+        private void Tap(int id)
+        {
+            var view = _H.View<Android.Views.View>(id);
+            _H.OnMain(() => view.PerformClick());
+        }
+
+        private void Type(string text)
+        {
+            var edit = AppScreensHost.Descendants(_H.View<LinearLayout>(Resource.Id.llControls)).OfType<EditText>().First();
+            _H.OnMain(() => { edit.RequestFocus(); edit.Text = text; });
+        }
+
+        [Fact]
+        public void StepShowsItsControlsNextGoesOnAndSaveAndExitWritesTheInstance()
+        {
+            _H.AddModel(100, 1000, 1001);
+            _H.AddStep(1000, 1001, "OK", 1002, null);
+            _H.AddStep(1000, 1002, "OK", null, "CLOSED");
+            _H.AddVariable(1000, 1001, 10011, "NOTE", "TXT", "TX");
+            _H.AddVariable(1000, 1002, 10021, "REMARK", "TXT", "TX");
+            Open(100);
+            Assert.Equal(new long[] { 10011 }, ControlIds());
+
+            Type("door");
+            Tap(Resource.Id.btnNext);
+            _H.WaitFor(() => ControlIds().SequenceEqual(new long[] { 10021 }));
+
+            Tap(Resource.Id.btnSuspend);
+            _H.WaitFor(() => _H.Dialog is AlertDialog);
+            var confirm = ((AlertDialog)_H.Dialog).GetButton((int)DialogButtonType.Positive);
+            _H.OnMain(() => confirm.PerformClick());
+            _H.WaitFor(() => !(_H.Top is ActivityWorkflow));
+            Assert.Equal("door", _H.Value<string>("SELECT V.TX_VALUE FROM WFL14_INSTANCES_VARIABLES V JOIN WFL11_INSTANCES I ON I.UI_INSTANCE = V.UI_INSTANCE WHERE I.ID_MODEL_REV = 1000 AND V.ID_VARIABLE = 10011"));
+        }
+
+        [Fact]
+        public void CustomerPickedInTheSearchDialogLandsInTheControl()
+        {
+            Guid entity = Guid.NewGuid(), rev = Guid.NewGuid();
+            _H.Exec("INSERT INTO ARC03_ENTITIES (UI_SYNC, ID_ENTITY_TYPE, ID_MAIN_CENTER, IS_ENABLED) VALUES (?, 1, 3, 1)", entity);
+            _H.Exec("INSERT INTO ENTITIES_CURRENT_REVISION (UI_SYNC, UI_ENTITY, UI_ENTITY_REV) VALUES (?, ?, ?)", Guid.NewGuid(), entity, rev);
+            _H.Exec("INSERT INTO ARC04_ENTITIES_REVISIONS (UI_SYNC, UI_ENTITY, DS_BUSINESS_NAME, CD_ERP_CODE, IS_PERSON, IS_ENABLED) VALUES (?, ?, 'Rossi Srl', 'R-1', 0, 1)", rev, entity);
+            _H.AddModel(200, 2000, 2001);
+            _H.AddStep(2000, 2001, "OK", null, "CLOSED");
+            _H.AddVariable(2000, 2001, 20011, "CUSTOMER", "CUSTOMER", "UI");
+            Open(200);
+
+            Tap(Resource.Id.SearchCustomerButton);
+            _H.WaitFor(() => _H.Dialog is SearchCustomerDialog && _H.View<ListView>(Resource.Id.lstSearchResults).Count == 1);
+            var list = _H.View<ListView>(Resource.Id.lstSearchResults);
+            _H.OnMain(() => list.PerformItemClick(list.GetChildAt(0), 0, 0));
+            Tap(Resource.Id.btnOk);
+
+            _H.WaitFor(() => _H.Dialog == null && _H.View<EditText>(Resource.Id.EditTextName).Text == "Rossi Srl");
+            Assert.Equal("R-1", _H.View<EditText>(Resource.Id.EditTextErpCodeNumber).Text);
+        }
+
+        [Fact]
+        public void SummaryStepAddsAndRemovesARepeaterRow()
+        {
+            _H.AddModel(300, 3000, 3001);
+            _H.AddStep(3000, 3001, "REPEATER", null, "CLOSED");
+            _H.AddVariable(3000, 3001, 30011, "ITEM", "TXT", "TX", repeater: true);
+            Open(300);
+            Func<ListView> rows = () => _H.View<ListView>(Resource.Id.lstRepeaterVar);
+            Assert.Equal(0, rows().Count);
+
+            Tap(Resource.Id.btnAdd);
+            _H.WaitFor(() => _H.View<LinearLayout>(Resource.Id.llControls) != null && ControlIds().SequenceEqual(new long[] { 30011 }));
+            Type("bolt");
+            Tap(Resource.Id.btnNext);
+            _H.WaitFor(() => rows() != null && rows().Count == 1);
+
+            var delete = rows().GetChildAt(0).FindViewById<ImageView>(Resource.Id.ImgBtnDelete);
+            _H.OnMain(() => delete.PerformClick());
+            _H.WaitFor(() => _H.Dialog is AlertDialog);
+            var confirm = ((AlertDialog)_H.Dialog).GetButton((int)DialogButtonType.Positive);
+            _H.OnMain(() => confirm.PerformClick());
+            _H.WaitFor(() => rows().Count == 0);
+        }
+    }
+}
