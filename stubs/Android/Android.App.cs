@@ -403,6 +403,7 @@ namespace Android.App {
 			destroyed = true;
 			IsFinishing = true;
 			OnDestroy ();
+			Dialog.CloseAll (this);
 		}
 
 		internal void PerformNewIntent (Intent intent) => OnNewIntent (intent);
@@ -588,6 +589,17 @@ namespace Android.App {
 		}
 
 		public virtual void Hide () => Dismiss ();
+
+		// A destroyed activity's windows go with it (Android logs them as leaked), with no dismiss callback.
+		internal static void CloseAll (Context context)
+		{
+			lock (WindowManagerGlobal.Dialogs) {
+				foreach (var dialog in WindowManagerGlobal.Dialogs.Where (d => d.Context == context).ToList ()) {
+					dialog.IsShowing = false;
+					WindowManagerGlobal.Dialogs.Remove (dialog);
+				}
+			}
+		}
 
 		public virtual void Cancel ()
 		{
