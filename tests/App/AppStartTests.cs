@@ -45,6 +45,8 @@ namespace ValvaRex.Tests.AppStart
             Environment.SetEnvironmentVariable("ANDROID_DATA", _Dir);
             TaltaTor.Core.Base.App.Instance = null;
             var context = Android.App.Application.Context;
+            // A fresh install keeps no session from an earlier run.
+            context.GetSharedPreferences("VALVAREX", Android.Content.FileCreationMode.Private).Edit().Clear().Commit();
             _Host.StartActivitySync(context.PackageManager.GetLaunchIntentForPackage(context.PackageName));
             WaitFor(() => Top is LoginForm);
         }

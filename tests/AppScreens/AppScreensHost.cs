@@ -37,8 +37,9 @@ namespace ValvaRex.Tests.AppScreens
             if (File.Exists(AppConstants.FilesDir + "db.sd3"))
                 File.Delete(AppConstants.FilesDir + "db.sd3");
             var context = Android.App.Application.Context;
-            // The installer makes the app's folder.
+            // The installer makes the app's folder; a fresh install keeps no session.
             _ = context.FilesDir;
+            context.GetSharedPreferences("VALVAREX", Android.Content.FileCreationMode.Private).Edit().Clear().Commit();
             Host.StartActivitySync(context.PackageManager.GetLaunchIntentForPackage(context.PackageName));
             WaitFor(() => Top is ValvaRex.LoginForm);
             Db.QueryExec(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Schema", "schema.sql")));
