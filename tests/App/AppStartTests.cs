@@ -10,6 +10,7 @@ using Microsoft.AspNetCore.Builder;
 using TaltaTor.Core.Barcode;
 using TaltaTor.Core.Base;
 using ValvaRex.Server;
+using ValvaRex.Tests.AppScreens;
 using Xunit;
 
 namespace ValvaRex.Tests.AppStart
@@ -30,7 +31,6 @@ namespace ValvaRex.Tests.AppStart
         private readonly string _Dir = Path.Combine(Path.GetTempPath(), "app-start-" + Guid.NewGuid().ToString("N"));
         private readonly Instrumentation _Host = new Instrumentation();
         private readonly WebApplication _Server;
-        private static readonly Assembly _Android = typeof(Activity).Assembly;
 
         public AppStartTests()
         {
@@ -51,13 +51,16 @@ namespace ValvaRex.Tests.AppStart
             WaitFor(() => Top is LoginForm);
         }
 
-        private Activity Top => Get(() => (Activity)_Android.GetType("Android.App.ActivityThread").GetProperty("Top", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+        private Activity Top => AppScreensHost.TopOf(_Host);
 
-        private string DialogMessage => Get(() =>
+        private string DialogMessage
         {
-            var dialog = ((System.Collections.Generic.List<Dialog>)_Android.GetType("Android.App.WindowManagerGlobal").GetField("Dialogs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).LastOrDefault(d => d.IsShowing);
-            return dialog == null ? null : (string)dialog.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog);
-        });
+            get
+            {
+                var dialog = AppScreensHost.DialogOf(_Host);
+                return dialog == null ? null : (string)dialog.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog);
+            }
+        }
 
         private T Get<T>(Func<T> f)
         {
@@ -88,16 +91,7 @@ namespace ValvaRex.Tests.AppStart
         }
 
         private static string RowText(ListView list, int position) =>
-            string.Join(" ", Descendants(list.Adapter.GetView(position, null, list)).OfType<TextView>().Select(t => t.Text));
-
-        private static System.Collections.Generic.IEnumerable<View> Descendants(View v)
-        {
-            yield return v;
-            if (v is ViewGroup g)
-                for (int i = 0; i < g.ChildCount; i++)
-                    foreach (var c in Descendants(g.GetChildAt(i)))
-                        yield return c;
-        }
+            string.Join(" ", AppScreensHost.Descendants(list.Adapter.GetView(position, null, list)).OfType<TextView>().Select(t => t.Text));
 
         [Fact]
         public void WaitFormInitialisesTheApplication()

@@ -79,27 +79,25 @@ namespace ValvaRex.Tests.AppScreens
         /// <summary>
         /// The activity on top of the back stack.
         /// </summary>
-        public Activity Top
+        public Activity Top => TopOf(Host);
+
+        public static Activity TopOf(Instrumentation host)
         {
-            get
-            {
-                Activity top = null;
-                Host.RunOnMainSync(() => top = (Activity)_Android.GetType("Android.App.ActivityThread").GetProperty("Top", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-                return top;
-            }
+            Activity top = null;
+            host.RunOnMainSync(() => top = (Activity)_Android.GetType("Android.App.ActivityThread").GetProperty("Top", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            return top;
         }
 
         /// <summary>
         /// The dialog on screen, the newest first.
         /// </summary>
-        public Dialog Dialog
+        public Dialog Dialog => DialogOf(Host);
+
+        public static Dialog DialogOf(Instrumentation host)
         {
-            get
-            {
-                Dialog dialog = null;
-                Host.RunOnMainSync(() => dialog = ((List<Dialog>)_Android.GetType("Android.App.WindowManagerGlobal").GetField("Dialogs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).LastOrDefault(d => d.IsShowing));
-                return dialog;
-            }
+            Dialog dialog = null;
+            host.RunOnMainSync(() => dialog = ((List<Dialog>)_Android.GetType("Android.App.WindowManagerGlobal").GetField("Dialogs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).LastOrDefault(d => d.IsShowing));
+            return dialog;
         }
 
         /// <summary>
