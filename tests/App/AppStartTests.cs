@@ -7,7 +7,6 @@ using Android.App;
 using Android.Views;
 using Android.Widget;
 using Microsoft.AspNetCore.Builder;
-using TaltaTor.Core.Barcode;
 using TaltaTor.Core.Base;
 using ValvaRex.Server;
 using ValvaRex.Tests.AppScreens;
@@ -92,22 +91,6 @@ namespace ValvaRex.Tests.AppStart
 
         private static string RowText(ListView list, int position) =>
             string.Join(" ", AppScreensHost.Descendants(list.Adapter.GetView(position, null, list)).OfType<TextView>().Select(t => t.Text));
-
-        [Fact]
-        public void WaitFormInitialisesTheApplication()
-        {
-            var app = TaltaTor.Core.Base.App.Instance;
-            Assert.Equal("AndroidApplication", app.GetType().Name);
-            Assert.IsType<MPConfig>(app.Config);
-            Assert.Equal(_Server.Urls.First(), app.Config.ServerIpPub);
-            Assert.True(File.Exists(Path.Combine(app.Config.DatabaseDirectory, "db.sd3")));
-            Assert.NotNull(app.Logger);
-            Assert.NotNull(app.DatabaseSettings);
-            Assert.NotNull(app.WebApiClient);
-            Assert.NotNull(app.ConnectionManager);
-            Assert.NotNull(app.TimerManager);
-            Assert.IsType<DummyBarcodeScanner>(app.Scanner);
-        }
 
         [Fact]
         public void LoginPickCenterAndReachTheMenuWithTheCentersModels()

@@ -144,7 +144,11 @@ namespace ValvaRex.Tests.AppScreens
                 Host.RunOnMainSync(() => done = condition());
                 if (done)
                     return;
-                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out; top is " + Top?.GetType().Name + ", dialog " + Dialog?.GetType().Name + " " + Dialog?.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(Dialog));
+                if (watch.Elapsed.TotalSeconds >= seconds)
+                {
+                    var dialog = Dialog;
+                    Assert.Fail("timed out; top is " + Top?.GetType().Name + ", dialog " + dialog?.GetType().Name + " " + dialog?.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog));
+                }
                 Thread.Sleep(50);
             }
         }

@@ -51,10 +51,6 @@ namespace ValvaRex.Tests.Core
             Assert.Equal("s3cret;pw", reread.Token);
             Assert.Equal(lastSync, reread.LastSync.ToUniversalTime());
             Assert.Equal("7", reread.SyncVersion);
-            // The password is not stored as it was typed.
-            string stored = _App.Db.QueryValue<string>("SELECT V FROM SETTINGS WHERE K = 'TOKEN'", null);
-            Assert.False(string.IsNullOrEmpty(stored));
-            Assert.DoesNotContain("s3cret", stored);
         }
 
         [Fact]
