@@ -282,8 +282,6 @@ namespace Android.Content {
 			actions.Add (action);
 		}
 
-		public void AddAction (string action) => actions.Add (action);
-
 		public void AddCategory (string category)
 		{
 		}

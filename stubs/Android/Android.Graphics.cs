@@ -97,7 +97,6 @@ namespace Android.Graphics {
 
 		public int Width => Image?.Width ?? 0;
 		public int Height => Image?.Height ?? 0;
-		public bool IsRecycled => Image == null;
 
 		public static Bitmap CreateBitmap (int width, int height, Config config) => new Bitmap (new SKBitmap (width, height));
 
@@ -147,12 +146,6 @@ namespace Android.Graphics {
 
 	public sealed class Matrix : Java.Lang.Object {
 		internal SKMatrix Value = SKMatrix.Identity;
-
-		public bool PostRotate (float degrees)
-		{
-			Value = Value.PostConcat (SKMatrix.CreateRotationDegrees (degrees));
-			return true;
-		}
 
 		public bool PostScale (float sx, float sy)
 		{

@@ -493,13 +493,6 @@ namespace Android.Locations {
 		public int MaxAddressLineIndex => lines.Count - 1;
 
 		public string GetAddressLine (int index) => index >= 0 && index < lines.Count ? lines [index] : null;
-
-		public void SetAddressLine (int index, string line)
-		{
-			while (lines.Count <= index)
-				lines.Add (null);
-			lines [index] = line;
-		}
 	}
 }
 
@@ -510,8 +503,6 @@ namespace Android.Print {
 
 namespace Android.Preferences {
 	public static class PreferenceManager {
-		public static ISharedPreferences GetDefaultSharedPreferences (Context context) =>
-			context.GetSharedPreferences (context.PackageName + "_preferences", FileCreationMode.Private);
 	}
 }
 

@@ -52,10 +52,6 @@ namespace Android.Views {
 	}
 
 	public class View : Java.Lang.Object {
-		public interface IOnClickListener : IJavaObject {
-			void OnClick (View v);
-		}
-
 		public interface IOnTouchListener : IJavaObject {
 			bool OnTouch (View v, MotionEvent e);
 		}
@@ -135,13 +131,6 @@ namespace Android.Views {
 		public event EventHandler Click;
 		public event EventHandler<FocusChangeEventArgs> FocusChange;
 
-		public void SetOnClickListener (IOnClickListener l)
-		{
-			Click = null;
-			if (l != null)
-				Click += (s, e) => l.OnClick (this);
-		}
-
 		public void SetOnTouchListener (IOnTouchListener l) => touchListener = l;
 
 		public virtual bool PerformClick ()
@@ -220,7 +209,6 @@ namespace Android.Views {
 	public class ViewGroup : View, IViewParent {
 		public class LayoutParams : Java.Lang.Object {
 			public const int MatchParent = -1;
-			public const int FillParent = -1;
 			public const int WrapContent = -2;
 
 			public LayoutParams (int width, int height)
@@ -278,8 +266,6 @@ namespace Android.Views {
 
 		public View GetChildAt (int index) => index >= 0 && index < children.Count ? children [index] : null;
 
-		public int IndexOfChild (View child) => children.IndexOf (child);
-
 		public virtual void AddView (View child) => AddView (child, -1);
 
 		public virtual void AddView (View child, int index)
@@ -306,8 +292,6 @@ namespace Android.Views {
 			if (children.Remove (view))
 				view.Parent = null;
 		}
-
-		public virtual void RemoveViewAt (int index) => RemoveView (children [index]);
 
 		public virtual void RemoveAllViews ()
 		{

@@ -471,8 +471,6 @@ namespace Android.Widget {
 
 		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
-		public int CheckedRadioButtonId => checkedId;
-
 		public override void AddView (View child, int index)
 		{
 			base.AddView (child, index);

@@ -22,9 +22,5 @@ namespace Firebase.Messaging
         public virtual void OnMessageReceived(RemoteMessage message)
         {
         }
-
-        public virtual void OnNewToken(string token)
-        {
-        }
     }
 }

@@ -11,18 +11,15 @@ namespace Com.Bumptech.Glide
     {
         public static RequestManager With(Context context)
         {
-            return new RequestManager(context);
+            return new RequestManager();
         }
     }
 
     public class RequestManager : Java.Lang.Object
     {
-        internal RequestManager(Context context)
+        internal RequestManager()
         {
-            Context = context;
         }
-
-        public Context Context { get; private set; }
 
         public RequestBuilder Load(byte[] model)
         {
@@ -46,11 +43,8 @@ namespace Com.Bumptech.Glide
             _ResourceId = resourceId;
         }
 
-        public Request.RequestOptions Options { get; private set; } = new Request.RequestOptions();
-
         public RequestBuilder Apply(Request.RequestOptions options)
         {
-            Options = Options.Merge(options);
             return this;
         }
 
@@ -68,11 +62,7 @@ namespace Com.Bumptech.Glide.Load.Engine
 {
     public sealed class DiskCacheStrategy : Java.Lang.Object
     {
-        public static readonly DiskCacheStrategy All = new DiskCacheStrategy();
         public static readonly DiskCacheStrategy None = new DiskCacheStrategy();
-        public static readonly DiskCacheStrategy Data = new DiskCacheStrategy();
-        public static readonly DiskCacheStrategy Resource = new DiskCacheStrategy();
-        public static readonly DiskCacheStrategy Automatic = new DiskCacheStrategy();
 
         private DiskCacheStrategy()
         {
@@ -85,47 +75,29 @@ namespace Com.Bumptech.Glide.Request
     using Com.Bumptech.Glide.Load.Engine;
 
     /// <summary>
-    /// Request settings; each setter returns the options, and Apply keeps every setting that was
-    /// made.
+    /// Request settings; each setter returns the options. The load neither caches nor animates,
+    /// so none is kept.
     /// </summary>
     public class RequestOptions : Java.Lang.Object
     {
-        public bool? Animate { get; private set; }
-        public bool? Transform { get; private set; }
-        public DiskCacheStrategy DiskCache { get; private set; }
-        public bool? SkipMemoryCache { get; private set; }
-
         public RequestOptions DontAnimate()
         {
-            Animate = false;
             return this;
         }
 
         public RequestOptions DontTransform()
         {
-            Transform = false;
             return this;
         }
 
         public static RequestOptions DiskCacheStrategyOf(DiskCacheStrategy strategy)
         {
-            return new RequestOptions { DiskCache = strategy };
+            return new RequestOptions();
         }
 
         public static RequestOptions SkipMemoryCacheOf(bool skip)
         {
-            return new RequestOptions { SkipMemoryCache = skip };
-        }
-
-        internal RequestOptions Merge(RequestOptions other)
-        {
-            return new RequestOptions
-            {
-                Animate = other.Animate ?? Animate,
-                Transform = other.Transform ?? Transform,
-                DiskCache = other.DiskCache ?? DiskCache,
-                SkipMemoryCache = other.SkipMemoryCache ?? SkipMemoryCache
-            };
+            return new RequestOptions();
         }
     }
 }

@@ -1,6 +1,6 @@
 // Plain stand-in for Plugin.Iconize and its Ionicons font module, which no registry serves for
-// .NET 10: With registers a module; IconButton is a plain button. Only the members the app uses.
-using System.Collections.Generic;
+// .NET 10: With takes a module and draws nothing; IconButton is a plain button. Only the members
+// the app uses.
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -9,22 +9,12 @@ namespace Plugin.Iconize
 {
     public interface IIconModule
     {
-        string FontPath { get; }
     }
 
     public static class Iconize
     {
-        private static readonly List<IIconModule> _Modules = new List<IIconModule>();
-
-        public static IList<IIconModule> Modules
-        {
-            get { return _Modules; }
-        }
-
         public static void With(IIconModule module)
         {
-            if (!_Modules.Contains(module))
-                _Modules.Add(module);
         }
     }
 }
@@ -33,10 +23,6 @@ namespace Plugin.Iconize.Fonts
 {
     public class IoniconsModule : IIconModule
     {
-        public string FontPath
-        {
-            get { return "iconize-ionicons.ttf"; }
-        }
     }
 }
 

@@ -73,8 +73,6 @@ namespace ValvaRex.Server
 
         public static string Text(DateTime utc) => utc.ToString("yyyy-MM-dd HH':'mm':'ss", CultureInfo.InvariantCulture);
 
-        public static object DbValue(object value) => ToDbValue(value);
-
         private SqliteCommand Command(string sql, object[] args)
         {
             SqliteCommand cmd = (SqliteCommand)CreateCommand(sql);

@@ -45,11 +45,6 @@ namespace Xamarin.Controls
             get { return _Points.ToArray(); }
         }
 
-        public bool IsBlank
-        {
-            get { return _Points.Count == 0; }
-        }
-
         public void Clear()
         {
             _Points.Clear();

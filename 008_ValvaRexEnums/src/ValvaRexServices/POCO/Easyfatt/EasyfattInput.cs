@@ -11,64 +11,7 @@ namespace ValvaRex.Enums.ValvaRexServices.POCO.Easyfatt
         public EasyfattMapping Mapping { get; set; }
     }
 
-    /// <summary>
-    /// One holder a field of the Easyfatt document, like the other connectors' mappings.
-    /// </summary>
-    public class EasyfattMapping
-    {
-        public CompanyName CompanyName { get; set; }
-        public CompanyAddress CompanyAddress { get; set; }
-        public CompanyPostcode CompanyPostcode { get; set; }
-        public CompanyCity CompanyCity { get; set; }
-        public CompanyProvince CompanyProvince { get; set; }
-        public CompanyCountry CompanyCountry { get; set; }
-        public CompanyFiscalCode CompanyFiscalCode { get; set; }
-        public CompanyVatCode CompanyVatCode { get; set; }
-        public CompanyTel CompanyTel { get; set; }
-        public CompanyFax CompanyFax { get; set; }
-        public CompanyEmail CompanyEmail { get; set; }
-        public CompanyHomePage CompanyHomePage { get; set; }
-        public DocumentDate DocumentDate { get; set; }
-        public DocumentNumber DocumentNumber { get; set; }
-        public DocumentNumbering DocumentNumbering { get; set; }
-        public DocumentCustomerName DocumentCustomerName { get; set; }
-        public DocumentCustomerCode DocumentCustomerCode { get; set; }
-        public DocumentCustomerWebLogin DocumentCustomerWebLogin { get; set; }
-        public DocumentCustomerAddress DocumentCustomerAddress { get; set; }
-        public DocumentCustomerPostcode DocumentCustomerPostcode { get; set; }
-        public DocumentCustomerCity DocumentCustomerCity { get; set; }
-        public DocumentCustomerProvince DocumentCustomerProvince { get; set; }
-        public DocumentCustomerCountry DocumentCustomerCountry { get; set; }
-        public DocumentCustomerFiscalCode DocumentCustomerFiscalCode { get; set; }
-        public DocumentCustomerVatCode DocumentCustomerVatCode { get; set; }
-        public DocumentCustomerReference DocumentCustomerReference { get; set; }
-        public DocumentCustomerTel DocumentCustomerTel { get; set; }
-        public DocumentCustomerCellPhone DocumentCustomerCellPhone { get; set; }
-        public DocumentCustomerFax DocumentCustomerFax { get; set; }
-        public DocumentCustomerEmail DocumentCustomerEmail { get; set; }
-        public DocumentCustomerPec DocumentCustomerPec { get; set; }
-        public DocumentDeliveryName DocumentDeliveryName { get; set; }
-        public DocumentDeliveryAddress DocumentDeliveryAddress { get; set; }
-        public DocumentDeliveryPostcode DocumentDeliveryPostcode { get; set; }
-        public DocumentDeliveryCity DocumentDeliveryCity { get; set; }
-        public DocumentDeliveryProvince DocumentDeliveryProvince { get; set; }
-        public DocumentDeliveryCountry DocumentDeliveryCountry { get; set; }
-        public DocumentWarehouse DocumentWarehouse { get; set; }
-        public DocumentCostDescription DocumentCostDescription { get; set; }
-        public DocumentCostVatCode DocumentCostVatCode { get; set; }
-        public DocumentCostVatCodePerc DocumentCostVatCodePerc { get; set; }
-        public DocumentCostVatCodeClass DocumentCostVatCodeClass { get; set; }
-        public DocumentCostVatCodeDescription DocumentCostVatCodeDescription { get; set; }
-        public DocumentCostAmount DocumentCostAmount { get; set; }
-        public DocumentTotalWithoutTax DocumentTotalWithoutTax { get; set; }
-        public DocumentVatAmount DocumentVatAmount { get; set; }
-        public DocumentWithholdingTaxAmount DocumentWithholdingTaxAmount { get; set; }
-        public DocumentWithholdingTaxAmountB DocumentWithholdingTaxAmountB { get; set; }
-        public DocumentTotal DocumentTotal { get; set; }
-        public DocumentPriceList DocumentPriceList { get; set; }
-        public DocumentPricesIncludeVat DocumentPricesIncludeVat { get; set; }
-        public DocumentWithholdingTaxPerc DocumentWithholdingTaxPerc { get; set; }
-    }
+    public class EasyfattMapping { }
 
     /// <summary>
     /// The Company* fields have no counterpart in EasyfattDocumentKey. They do not take part in
