@@ -267,7 +267,7 @@ namespace ValvaRex.Workflow.State
         /// Date1-3, Bit1-3), not in the order the flags were set. For example, flags for Date1 and
         /// Code give [Code, Date1]. With no flags set the result is an empty list, never null.
         /// </summary>
-        public static IEnumerable<UserListSearcherFields> GetVisibleFields(UserListSearcherParamsVisibility parameters)
+        public static IEnumerable<UserListSearcherFields> GetVisibleFields(this UserListSearcherParamsVisibility parameters)
             {
                 // A new list is built on every call, so callers may modify the result without
                 // affecting later calls.
@@ -300,7 +300,7 @@ namespace ValvaRex.Workflow.State
         /// Integer1 are flagged searchable, Text2 is returned and Integer1 is ignored. Reordering
         /// these checks changes which column is searched.
         /// </summary>
-        public static UserListSearcherFields GetSearchableField(UserListSearcherParamsSearchability parameters)
+        public static UserListSearcherFields GetSearchableField(this UserListSearcherParamsSearchability parameters)
         {
             if(parameters.IsSearchableCode)return UserListSearcherFields.Code;
             if(parameters.IsSearchableText1)return UserListSearcherFields.Text1;

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ValvaRex.Enums.Model.ModelVariable;
 
 namespace ValvaRex.Enums.Model.ModelVariable.Params
@@ -128,29 +127,6 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
         public bool IsVisibleBit1 { get; set; }
         public bool IsVisibleBit2 { get; set; }
         public bool IsVisibleBit3 { get; set; }
-
-        /// <summary>
-        /// The visible columns, in column order.
-        /// </summary>
-        public IEnumerable<UserListSearcherFields> GetVisibleFields()
-        {
-            if (IsVisibleCode) yield return UserListSearcherFields.Code;
-            if (IsVisibleText1) yield return UserListSearcherFields.Text1;
-            if (IsVisibleText2) yield return UserListSearcherFields.Text2;
-            if (IsVisibleText3) yield return UserListSearcherFields.Text3;
-            if (IsVisibleNumeric1) yield return UserListSearcherFields.Numeric1;
-            if (IsVisibleNumeric2) yield return UserListSearcherFields.Numeric2;
-            if (IsVisibleNumeric3) yield return UserListSearcherFields.Numeric3;
-            if (IsVisibleInteger1) yield return UserListSearcherFields.Integer1;
-            if (IsVisibleInteger2) yield return UserListSearcherFields.Integer2;
-            if (IsVisibleInteger3) yield return UserListSearcherFields.Integer3;
-            if (IsVisibleDate1) yield return UserListSearcherFields.Date1;
-            if (IsVisibleDate2) yield return UserListSearcherFields.Date2;
-            if (IsVisibleDate3) yield return UserListSearcherFields.Date3;
-            if (IsVisibleBit1) yield return UserListSearcherFields.Bit1;
-            if (IsVisibleBit2) yield return UserListSearcherFields.Bit2;
-            if (IsVisibleBit3) yield return UserListSearcherFields.Bit3;
-        }
     }
     /// <summary>
     /// Mirrors the visibility flags column for column. The two groups are mapped separately, so a
@@ -174,29 +150,5 @@ namespace ValvaRex.Enums.Model.ModelVariable.Params
         public bool IsSearchableBit1 { get; set; }
         public bool IsSearchableBit2 { get; set; }
         public bool IsSearchableBit3 { get; set; }
-
-        /// <summary>
-        /// The column searched on: the first searchable one in column order, the code when none is.
-        /// </summary>
-        public UserListSearcherFields GetSearchableField()
-        {
-            if (IsSearchableCode) return UserListSearcherFields.Code;
-            if (IsSearchableText1) return UserListSearcherFields.Text1;
-            if (IsSearchableText2) return UserListSearcherFields.Text2;
-            if (IsSearchableText3) return UserListSearcherFields.Text3;
-            if (IsSearchableNumeric1) return UserListSearcherFields.Numeric1;
-            if (IsSearchableNumeric2) return UserListSearcherFields.Numeric2;
-            if (IsSearchableNumeric3) return UserListSearcherFields.Numeric3;
-            if (IsSearchableInteger1) return UserListSearcherFields.Integer1;
-            if (IsSearchableInteger2) return UserListSearcherFields.Integer2;
-            if (IsSearchableInteger3) return UserListSearcherFields.Integer3;
-            if (IsSearchableDate1) return UserListSearcherFields.Date1;
-            if (IsSearchableDate2) return UserListSearcherFields.Date2;
-            if (IsSearchableDate3) return UserListSearcherFields.Date3;
-            if (IsSearchableBit1) return UserListSearcherFields.Bit1;
-            if (IsSearchableBit2) return UserListSearcherFields.Bit2;
-            if (IsSearchableBit3) return UserListSearcherFields.Bit3;
-            return UserListSearcherFields.Code;
-        }
     }
 }
