@@ -445,7 +445,7 @@ namespace ValvaRex.Workflow.WorkflowUtils
 
         /// <summary>
         /// Same flow as OnSaveInstance, except that after a successful save it logs and leaves the
-        /// form with a sync request. The save path marks the event DONE and does not set COMPLETED.
+        /// form with a sync request. The save path marks the event DONE.
         /// </summary>
         private async Task OnSuspendInstanceInternal(IFirstLevelState step)
         {
@@ -797,7 +797,6 @@ namespace ValvaRex.Workflow.WorkflowUtils
 
                 if (_WorkflowManagerInitializer.GetUiEvent() is System.Guid eventId)
                 {
-                    // On this path the event is marked COMPLETED instead of DONE.
                     Event.SetEventStatus(eventId, TEventStatus.DONE);
                     Event.SetUiInstanceInEvent(data.Instance.UiInstance, eventId);
                 }

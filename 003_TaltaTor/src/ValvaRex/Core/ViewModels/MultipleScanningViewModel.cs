@@ -72,8 +72,8 @@ namespace ValvaRex.Core.ViewModels
         }
 
         /// <summary>
-        /// Throws an InputException with a specific message when the event is Close, Started,
-        /// PreparedSyncTools or InvalidForOffSets. An Open event returns without error.
+        /// Throws an InputException with a specific message when the event is DONE, STARTED,
+        /// DRAFT or INVALID. A CONFIRMED event returns without error.
         /// </summary>
         private void CheckEventSelectedStatus(Event eventSelected)
         {
@@ -91,7 +91,7 @@ namespace ValvaRex.Core.ViewModels
                     throw new InputException(App.Instance.Lang.GetTranslation("Serial number is linked to an agenda event already started"));
                 }
 
-                if (eventSelected.IdEventStatus == (byte)TEventStatus.INVALID || eventSelected.IdEventStatus == (byte)TEventStatus.INVALID)
+                if (eventSelected.IdEventStatus == (byte)TEventStatus.DRAFT || eventSelected.IdEventStatus == (byte)TEventStatus.INVALID)
                 {
                     throw new InputException(App.Instance.Lang.GetTranslation("Serial number is linked to an invalid agenda event"));
                 }
