@@ -86,7 +86,7 @@ namespace ValvaRex
         }
 
         /// <summary>
-        /// Resets a completed event to New and marks its old instance ABORTED, then clears the
+        /// Resets a completed event to CONFIRMED and marks its old instance ABORTED, then clears the
         /// event's UiInstance so the next run creates a new instance instead of reusing the aborted
         /// one.
         /// </summary>
@@ -360,8 +360,8 @@ namespace ValvaRex
         }
 
         /// <summary>
-        /// NoView forces the checkbox off and hides it; CheckHide forces it on and hides it;
-        /// CheckShow leaves the user's choice and shows it. The label is optional.
+        /// Never forces the checkbox off and hides it; Always forces it on and hides it;
+        /// OnRequest leaves the user's choice and shows it. The label is optional.
         /// </summary>
         protected void SetClosedEventsMode(CheckBox closedEventsCheckbox, TextView closedEventsLabel) {
             DeviceAgendaSettings setting = ((IDeviceAgendaSettingsProvider)TaltaTor.Core.Base.App.Instance.CustomSettingsProvider).DeviceAgendaSettings;

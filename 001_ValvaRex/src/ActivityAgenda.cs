@@ -194,8 +194,8 @@ namespace ValvaRex
         {
             var AgSettings = (TaltaTor.Core.CustomSettingsProviders.IDeviceAgendaSettingsProvider)App.Instance.CustomSettingsProvider;
 
-            // Compulsory unchecks and hides the closed-events toggle, Hidden checks and hides it,
-            // and Optional shows it. Changing Checked here raises CheckedChange, which reloads the
+            // Never unchecks and hides the closed-events toggle, Always checks and hides it,
+            // and OnRequest shows it. Changing Checked here raises CheckedChange, which reloads the
             // lists.
             if (AgSettings.DeviceAgendaSettings.ClosedEventsMode == CustomSettingValues.AgendaClosedEventsMode.Never)
             {

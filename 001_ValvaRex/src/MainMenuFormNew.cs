@@ -162,7 +162,7 @@ namespace ValvaRex
 
 
         /// <summary>
-        /// Runs once the SET_IDLE interval passes with no user interaction; it stops itself so
+        /// Runs once the AppIdle interval passes with no user interaction; it stops itself so
         /// idleness is flagged only once until OnUserInteraction restarts the timer.
         /// </summary>
         private void setIdleTick(Object state)
@@ -186,8 +186,8 @@ namespace ValvaRex
 
                 this.SyncFreqMins = ((ISyncSettingsProvider)App.Instance.CustomSettingsProvider).SyncSettings.SyncFreqMins;
                 this.SyncOnlyInWiFi = ((ISyncSettingsProvider)App.Instance.CustomSettingsProvider).SyncSettings.SyncOnlyInWiFi;
-                // The 5-second SYNCH tick only checks whether a sync is due; the real interval
-                // comes from SyncFreqMins. SET_IDLE marks the app idle after 20 seconds with no
+                // The 5-second AutoSync tick only checks whether a sync is due; the real interval
+                // comes from SyncFreqMins. AppIdle marks the app idle after 20 seconds with no
                 // input.
                 App.Instance.TimerManager.addTimer(TimerKeys.AutoSync, TimeSpan.FromSeconds(5), autoSyncTick);
                 App.Instance.TimerManager.addTimer(TimerKeys.AppIdle, TimeSpan.FromSeconds(20), setIdleTick);
@@ -881,7 +881,7 @@ namespace ValvaRex
             var syncDisconnected = dialogView.FindViewById<CheckBox>(Resource.Id.check_sync_disconnect);
             if (((ISyncSettingsProvider)App.Instance.CustomSettingsProvider).SyncSettings.AutoSync == PdaAutoSync.AutoSyncOnDemand)
             {
-                // The auto-sync checkbox is stored per center and shown only in Selective mode;
+                // The auto-sync checkbox is stored per center and shown only in AutoSyncOnDemand mode;
                 // SyncOnResume reads the same preference.
                 syncDisconnected.Checked = SharedPreferencesUtil.GetAutoSync(this, App.Instance.AuthenticatedUser.CurrentCenter.IdCenter);
                 syncDisconnected.CheckedChange += (sender, e) =>
@@ -1033,7 +1033,7 @@ namespace ValvaRex
                 }
 
                 // Status here is the value the StatusChanged handler set during the sync, since
-                // this method only set Syncronizing.
+                // this method only set ConnSearch.
                 if (this.Status == EnumStatus.ConnTrue)
                 {
                     if (!this.CheckActivityAuthorization())
@@ -1385,7 +1385,7 @@ namespace ValvaRex
             bool bOut = false;
 
             // A sync starts when forced, or when the launch intent asks for it and the AutoSync
-            // setting allows it: always in OpenApplication mode, or in Selective mode only when
+            // setting allows it: always in AutoSyncAlways mode, or in AutoSyncOnDemand mode only when
             // this center's preference is on.
             if (forceSync || (this.Intent.GetBooleanExtra("Sync", false)
                     && ((((ISyncSettingsProvider)(App.Instance.CustomSettingsProvider)).SyncSettings.AutoSync == PdaAutoSync.AutoSyncAlways)

@@ -457,7 +457,7 @@ namespace ValvaRex.Controls
             // An empty or null scan payload is ignored and leaves the panel unchanged.
             if (!String.IsNullOrEmpty(e.Data))
             {
-                // In AddTemporary mode there is no catalogue lookup; the scanned text is only
+                // In OnlyFromInput mode there is no catalogue lookup; the scanned text is only
                 // copied into the barcode field.
                 if (_ViewModel.Mode != Enums.Model.ProductModes.OnlyFromInput)
                 {
@@ -496,7 +496,7 @@ namespace ValvaRex.Controls
         /// </summary>
         private void SetEditability()
         {
-            // The search button is disabled in AddTemporary mode because that mode never looks
+            // The search button is disabled in OnlyFromInput mode because that mode never looks
             // products up.
             if (_ViewModel.Mode == Enums.Model.ProductModes.OnlyFromInput)
             {
@@ -603,7 +603,7 @@ namespace ValvaRex.Controls
             VatLinearLayout.Visibility = _ViewModel.ProductVisibility.IsVisibleVat ? ViewStates.Visible : ViewStates.Gone;
             FinalPriceLinearLayout.Visibility = _ViewModel.ProductVisibility.IsVisibleTotal ? ViewStates.Visible : ViewStates.Gone;
 
-            // Runs last so AddTemporary mode hides the ERP code and its buttons even when the
+            // Runs last so OnlyFromInput mode hides the ERP code and its buttons even when the
             // configuration shows them.
             if (_ViewModel.Mode == Enums.Model.ProductModes.OnlyFromInput)
             {

@@ -61,8 +61,8 @@ namespace ValvaRex.Workflow.Describers
         }
 
         /// <summary>
-        /// Dispatches on CdInputType. List and CustomList share builders, as do
-        /// RadioClassificationList and RadioFolderList; the builder never changes the input type
+        /// Dispatches on CdInputType. DropDownList and Radio share builders, as do
+        /// CategoryDropDownList and CategoryRadio; the builder never changes the input type
         /// itself.
         /// </summary>
         public IVariableDescriber Create(IModelVariable modelVariable)
@@ -84,7 +84,7 @@ namespace ValvaRex.Workflow.Describers
 
                         if (valueCd != null)
                         {
-                            // Only String, Number and Float have text describers; any other value
+                            // Only Text, Number and Float have text describers; any other value
                             // type, or an unmapped one, reaches the throw below.
                             switch (valueCd)
                             {
@@ -108,7 +108,7 @@ namespace ValvaRex.Workflow.Describers
                     case ModelVariable.InputTypes.Sign:
                         return GetSignatureVariableDescriber(modelVariable);
 
-                    // List and CustomList are told apart only by the stored input type, which is
+                    // DropDownList and Radio are told apart only by the stored input type, which is
                     // passed through to the describer unchanged.
                     case ModelVariable.InputTypes.DropDownList:
                     case ModelVariable.InputTypes.Radio:
@@ -182,7 +182,7 @@ namespace ValvaRex.Workflow.Describers
         private IStringTextVariableDescriber GetStringTextVariableDescriber(IModelVariable modelVariable)
         {
             Condition.Requires(modelVariable, nameof(modelVariable)).IsNotNull();
-            // The Text and String checks guard against being called with a variable that Create
+            // The two Text checks guard against being called with a variable that Create
             // would have routed elsewhere; a mismatch throws ArgumentException, not the
             // argument-null error.
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(modelVariable, nameof(modelVariable))
@@ -236,8 +236,8 @@ namespace ValvaRex.Workflow.Describers
         }
 
         /// <summary>
-        /// Builds a whole-number text field. It takes only the NewValue_ and OnEnter events;
-        /// OnLostFocus and SignatureAccept formulas in the XML are not read.
+        /// Builds a whole-number text field. It takes only the onDefaultValue and onFormat events;
+        /// onAutoCompiling and onAutoCompilingFilter formulas in the XML are not read.
         /// </summary>
         private IIntegerTextVariableDescriber GetIntegerTextVariableDescriber(IModelVariable modelVariable)
         {
@@ -334,7 +334,7 @@ namespace ValvaRex.Workflow.Describers
         #endregion
 
         /// <summary>
-        /// Builds a serial-number field. It is the only builder that reads an OnInit event, and it
+        /// Builds a serial-number field. It is the only builder that reads an onValidate event, and it
         /// has no scan or print settings.
         /// </summary>
         private ISerialNumberVariableDescriber GetSerialNumberVariableDescriber(IModelVariable modelVariable)
@@ -538,7 +538,7 @@ namespace ValvaRex.Workflow.Describers
         }
 
         /// <summary>
-        /// Builds a product field. Usage mode defaults to None, and visibility and editability
+        /// Builds a product field. Usage mode defaults to Both, and visibility and editability
         /// default to freshly constructed settings objects, so the describer never gets null for
         /// them.
         /// </summary>
@@ -639,7 +639,7 @@ namespace ValvaRex.Workflow.Describers
         }
 
         /// <summary>
-        /// Builds a read-only label. It reads no Params, and its display mode is always Readonly
+        /// Builds a read-only label. It reads no Params, and its display mode is always ReadOnly
         /// whatever the stored settings say.
         /// </summary>
         private ILabelVariableDescriber GetLabelVariableDescriber(IModelVariable modelVariable)
@@ -712,7 +712,7 @@ namespace ValvaRex.Workflow.Describers
         }
 
         /// <summary>
-        /// Builds a date field. The picker mode defaults to DateTimePicker when Params is missing.
+        /// Builds a date field. The picker mode defaults to DateTime when Params is missing.
         /// </summary>
         private IDateTimeVariableDescriber GetDateTimeVariableDescriber(IModelVariable modelVariable)
         {
@@ -816,7 +816,7 @@ namespace ValvaRex.Workflow.Describers
         }
 
         /// <summary>
-        /// Builds a checkbox field with the NewValue_ and OnEnter events and no category or list
+        /// Builds a checkbox field with the onDefaultValue and onFormat events and no category or list
         /// data.
         /// </summary>
         private ICheckVariableDescriber GetCheckVariableDescriber(IModelVariable modelVariable)

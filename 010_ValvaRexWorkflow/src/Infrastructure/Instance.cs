@@ -16,25 +16,25 @@ namespace ValvaRex.Workflow.Infrastructure
         /// <param name="uiInstance">
         /// The ui instance.
         /// </param>
-        /// <param name="idModelRev">
+        /// <param name="idModelRevision">
         /// The id model rev.
         /// </param>
-        /// <param name="dtBegin">
+        /// <param name="beginDate">
         /// The dt begin.
         /// </param>
-        /// <param name="dtEnd">
+        /// <param name="endingDate">
         /// The dt end.
         /// </param>
-        /// <param name="cdStatus">
+        /// <param name="idStatus">
         /// The cd status.
         /// </param>
-        /// <param name="idStepLastDone">
+        /// <param name="idFirstStep">
         /// The id step last done.
         /// </param>
-        /// <param name="idStepNext">
+        /// <param name="idCurrentStep">
         /// The id step next.
         /// </param>
-        /// <param name="idUsOperator">
+        /// <param name="idUser">
         /// The id us operator.
         /// </param>
         public Instance(

@@ -16,31 +16,31 @@ namespace ValvaRex.Workflow.Infrastructure
         /// <param name="uiInstance">
         /// The ui instance.
         /// </param>
-        /// <param name="cdName">
+        /// <param name="code">
         /// The cd name.
         /// </param>
-        /// <param name="cdValueType">
+        /// <param name="idValueType">
         /// The cd value type.
         /// </param>
-        /// <param name="txValue">
+        /// <param name="value">
         /// The tx value.
         /// </param>
-        /// <param name="flValue">
+        /// <param name="valueNumeric">
         /// The fl value.
         /// </param>
-        /// <param name="dtValue">
+        /// <param name="valueDate">
         /// The dt value.
         /// </param>
-        /// <param name="nrValue">
+        /// <param name="valueInteger">
         /// The nr value.
         /// </param>
-        /// <param name="uiValue">
+        /// <param name="valueGuid">
         /// The ui value.
         /// </param>
-        /// <param name="imValue">
+        /// <param name="valueImage">
         /// The im value.
         /// </param>
-        /// <param name="bitValue">
+        /// <param name="valueBit">
         /// The bit value.
         /// </param>
         public InstanceRef(
