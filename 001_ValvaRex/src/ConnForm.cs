@@ -164,6 +164,7 @@ namespace ValvaRex
             // Config is reloaded before login so the new or deleted file takes effect.
             MPApp.Instance.Config.LoadConfig();
             var intent = new Intent(this, typeof(LoginForm));
+            intent.AddFlags(ActivityFlags.ClearTop);
             StartActivity(intent);
         }
     }

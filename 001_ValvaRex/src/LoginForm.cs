@@ -385,7 +385,7 @@ namespace ValvaRex
 			dd = menu.Add(App.Instance.Lang.GetTranslation("Delete database"));
 			cn = menu.Add(App.Instance.Lang.GetTranslation("Configure"));
 			atd = menu.Add(App.Instance.Lang.GetTranslation("Add to Home"));
-			return false;
+			return true;
 		}
 
 		IMenuItem dd, cn, atd;

@@ -334,9 +334,11 @@ namespace Android.App {
 			if (!created)
 				return;
 			var menu = new Menu (this);
-			if (OnCreateOptionsMenu (menu))
+			// As on Android, no menu shows when OnCreateOptionsMenu returns false.
+			bool show = OnCreateOptionsMenu (menu);
+			if (show)
 				OnPrepareOptionsMenu (menu);
-			OptionsMenu = menu;
+			OptionsMenu = show ? menu : null;
 		}
 
 		// Called when the user picks an item of the options menu.

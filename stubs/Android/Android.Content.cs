@@ -327,6 +327,10 @@ namespace Android.Content {
 					targets.Add ((Application.Context, (BroadcastReceiver) Activator.CreateInstance (t)));
 			}
 			var copy = new Intent (intent);
+			// No receiver of the app takes it: another app (the home screen) does; none is here.
+			if (targets.Count == 0)
+				lock (ActivityThread.ExternalIntents)
+					ActivityThread.ExternalIntents.Add (copy);
 			foreach (var (c, r) in targets)
 				new Handler (Looper.MainLooper).Post (() => r.OnReceive (c, copy));
 		}

@@ -265,7 +265,8 @@ namespace Android.Host {
 				toastsSeen = WindowManagerGlobal.Toasts.Count;
 				lock (ActivityThread.ExternalIntents)
 					foreach (var i in ActivityThread.ExternalIntents.Skip (intentsSeen))
-						sb.AppendLine ("-- sent to another app: " + i.Action + " " + i.Data);
+						sb.AppendLine ("-- sent to another app: " + i.Action + " " + i.Data
+							+ string.Concat (i.Extras?.Map.Where (e => e.Value is string).Select (e => " " + e.Key + "=" + e.Value) ?? new string [0]));
 				intentsSeen = ActivityThread.ExternalIntents.Count;
 				numbered.Clear ();
 				numbered.AddRange (views);

@@ -265,7 +265,7 @@ namespace ValvaRex.Base
             if ((LoggerType)Enum.Parse(typeof(LoggerType), Config.LoggerType, true) == LoggerType.File)
             {
                 List<string> providers = new List<string>();
-                return new FileSystemLogger(_FileManager.ValvaRexDirectoryPath);
+                return new FileSystemLogger(System.IO.Path.Combine(FileManager.ValvaRexDirectoryPath, "log.txt"));
             }
 
             if ((LoggerType)Enum.Parse(typeof(LoggerType), Config.LoggerType, true) == LoggerType.DB)
