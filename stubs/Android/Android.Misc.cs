@@ -73,6 +73,9 @@ namespace Android.Text {
 			this.value = value ?? "";
 		}
 
+		// The URL of the text's link (its URLSpan), if it has one.
+		internal string Url { get; init; }
+
 		public int Length () => value.Length;
 		public char CharAt (int index) => value [index];
 		public Java.Lang.ICharSequence SubSequenceFormatted (int start, int end) => new Editable (value.Substring (start, end - start));
@@ -105,15 +108,17 @@ namespace Android.Text {
 		public IEditable Editable { get; }
 	}
 
-	// The text of the HTML, tags left out and entities decoded; <br> and </p> end a line.
+	// The text of the HTML, tags left out and entities decoded; <br> and </p> end a line; an
+	// <a href> keeps its link.
 	public static class Html {
 		public static ISpanned FromHtml (string source) => FromHtml (source, FromHtmlOptions.ModeLegacy);
 
 		public static ISpanned FromHtml (string source, FromHtmlOptions flags)
 		{
 			var s = Regex.Replace (source ?? "", @"<\s*br\s*/?>|</\s*p\s*>", "\n", RegexOptions.IgnoreCase);
+			var link = Regex.Match (s, @"<a\s[^>]*href\s*=\s*[""']([^""']*)[""']", RegexOptions.IgnoreCase);
 			s = Regex.Replace (s, "<[^>]*>", "");
-			return new Editable (System.Net.WebUtility.HtmlDecode (s));
+			return new Editable (System.Net.WebUtility.HtmlDecode (s)) { Url = link.Success ? System.Net.WebUtility.HtmlDecode (link.Groups [1].Value) : null };
 		}
 	}
 }

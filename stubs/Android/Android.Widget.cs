@@ -53,7 +53,7 @@ namespace Android.Widget {
 			public KeyEvent Event { get; }
 		}
 
-		string text = "";
+		string text = "", url;
 
 		public TextView (Context context) : base (context)
 		{
@@ -79,7 +79,10 @@ namespace Android.Widget {
 
 		public ICharSequence TextFormatted {
 			get => new Java.Lang.String (text);
-			set => SetText (value?.ToString ());
+			set {
+				SetText (value?.ToString ());
+				url = (value as Editable)?.Url;
+			}
 		}
 
 		public string Hint { get; set; }
@@ -93,6 +96,7 @@ namespace Android.Widget {
 
 		public void SetText (string value)
 		{
+			url = null;
 			value ??= "";
 			var old = text;
 			BeforeTextChanged?.Invoke (this, new TextChangedEventArgs (old, 0, old.Length, value.Length));
@@ -102,6 +106,15 @@ namespace Android.Widget {
 		}
 
 		public void SetText (string value, BufferType type) => SetText (value);
+
+		// A tap on a link of a text with LinkMovementMethod opens its URL, as the link's span does.
+		public override bool PerformClick ()
+		{
+			if (!Enabled || url == null || MovementMethod is not Android.Text.Method.LinkMovementMethod)
+				return base.PerformClick ();
+			Context.StartActivity (new Intent (Intent.ActionView, Android.Net.Uri.Parse (url)));
+			return true;
+		}
 
 		public void SetText (ICharSequence value, BufferType type) => SetText (value?.ToString ());
 
