@@ -146,8 +146,7 @@ namespace ValvaRex {
         modelItems.Add(new ModelListItem(gInfo));
       });
 
-      // The search string in filters is not used here, so the list always shows every template.
-      var models = ModelInfo.GetWorkflowModelsByNameOrType("", App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, App.Instance.AuthenticatedUser.CurrentUser.CurrentUserTypeRole.CdRoleCode);
+      var models = ModelInfo.GetWorkflowModelsByNameOrType(filters.SearchString, App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs, App.Instance.AuthenticatedUser.CurrentUser.CurrentUserTypeRole.CdRoleCode);
       models = models.OrderBy(doc => doc.DsTitle).ToList();
       models.ForEach((mInfo) => {
         modelItems.Add(new ModelListItem(mInfo));

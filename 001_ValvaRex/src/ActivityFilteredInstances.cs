@@ -37,8 +37,7 @@ namespace ValvaRex
             // The filters come from the caller as JSON in the "JSONFilteredFields" extra. OnCreate
             // cannot proceed without it, because JObject.Parse is given the string as is.
             CurrentFilters = new FilteredFields<List<InstanceInfoCustomer>>(JObject.Parse(Intent.GetStringExtra("JSONFilteredFields")));
-            // Only the serial-number callback is registered here, so scanning a barcode re-queries
-            // open instances by serial number.
+            CurrentFilters.SetCustomerFilterCallback(FilterForCustomer);
             CurrentFilters.SetSerialNumberFilterCallback(FilterForBarcode);
 
             LoadInstances();
@@ -82,10 +81,10 @@ namespace ValvaRex
             return returnList;
         }
 
-        private List<InstanceInfo> FilterForCustomer(Guid customer)
+        private List<InstanceInfoCustomer> FilterForCustomer(Guid customer)
         {
-            List<InstanceInfo> returnList = null;
-            System.Threading.Tasks.Task.Run(() => { returnList = InstanceInfo.GetCustomerOpenInstancesNotLinkedToEvent(customer, App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs); }).Wait();
+            List<InstanceInfoCustomer> returnList = null;
+            System.Threading.Tasks.Task.Run(() => { returnList = InstanceInfoCustomer.GetCustomerOpenInstancesNotLinkedToEvent(customer, App.Instance.AuthenticatedUser.CurrentCenter.IdCenter, App.Instance.AuthenticatedUser.CurrentUser.IdUs); }).Wait();
             return returnList;
         }
     }

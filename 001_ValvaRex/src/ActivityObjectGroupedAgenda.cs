@@ -453,7 +453,7 @@ namespace ValvaRex
                 return EventInfo.GetEventInfos(
                     App.Instance.AuthenticatedUser.CurrentCenter.IdCenter,
                     App.Instance.AuthenticatedUser.CurrentUser.IdUs,
-                    TEventStatus.STARTED.ToString(),
+                    TEventStatus.CONFIRMED.ToString(),
                     objectName,
                     groupingValue);
             });
@@ -626,7 +626,7 @@ namespace ValvaRex
             if (this._ListedEvents.Count() == 1)
             {
                 EventInfo eventInfo = this._ListedEvents.FirstOrDefault();
-                if (eventInfo.IdEventStatus == (int)TEventStatus.STARTED || eventInfo.IdEventStatus == (int)TEventStatus.STARTED)
+                if (eventInfo.IdEventStatus == (int)TEventStatus.CONFIRMED || eventInfo.IdEventStatus == (int)TEventStatus.STARTED)
                 {
                     await InstanceStarter.StartAgendaInstance<ActivityObjectGroupedAgenda>(this, this.GetType(), eventInfo.UiEvent, _SerialNumber);
                 }

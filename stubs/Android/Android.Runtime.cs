@@ -87,6 +87,18 @@ namespace Android.Runtime {
 		public static void CopyArray (byte[] src, IntPtr dest) { }
 	}
 
+	// A .NET object handed to Java, as adapters hand out their items; NETCast reads Instance.
+	public sealed class JavaObject : Java.Lang.Object {
+		public JavaObject (object instance)
+		{
+			Instance = instance;
+		}
+
+		public object Instance { get; }
+
+		public override string ToString () => Instance.ToString ();
+	}
+
 	public class JavaList<T> : List<T> {
 		public JavaList ()
 		{

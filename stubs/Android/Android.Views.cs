@@ -2,6 +2,7 @@
 // managed code; LayoutInflater and MenuInflater build them from the app's layout and menu files.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -700,6 +701,9 @@ namespace Android.Views {
 			}
 			if ((string) e.Attribute (android + "enabled") == "false")
 				view.Enabled = false;
+			view.LayoutParameters = new ViewGroup.MarginLayoutParams (Size (e, "layout_width"), Size (e, "layout_height"));
+			if (view is AbsListView list && (string) e.Attribute (android + "choiceMode") == "singleChoice")
+				list.ChoiceMode = ChoiceMode.Single;
 			if (view is TextView tv) {
 				if ((string) e.Attribute (android + "text") is string text)
 					tv.Text = Text (Context, text);
@@ -711,6 +715,13 @@ namespace Android.Views {
 			if (view is LinearLayout ll && (string) e.Attribute (android + "orientation") == "vertical")
 				ll.Orientation = Android.Widget.Orientation.Vertical;
 		}
+
+		// A size as the layout files give it: match_parent, wrap_content or so many dp.
+		int Size (XElement e, string name) => (string) e.Attribute (android + name) switch {
+			"match_parent" or "fill_parent" => ViewGroup.LayoutParams.MatchParent,
+			string dp when dp.EndsWith ("dp") => (int) TypedValue.ApplyDimension (ComplexUnitType.Dip, float.Parse (dp [..^2], CultureInfo.InvariantCulture), Context.Resources.DisplayMetrics),
+			_ => ViewGroup.LayoutParams.WrapContent,
+		};
 	}
 
 	public class InflateException : Java.Lang.RuntimeException {

@@ -616,7 +616,7 @@ namespace Android.Widget {
 	public abstract class BaseAdapter<T> : BaseAdapter {
 		public abstract T this [int position] { get; }
 
-		public override Java.Lang.Object GetItem (int position) => this [position] as Java.Lang.Object;
+		public override Java.Lang.Object GetItem (int position) => this [position] switch { null => null, Java.Lang.Object o => o, var o => new Android.Runtime.JavaObject (o) };
 	}
 
 	public class ArrayAdapter : BaseAdapter {

@@ -87,7 +87,7 @@ namespace ValvaRex.Server
                 lock (db.Gate)
                     r = db.Select("SELECT UI_DATA, TX_DESCRIPTION, TX_XML FROM SRV_ADDITIONAL_DATA WHERE ID_ENTITY_TYPE = @t AND lower(CD_KEY) = lower(@k)", "@t", type, "@k", key).Rows.Cast<DataRow>().FirstOrDefault();
                 if (r == null)
-                    return Results.NotFound();
+                    return Json(null);
                 return Json(new SharedAdditionalData { UiData = (Guid)r["UI_DATA"], Description = r["TX_DESCRIPTION"] as string, XmlData = r["TX_XML"] as string });
             });
 

@@ -397,6 +397,9 @@ namespace ValvaRex.Controls
                 case nameof(_ViewModel.FinalDiscount):
                     FinalDiscountText.Text = _ViewModel.FinalDiscount.ToString() ?? string.Empty;
                     break;
+                // The five discounts show it; it has no field of its own.
+                case nameof(_ViewModel.FullDiscount):
+                    break;
                 case nameof(_ViewModel.Price):
                     PriceText.Text = _ViewModel.Price.ToString() ?? string.Empty;
                     break;

@@ -73,7 +73,7 @@ namespace ValvaRex.Workflow.DocumentModel
             if (value == Guid.Empty && text == null && previousIndex == null)
                 return new FixedListItem(_VariableDescriber, instanceVariables.First().PrIndex);
 
-            return new FixedListItem(_VariableDescriber, new FixedListItemValue(previousIndex), instanceVariables.First().PrIndex);
+            return new FixedListItem(_VariableDescriber, new FixedListItemValue(text), instanceVariables.First().PrIndex);
         }
     }
 }

@@ -101,9 +101,9 @@ namespace ValvaRex.Workflow.DocumentModel
                 return new ListItem(_VariableDescriber, instanceVariables.First().PrIndex);
             }
 
-            // The three values are combined into one value: identifier, description and legacy
-            // code, in that order.
-            var itemValue = new ListItemValue(idValue, txDescr, cdLegacy);
+            // The three values are combined into one value: identifier, code and description, in
+            // that order.
+            var itemValue = new ListItemValue(idValue, cdLegacy, txDescr);
             return new ListItem(_VariableDescriber, itemValue, instanceVariables.First().PrIndex);
         }
 

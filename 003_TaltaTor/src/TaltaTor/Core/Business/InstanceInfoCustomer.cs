@@ -159,6 +159,17 @@ namespace TaltaTor.Core.Business
 			return result;
 		}
 
+		public static new List<InstanceInfoCustomer> GetCustomerOpenInstancesNotLinkedToEvent(Guid UiCustomer, long idCenter, long idUser)
+		{
+			var instances = InstanceInfo.GetCustomerOpenInstancesNotLinkedToEvent(UiCustomer, idCenter, idUser);
+			Guid sessionId = Guid.NewGuid();
+			CreateStepsOrderTempTable(instances.Select(i => (int)i.IdModelRev).Distinct(), sessionId);
+			var result = BObjectList.FromDb<InstanceInfoCustomer>(GetFilteredQuery(sessionId, instances.Select(i => i.UiInstance), "OPEN"));
+			DropStepsOrderTempTable(sessionId);
+
+			return result;
+		}
+
 		/// <summary>
 		/// Builds the final query for a set of model revisions. The status is applied here and also
 		/// inside the base query's subselect.
@@ -187,7 +198,7 @@ namespace TaltaTor.Core.Business
 
 		/// <summary>
 		/// Builds the final query for explicit instance ids. No closing-time limit is added here,
-		/// and the only caller passes "OPEN".
+		/// and the callers pass "OPEN".
 		/// </summary>
 		private static string GetFilteredQuery(Guid taskSessionId, IEnumerable<Guid> uiInstances, string status)
 		{

@@ -67,9 +67,8 @@ namespace TaltaTor.Core.Utils
         /// <param name="json">Object in which the class is serialized</param>
         public FilteredFields(JObject json)
         {
-            // A missing SerialNumber key gives null, while a present key keeps its text even when
-            // it is empty.
-            _serialNumber = json.GetValue("SerialNumber") == null ? null : json.GetValue("SerialNumber").ToString();
+            // A missing or empty SerialNumber gives null.
+            _serialNumber = json.GetValue("SerialNumber") == null || json.GetValue("SerialNumber").ToString() == string.Empty ? null : json.GetValue("SerialNumber").ToString();
             // Customer and Date treat a missing key and an empty string alike as null. A non-empty
             // Customer must be a valid Guid string or new Guid throws FormatException, and Date is
             // read with Convert.ToDateTime under the current culture.
