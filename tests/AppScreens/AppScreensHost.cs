@@ -47,6 +47,8 @@ namespace ValvaRex.Tests.AppScreens
             // A plan with no rules; setting the center again reads it.
             Exec("UPDATE TYPE_PAYMENT_PROFILE SET PDA_PROFILEJSON = ?", "{\"Name\":\"Standard\",\"WorkflowRules\":[],\"MenuRules\":[],\"ApplicationFeatures\":[]}");
             App.Instance.AuthenticatedUser.CurrentCenter = App.Instance.AuthenticatedUser.CurrentCenter;
+            // The centers the login grants, which the menu screens check.
+            App.Instance.AuthenticatedUser.Centers.Add(App.Instance.AuthenticatedUser.CurrentCenter);
             // The center's business data, which the center repository joins.
             Guid entity = Guid.NewGuid(), rev = Guid.NewGuid();
             Exec("INSERT INTO TYPE_ENTITIES (UI_SYNC, ID_ENTITY_TYPE, CD_ENTITY_TYPE_CODE) VALUES (?, 2, 'CN')", Guid.NewGuid());

@@ -94,6 +94,68 @@ namespace ValvaRex.Tests.AppScreens
         }
 
         [Fact]
+        public void ProductPickedInTheSearchDialogIsSaved()
+        {
+            Guid product = Guid.NewGuid(), rev = Guid.NewGuid();
+            _H.Exec("INSERT INTO ARC05_PRODUCTS (UI_SYNC, ID_MAIN_CENTER, IS_ENABLED) VALUES (?, 3, 1)", product);
+            _H.Exec("INSERT INTO ARC06_PRODUCTS_REVISIONS (UI_SYNC, UI_PRODUCT, CD_ERP_CODE, DS_DESCRIPTION, FL_PRICE, IS_ENABLED) VALUES (?, ?, 'P-1', 'Valve', 10, 1)", rev, product);
+            _H.Exec("INSERT INTO PRODUCT_CURRENT_REVISION (UI_SYNC, UI_PRODUCT, UI_PRODUCT_REV) VALUES (?, ?, ?)", Guid.NewGuid(), product, rev);
+            _H.AddModel(700, 7000, 7001);
+            _H.AddStep(7000, 7001, "OK", null, "CLOSED");
+            _H.AddVariable(7000, 7001, 70011, "PRODUCT", "PRODUCT", "UI");
+            Open(700);
+
+            Tap(Resource.Id.SearchProductButton);
+            _H.WaitFor(() => _H.Dialog is SearchProductDialog && _H.View<ListView>(Resource.Id.lstSearchResults).Count == 1);
+            var list = _H.View<ListView>(Resource.Id.lstSearchResults);
+            _H.OnMain(() => list.PerformItemClick(list.GetChildAt(0), 0, 0));
+            Tap(Resource.Id.btnOk);
+            _H.WaitFor(() => _H.Dialog == null && _H.View<EditText>(Resource.Id.ProductDescriptionText).Text == "Valve");
+
+            Tap(Resource.Id.btnSuspend);
+            _H.WaitFor(() => _H.Dialog is AlertDialog);
+            var confirm = ((AlertDialog)_H.Dialog).GetButton((int)DialogButtonType.Positive);
+            _H.OnMain(() => confirm.PerformClick());
+            _H.WaitFor(() => !(_H.Top is ActivityWorkflow));
+            Assert.Equal(rev, _H.Value<Guid>("SELECT V.UI_VALUE FROM WFL14_INSTANCES_VARIABLES V JOIN WFL11_INSTANCES I ON I.UI_INSTANCE = V.UI_INSTANCE WHERE I.ID_MODEL_REV = 7000 AND V.CD_VAR_KEY = 'PRODUCT_REVISION'"));
+        }
+
+        [Fact]
+        public void ReopenedInstanceShowsItsListAndFixedListValues()
+        {
+            Guid tints = Guid.NewGuid();
+            _H.Exec("INSERT INTO WFL00_LIST_ITEMS (UI_SYNC, CD_CODE, DS_DESCRIPTION, ID_CENTER, IS_ENABLED) VALUES (?, 'TINTS', 'Tints', 3, 1)", tints);
+            _H.Exec("INSERT INTO WFL00_LIST_ITEMS (UI_SYNC, UI_PARENT, CD_CODE, DS_DESCRIPTION, PR_ORDER, ID_CENTER, IS_ENABLED) VALUES (?, ?, 'RED', 'Red', 1, 3, 1), (?, ?, 'BLUE', 'Blue', 2, 3, 1)", Guid.NewGuid(), tints, Guid.NewGuid(), tints);
+            _H.AddModel(800, 8000, 8001);
+            _H.AddStep(8000, 8001, "OK", null, "CLOSED");
+            _H.AddVariable(8000, 8001, 80011, "COLOR", "DDL", "TX");
+            _H.AddVariable(8000, 8001, 80012, "SIZE", "DDL", "TX");
+            _H.Exec("UPDATE WFL04_MODELS_VARIABLES SET CD_LIST_ITEMS = 'TINTS' WHERE ID_VARIABLE = 80011");
+            _H.Exec("UPDATE WFL04_MODELS_VARIABLES SET TX_PARAMS = ? WHERE ID_VARIABLE = 80012", "{\"FREE_LIST\":\"Small=1;Large=2\"}");
+            Open(800);
+            Func<int, Spinner> spinner = id => _H.View<Spinner>(id);
+            string Chosen(int id) => spinner(id).SelectedItem?.ToString();
+            foreach (var (id, text) in new[] { (Resource.Id.ListItemSpinner, "Blue"), (Resource.Id.FixedListSpinnerControl_ListItemSpinner, "Large") })
+            {
+                int position = Enumerable.Range(0, spinner(id).Count).First(i => spinner(id).GetItemAtPosition(i).ToString() == text);
+                _H.OnMain(() => spinner(id).SetSelection(position));
+            }
+            Tap(Resource.Id.btnSuspend);
+            _H.WaitFor(() => _H.Dialog is AlertDialog);
+            var confirm = ((AlertDialog)_H.Dialog).GetButton((int)DialogButtonType.Positive);
+            _H.OnMain(() => confirm.PerformClick());
+            _H.WaitFor(() => !(_H.Top is ActivityWorkflow));
+
+            var from = _H.Top;
+            Guid instance = _H.Value<Guid>("SELECT UI_INSTANCE FROM WFL11_INSTANCES WHERE ID_MODEL_REV = 8000");
+            _H.OnMain(() => InstanceStarter.StartEditInstance(from, instance, typeof(LoginForm)));
+            _H.WaitFor(() => _H.Top is ActivityWorkflow && _H.View<LinearLayout>(Resource.Id.llControls) != null);
+            Assert.Equal("Blue", Chosen(Resource.Id.ListItemSpinner));
+            Assert.Equal("Large", Chosen(Resource.Id.FixedListSpinnerControl_ListItemSpinner));
+            _H.OnMain(_H.Top.Finish);
+        }
+
+        [Fact]
         public void SummaryStepAddsAndRemovesARepeaterRow()
         {
             _H.AddModel(300, 3000, 3001);

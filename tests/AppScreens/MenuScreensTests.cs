@@ -1,0 +1,97 @@
+using System;
+using System.Linq;
+using BindingFlags = System.Reflection.BindingFlags;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using TaltaTor.Core.Business;
+using ValvaRex.Utils;
+using Xunit;
+
+namespace ValvaRex.Tests.AppScreens
+{
+    /// <summary>
+    /// The menu screens opened from the login screen: the agenda's row popup and the instances
+    /// filtered by a customer.
+    /// </summary>
+    [Collection("AppScreens")]
+    public class MenuScreensTests
+    {
+        private readonly AppScreensHost _H;
+
+        public MenuScreensTests(AppScreensHost host)
+        {
+            _H = host;
+        }
+
+        private void Start(Intent intent)
+        {
+            // Just synchronized: the menu screens don't ask to synchronize.
+            TaltaTor.Core.Base.App.Instance.DatabaseSettings.LastSyncLocalTime = DateTime.Now;
+            var from = _H.Top;
+            _H.OnMain(() => from.StartActivity(intent));
+        }
+
+        [Fact]
+        public void AbortFromTheAgendaRowPopupAbortsTheEvent()
+        {
+            _H.AddModel(500, 5000, 5001);
+            _H.Exec("INSERT INTO WFL15_REVISION_MIN_VERSION (UI_SYNC, ID_MODEL_REV) VALUES (?, 5000)", Guid.NewGuid());
+            _H.Exec("INSERT INTO TYPE_EVENT_STATUS (UI_SYNC, ID_EVENT_STATUS, CD_STATUS_CODE, IS_ENABLED) VALUES (?, 2, 'CONFIRMED', 1), (?, 7, 'ABORTED', 1)", Guid.NewGuid(), Guid.NewGuid());
+            Guid uiEvent = Guid.NewGuid();
+            _H.Exec("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_MODEL, ID_CENTER, ID_US, ID_EVENT_STATUS, EVENT_START, EVENT_END, IS_EVENT_VALID) VALUES (?, 500, 3, 11, 2, ?, ?, 1)",
+                uiEvent, DateTime.Today, DateTime.Today.AddHours(1));
+            Start(new Intent(Android.App.Application.Context, typeof(ActivityNoGroupingAgenda)));
+            Func<ListView> list = () => _H.View<ListView>(Resource.Id.NoGroupingEventsList);
+            _H.WaitFor(() => _H.Top is ActivityNoGroupingAgenda && list()?.Count > 0);
+
+            int row = Enumerable.Range(0, list().Count).First(i => list().GetItemAtPosition(i).NETCast<EventInfo>().UiEvent == uiEvent);
+            _H.OnMain(() => list().PerformItemLongClick(list().GetChildAt(row), row, row));
+            var popup = (PopupMenu)typeof(PopupMenu).GetProperty("Showing", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.NotNull(popup);
+            _H.OnMain(() => typeof(PopupMenu).GetMethod("Choose", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(popup, new object[] { popup.Menu.FindItem(Resource.Id.llAbort) }));
+            _H.WaitFor(() => _H.Dialog is AlertDialog);
+            var yes = ((AlertDialog)_H.Dialog).GetButton((int)DialogButtonType.Positive);
+            _H.OnMain(() => yes.PerformClick());
+
+            _H.WaitFor(() => _H.Value<long>("SELECT ID_EVENT_STATUS FROM EVT01_EVENTS WHERE UI_SYNC = ?", uiEvent) == 7);
+            _H.OnMain(_H.Top.Finish);
+        }
+
+        [Fact]
+        public void ACustomerPickedFromDocumentsListsItsOpenInstance()
+        {
+            Guid[] revs = { Guid.NewGuid(), Guid.NewGuid() };
+            foreach (var (rev, name) in revs.Zip(new[] { "Bianchi Spa", "Verdi Snc" }))
+            {
+                Guid entity = Guid.NewGuid();
+                _H.Exec("INSERT INTO ARC03_ENTITIES (UI_SYNC, ID_ENTITY_TYPE, ID_MAIN_CENTER, IS_ENABLED) VALUES (?, 1, 3, 1)", entity);
+                _H.Exec("INSERT INTO ENTITIES_CURRENT_REVISION (UI_SYNC, UI_ENTITY, UI_ENTITY_REV) VALUES (?, ?, ?)", Guid.NewGuid(), entity, rev);
+                _H.Exec("INSERT INTO ARC04_ENTITIES_REVISIONS (UI_SYNC, UI_ENTITY, DS_BUSINESS_NAME, IS_PERSON, IS_ENABLED) VALUES (?, ?, ?, 0, 1)", rev, entity, name);
+            }
+            _H.AddModel(600, 6000, 6001);
+            _H.AddStep(6000, 6001, "OK", null, "CLOSED");
+            _H.AddVariable(6000, 6001, 60011, "CUSTOMER", "CUSTOMER", "UI");
+            Guid instance = Guid.NewGuid();
+            _H.Exec("INSERT INTO WFL11_INSTANCES (UI_INSTANCE, UI_SYNC, ID_MODEL_REV, CD_STATUS, ID_US_OPERATOR, DT_BEGIN, IS_ENABLED) VALUES (?, ?, 6000, 'OPEN', 11, ?, 1)", instance, Guid.NewGuid(), DateTime.Now);
+            _H.Exec("INSERT INTO WFL14_INSTANCES_VARIABLES (UI_INSTANCE, UI_SYNC, ID_MODEL_REV, ID_STEP, ID_VARIABLE, CD_NAME, CD_VALUE_TYPE, CD_VAR_KEY, PR_INDEX, UI_VALUE) VALUES (?, ?, 6000, 6001, 60011, 'CUSTOMER', 'UI', 'ENTITY_REVISION', 0, ?)", instance, Guid.NewGuid(), revs[0]);
+            Start(new Intent(Android.App.Application.Context, typeof(ActivityDocuments)));
+            _H.WaitFor(() => _H.Top is ActivityDocuments);
+
+            var documents = _H.Top;
+            var menu = (IMenu)typeof(Activity).GetProperty("OptionsMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(documents);
+            _H.OnMain(() => documents.OnOptionsItemSelected(menu.FindItem(Resource.Id.miCustomer)));
+            Func<ListView> customers = () => _H.View<ListView>(Resource.Id.lstView);
+            _H.WaitFor(() => _H.Top is ActivityCustomers && customers()?.Count > 1);
+            int row = Enumerable.Range(0, customers().Count).First(i => customers().GetItemAtPosition(i).NETCast<EntityInfo>().UiRevEntity == revs[0]);
+            _H.OnMain(() => customers().PerformItemClick(customers().GetChildAt(row), row, row));
+
+            Func<ListView> instances = () => _H.View<ListView>(Resource.Id.lstInstances);
+            _H.WaitFor(() => _H.Top is ActivityFilteredInstances && instances()?.Count == 1);
+            Assert.Equal(instance, instances().GetItemAtPosition(0).NETCast<InstanceInfoCustomer>().UiInstance);
+            _H.OnMain(_H.Top.Finish);
+            _H.OnMain(_H.Top.Finish);
+        }
+    }
+}
