@@ -83,7 +83,16 @@ namespace Android.App {
 		{
 		}
 
-		public static Context Context => instance ??= new Application ();
+		// The app's process: its personal folder ($HOME) is the app's files folder, as on Android.
+		public static Context Context {
+			get {
+				if (instance == null) {
+					instance = new Application ();
+					System.Environment.SetEnvironmentVariable ("HOME", System.IO.Path.Combine (DataDir, "files"));
+				}
+				return instance;
+			}
+		}
 	}
 
 	public abstract class Service : ContextWrapper {

@@ -27,11 +27,39 @@ namespace Android.Host {
   menu [N|TITLE|home]   show the options menu (or the popup menu), or choose an item
   back                  the back key
   wait                  wait until the screen changes (at most a minute)
+  scan CODE             the device's barcode reader reads CODE (the camera, while it is open)
+  gps LAT LON           the GPS finds the device at LAT LON (decimal degrees)
+  photo FILE            the open camera or gallery gives the image FILE (photo alone: cancel)
+  draw VIEW             draw a stroke on a view (a signature pad)
   (empty line)          show the screen again
   help, quit";
 
 		static readonly List<View> numbered = new List<View> ();
 		static int toastsSeen, intentsSeen;
+		static readonly Dictionary<string, Func<string, string>> devices = new Dictionary<string, Func<string, string>> ();
+		static readonly List<string> shown = new List<string> ();
+
+		// A device's stand-in takes what the person gives in its place by a command (scan, gps,
+		// photo): take gets the rest of the line on the main thread and gives a message when it
+		// can't take it; null stops. Gives the taker it replaces.
+		public static Func<string, string> Take (string command, Func<string, string> take)
+		{
+			lock (devices) {
+				devices.TryGetValue (command, out var before);
+				if (take == null)
+					devices.Remove (command);
+				else
+					devices [command] = take;
+				return before;
+			}
+		}
+
+		// What a device shows the person (a camera's prompt, what a printer prints), shown with the screen.
+		public static void Show (string text)
+		{
+			lock (shown)
+				shown.Add (text);
+		}
 
 		public static void Run (TextReader input, TextWriter output)
 		{
@@ -69,6 +97,16 @@ namespace Android.Host {
 				return null;
 			case "wait":
 				return null;
+			case "draw": {
+				var v = Find (arg);
+				if (v == null)
+					return "no view " + arg;
+				OnMain (() => {
+					foreach (var (action, x, y) in new[] { (MotionEventActions.Down, 10f, 40f), (MotionEventActions.Move, 60f, 10f), (MotionEventActions.Up, 110f, 40f) })
+						v.DispatchTouchEvent (MotionEvent.Obtain (0, 0, action, x, y, 0));
+				});
+				return null;
+			}
 			case "tap": {
 				var v = Find (arg);
 				if (v == null)
@@ -167,7 +205,23 @@ namespace Android.Host {
 				return null;
 			}
 			}
-			return "unknown command " + cmd + " (help lists them)";
+			Func<string, string> take;
+			lock (devices)
+				devices.TryGetValue (cmd, out take);
+			string rest = line.Substring (cmd.Length).Trim (), error = null;
+			if (take != null)
+				OnMain (() => error = take (rest));
+			else if (cmd == "scan" && rest != "" && ActivityThread.Top is Activity top)
+				// No reader of the device's own: an external keyboard wedge types the code and Enter.
+				OnMain (() => {
+					foreach (var c in rest + "\n") {
+						top.DispatchKeyEvent (new KeyEvent (KeyEventActions.Down, c, InputDevice.Wedge));
+						top.DispatchKeyEvent (new KeyEvent (KeyEventActions.Up, c, InputDevice.Wedge));
+					}
+				});
+			else
+				return cmd == "scan" || cmd == "gps" || cmd == "photo" ? "nothing takes " + line + " now" : "unknown command " + cmd + " (help lists them)";
+			return error;
 		}
 
 		// Shows the screen once it has stopped changing: nothing due on the main thread and the same
@@ -267,6 +321,11 @@ namespace Android.Host {
 					foreach (var i in ActivityThread.ExternalIntents.Skip (intentsSeen))
 						sb.AppendLine ("-- sent to another app: " + i.Action + " " + i.Data);
 				intentsSeen = ActivityThread.ExternalIntents.Count;
+				lock (shown) {
+					foreach (var text in shown)
+						sb.AppendLine ("-- " + text.Replace ("\n", "\n   "));
+					shown.Clear ();
+				}
 				numbered.Clear ();
 				numbered.AddRange (views);
 				return sb.ToString ();
@@ -296,11 +355,16 @@ namespace Android.Host {
 				_ => null,
 			};
 			if (v is ViewGroup g && v is not Android.Webkit.WebView) {
+				if (v.Clickable) {
+					views.Add (v);
+					sb.AppendLine (indent + "[" + views.Count + "] " + (name == null ? "" : name + " ") + v.GetType ().Name);
+				}
 				for (int i = 0; i < g.ChildCount; i++)
 					Views (g.GetChildAt (i), sb, views, indent);
 				return;
 			}
-			if (name == null && string.IsNullOrEmpty (text))
+			// A view is left out only when a person can't act on it and it shows nothing.
+			if (name == null && string.IsNullOrEmpty (text) && v is not EditText && v is not ImageButton && !v.Clickable)
 				return;
 			views.Add (v);
 			var state = new List<string> ();

@@ -31,12 +31,18 @@ namespace Android.OS {
 		P = 28,
 	}
 
-	// The values of an emulator-like device: no maker or model names a scanner device.
+	// The values of an emulator-like device: no maker or model names a scanner device. The host's
+	// setting ANDROID_DEVICE=MAKER/MODEL (Datalogic/Memor, Zebra/TC56) gives the maker and model. An
+	// Intermec CN51 can't be given: its reader service (007, over JNI) never connects here, and the
+	// app would wait for it for ever.
 	public static class Build {
-		public static string Brand => "generic";
+		static readonly string[] given = System.Environment.GetEnvironmentVariable ("ANDROID_DEVICE")?.Split ('/', 2) is [var maker, var model]
+			&& !model.ToUpperInvariant ().Contains ("CN51") ? new[] { maker, model } : null;
+
+		public static string Brand => given?[0].ToLowerInvariant () ?? "generic";
 		public static string Device => "generic_x86_64";
-		public static string Manufacturer => "unknown";
-		public static string Model => "Android SDK built for x86_64";
+		public static string Manufacturer => given?[0] ?? "unknown";
+		public static string Model => given?[1] ?? "Android SDK built for x86_64";
 		public static string Product => "sdk_gphone_x86_64";
 		public static string Serial => "unknown";
 
@@ -353,9 +359,8 @@ namespace Android.OS {
 	public static class Environment {
 		public const string DirectoryDownloads = "Download";
 
-		// The external storage root: $EXTERNAL_STORAGE, else "sdcard" under the program's folder.
-		internal static string ExternalRoot => System.Environment.GetEnvironmentVariable ("EXTERNAL_STORAGE")
-			?? System.IO.Path.Combine (AppContext.BaseDirectory, "sdcard");
+		// The external storage root, under the data root as on Android (/data/media/0).
+		internal static string ExternalRoot => System.IO.Path.Combine (DataRoot, "media", "0");
 
 		// The data root: $ANDROID_DATA as on Android, else "data" under the program's folder.
 		internal static string DataRoot => System.Environment.GetEnvironmentVariable ("ANDROID_DATA")

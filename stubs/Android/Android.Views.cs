@@ -385,16 +385,18 @@ namespace Android.Views {
 			KeyCode = code;
 		}
 
-		// A key that types the given character, as a hardware keyboard or a scanner wedge sends it.
-		internal KeyEvent (KeyEventActions action, char c) : this (action, Keycode.Unknown)
+		// A key that types the given character (a new line is Enter), as a hardware keyboard or a
+		// scanner wedge sends it.
+		internal KeyEvent (KeyEventActions action, char c, int deviceId) : this (action, c == '\n' ? Keycode.Enter : Keycode.Unknown)
 		{
 			character = c;
+			DeviceId = deviceId;
 		}
 
 		public KeyEventActions Action { get; }
 		public Keycode KeyCode { get; }
 		public InputDevice Device => null;
-		public int DeviceId => -1;
+		public int DeviceId { get; } = -1;
 
 		public int UnicodeChar => character ?? KeyCode switch {
 			>= Keycode.Num0 and <= Keycode.Num9 => '0' + (KeyCode - Keycode.Num0),
@@ -407,12 +409,16 @@ namespace Android.Views {
 	}
 
 	public sealed class InputDevice : Java.Lang.Object {
-		public string Name => null;
-		public bool IsExternal => false;
-		public bool IsVirtual => true;
+		// The host's input devices: its virtual keyboard, and an external keyboard-wedge barcode
+		// reader (id 1) that types the codes of the terminal's scan command.
+		internal const int Wedge = 1;
+		bool wedge;
 
-		// The host's only input device is its virtual keyboard.
-		public static InputDevice GetDevice (int id) => new InputDevice ();
+		public string Name => wedge ? "Barcode wedge" : null;
+		public bool IsExternal => wedge;
+		public bool IsVirtual => !wedge;
+
+		public static InputDevice GetDevice (int id) => new InputDevice { wedge = id == Wedge };
 	}
 
 	public class GestureDetector : Java.Lang.Object {

@@ -1,7 +1,9 @@
 // Plain stand-in for the Datalogic decode SDK (Com.Datalogic.Decode), which no registry serves
-// for .NET 10. The manager keeps its read listeners; with no scanner hardware nothing is read.
+// for .NET 10. The manager keeps its read listeners; the device's reader is the person at the
+// terminal: each code of the terminal's scan command goes to the listeners as a read.
 // Only the members the app calls.
 using System.Collections.Generic;
+using Android.Host;
 using Android.Runtime;
 
 namespace Com.Datalogic.Decode
@@ -46,6 +48,24 @@ namespace Com.Datalogic.Decode
         public const int Error = -1;
 
         private readonly List<IReadListener> _Listeners = new List<IReadListener>();
+
+        private class DecodeResult : Java.Lang.Object, IDecodeResult
+        {
+            public string Text { get; set; }
+            public BarcodeID BarcodeID { get; } = new BarcodeID("CODE128");
+        }
+
+        public BarcodeManager()
+        {
+            Terminal.Take("scan", code =>
+            {
+                if (code == "")
+                    return "give the code: scan CODE";
+                foreach (IReadListener listener in _Listeners.ToArray())
+                    listener.OnRead(new DecodeResult { Text = code });
+                return null;
+            });
+        }
 
         public int AddReadListener(IReadListener listener)
         {

@@ -1,8 +1,12 @@
 // Plain stand-in for the Zebra LinkOS printer SDK (Bluetooth/network/USB printer discovery and
-// printer connections), which no registry serves and which needs printer hardware. Discovery
-// here finds no printer and reports that it has finished; a printer obtained from a connection
-// reports itself ready. Only the members the parts call.
+// printer connections), which no registry serves and which needs printer hardware. Bluetooth
+// discovery finds one ZPL printer, the network none; the printer answers a query of its
+// languages with "zpl", is ready, and shows at the terminal what it is sent, which it also keeps
+// in printer.txt in the app's files folder. Only the members the parts call.
 using System;
+using System.IO;
+using System.Text;
+using Android.Host;
 
 namespace LinkOS.Plugin.Abstractions
 {
@@ -83,6 +87,40 @@ namespace LinkOS.Plugin
         {
             OnDiscoveryFinished?.Invoke(this);
         }
+
+        internal void Found(IDiscoveredPrinter printer)
+        {
+            OnFoundPrinter?.Invoke(this, printer);
+        }
+    }
+
+    internal class BluetoothPrinter : IDiscoveredPrinter, IConnection
+    {
+        public string Address => "AC:3F:A4:00:00:01";
+        public IConnection Connection => this;
+        public bool IsConnected { get; private set; }
+
+        public void Open()
+        {
+            IsConnected = true;
+        }
+
+        public void Close()
+        {
+            IsConnected = false;
+        }
+
+        public void Write(byte[] data)
+        {
+            string text = Encoding.UTF8.GetString(data);
+            Terminal.Show("printer " + Address + " got:\n" + text);
+            File.AppendAllText(Path.Combine(Android.App.Application.Context.FilesDir.Path, "printer.txt"), text + "\n");
+        }
+
+        public byte[] SendAndWaitForResponse(byte[] dataToSend, int initialResponseTimeout, int responseCompletionTimeout, string terminator)
+        {
+            return Encoding.UTF8.GetBytes("\"zpl\"");
+        }
     }
 
     public class BluetoothDiscoverer
@@ -90,10 +128,11 @@ namespace LinkOS.Plugin
         public static BluetoothDiscoverer Current { get; } = new BluetoothDiscoverer();
 
         /// <summary>
-        /// There is no Bluetooth radio here: the search ends at once with no printer.
+        /// The search finds the one printer paired with the device, then ends.
         /// </summary>
         public void FindPrinters(object context, IDiscoveryHandler handler)
         {
+            (handler as DiscoveryHandler)?.Found(new BluetoothPrinter());
             (handler as DiscoveryHandler)?.Finished();
         }
     }

@@ -1,8 +1,12 @@
 // Plain stand-in for Xam.Plugin.Geolocator (the device's GPS), which needs device hardware and
-// is not served for .NET 10. Listening starts and stops, but no fix ever arrives. Only the
+// is not served for .NET 10. The device's position is the one the person gives at the terminal
+// (gps LAT LON); while listening, the GPS reports it as a new fix every minimum time. Only the
 // members the parts call.
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Threading.Tasks;
+using Android.Host;
 
 namespace Plugin.Geolocator.Abstractions
 {
@@ -65,15 +69,32 @@ namespace Plugin.Geolocator
 
     public static class CrossGeolocator
     {
-        private static readonly Lazy<IGeolocator> _current = new Lazy<IGeolocator>(() => new NoGpsGeolocator());
+        private static readonly Lazy<IGeolocator> _current = new Lazy<IGeolocator>(() => new TerminalGeolocator());
 
         public static IGeolocator Current
         {
             get { return _current.Value; }
         }
 
-        private class NoGpsGeolocator : IGeolocator
+        private class TerminalGeolocator : IGeolocator
         {
+            private double[] _Given;
+            private Timer _Timer;
+
+            public TerminalGeolocator()
+            {
+                Terminal.Take("gps", latLon =>
+                {
+                    var parts = latLon.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    if (parts.Length != 2 || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double lat)
+                        || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double lon))
+                        return "give the position: gps LAT LON";
+                    _Given = new[] { lat, lon };
+                    Report(null);
+                    return null;
+                });
+            }
+
             public double DesiredAccuracy { get; set; } = 100;
             public bool IsListening { get; private set; }
 #pragma warning disable CS0067
@@ -81,15 +102,25 @@ namespace Plugin.Geolocator
             public event EventHandler<PositionErrorEventArgs> PositionError;
 #pragma warning restore CS0067
 
+            private void Report(object state)
+            {
+                var given = _Given;
+                if (IsListening && given != null)
+                    PositionChanged?.Invoke(this, new PositionEventArgs(new Position { Latitude = given[0], Longitude = given[1], Accuracy = 5, Timestamp = DateTimeOffset.UtcNow }));
+            }
+
             public Task<bool> StartListeningAsync(TimeSpan minimumTime, double minimumDistance, bool includeHeading, ListenerSettings listenerSettings)
             {
                 IsListening = true;
+                _Timer?.Dispose();
+                _Timer = new Timer(Report, null, TimeSpan.Zero, minimumTime > TimeSpan.FromSeconds(1) ? minimumTime : TimeSpan.FromSeconds(1));
                 return Task.FromResult(true);
             }
 
             public Task<bool> StopListeningAsync()
             {
                 IsListening = false;
+                _Timer?.Dispose();
                 return Task.FromResult(true);
             }
         }

@@ -1,8 +1,11 @@
 // Plain stand-in for Xam.Plugin.Media (the device's camera and gallery), which needs device
-// hardware and is not served for .NET 10. There is no camera or gallery here, so every capture
-// or pick ends as if the user had cancelled it (null). Only the members the parts call.
+// hardware and is not served for .NET 10. The camera and the gallery are the person at the
+// terminal: a photo taken or picked is the image file named by the terminal's photo command (none
+// cancels, as the user's cancel does: null). Videos end as cancelled. Only the members the parts call.
 using System;
+using System.IO;
 using System.Threading.Tasks;
+using Android.Host;
 
 namespace Plugin.Media.Abstractions
 {
@@ -41,19 +44,34 @@ namespace Plugin.Media
 
     public static class CrossMedia
     {
-        private static readonly Lazy<IMedia> _current = new Lazy<IMedia>(() => new NoCameraMedia());
+        private static readonly Lazy<IMedia> _current = new Lazy<IMedia>(() => new TerminalMedia());
 
         public static IMedia Current
         {
             get { return _current.Value; }
         }
 
-        private class NoCameraMedia : IMedia
+        private class TerminalMedia : IMedia
         {
-            public Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options) => Task.FromResult<MediaFile>(null);
-            public Task<MediaFile> PickPhotoAsync() => Task.FromResult<MediaFile>(null);
+            public Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options) => Photo("the camera is open");
+            public Task<MediaFile> PickPhotoAsync() => Photo("the gallery is open");
             public Task<MediaFile> TakeVideoAsync(StoreVideoOptions options) => Task.FromResult<MediaFile>(null);
             public Task<MediaFile> PickVideoAsync() => Task.FromResult<MediaFile>(null);
+
+            private static Task<MediaFile> Photo(string what)
+            {
+                var photo = new TaskCompletionSource<MediaFile>(TaskCreationOptions.RunContinuationsAsynchronously);
+                Terminal.Take("photo", file =>
+                {
+                    if (file != "" && !File.Exists(file))
+                        return "no file " + file;
+                    Terminal.Take("photo", null);
+                    photo.SetResult(file == "" ? null : new MediaFile(Path.GetFullPath(file)));
+                    return null;
+                });
+                Terminal.Show(what + ": photo FILE gives an image, photo alone cancels");
+                return photo.Task;
+            }
         }
     }
 }

@@ -1,7 +1,7 @@
 // Plain stand-in for Xamarin.Controls.SignaturePad, which no registry serves for .NET 10: the
-// pad view with its caption and clear label. Points are added by touch only, which this host
-// has none of, so the pad stays empty and GetImage returns null for it. Only the members the
-// app uses.
+// pad view with its caption and clear label. Touches on the pad (the terminal's draw command)
+// add the stroke's points; GetImage gives an image of the strokes' size, blank since this host's
+// canvas draws nothing, and null for an empty pad. Only the members the app uses.
 using System.Collections.Generic;
 using Android.Content;
 using Android.Graphics;
@@ -32,6 +32,13 @@ namespace Xamarin.Controls
             AddView(Caption);
             AddView(ClearLabel);
             ClearLabel.Click += (s, e) => Clear();
+            Clickable = true;
+        }
+
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            _Points.Add(new System.Drawing.PointF(e.GetX(), e.GetY()));
+            return true;
         }
 
         public Color StrokeColor { get; set; }
@@ -57,7 +64,15 @@ namespace Xamarin.Controls
 
         public Bitmap GetImage(bool shouldCrop = true, bool keepAspectRatio = true)
         {
-            return null;
+            if (IsBlank)
+                return null;
+            float width = 0, height = 0;
+            foreach (System.Drawing.PointF point in _Points)
+            {
+                width = System.Math.Max(width, point.X);
+                height = System.Math.Max(height, point.Y);
+            }
+            return Bitmap.CreateBitmap((int)width + 10, (int)height + 10, Bitmap.Config.Argb8888);
         }
     }
 }

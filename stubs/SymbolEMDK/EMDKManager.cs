@@ -1,9 +1,11 @@
 // Plain stand-in for Zebra's Symbol EMDK for Xamarin (Symbol.XamarinEMDK), which no registry
 // serves for .NET 10. The manager opens at once and hands itself to the listener; a profile is
-// reported as applied. There is no scanner hardware: scans reach the app through its broadcast
-// receiver. Only the members the app calls.
+// reported as applied. The device's reader is the person at the terminal: DataWedge sends each
+// code of the terminal's scan command as the broadcast the app's profile names (ValvaRexBarcode),
+// which the app's receiver takes. Only the members the app calls.
 using System;
 using Android.Content;
+using Android.Host;
 
 namespace Symbol.XamarinEMDK
 {
@@ -62,6 +64,15 @@ namespace Symbol.XamarinEMDK
             if (listener == null)
                 return new EMDKResults(EMDKResults.STATUS_CODE.NullPointer);
             EMDKManager manager = new EMDKManager(listener);
+            Terminal.Take("scan", code =>
+            {
+                if (code == "")
+                    return "give the code: scan CODE";
+                context.SendBroadcast(new Intent("ValvaRexBarcode").AddCategory(Intent.CategoryDefault)
+                    .PutExtra("com.motorolasolutions.emdk.datawedge.data_string", code)
+                    .PutExtra("com.motorolasolutions.emdk.datawedge.label_type", "LABEL-TYPE-CODE128"));
+                return null;
+            });
             listener.OnOpened(manager);
             return new EMDKResults(EMDKResults.STATUS_CODE.Success);
         }

@@ -1,9 +1,11 @@
 // Plain stand-in for ZXing.Net.Mobile's camera scanner (ZXing.Mobile), which no registry serves
 // for .NET 10. The result types (ZXing.Result, ZXing.BarcodeFormat) are the served ZXing.Net's.
-// This host has no camera, so Scan ends as a cancelled scan does: with a null result. Only the
-// members the app calls.
+// The camera is the person at the terminal: while Scan is open, the terminal's scan command gives
+// the code read (none cancels the scan, a null result). Only the members the app calls.
+using System;
 using System.Threading.Tasks;
 using Android.App;
+using Android.Host;
 
 namespace ZXing.Mobile
 {
@@ -29,7 +31,16 @@ namespace ZXing.Mobile
 
         public Task<Result> Scan(MobileBarcodeScanningOptions options)
         {
-            return Task.FromResult<Result>(null);
+            var result = new TaskCompletionSource<Result>(TaskCreationOptions.RunContinuationsAsynchronously);
+            Func<string, string> reader = null;
+            reader = Terminal.Take("scan", code =>
+            {
+                Terminal.Take("scan", reader);
+                result.SetResult(code == "" ? null : new Result(code, null, null, BarcodeFormat.CODE_128));
+                return null;
+            });
+            Terminal.Show("the camera is open: scan CODE reads a code, scan alone cancels");
+            return result.Task;
         }
 
         public Task<Result> Scan()

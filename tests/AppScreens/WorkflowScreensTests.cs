@@ -72,6 +72,21 @@ namespace ValvaRex.Tests.AppScreens
         }
 
         [Fact]
+        public void ScanAtTheTerminalFillsTheFocusedScannableField()
+        {
+            _H.AddModel(500, 5000, 5001);
+            _H.AddStep(5000, 5001, "OK", null, "CLOSED");
+            _H.AddVariable(5000, 5001, 50011, "CODE", "TXT", "TX");
+            _H.Exec("UPDATE WFL04_MODELS_VARIABLES SET TX_PARAMS = ? WHERE ID_VARIABLE = 50011", "{\"ALLOW_SCAN\":true}");
+            Open(500);
+            var edit = AppScreensHost.Descendants(_H.View<LinearLayout>(Resource.Id.llControls)).OfType<EditTextScannable>().First();
+            _H.OnMain(() => edit.RequestFocus());
+
+            Android.Host.Terminal.Run(new System.IO.StringReader("scan SN-42"), System.IO.TextWriter.Null);
+            _H.WaitFor(() => edit.Text == "SN-42");
+        }
+
+        [Fact]
         public void CustomerPickedInTheSearchDialogLandsInTheControl()
         {
             Guid entity = Guid.NewGuid(), rev = Guid.NewGuid();
