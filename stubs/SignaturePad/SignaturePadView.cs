@@ -59,7 +59,7 @@ namespace Xamarin.Controls
 
         public Bitmap GetImage(bool shouldCrop = true, bool keepAspectRatio = true)
         {
-            if (IsBlank)
+            if (_Points.Count == 0)
                 return null;
             float width = 0, height = 0;
             foreach (System.Drawing.PointF point in _Points)
