@@ -5,6 +5,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 
 namespace Mono.Data.Sqlite
 {
@@ -73,7 +74,10 @@ namespace Mono.Data.Sqlite
         {
             ParameterName = parameterName;
             DbType = parameterType;
-            Size = parameterSize;
+            // Microsoft.Data.Sqlite cuts text and blobs to any Size it is given, 0 too; Mono's
+            // provider binds the whole value.
+            if (parameterSize > 0)
+                Size = parameterSize;
             SourceColumn = sourceColumn;
         }
     }
@@ -95,6 +99,60 @@ namespace Mono.Data.Sqlite
         public SqliteDataAdapter(string commandText, SqliteConnection connection)
             : this(new SqliteCommand(commandText, connection))
         {
+        }
+
+        /// <summary>
+        /// Types each column by its declared SQL type, as Mono's reader does (uniqueidentifier to
+        /// Guid, datetime to DateTime, bit to bool...); Microsoft.Data.Sqlite's reader types a
+        /// column by the value of its first row.
+        /// </summary>
+        protected override int Fill(DataTable[] dataTables, IDataReader dataReader, int startRecord, int maxRecords)
+        {
+            DataTable dt = dataTables[0];
+            Type[] types = new Type[dataReader.FieldCount];
+            for (int i = 0; i < types.Length; i++)
+            {
+                types[i] = TypeOfDeclared(dataReader.GetDataTypeName(i)) ?? dataReader.GetFieldType(i);
+                string name = dataReader.GetName(i), unique = name;
+                for (int k = 1; dt.Columns.Contains(unique); k++)
+                    unique = name + k;
+                dt.Columns.Add(unique, types[i]);
+            }
+            int n = 0;
+            dt.BeginLoadData();
+            for (; dataReader.Read(); n++)
+            {
+                object[] values = new object[types.Length];
+                for (int i = 0; i < types.Length; i++)
+                {
+                    object v = dataReader.GetValue(i);
+                    if (v is DBNull || types[i].IsInstanceOfType(v))
+                        values[i] = v;
+                    else if (types[i] == typeof(Guid))
+                        values[i] = v is byte[] ? new Guid((byte[])v) : Guid.Parse(Convert.ToString(v, CultureInfo.InvariantCulture));
+                    else
+                        values[i] = Convert.ChangeType(v, types[i], CultureInfo.InvariantCulture);
+                }
+                dt.Rows.Add(values);
+            }
+            dt.EndLoadData();
+            return n;
+        }
+
+        private static Type TypeOfDeclared(string declared)
+        {
+            switch ((declared ?? string.Empty).ToLowerInvariant())
+            {
+                case "uniqueidentifier": return typeof(Guid);
+                case "datetime": return typeof(DateTime);
+                case "bit": return typeof(bool);
+                case "int": return typeof(int);
+                case "bigint": return typeof(long);
+                case "real": return typeof(double);
+                case "nvarchar": case "ntext": return typeof(string);
+                case "varbinary": return typeof(byte[]);
+                default: return null;
+            }
         }
     }
 }

@@ -17,7 +17,7 @@ namespace ValvaRex.Tests.Core
 {
     /// <summary>
     /// The core's database over a real SQLite file (Microsoft.Data.Sqlite, which has no data
-    /// adapter, so tables are read through AbstractDb's reader path).
+    /// adapter, so tables are read through AbstractDb's reader path), with the app's parameters.
     /// </summary>
     public sealed class TestDb : AbstractDb
     {
@@ -37,9 +37,7 @@ namespace ValvaRex.Tests.Core
         public override DbCommand CreateCommand(string cmdText) => new SqliteCommand(cmdText, (SqliteConnection)Connection);
         protected override DbDataAdapter CreateDbDataAdapter(string sql, DbConnection cn) => null;
         protected override DbParameter CreateParameter(string parameterName, DbType parameterType, int parameterSize, string sourceColumn) =>
-            parameterSize > 0
-                ? new SqliteParameter { ParameterName = parameterName, DbType = parameterType, Size = parameterSize, SourceColumn = sourceColumn }
-                : new SqliteParameter { ParameterName = parameterName, DbType = parameterType, SourceColumn = sourceColumn };
+            new Mono.Data.Sqlite.SqliteParameter(parameterName, parameterType, parameterSize, sourceColumn);
         protected override string[] GetTablesList() => QueryStringArray("SELECT name FROM sqlite_master WHERE type='table'");
         public override void Compact() => QueryExec("VACUUM");
     }

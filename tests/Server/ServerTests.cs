@@ -107,6 +107,19 @@ namespace ValvaRex.Tests.Server
                 Assert.Equal(0, ServerData.Select("SELECT 1 FROM WFL11_INSTANCES WHERE UI_INSTANCE = @i", "@i", uiInstance).Rows.Count);
         }
 
+        [Fact]
+        public void AListDisabledOnTheServerIsCleanedAfterTheNextSync()
+        {
+            Start();
+            Login("anna@acme.test", "anna-pw");
+            lock (ServerData.Gate)
+                ServerData.Exec("UPDATE ARC07_USERS_LISTS SET IS_ENABLED = 0, DT_UPDATE = @d WHERE CD_CODE = 'VEHICLES'", "@d", DateTime.UtcNow);
+
+            _Device.Synchronizer.Synchronize(false);
+            Assert.Equal(0L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM ARC07_USERS_LISTS"));
+            Assert.Equal(0L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM ARC09_USERS_LIST_VALUES"));
+        }
+
         /// <summary>
         /// An instance of the first model filled on the device, in the center picked after login
         /// (as the app's center selection does).
