@@ -986,6 +986,7 @@ namespace Android.App {
 	public class Notification : Java.Lang.Object {
 		internal string Title, Text, ChannelId;
 		internal PendingIntent ContentIntent;
+		internal bool AutoCancel;
 	}
 
 	// Notifications posted and not yet cancelled, by id.

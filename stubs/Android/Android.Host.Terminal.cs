@@ -27,6 +27,10 @@ namespace Android.Host {
   menu [N|TITLE|home]   show the options menu (or the popup menu), or choose an item
   back                  the back key
   wait                  wait until the screen changes (at most a minute)
+  push KEY=VALUE ...    the push service delivers a message to the app's messaging service
+                        (keys such as alert, title, custom; a value runs to the next KEY=)
+  notifications [N]     the notification shade: list the posted notifications, or tap number N
+  open URL              another app opens a link: Android starts what the app's filters match
   (empty line)          show the screen again
   help, quit";
 
@@ -166,6 +170,40 @@ namespace Android.Host {
 					});
 				return null;
 			}
+			case "push": {
+				// As Firebase does: the app's service for the messaging event gets the data, off the main thread.
+				var service = ActivityThread.AppTypes.FirstOrDefault (t => typeof (Service).IsAssignableFrom (t)
+					&& t.GetCustomAttributes (typeof (IntentFilterAttribute), false).Cast<IntentFilterAttribute> ().Any (f => f.Actions.Contains ("com.google.firebase.MESSAGING_EVENT")));
+				if (service == null)
+					return "the app has no messaging service";
+				var data = Regex.Split (line.Substring (4).Trim (), @"\s+(?=\w+=)").Where (p => p.Contains ('='))
+					.ToDictionary (p => p.Substring (0, p.IndexOf ('=')), p => p.Substring (p.IndexOf ('=') + 1));
+				var receive = service.GetMethod ("OnMessageReceived");
+				var message = Activator.CreateInstance (receive.GetParameters () [0].ParameterType, (IDictionary<string, string>) data);
+				System.Threading.Tasks.Task.Run (() => receive.Invoke (Activator.CreateInstance (service), System.Reflection.BindingFlags.DoNotWrapExceptions, null, new [] { message }, null)).GetAwaiter ().GetResult ();
+				return null;
+			}
+			case "notifications": {
+				var manager = (NotificationManager) Application.Context.GetSystemService (Android.Content.Context.NotificationService);
+				List<KeyValuePair<int, Notification>> posted;
+				lock (manager.Posted)
+					posted = manager.Posted.OrderBy (p => p.Key).ToList ();
+				if (arg == null) {
+					output.WriteLine (posted.Count == 0 ? "(no notifications)" : "notifications:" + string.Concat (posted.Select ((p, k) => "\n    " + (k + 1) + ". " + p.Value.Title + ": " + p.Value.Text + " (" + p.Value.ChannelId + ")")));
+					return null;
+				}
+				if (!int.TryParse (arg, out int n) || n < 1 || n > posted.Count)
+					return "no notification " + arg;
+				if (posted [n - 1].Value.AutoCancel)
+					manager.Cancel (posted [n - 1].Key);
+				posted [n - 1].Value.ContentIntent?.Send ();
+				return null;
+			}
+			case "open":
+				if (arg == null)
+					return "open URL";
+				Application.Context.StartActivity (new Android.Content.Intent (Android.Content.Intent.ActionView, Android.Net.Uri.Parse (arg)).AddFlags (Android.Content.ActivityFlags.NewTask));
+				return null;
 			}
 			return "unknown command " + cmd + " (help lists them)";
 		}

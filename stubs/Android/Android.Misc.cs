@@ -190,7 +190,8 @@ namespace Android.Net {
 		public static Uri Parse (string uriString) => new Uri (uriString);
 
 		public string Scheme => uri?.Scheme ?? (text.Contains (':') ? text.Substring (0, text.IndexOf (':')) : null);
-		public string Host => uri?.Host;
+		// Keeps the host's case, as Android does (System.Uri lower-cases it).
+		public string Host => uri == null ? null : text.Substring (text.IndexOf (uri.Host, uri.Scheme.Length + 1, StringComparison.OrdinalIgnoreCase), uri.Host.Length);
 		public string Path => uri?.AbsolutePath;
 		public override string ToString () => text;
 	}
@@ -383,7 +384,7 @@ namespace Android.Support.V4.App {
 			public Builder SetChannelId (string channelId) { n.ChannelId = channelId; return this; }
 			public Builder SetSmallIcon (int icon) => this;
 			public Builder SetLargeIcon (Android.Graphics.Bitmap icon) => this;
-			public Builder SetAutoCancel (bool autoCancel) => this;
+			public Builder SetAutoCancel (bool autoCancel) { n.AutoCancel = autoCancel; return this; }
 			public Builder SetTicker (string tickerText) => this;
 			public Builder SetStyle (Style style) => this;
 			public Notification Build () => n;

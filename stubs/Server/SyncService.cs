@@ -172,7 +172,7 @@ namespace ValvaRex.Server
                             dt.Columns.Remove(secret);
                     if (dt.Columns.Contains("DT_UPDATE"))
                         foreach (DataRow dr in dt.Rows)
-                            dr["DT_UPDATE"] = now;
+                            dr["DT_UPDATE"] = ServerDb.Text(now);
                     _Db.Upsert(dt);
                 }
             }
