@@ -70,7 +70,7 @@ namespace ValvaRex.Tests.Server
             // The other center's model and every password hash stay on the server.
             Assert.Equal(1L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL01_MODELS"));
             Assert.Equal(0L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM ADM01_USERS WHERE TX_PASSWORD IS NOT NULL"));
-            Assert.Equal(7L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL04_MODELS_VARIABLES"));
+            Assert.Equal(13L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL04_MODELS_VARIABLES"));
         }
 
         [Fact]
@@ -142,7 +142,7 @@ namespace ValvaRex.Tests.Server
             SharedFileMap map = api.ListBlobs(Tuple.Create(1L, IAdditionalDataEntityType.Center)).Single();
             Assert.Equal("welcome.txt", map.Name);
             Assert.StartsWith("Welcome", Encoding.UTF8.GetString(api.GetBlob(Tuple.Create(map.UiMap, IAdditionalDataEntityType.Center)).ContentStream));
-            Assert.Contains("<phone>", api.GetXmlAttachment(Tuple.Create(1L, IAdditionalDataEntityType.Center)).XmlData);
+            Assert.Contains("<Entry name=\"Phone\">", api.GetXmlAttachment(Tuple.Create(1L, IAdditionalDataEntityType.Center)).XmlData);
             SharedUserPosition position = api.SendGpsCoords(Tuple.Create(1L, new SharedUserPosition { Email = "anna@acme.test", Latitude = 45.46, Longitude = 9.19, Timestamp = DateTime.UtcNow }));
             Assert.Equal(45.46, position.Latitude);
             Assert.NotEqual(default(DateTime), position.UpdateDate);
