@@ -86,6 +86,15 @@ namespace ValvaRex.Tests.AppScreens
             _H.WaitFor(() => edit.Text == "SN-42");
         }
 
+        private void PickTheOnlyResult<TDialog>(int searchButton)
+        {
+            Tap(searchButton);
+            _H.WaitFor(() => _H.Dialog is TDialog && _H.View<ListView>(Resource.Id.lstSearchResults).Count == 1);
+            var list = _H.View<ListView>(Resource.Id.lstSearchResults);
+            _H.OnMain(() => list.PerformItemClick(list.GetChildAt(0), 0, 0));
+            Tap(Resource.Id.btnOk);
+        }
+
         [Fact]
         public void CustomerPickedInTheSearchDialogLandsInTheControl()
         {
@@ -98,11 +107,7 @@ namespace ValvaRex.Tests.AppScreens
             _H.AddVariable(2000, 2001, 20011, "CUSTOMER", "CUSTOMER", "UI");
             Open(200);
 
-            Tap(Resource.Id.SearchCustomerButton);
-            _H.WaitFor(() => _H.Dialog is SearchCustomerDialog && _H.View<ListView>(Resource.Id.lstSearchResults).Count == 1);
-            var list = _H.View<ListView>(Resource.Id.lstSearchResults);
-            _H.OnMain(() => list.PerformItemClick(list.GetChildAt(0), 0, 0));
-            Tap(Resource.Id.btnOk);
+            PickTheOnlyResult<SearchCustomerDialog>(Resource.Id.SearchCustomerButton);
 
             _H.WaitFor(() => _H.Dialog == null && _H.View<EditText>(Resource.Id.EditTextName).Text == "Rossi Srl");
             Assert.Equal("R-1", _H.View<EditText>(Resource.Id.EditTextErpCodeNumber).Text);
@@ -120,11 +125,7 @@ namespace ValvaRex.Tests.AppScreens
             _H.AddVariable(7000, 7001, 70011, "PRODUCT", "PRODUCT", "UI");
             Open(700);
 
-            Tap(Resource.Id.SearchProductButton);
-            _H.WaitFor(() => _H.Dialog is SearchProductDialog && _H.View<ListView>(Resource.Id.lstSearchResults).Count == 1);
-            var list = _H.View<ListView>(Resource.Id.lstSearchResults);
-            _H.OnMain(() => list.PerformItemClick(list.GetChildAt(0), 0, 0));
-            Tap(Resource.Id.btnOk);
+            PickTheOnlyResult<SearchProductDialog>(Resource.Id.SearchProductButton);
             _H.WaitFor(() => _H.Dialog == null && _H.View<EditText>(Resource.Id.ProductDescriptionText).Text == "Valve");
 
             Tap(Resource.Id.btnSuspend);
