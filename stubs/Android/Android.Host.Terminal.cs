@@ -111,7 +111,8 @@ namespace Android.Host {
 				var v = Find (arg);
 				if (v == null)
 					return "no view " + arg;
-				OnMain (() => v.PerformClick ());
+				// A tap on a text field gives it the focus, as a touch does.
+				OnMain (() => { if (v is EditText) v.RequestFocus (); v.PerformClick (); });
 				return null;
 			}
 			case "type": {
