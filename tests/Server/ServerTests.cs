@@ -70,7 +70,7 @@ namespace ValvaRex.Tests.Server
             // The other center's model and every password hash stay on the server.
             Assert.Equal(1L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL01_MODELS"));
             Assert.Equal(0L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM ADM01_USERS WHERE TX_PASSWORD IS NOT NULL"));
-            Assert.Equal(13L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL04_MODELS_VARIABLES"));
+            Assert.Equal(14L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL04_MODELS_VARIABLES"));
         }
 
         [Fact]
