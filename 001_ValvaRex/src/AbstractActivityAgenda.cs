@@ -181,7 +181,7 @@ namespace ValvaRex
                     popup.SetMultiScanSender(new Tuple<ListView, int>((ListView)sender, e.Position));
                 }
                 else {
-                    popup.SetVisibleItem(Resource.Id.popWfmMultiScan, false);
+                    popup.SetVisibleItem(Resource.Id.llMultiscan, false);
                 }
 
                 if (!paramsObj.AgendaParams.EnableAgendaDocumentDeletion) {

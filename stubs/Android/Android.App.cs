@@ -83,12 +83,14 @@ namespace Android.App {
 		{
 		}
 
-		// The app's process: its personal folder ($HOME) is the app's files folder, as on Android.
+		// The app's process: its personal folder ($HOME, and SpecialFolder.Personal, which .NET
+		// takes from XDG_DOCUMENTS_DIR) is the app's files folder, as on Android.
 		public static Context Context {
 			get {
 				if (instance == null) {
 					instance = new Application ();
 					System.Environment.SetEnvironmentVariable ("HOME", System.IO.Path.Combine (DataDir, "files"));
+					System.Environment.SetEnvironmentVariable ("XDG_DOCUMENTS_DIR", System.IO.Path.Combine (DataDir, "files"));
 				}
 				return instance;
 			}

@@ -866,8 +866,28 @@ namespace Android.Widget {
 		{
 		}
 
-		// Shown in place of the list while the adapter has no rows.
-		public View EmptyView { get; set; }
+		View emptyView;
+
+		// Shown in place of the list while the adapter has no rows, and hidden while it has some.
+		public View EmptyView {
+			get => emptyView;
+			set {
+				emptyView = value;
+				ShowEmptyView ();
+			}
+		}
+
+		internal override void OnChanged ()
+		{
+			base.OnChanged ();
+			ShowEmptyView ();
+		}
+
+		void ShowEmptyView ()
+		{
+			if (emptyView != null)
+				emptyView.Visibility = Count == 0 ? ViewStates.Visible : ViewStates.Gone;
+		}
 
 		public void SetSelection (int position)
 		{

@@ -66,11 +66,11 @@ namespace ValvaRex.Tests.Server
             Assert.True(_Device.DatabaseSettings.IsDbInitialized);
             Assert.Equal("anna@acme.test", _Device.AuthenticatedUser.CurrentUser.TxEmail);
             Assert.Equal(new long[] { 1 }, CenterInfo.GetAuthorizedCentersInfo_byRoles(1).Select(c => c.IdCenter));
-            Assert.Equal(new[] { "Site inspection" }, ModelInfo.GetWorkflowModelsByNameOrType("", 1, 1, "OP").Select(m => m.DsTitle));
+            Assert.Equal(new[] { "Site inspection", "Meter reading" }, ModelInfo.GetWorkflowModelsByNameOrType("", 1, 1, "OP").Select(m => m.DsTitle));
             // The other center's model and every password hash stay on the server.
-            Assert.Equal(1L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL01_MODELS"));
+            Assert.Equal(2L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL01_MODELS"));
             Assert.Equal(0L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM ADM01_USERS WHERE TX_PASSWORD IS NOT NULL"));
-            Assert.Equal(14L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL04_MODELS_VARIABLES"));
+            Assert.Equal(17L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM WFL04_MODELS_VARIABLES"));
         }
 
         [Fact]
