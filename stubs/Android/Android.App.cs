@@ -89,8 +89,9 @@ namespace Android.App {
 			get {
 				if (instance == null) {
 					instance = new Application ();
-					System.Environment.SetEnvironmentVariable ("HOME", System.IO.Path.Combine (DataDir, "files"));
-					System.Environment.SetEnvironmentVariable ("XDG_DOCUMENTS_DIR", System.IO.Path.Combine (DataDir, "files"));
+					string files = System.IO.Path.Combine (DataDir, "files");
+					System.Environment.SetEnvironmentVariable ("HOME", files);
+					System.Environment.SetEnvironmentVariable ("XDG_DOCUMENTS_DIR", files);
 				}
 				return instance;
 			}
