@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Widget;
@@ -12,7 +14,8 @@ namespace ValvaRex.Tests.AppScreens
 {
     /// <summary>
     /// The workflow step screens, the customer search dialog and the summary step, opened through
-    /// InstanceStarter from the login screen, driven by touches on the stand-in host.
+    /// InstanceStarter from the login screen, driven by touches on the stand-in host; the devices
+    /// the controls use (printer, GPS) are the stand-ins'.
     /// </summary>
     [Collection("AppScreens")]
     public class WorkflowScreensTests
@@ -193,6 +196,50 @@ namespace ValvaRex.Tests.AppScreens
             var confirm = ((AlertDialog)_H.Dialog).GetButton((int)DialogButtonType.Positive);
             _H.OnMain(() => confirm.PerformClick());
             _H.WaitFor(() => rows().Count == 0);
+        }
+
+        [Fact]
+        public void PrintSendsTheTextsValueToTheZebraPrinterAsZpl()
+        {
+            _H.AddModel(900, 9000, 9001);
+            _H.AddStep(9000, 9001, "OK", null, "CLOSED");
+            _H.AddVariable(9000, 9001, 90011, "LABEL", "TXT", "TX");
+            _H.Exec("UPDATE WFL04_MODELS_VARIABLES SET TX_PARAMS = ?, TX_VALUE_FORMULA = ? WHERE ID_VARIABLE = 90011", "{\"ALLOW_PRINT\":true}",
+                "<FormulaDefinitions><Events><FormulaDefinition><ValueType>VALUE</ValueType><MethodName>onDefaultValue</MethodName><Implementation>^XA^FDValve 7^FS^XZ</Implementation></FormulaDefinition></Events></FormulaDefinitions>");
+            string printer = Path.Combine(Application.Context.FilesDir.Path, "printer.txt");
+            File.Delete(printer);
+            Open(900);
+
+            var print = AppScreensHost.Descendants(_H.View<LinearLayout>(Resource.Id.llControls)).OfType<Button>().Single();
+            _H.OnMain(() => print.PerformClick());
+            _H.WaitFor(() => File.Exists(printer) && File.ReadAllText(printer).Contains("^CI27\r\n^FH^FDValve 7^FS^XZ"));
+            _H.OnMain(_H.Top.Finish);
+        }
+
+        [Fact]
+        public void GpsRefusesNextWhileEmptyAndKeepsThePositionTheDeviceGives()
+        {
+            _H.AddModel(950, 9500, 9501);
+            _H.AddStep(9500, 9501, "OK", 9502, null);
+            _H.AddStep(9500, 9502, "OK", null, "CLOSED");
+            _H.AddVariable(9500, 9501, 95011, "Position", "GPS", "TX");
+            _H.AddVariable(9500, 9502, 95021, "REMARK", "TXT", "TX");
+            _H.Exec("UPDATE WFL04_MODELS_VARIABLES SET IS_MANDATORY = 1 WHERE ID_VARIABLE = 95011");
+            Open(950);
+
+            Tap(Resource.Id.btnNext);
+            Func<object> message = () => _H.Dialog?.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_H.Dialog);
+            _H.WaitFor(() => "Position is mandatory.".Equals(message()));
+            var refusal = _H.Dialog;
+            _H.OnMain(refusal.Dismiss);
+
+            var update = _H.View<Switch>(Resource.Id.GPSControl_SwitchButton);
+            _H.OnMain(() => update.Checked = true);
+            Android.Host.Terminal.Run(new StringReader("gps 45.4642 9.19"), TextWriter.Null);
+            _H.WaitFor(() => _H.View<TextView>(Resource.Id.GPSControl_LatitudeLabel).Text.EndsWith(" " + 45.4642));
+            Tap(Resource.Id.btnNext);
+            _H.WaitFor(() => ControlIds().SequenceEqual(new long[] { 95021 }));
+            _H.OnMain(_H.Top.Finish);
         }
     }
 }
