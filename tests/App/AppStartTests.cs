@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Xml.Linq;
 using Android.App;
 using Android.Views;
 using Android.Widget;
@@ -22,7 +23,8 @@ namespace ValvaRex.Tests.AppStart
     /// <summary>
     /// The program's start on the Android stand-in as the launcher does it (WaitForm, LoginForm,
     /// ActivityCenterSelection, the menu), against the server stand-in started in this process on
-    /// a free port; the app is pointed at it by config2.xml, as ConnForm writes it.
+    /// a free port; the app is pointed at it by config2.xml, as ConnForm writes it. Also the login
+    /// screen's service menu.
     /// </summary>
     [Collection("AppStart")]
     public sealed class AppStartTests : IDisposable
@@ -39,9 +41,16 @@ namespace ValvaRex.Tests.AppStart
             if (Directory.Exists(AppConstants.FilesDir))
                 Directory.Delete(AppConstants.FilesDir, true);
             Directory.CreateDirectory(AppConstants.FilesDir);
-            File.WriteAllText(Path.Combine(AppConstants.FilesDir, "config2.xml"),
-                "<appSettings><add key=\"SERVER_IP_PUB\" value=\"" + _Server.Urls.First() + "\" /></appSettings>");
             Environment.SetEnvironmentVariable("ANDROID_DATA", _Dir);
+        }
+
+        /// <summary>
+        /// Starts the app pointed at the server, with the further settings of config2.xml given.
+        /// </summary>
+        private void Launch(string settings = "")
+        {
+            File.WriteAllText(Path.Combine(AppConstants.FilesDir, "config2.xml"),
+                "<appSettings><add key=\"SERVER_IP_PUB\" value=\"" + _Server.Urls.First() + "\" />" + settings + "</appSettings>");
             TaltaTor.Core.Base.App.Instance = null;
             var context = Android.App.Application.Context;
             // A fresh install keeps no session from an earlier run.
@@ -95,6 +104,7 @@ namespace ValvaRex.Tests.AppStart
         [Fact]
         public void LoginPickCenterAndReachTheMenuWithTheCentersModels()
         {
+            Launch();
             LogIn("marco@acme.test", "marco-pw");
             WaitFor(() => Top is ActivityCenterSelection && Top.FindViewById<ListView>(Resource.Id.lstCenters).Count == 2);
             var centers = Get(() => Top.FindViewById<ListView>(Resource.Id.lstCenters));
@@ -110,10 +120,52 @@ namespace ValvaRex.Tests.AppStart
         [Fact]
         public void AWrongPasswordStaysOnTheLoginScreenWithTheMessage()
         {
+            Launch();
             LogIn("anna@acme.test", "not-her-password");
             WaitFor(() => DialogMessage != null);
             Assert.Equal(Get(() => Top.Resources.GetString(Resource.String.nlogin_passerrato)), DialogMessage);
             Assert.IsType<LoginForm>(Top);
+        }
+
+        private void EnterCode(Activity login, string code)
+        {
+            _Host.RunOnMainSync(() =>
+            {
+                var menu = (IMenu)typeof(Activity).GetProperty("OptionsMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login);
+                login.OnOptionsItemSelected(Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Single(i => i.TitleFormatted == "Configure"));
+            });
+            WaitFor(() => AppScreensHost.DialogOf(_Host) is AlertDialog);
+            var ask = (AlertDialog)AppScreensHost.DialogOf(_Host);
+            _Host.RunOnMainSync(() =>
+            {
+                ask.FindViewById<EditText>(Resource.Id.EditText1).Text = code;
+                ask.GetButton((int)DialogButtonType.Positive).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void TheConfigureCodeOpensConnFormWhoseSaveWritesTheServerAndLogger()
+        {
+            Launch();
+            var login = Top;
+            EnterCode(login, "0000");
+            WaitFor(() => DialogMessage == "Wrong code");
+            Assert.Same(login, Top);
+            _Host.RunOnMainSync(AppScreensHost.DialogOf(_Host).Dismiss);
+
+            EnterCode(login, DateTime.Now.ToString("MMdd"));
+            WaitFor(() => Top is ConnForm);
+            string server = _Server.Urls.First().Replace("127.0.0.1", "localhost");
+            _Host.RunOnMainSync(() =>
+            {
+                Top.FindViewById<EditText>(Resource.Id.txtConnFormPub).Text = server;
+                Top.FindViewById<Spinner>(Resource.Id.cmbLogType).SetSelection(2); // DB
+                Top.FindViewById<Button>(Resource.Id.btnConnFormSave).PerformClick();
+            });
+            WaitFor(() => Top is LoginForm);
+            var saved = XDocument.Load(Path.Combine(AppConstants.FilesDir, "config2.xml")).Root.Elements("add").ToDictionary(e => (string)e.Attribute("key"), e => (string)e.Attribute("value"));
+            Assert.Equal(server, saved["SERVER_IP_PUB"]);
+            Assert.Equal("DB", saved["LOGGER_TYPE"]);
         }
 
         public void Dispose()
