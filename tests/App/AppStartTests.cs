@@ -1,13 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Xml.Linq;
 using Android.App;
+using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 using TaltaTor.Core.Base;
 using ValvaRex.Server;
 using ValvaRex.Tests.AppScreens;
@@ -24,7 +28,7 @@ namespace ValvaRex.Tests.AppStart
     /// The program's start on the Android stand-in as the launcher does it (WaitForm, LoginForm,
     /// ActivityCenterSelection, the menu), against the server stand-in started in this process on
     /// a free port; the app is pointed at it by config2.xml, as ConnForm writes it. Also the login
-    /// screen's service menu.
+    /// screen's service menu, the DB log's way to the server and an instance's PDF.
     /// </summary>
     [Collection("AppStart")]
     public sealed class AppStartTests : IDisposable
@@ -166,6 +170,45 @@ namespace ValvaRex.Tests.AppStart
             var saved = XDocument.Load(Path.Combine(AppConstants.FilesDir, "config2.xml")).Root.Elements("add").ToDictionary(e => (string)e.Attribute("key"), e => (string)e.Attribute("value"));
             Assert.Equal(server, saved["SERVER_IP_PUB"]);
             Assert.Equal("DB", saved["LOGGER_TYPE"]);
+        }
+
+        private ServerDb ServerData => _Server.Services.GetRequiredService<ServerDb>();
+
+        [Fact]
+        public void TheDbLoggersRowsReachTheServerOnTheNextSync()
+        {
+            Launch("<add key=\"LOGGER_TYPE\" value=\"DB\" /><add key=\"SYNC_LOG_LEVEL\" value=\"1\" />");
+            LogIn("anna@acme.test", "anna-pw");
+            WaitFor(() => Top is MainMenuFormNew m && !m.IsUiBlocked);
+            var device = TaltaTor.Core.Base.App.Instance;
+            // The sync's XML carries a row's line ends as \n.
+            string[] logged = device.Db.QueryStringArray("SELECT TX_LOG FROM SYS12_PDA_LOG").Select(l => l.Replace("\r\n", "\n")).ToArray();
+            Assert.Contains(logged, l => l.EndsWith("Synchronize begin: FULL"));
+
+            device.Synchronizer.Synchronize(false);
+            lock (ServerData.Gate)
+                Assert.Subset(ServerData.Select("SELECT TX_LOG FROM SYS12_PDA_LOG WHERE CD_PDA = @p", "@p", device.Device.GetCompactDeviceId()).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToHashSet(), logged.ToHashSet());
+        }
+
+        [Fact]
+        public void AFinishedInstanceWhoseModelAsksForItsPdfOpensTheServersPdf()
+        {
+            lock (ServerData.Gate)
+                ServerData.Exec("UPDATE WFL02_MODELS_REVISIONS SET TX_PARAMS = @p WHERE ID_MODEL_REV = 300", "@p", "{\"PdfSetting\":{\"PdfRequest\":\"Always\"}}");
+            Launch();
+            LogIn("anna@acme.test", "anna-pw");
+            WaitFor(() => Top is MainMenuFormNew m && !m.IsUiBlocked);
+            var menu = Top;
+            _Host.RunOnMainSync(() => _ = ValvaRex.Utils.InstanceStarter.StartNewInstance(menu, 30, menu.GetType()));
+            WaitFor(() => Top is ValvaRex.Forms.ActivityWorkflow && Top.FindViewById<Button>(Resource.Id.btnNext) != null);
+            _Host.RunOnMainSync(() => Top.FindViewById<Button>(Resource.Id.btnNext).PerformClick());
+
+            // What the app hands to other apps (here a PDF viewer).
+            var external = (List<Intent>)typeof(Activity).Assembly.GetType("Android.App.ActivityThread").GetField("ExternalIntents", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Intent view = null;
+            WaitFor(() => (view = external.LastOrDefault(i => i.Action == Intent.ActionView && i.Type == "application/pdf")) != null);
+            string file = view.DataString.Substring(("content://" + menu.PackageName + ".fileprovider/files").Length);
+            Assert.Matches("^%PDF(.|\n)*Meter reading", File.ReadAllText(file));
         }
 
         public void Dispose()
