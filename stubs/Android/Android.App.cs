@@ -558,9 +558,14 @@ namespace Android.App {
 		{
 		}
 
-		public void SetContentView (View view) => ContentView = view;
+		public void SetContentView (View view)
+		{
+			ContentView = view;
+			if (view != null)
+				view.ContentOf = this;
+		}
 
-		public void SetContentView (int layoutResID) => ContentView = new LayoutInflater (Context).Inflate (layoutResID, null);
+		public void SetContentView (int layoutResID) => SetContentView (new LayoutInflater (Context).Inflate (layoutResID, null));
 
 		public View CurrentFocus => ContentView?.FindFocus ();
 
@@ -774,8 +779,10 @@ namespace Android.App {
 			callback = callBack;
 			DatePicker = new DatePicker (context);
 			DatePicker.UpdateDate (year, monthOfYear, dayOfMonth);
+			SetView (DatePicker);
+			// As on a device, the date-set listener gets the picker view.
 			SetButton ((int) DialogButtonType.Positive, "OK", (s, e) =>
-				callback?.Invoke (this, new DateSetEventArgs (DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth)));
+				callback?.Invoke (DatePicker, new DateSetEventArgs (DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth)));
 			SetButton ((int) DialogButtonType.Negative, "Cancel", null);
 		}
 
@@ -807,8 +814,9 @@ namespace Android.App {
 		{
 			callback = callBack;
 			picker = new TimePicker (context) { Hour = hourOfDay, Minute = minute };
+			SetView (picker);
 			SetButton ((int) DialogButtonType.Positive, "OK", (s, e) =>
-				callback?.Invoke (this, new TimeSetEventArgs (picker.Hour, picker.Minute)));
+				callback?.Invoke (picker, new TimeSetEventArgs (picker.Hour, picker.Minute)));
 			SetButton ((int) DialogButtonType.Negative, "Cancel", null);
 		}
 

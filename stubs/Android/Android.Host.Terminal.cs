@@ -19,7 +19,9 @@ namespace Android.Host {
 	public static class Terminal {
 		const string Help = @"commands (a view is its id name or its [number] on the screen):
   tap VIEW              tap a button, check box, image or any view
-  type VIEW TEXT        put TEXT in a text field
+  tap LIST N VIEW       tap a view inside row N of a list
+  type VIEW TEXT        put TEXT in a text field, or pick a date (YYYY-MM-DD) or time (HH:MM)
+                        in a date or time picker
   enter VIEW            press the keyboard's action key (Done) in a text field
   row [LIST] N          tap row N of a list (or pick it in a spinner or in the dialog's list)
   hold [LIST] N         long-press row N of a list
@@ -112,17 +114,35 @@ namespace Android.Host {
 				return null;
 			}
 			case "tap": {
-				var v = Find (arg);
+				var v = words.Length > 2 ? InRow (Find (arg) as AdapterView, words [2]) : Find (arg);
 				if (v == null)
-					return "no view " + arg;
+					return "no view " + (words.Length > 2 ? arg + " " + words [2] : arg);
 				// A tap on a text field gives it the focus, as a touch does.
 				OnMain (() => { if (v is EditText) v.RequestFocus (); v.PerformClick (); });
 				return null;
 			}
 			case "type": {
+				string value = words.Length > 2 ? words [2] : "";
+				switch (Find (arg)) {
+				case DatePicker dp: {
+					// Days outside the picker's MinDate and MaxDate can't be picked, as on a device.
+					var epoch = new DateTime (1970, 1, 1);
+					if (!DateTime.TryParseExact (value, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var date))
+						return "not a date (YYYY-MM-DD): " + value;
+					if ((dp.MinDate != 0 && date < epoch.AddMilliseconds (dp.MinDate)) || (dp.MaxDate != 0 && date > epoch.AddMilliseconds (dp.MaxDate)))
+						return "the picker can't pick " + value;
+					OnMain (() => dp.UpdateDate (date.Year, date.Month - 1, date.Day));
+					return null;
+				}
+				case TimePicker tp:
+					if (!TimeSpan.TryParseExact (value, "h\\:mm", null, out var time))
+						return "not a time (HH:MM): " + value;
+					OnMain (() => { tp.Hour = time.Hours; tp.Minute = time.Minutes; });
+					return null;
+				}
 				if (Find (arg) is not TextView tv)
 					return "no text field " + arg;
-				OnMain (() => { tv.RequestFocus (); tv.Text = words.Length > 2 ? words [2] : ""; });
+				OnMain (() => { tv.RequestFocus (); tv.Text = value; });
 				return null;
 			}
 			case "enter": {
@@ -392,9 +412,11 @@ namespace Android.Host {
 			string text = v switch {
 				Android.Webkit.WebView web => Regex.Replace (web.Html ?? "", "<[^>]*>", "").Trim (),
 				TextView tv => tv.Text,
+				DatePicker dp => dp.DateTime.ToString ("yyyy-MM-dd"),
+				TimePicker tp => tp.Hour.ToString ("00") + ":" + tp.Minute.ToString ("00"),
 				_ => null,
 			};
-			if (v is ViewGroup g && v is not Android.Webkit.WebView) {
+			if (v is ViewGroup g && text == null) {
 				if (v.Clickable) {
 					views.Add (v);
 					sb.AppendLine (indent + "[" + views.Count + "] " + (name == null ? "" : name + " ") + v.GetType ().Name);
@@ -473,6 +495,15 @@ namespace Android.Host {
 					return found;
 			}
 			return null;
+		}
+
+		// A view by its id name inside row N of a list ("N VIEW").
+		static View InRow (AdapterView list, string rowAndView)
+		{
+			var parts = rowAndView.Split (' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			if (list == null || parts.Length < 2 || !int.TryParse (parts [0], out int n) || n < 1 || n > list.ChildCount)
+				return null;
+			return All (list.GetChildAt (n - 1)).FirstOrDefault (v => IdName (v.Id) == parts [1]);
 		}
 
 		static IEnumerable<View> All (View v)

@@ -127,7 +127,9 @@ namespace Android.Views {
 
 		public bool IsFocused => focused;
 		public bool HasFocus => FindFocus () != null;
-		public bool IsShown => Visibility == ViewStates.Visible && (Parent is not View p || p.IsShown);
+		// A dialog's content is shown while its dialog shows.
+		public bool IsShown => Visibility == ViewStates.Visible && (Parent is View p ? p.IsShown : ContentOf?.IsShowing ?? true);
+		internal Android.App.Dialog ContentOf;
 
 		public event EventHandler Click;
 		public event EventHandler<FocusChangeEventArgs> FocusChange;

@@ -12,8 +12,8 @@ using Xunit;
 namespace ValvaRex.Tests.AppScreens
 {
     /// <summary>
-    /// The menu screens opened from the login screen: the agenda's row popup and the instances
-    /// filtered by a customer.
+    /// The menu screens opened from the login screen: the agenda's row popup and calendar, and the
+    /// instances filtered by a customer.
     /// </summary>
     [Collection("AppScreens")]
     public class MenuScreensTests
@@ -56,6 +56,33 @@ namespace ValvaRex.Tests.AppScreens
             _H.OnMain(() => yes.PerformClick());
 
             _H.WaitFor(() => _H.Value<long>("SELECT ID_EVENT_STATUS FROM EVT01_EVENTS WHERE UI_SYNC = ?", uiEvent) == 7);
+            _H.OnMain(_H.Top.Finish);
+        }
+
+        [Fact]
+        public void ADayPickedInTheAgendasCalendarListsThatDaysEvents()
+        {
+            _H.AddModel(510, 5100, 5101);
+            _H.Exec("INSERT INTO WFL15_REVISION_MIN_VERSION (UI_SYNC, ID_MODEL_REV) VALUES (?, 5100)", Guid.NewGuid());
+            _H.Exec("INSERT INTO TYPE_EVENT_STATUS (UI_SYNC, ID_EVENT_STATUS, CD_STATUS_CODE, IS_ENABLED) SELECT ?, 2, 'CONFIRMED', 1 WHERE NOT EXISTS (SELECT 1 FROM TYPE_EVENT_STATUS WHERE ID_EVENT_STATUS = 2)", Guid.NewGuid());
+            Guid uiEvent = Guid.NewGuid();
+            DateTime tomorrow = DateTime.Today.AddDays(1);
+            _H.Exec("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_MODEL, ID_CENTER, ID_US, ID_EVENT_STATUS, EVENT_START, EVENT_END, IS_EVENT_VALID) VALUES (?, 510, 3, 11, 2, ?, ?, 1)",
+                uiEvent, tomorrow.AddHours(10), tomorrow.AddHours(11));
+            Start(new Intent(Android.App.Application.Context, typeof(ActivityAgenda)));
+            Func<ListView> list = () => _H.View<ListView>(Resource.Id.agendaList);
+            _H.WaitFor(() => _H.Top is ActivityAgenda && list() != null && !((AppForm)_H.Top).IsUiBlocked);
+
+            var date = _H.View<TextView>(Resource.Id.eventdate);
+            _H.OnMain(() => date.PerformClick());
+            _H.WaitFor(() => _H.Dialog is DatePickerDialog);
+            var calendar = (DatePickerDialog)_H.Dialog;
+            _H.OnMain(() =>
+            {
+                calendar.DatePicker.UpdateDate(tomorrow.Year, tomorrow.Month - 1, tomorrow.Day);
+                calendar.GetButton((int)DialogButtonType.Positive).PerformClick();
+            });
+            _H.WaitFor(() => date.Text == tomorrow.ToShortDateString() && Enumerable.Range(0, list().Count).Any(i => list().GetItemAtPosition(i).NETCast<EventInfo>().UiEvent == uiEvent));
             _H.OnMain(_H.Top.Finish);
         }
 
