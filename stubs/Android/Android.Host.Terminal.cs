@@ -123,7 +123,8 @@ namespace Android.Host {
 			}
 			case "type": {
 				string value = words.Length > 2 ? words [2] : "";
-				switch (Find (arg)) {
+				var target = Find (arg);
+				switch (target) {
 				case DatePicker dp: {
 					// Days outside the picker's MinDate and MaxDate can't be picked, as on a device.
 					var epoch = new DateTime (1970, 1, 1);
@@ -140,7 +141,7 @@ namespace Android.Host {
 					OnMain (() => { tp.Hour = time.Hours; tp.Minute = time.Minutes; });
 					return null;
 				}
-				if (Find (arg) is not TextView tv)
+				if (target is not TextView tv)
 					return "no text field " + arg;
 				OnMain (() => { tv.RequestFocus (); tv.Text = value; });
 				return null;

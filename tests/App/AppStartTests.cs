@@ -65,14 +65,7 @@ namespace ValvaRex.Tests.AppStart
 
         private Activity Top => AppScreensHost.TopOf(_Host);
 
-        private string DialogMessage
-        {
-            get
-            {
-                var dialog = AppScreensHost.DialogOf(_Host);
-                return dialog == null ? null : (string)dialog.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog);
-            }
-        }
+        private string DialogMessage => AppScreensHost.MessageOf(AppScreensHost.DialogOf(_Host));
 
         private T Get<T>(Func<T> f)
         {
@@ -135,7 +128,7 @@ namespace ValvaRex.Tests.AppStart
         {
             _Host.RunOnMainSync(() =>
             {
-                var menu = (IMenu)typeof(Activity).GetProperty("OptionsMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login);
+                var menu = AppScreensHost.OptionsMenuOf(login);
                 login.OnOptionsItemSelected(Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Single(i => i.TitleFormatted == "Configure"));
             });
             WaitFor(() => AppScreensHost.DialogOf(_Host) is AlertDialog);

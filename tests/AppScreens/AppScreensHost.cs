@@ -103,6 +103,18 @@ namespace ValvaRex.Tests.AppScreens
         }
 
         /// <summary>
+        /// The message an alert dialog shows (null for none).
+        /// </summary>
+        public static string MessageOf(Dialog dialog) =>
+            (string)dialog?.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog);
+
+        /// <summary>
+        /// An activity's options menu, as the stand-in keeps it.
+        /// </summary>
+        public static IMenu OptionsMenuOf(Activity activity) =>
+            (IMenu)typeof(Activity).GetProperty("OptionsMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(activity);
+
+        /// <summary>
         /// A view by id, in the open dialog first, then in the top activity.
         /// </summary>
         public T View<T>(int id) where T : View
@@ -149,7 +161,7 @@ namespace ValvaRex.Tests.AppScreens
                 if (watch.Elapsed.TotalSeconds >= seconds)
                 {
                     var dialog = Dialog;
-                    Assert.Fail("timed out; top is " + Top?.GetType().Name + ", dialog " + dialog?.GetType().Name + " " + dialog?.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog));
+                    Assert.Fail("timed out; top is " + Top?.GetType().Name + ", dialog " + dialog?.GetType().Name + " " + MessageOf(dialog));
                 }
                 Thread.Sleep(50);
             }

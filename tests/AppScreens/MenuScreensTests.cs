@@ -107,7 +107,7 @@ namespace ValvaRex.Tests.AppScreens
             _H.WaitFor(() => _H.Top is ActivityDocuments);
 
             var documents = _H.Top;
-            var menu = (IMenu)typeof(Activity).GetProperty("OptionsMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(documents);
+            var menu = AppScreensHost.OptionsMenuOf(documents);
             _H.OnMain(() => documents.OnOptionsItemSelected(menu.FindItem(Resource.Id.miCustomer)));
             Func<ListView> customers = () => _H.View<ListView>(Resource.Id.lstView);
             _H.WaitFor(() => _H.Top is ActivityCustomers && customers()?.Count > 1);

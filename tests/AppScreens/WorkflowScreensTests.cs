@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Widget;
@@ -228,8 +227,7 @@ namespace ValvaRex.Tests.AppScreens
             Open(950);
 
             Tap(Resource.Id.btnNext);
-            Func<object> message = () => _H.Dialog?.GetType().GetProperty("Message", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_H.Dialog);
-            _H.WaitFor(() => "Position is mandatory.".Equals(message()));
+            _H.WaitFor(() => AppScreensHost.MessageOf(_H.Dialog) == "Position is mandatory.");
             var refusal = _H.Dialog;
             _H.OnMain(refusal.Dismiss);
 
