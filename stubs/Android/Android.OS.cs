@@ -187,6 +187,14 @@ namespace Android.OS {
 		}
 
 		public override SynchronizationContext CreateCopy () => this;
+
+		// Async void methods begun on the main thread (an activity's async OnResume) that have not
+		// ended yet: a test host waits for none before it drops the app they belong to.
+		internal static int Running;
+
+		public override void OperationStarted () => Interlocked.Increment (ref Running);
+
+		public override void OperationCompleted () => Interlocked.Decrement (ref Running);
 	}
 
 	public class Handler : Java.Lang.Object {

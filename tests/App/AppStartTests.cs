@@ -206,12 +206,7 @@ namespace ValvaRex.Tests.AppStart
 
         public void Dispose()
         {
-            var top = Top;
-            if (top != null)
-                _Host.RunOnMainSync(top.FinishAffinity);
-            _Host.WaitForIdleSync();
-            TaltaTor.Core.Base.App.Instance?.Db?.Disconnect();
-            TaltaTor.Core.Base.App.Instance = null;
+            AppScreensHost.End(_Host);
             _Server.StopAsync().GetAwaiter().GetResult();
             try { Directory.Delete(_Dir, true); } catch (IOException) { }
         }

@@ -167,12 +167,27 @@ namespace ValvaRex.Tests.AppScreens
             }
         }
 
-        public void Dispose()
+        public void Dispose() => End(Host);
+
+        /// <summary>
+        /// Ends the app a test started before the next one: its activities finish, the work they
+        /// began on the main thread comes back and ends (ActivityDocuments' async OnResume reads
+        /// App.Instance after its awaits), and it unloads as it does at its own end.
+        /// </summary>
+        public static void End(Instrumentation host)
         {
-            var top = Top;
+            var top = TopOf(host);
             if (top != null)
-                OnMain(top.FinishAffinity);
-            App.Instance?.Db?.Disconnect();
+                host.RunOnMainSync(top.FinishAffinity);
+            var running = _Android.GetType("Android.OS.LooperSynchronizationContext").GetField("Running", BindingFlags.NonPublic | BindingFlags.Static);
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                host.WaitForIdleSync();
+                Thread.Sleep(50);
+            } while ((int)running.GetValue(null) > 0 && watch.Elapsed.TotalSeconds < 60);
+            Assert.True((int)running.GetValue(null) == 0, "the app's work on the main thread did not end");
+            App.Instance?.Unload();
             App.Instance = null;
         }
     }
