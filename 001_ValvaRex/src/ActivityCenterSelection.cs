@@ -231,7 +231,7 @@ namespace ValvaRex
                         exit = true;
                 }
 
-                if (exit)
+                if (exit || count == 0)
                 {
                     MPApp.Instance.Unload();
                     Finish();
@@ -241,7 +241,7 @@ namespace ValvaRex
                     // exit is set true so that, when this screen resumes after the menu, the app
                     // unloads instead of redirecting to the menu again.
                     exit = true;
-                    // Assumes at least one centre; with none and exit false, indexing [0] throws.
+                    // Reached only with exactly one centre, so indexing [0] is safe.
                     TaltaTor.Core.Base.App.Instance.AuthenticatedUser.CurrentCenter = TaltaTor.Core.Base.App.Instance.AuthenticatedUser.Centers[0];
                     //routine per reindirizzamento forzato
                     MPApp.Instance.GpsService.StartWithMode(PdaGpsMode.CenterMode);
