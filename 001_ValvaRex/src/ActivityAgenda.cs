@@ -1165,7 +1165,7 @@ namespace ValvaRex
                             eventWithId = PendingEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                             if (eventWithId == null)
                             {
-                                eventWithId = ClosedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
+                                eventWithId = ClosedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone && e != evtDone);
                                 ClosedEvents.Remove(eventWithId);
                             }
                             else
@@ -1191,7 +1191,7 @@ namespace ValvaRex
                             {
                                 eventWithId = ClosedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                                 ClosedEvents.Remove(eventWithId);
-                                PendingEvents.Add(eventWithId);
+                                PendingEvents.Add(eventWithId ?? evtDone);
                             }
                         }
                         else

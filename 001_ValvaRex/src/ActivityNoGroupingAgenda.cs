@@ -191,11 +191,13 @@ namespace ValvaRex
                 {
                     // The wait panel is left up while the synchronizer is still working.
                     if (!App.Instance.Synchronizer.IsWorking) HideInfoPanel();
-                    // This is reset even when the body was skipped, so suppression only lasts one
-                    // resume.
+                    // This is reset here and, when the body was skipped, below, so suppression
+                    // only lasts one resume.
                     _SuppressOnResume = false;
                 }
             }
+            else
+                _SuppressOnResume = false;
 
         }
 
@@ -227,15 +229,14 @@ namespace ValvaRex
                     }
                     // The lookup order is confirmed, then pending, then completed. The first list
                     // that holds the event loses it. An event added to the completed list just
-                    // above is found there and removed again, unless it was also in the confirmed
-                    // or pending list.
+                    // above is kept there; only an older copy of it in that list is removed.
                     EventInfo eventInfo = _ConfirmedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                     if (eventInfo == null)
                     {
                         eventInfo = _PendingEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                         if (eventInfo == null)
                         {
-                            eventInfo = _CompletedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
+                            eventInfo = _CompletedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone && e != eventInfoUpdated);
                             // If the event is in no list, Remove is given null and finds nothing.
                             _CompletedEvents.Remove(eventInfo);
                         }
@@ -253,10 +254,10 @@ namespace ValvaRex
                         eventInfo = _PendingEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                         if (eventInfo == null)
                         {
-                            // If the event is in no list, null is appended to the pending list.
+                            // If the event is in no list, the updated event is appended to the pending list.
                             eventInfo = _CompletedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                             _CompletedEvents.Remove(eventInfo);
-                            _PendingEvents.Add(eventInfo);
+                            _PendingEvents.Add(eventInfo ?? eventInfoUpdated);
                         }
                     }
                     else
@@ -459,7 +460,7 @@ namespace ValvaRex
                         EventInfo evtInfo = tempListedEvents.FirstOrDefault();
 
                         if (evtInfo.IdEventStatus == 2 || evtInfo.IdEventStatus == 3)
-                            await InstanceStarter.StartAgendaInstance<ActivityNoGroupingAgenda>(this, typeof(ActivityAgenda), evtInfo.UiEvent);
+                            await InstanceStarter.StartAgendaInstance<ActivityNoGroupingAgenda>(this, typeof(ActivityNoGroupingAgenda), evtInfo.UiEvent);
                         else if (evtInfo.IdEventStatus == 4)
                         {
                             _FilteredConfirmedEvents = tempConfirmedListEvents;

@@ -319,6 +319,8 @@ namespace ValvaRex
                     this._NotificationData = new NotificationData(false, Guid.Empty);
                 }
             }
+            else
+                this._SuppressOnResume = false;
 
             // This is cleared even when the load was suppressed, so auto-open is tried at most on
             // the first resume.
@@ -381,7 +383,7 @@ namespace ValvaRex
                         var eventInfoPending = _PendingEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                         if (eventInfoPending == null)
                         {
-                            var eventInfoCompleted = _CompletedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
+                            var eventInfoCompleted = _CompletedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone && e != ei);
                             _CompletedEvents.Remove(eventInfoCompleted);
                         }
                         else
@@ -405,7 +407,7 @@ namespace ValvaRex
                         {
                             var eventInfoCompleted = _CompletedEvents.FirstOrDefault(e => e.UiEvent == uiEventDone);
                             _CompletedEvents.Remove(eventInfoCompleted);
-                            _PendingEvents.Add(eventInfoCompleted);
+                            _PendingEvents.Add(eventInfoCompleted ?? ei);
                         }
                     }
                     else
