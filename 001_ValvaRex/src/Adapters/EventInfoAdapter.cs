@@ -95,14 +95,17 @@ namespace ValvaRex.Adapters
         {
             // The caller's list is kept by reference. Later changes to it show up here only after
             // the next NotifyDataSetChanged.
-            this.items = updatedList;
-            _DisableEvents = disableEvents;
-
-            _ShowDateAndTime = showDateAndTime;
             // NotifyDataSetChanged has to run on the UI thread, and this method may be called from
-            // a background load. The fields are assigned first, so the redraw already sees the new
-            // list and flags.
-            appFormContext.RunOnUiThread(() => this.NotifyDataSetChanged());
+            // a background load. The fields are assigned in the same UI-thread call, just before
+            // the notify, so the redraw already sees the new list and flags.
+            appFormContext.RunOnUiThread(() =>
+            {
+                this.items = updatedList;
+                _DisableEvents = disableEvents;
+
+                _ShowDateAndTime = showDateAndTime;
+                this.NotifyDataSetChanged();
+            });
         }
 
         /// <summary>
@@ -132,10 +135,10 @@ namespace ValvaRex.Adapters
 
             EventInfo eventInfo = items[position];
 
-            // A recycled view is rebuilt unless its Tag already holds a holder of the expanded
-            // kind. Standard and expanded rows share one ListView and arrive here through
+            // A recycled view is rebuilt unless its Tag already holds a holder of the no-date
+            // expanded kind. Standard and expanded rows share one ListView and arrive here through
             // convertView.
-            if (convertView == null || convertView.Tag != null && !(convertView.Tag is ExpandedViewHolder))
+            if (convertView == null || !(convertView.Tag is ExpandedNoDateViewHolder))
             {
                 convertView = LayoutInflater.From(appFormContext).Inflate(Resource.Layout.ItemEventExpandedNoDate, parent, false);
                 dsModel = convertView.FindViewById<TextView>(Resource.Id.eventTitle);
@@ -167,6 +170,17 @@ namespace ValvaRex.Adapters
                 completeAddress.Click += OnNavClick; nav.Click += OnNavClick;
                 call.Click += OnPhoneClick; phoneNumber.Click += OnPhoneClick;
                 email.Click += OnEmailClick; emailAddress.Click += OnEmailClick;
+                menuImage.Click += (object sender, EventArgs e) =>
+                {
+                    // The item position is read from the view's Tag at click time, not captured when
+                    // the handler is attached. The same row view is recycled for other positions, and
+                    // its Tag is rewritten on every bind.
+                    var clickedPosition = (int)((View)sender).Tag;
+                    // The menu tap is forwarded as ItemLongClickEventArgs so one handler can serve
+                    // both the menu icon and a long press on the list. The list is passed as the
+                    // sender.
+                    OpenMenu(Parent, new AdapterView.ItemLongClickEventArgs(true, null, convertView, clickedPosition, GetItemId(position)));
+                };
             }
             else
             {
@@ -246,19 +260,10 @@ namespace ValvaRex.Adapters
             {
                 completeAddress.Visibility = ViewStates.Visible;
                 completeAddress.Text = eventInfo.FirstCustomerCompleteAddress;
+                layoutCustomerAddress.Visibility = ViewStates.Visible;
+                nav.Visibility = ViewStates.Visible;
             }
 
-            menuImage.Click += (object sender, EventArgs e) =>
-            {
-                // The item position is read from the view's Tag at click time, not captured when
-                // the handler is attached. The same row view is recycled for other positions, and
-                // its Tag is rewritten on every bind.
-                var clickedPosition = (int)((View)sender).Tag;
-                // The menu tap is forwarded as ItemLongClickEventArgs so one handler can serve
-                // both the menu icon and a long press on the list. The list is passed as the
-                // sender.
-                OpenMenu(Parent, new AdapterView.ItemLongClickEventArgs(true, null, convertView, clickedPosition, GetItemId(position)));
-            };
             // These Tags must be set on every bind, whether the view is fresh or recycled. The
             // click handlers index items by them, so a stale Tag would act on another appointment.
             menuImage.Tag = position;
@@ -443,6 +448,8 @@ namespace ValvaRex.Adapters
             {
                 completeAddress.Visibility = ViewStates.Visible;
                 completeAddress.Text = eventInfo.FirstCustomerCompleteAddress;
+                layoutCustomerAddress.Visibility = ViewStates.Visible;
+                nav.Visibility = ViewStates.Visible;
             }
 
             dsModel.Text = EventTitleBuilder.GetCompiledTitle(eventInfo);
@@ -482,7 +489,7 @@ namespace ValvaRex.Adapters
             else
             {
                 endDate.Visibility = ViewStates.Visible;
-                endTime.Visibility = ViewStates.Visible;
+                endTime.Visibility = eventInfo.EventAllday ? ViewStates.Gone : ViewStates.Visible;
                 endDate.Text = eventInfo.EventEnd.ToShortDateString();
             }
 
@@ -812,9 +819,9 @@ namespace ValvaRex.Adapters
             EventInfo eventInfo = items[position];
             string locationUri = string.Empty;
             locationUri = $"geo:";
-            if (eventInfo.FirstCustomerFlLatitude == Double.MinValue && eventInfo.FirstCustomerFlLongitude == Double.MinValue)
+            if (eventInfo.FirstCustomerFlLatitude == Double.MinValue || eventInfo.FirstCustomerFlLongitude == Double.MinValue)
             {
-                // Double.MinValue in both coordinates means the customer has no position. The URI
+                // Double.MinValue in either coordinate means the customer has no position. The URI
                 // then centres on 0,0 and searches by the text address, as in
                 // "geo:0,0?q=<address>".
                 locationUri += $"0,0?q={eventInfo.FirstCustomerCompleteAddress}";
