@@ -357,9 +357,10 @@ namespace ValvaRex
 
             if (openedEvent != null)
             {
-                // First throws when the event's status id has no matching status type.
-                TypeEventStatus eventStatus = typeStatus.First(s => s.IdEventStatus == openedEvent.IdEventStatus);
-                switch (eventStatus.CdStatusCode)
+                // FirstOrDefault gives null when the event's status id has no matching status type,
+                // which falls to the default case.
+                TypeEventStatus eventStatus = typeStatus.FirstOrDefault(s => s.IdEventStatus == openedEvent.IdEventStatus);
+                switch (eventStatus?.CdStatusCode)
                 {
                     case "CONFIRMED":
                     case "STARTED":
@@ -393,7 +394,7 @@ namespace ValvaRex
             }
             else
             {
-                MPApp.Instance.Alert("No events to show");
+                MPApp.Instance.Alert("No events to show".translate());
             }
             
         }
