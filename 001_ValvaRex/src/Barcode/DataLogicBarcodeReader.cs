@@ -55,6 +55,13 @@ namespace ValvaRex.Barcode
 
         public void Dispose()
         {
+            foreach (DataLogicReadListener listener in _Handlers)
+            {
+                _BarcodeManager.RemoveReadListener(listener);
+                listener.Dispose();
+            }
+            _Handlers.Clear();
+            _BarcodeManager.Dispose();
         }
 
         public void RemoveHandler(BarcodeScannerHandler h)
