@@ -308,7 +308,7 @@ namespace Android.Content {
 		{
 			lock (registered) {
 				if (registered.RemoveAll (r => r.receiver == receiver) == 0)
-					throw new Java.Lang.RuntimeException ("Receiver not registered: " + receiver);
+					throw new Java.Lang.IllegalArgumentException ("Receiver not registered: " + receiver);
 			}
 		}
 

@@ -156,9 +156,9 @@ namespace ValvaRex.Barcode
                     _PermissionRequested = true;
                     usbManager.RequestPermission(device, _PermissionIntent);
                     // Blocks the calling thread, polling once a second, until the receiver clears
-                    // the flag; on the main thread the broadcast cannot be delivered and this
-                    // never returns.
-                    while (_PermissionRequested)
+                    // the flag; on the main thread it does not wait, since the broadcast could not
+                    // be delivered, and the receiver connects later.
+                    while (_PermissionRequested && Looper.MyLooper() != Looper.MainLooper)
                     {
                         Task.Delay(1000).Wait();
                     }
@@ -179,7 +179,7 @@ namespace ValvaRex.Barcode
                 {
                     _PermissionRequested = true;
                     usbManager.RequestPermission(usbAccessory, _PermissionIntent);
-                    while (_PermissionRequested)
+                    while (_PermissionRequested && Looper.MyLooper() != Looper.MainLooper)
                     {
                         Task.Delay(1000).Wait();
                     }
@@ -213,6 +213,20 @@ namespace ValvaRex.Barcode
 
         public void Terminate()
         {
+            try
+            {
+                _Context.UnregisterReceiver(_PermissionReceiver);
+            }
+            catch (Java.Lang.IllegalArgumentException)
+            {
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Terminate();
+            base.Dispose(disposing);
         }
 
         public void RemoveHandler(BarcodeScannerHandler h)
