@@ -44,6 +44,8 @@ namespace ValvaRex
 					HttpURLConnection urlc;
 					url = new URL(MPApp.Instance.Config.ServerIpPub);
 					urlc = (HttpURLConnection)url.OpenConnection();
+					urlc.Connect();
+					urlc.Disconnect();
 					
 					return true;
 				}

@@ -101,11 +101,32 @@ namespace Java.Net {
 		}
 
 		public URL URL { get; }
+
+		// Opens the TCP connection to the URL's host and port, as java.net does before any request.
+		protected System.Net.Sockets.TcpClient socket;
+
+		public void Connect ()
+		{
+			if (socket != null)
+				return;
+			var uri = new Uri (URL.ToString ());
+			try {
+				socket = new System.Net.Sockets.TcpClient (uri.Host, uri.Port);
+			} catch (System.Net.Sockets.SocketException e) {
+				throw new Java.IO.IOException (e.Message);
+			}
+		}
 	}
 
 	public class HttpURLConnection : URLConnection {
 		public HttpURLConnection (URL url) : base (url)
 		{
+		}
+
+		public void Disconnect ()
+		{
+			socket?.Dispose ();
+			socket = null;
 		}
 	}
 }
