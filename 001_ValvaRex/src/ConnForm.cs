@@ -123,6 +123,7 @@ namespace ValvaRex
                 catch (Exception ex)
                 {
                     MPApp.Instance.ManageException(ex, this);
+                    return;
                 }
             }
             config.SetValue("SERVER_IP_PUB", txtConnFormPub.Text);
