@@ -42,7 +42,7 @@ namespace ValvaRex.Connection
                 NetworkInfo networkInfoMobile = _ConnectivityManager.GetNetworkInfo(ConnectivityType.Mobile);
                 // Roaming counts only while the mobile network is also connected, so a roaming
                 // flag on a disconnected mobile network yields false.
-                return networkInfoMobile.IsRoaming && networkInfoMobile.IsConnected;
+                return networkInfoMobile != null && networkInfoMobile.IsRoaming && networkInfoMobile.IsConnected;
             }
         }
 
