@@ -208,6 +208,7 @@ namespace ValvaRex.Controls
             catch (Exception ex)
             {
                 _AppFormContext.ManageException(ex);
+                return;
             }
             finally
             {
