@@ -74,7 +74,7 @@ namespace ValvaRex.Controls
             }
             else
             {
-                Checkbox.Enabled = true;
+                Checkbox.Enabled = _ViewModel.IsEnabled;
             }
         }
 
@@ -86,7 +86,7 @@ namespace ValvaRex.Controls
             }
 
             // A change to IsEnabled re-runs SetGui, which sets visibility and reads IsReadOnly;
-            // SetGui itself never reads IsEnabled.
+            // SetGui applies IsEnabled when the field is not read-only.
             if (args.PropertyName == "IsEnabled")
             {
                 BindVisibilityFromViewModel();
