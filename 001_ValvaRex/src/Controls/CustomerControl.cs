@@ -101,8 +101,8 @@ namespace ValvaRex.Controls
             _ViewModel.AsyncPropertyChanged = OnViewModelPropertyChanged;
             FindViewById<WebView>(Resource.Id.webview).SetText(_ViewModel.LabelText);
 
-            // These run after SetGui in the constructor; SetGui then re-enables or disables every
-            // field through SetInterface, overriding the always-disabled text fields set here.
+            // These run before SetGui in the constructor; SetGui then enables or disables the buttons
+            // and labels through SetInterface, keeping the always-disabled text fields set here.
             SetEditability();
             SetVisibility();
         }
@@ -257,9 +257,9 @@ namespace ValvaRex.Controls
 
         private void SetInterface(bool enable)
         {
-            _AddressText.Enabled = enable;
-            _DsBusinessNameText.Enabled = enable;
-            _ErpCodeText.Enabled = enable;
+            _AddressText.Enabled = false;
+            _DsBusinessNameText.Enabled = false;
+            _ErpCodeText.Enabled = false;
 
             _SearchCustomerButton.Enabled = enable;
             _CleanCustomerButton.Enabled = enable;
