@@ -139,10 +139,9 @@ namespace ValvaRex.Controls
                     }
                 }
             }
-            else
+            // A current item that matches no Tag finds no button, so nothing is checked.
+            else if (_ListItemRadioGroup.FindViewWithTag(_ViewModel.CurrentListItem) is RadioButton button)
             {
-                // A current item that matches no Tag leaves button null, and the next line throws.
-                var button = _ListItemRadioGroup.FindViewWithTag(_ViewModel.CurrentListItem) as RadioButton;
                 if (!_ViewModel.IsEnabled)
                 {
                     button.CheckedChange -= OnRadioCheckedChange;
