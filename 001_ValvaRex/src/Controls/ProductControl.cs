@@ -211,10 +211,9 @@ namespace ValvaRex.Controls
                     // CheckInputValues validates every numeric field, not only this one, and
                     // throws on the first bad value, so a wrong value elsewhere blocks this
                     // field's save until it is corrected.
-                    CheckInputValues();
                     // Empty text is sent as null so the view model can tell a cleared field from a
                     // typed value.
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetSerialNumber(string.IsNullOrEmpty(BarcodeText.Text) ? null : BarcodeText.Text), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetSerialNumber(string.IsNullOrEmpty(BarcodeText.Text) ? null : BarcodeText.Text); }, _AppFormContext);
                 }
             };
             BarcodeText.IsScannable = true;
@@ -227,8 +226,7 @@ namespace ValvaRex.Controls
             {
                 if (ProductDescriptionText.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetDescription(string.IsNullOrEmpty(ProductDescriptionText.Text) ? null : ProductDescriptionText.Text), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetDescription(string.IsNullOrEmpty(ProductDescriptionText.Text) ? null : ProductDescriptionText.Text); }, _AppFormContext);
                 }
             };
             PriceText = FindViewById<EditText>(Resource.Id.PriceText);
@@ -237,10 +235,9 @@ namespace ValvaRex.Controls
             {
                 if (PriceText.Enabled)
                 {
-                    CheckInputValues();
                     // Numeric fields follow the same pattern: empty text becomes null, otherwise
                     // the text goes through Converter.ParseDouble before being sent.
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetPrice(string.IsNullOrEmpty(PriceText.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(PriceText.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetPrice(string.IsNullOrEmpty(PriceText.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(PriceText.Text))); }, _AppFormContext);
                 }
             };
             Discount1Text = FindViewById<EditText>(Resource.Id.Discount1Text);
@@ -249,8 +246,7 @@ namespace ValvaRex.Controls
             {
                 if (Discount1Text.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetDiscount1(string.IsNullOrEmpty(Discount1Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount1Text.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetDiscount1(string.IsNullOrEmpty(Discount1Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount1Text.Text))); }, _AppFormContext);
                 }
             };
             Discount2Text = FindViewById<EditText>(Resource.Id.Discount2Text);
@@ -259,8 +255,7 @@ namespace ValvaRex.Controls
             {
                 if (Discount2Text.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetDiscount2(string.IsNullOrEmpty(Discount2Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount2Text.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetDiscount2(string.IsNullOrEmpty(Discount2Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount2Text.Text))); }, _AppFormContext);
                 }
             };
             Discount3Text = FindViewById<EditText>(Resource.Id.Discount3Text);
@@ -269,8 +264,7 @@ namespace ValvaRex.Controls
             {
                 if (Discount3Text.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetDiscount3(string.IsNullOrEmpty(Discount3Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount3Text.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetDiscount3(string.IsNullOrEmpty(Discount3Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount3Text.Text))); }, _AppFormContext);
                 }
             };
             Discount4Text = FindViewById<EditText>(Resource.Id.Discount4Text);
@@ -279,8 +273,7 @@ namespace ValvaRex.Controls
             {
                 if (Discount4Text.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetDiscount4(string.IsNullOrEmpty(Discount4Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount4Text.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetDiscount4(string.IsNullOrEmpty(Discount4Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount4Text.Text))); }, _AppFormContext);
                 }
             };
             Discount5Text = FindViewById<EditText>(Resource.Id.Discount5Text);
@@ -289,8 +282,7 @@ namespace ValvaRex.Controls
             {
                 if (Discount5Text.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetDiscount5(string.IsNullOrEmpty(Discount5Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount5Text.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetDiscount5(string.IsNullOrEmpty(Discount5Text.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(Discount5Text.Text))); }, _AppFormContext);
                 }
             };
             QuantityText = FindViewById<EditText>(Resource.Id.QuantityText);
@@ -299,8 +291,7 @@ namespace ValvaRex.Controls
             {
                 if (QuantityText.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetQuantity(string.IsNullOrEmpty(QuantityText.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(QuantityText.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetQuantity(string.IsNullOrEmpty(QuantityText.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(QuantityText.Text))); }, _AppFormContext);
                 }
             };
             UnitOfMeasureText = FindViewById<EditText>(Resource.Id.UnitOfMeasureText);
@@ -309,8 +300,7 @@ namespace ValvaRex.Controls
             {
                 if (UnitOfMeasureText.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetUnitOfMeasure(string.IsNullOrEmpty(UnitOfMeasureText.Text) ? null : UnitOfMeasureText.Text), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetUnitOfMeasure(string.IsNullOrEmpty(UnitOfMeasureText.Text) ? null : UnitOfMeasureText.Text); }, _AppFormContext);
                 }
             };
 
@@ -324,8 +314,7 @@ namespace ValvaRex.Controls
             {
                 if (FinalDiscountText.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetFinalDiscount(string.IsNullOrEmpty(FinalDiscountText.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(FinalDiscountText.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetFinalDiscount(string.IsNullOrEmpty(FinalDiscountText.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(FinalDiscountText.Text))); }, _AppFormContext);
                 }
             };
 
@@ -338,8 +327,7 @@ namespace ValvaRex.Controls
             {
                 if (VatText.Enabled)
                 {
-                    CheckInputValues();
-                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await _ViewModel.SetVat(string.IsNullOrEmpty(VatText.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(VatText.Text))), _AppFormContext);
+                    await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => { CheckInputValues(); await _ViewModel.SetVat(string.IsNullOrEmpty(VatText.Text) ? (double?)null : Convert.ToDouble(Converter.ParseDouble(VatText.Text))); }, _AppFormContext);
                 }
             };
             TotalText = FindViewById<EditText>(Resource.Id.TotalText);
