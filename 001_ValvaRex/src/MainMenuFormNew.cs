@@ -512,15 +512,15 @@ namespace ValvaRex
                 };
 
                 // Scan returns null when the user cancels; the result wrapper and HandleScanResult
-                // are expected to handle that. Any scanner exception is swallowed below.
+                // are expected to handle that. Any scanner exception is reported below.
                 var result = await scanner.Scan(opts);
 
                 ValvaRexZXingResult answer = new ValvaRexZXingResult(result);
                 this.HandleScanResult(answer);
             }
-            catch
+            catch (Exception ex)
             {
-
+                ManageException(ex);
             }
         }
 

@@ -823,7 +823,8 @@ namespace ValvaRex.Controls
 
         /// <summary>
         /// Opens the camera scanner with native scanning and the harder search mode, then hands the
-        /// result on. A scan that is cancelled or fails leaves the panel unchanged.
+        /// result on. A scan that is cancelled or fails leaves the panel unchanged; a failure is
+        /// reported to the user.
         /// </summary>
         private async void BarcodeScan()
         {
@@ -844,8 +845,10 @@ namespace ValvaRex.Controls
                 ValvaRexZXingResult resultDescriptor = new ValvaRexZXingResult(resultBarcode);
                 await HandleScanResult(resultDescriptor);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                _AppFormContext.ManageException(ex);
+            }
         }
 
         /// <summary>

@@ -513,7 +513,7 @@ namespace ValvaRex.Controls
 
 		/// <summary>
 		/// async void: the caller cannot await the scan. Any exception from scanning or from
-		/// handling the result ends in the empty catch, so nothing is shown to the user.
+		/// handling the result is shown to the user in a warning dialog.
 		/// </summary>
 		private async void BarcodeScan()
 		{
@@ -533,8 +533,13 @@ namespace ValvaRex.Controls
 				var scannedResult = new ValvaRexZXingResult(barcodeResult);
 				await HandleScanResult(scannedResult);
 			}
-			catch
-			{ }
+			catch (Exception ex)
+			{
+				var dialogBuilder = new AlertDialog.Builder(_AppFormContext);
+				dialogBuilder.SetTitle("Warning".translate());
+				dialogBuilder.SetMessage(ex.Message);
+				_AppFormContext.RunOnUiThread(() => dialogBuilder.Create().Show());
+			}
 		}
 
 		/// <summary>
@@ -760,15 +765,25 @@ namespace ValvaRex.Controls
 
 		/// <summary>
 		/// Called by the picker with the chosen row. A null choice, such as no selection, changes
-		/// nothing. The row's values are passed on as they are, without the sentinel-to-null
-		/// mapping used in the single-match path.
+		/// nothing. Sentinel numbers, integers and dates are turned into null, as in the
+		/// single-match path.
 		/// </summary>
 		private async void DialogOkButtonCallback(TaltaTor.Core.SQLNet.UserListSearcherItem chosenItem)
 		{
 			if (chosenItem != null)
 			{
 				await WorkflowControlExceptionManager.ManageWorkflowControlException(async () =>
-				await _ViewModel.SetUserListItemValue(new UserListSearcherValue(chosenItem.UserListItemCode, chosenItem.Text1, chosenItem.Text2, chosenItem.Text3, chosenItem.Numeric1, chosenItem.Numeric2, chosenItem.Numeric3, chosenItem.Integer1, chosenItem.Integer2, chosenItem.Integer3, chosenItem.Date1, chosenItem.Date2, chosenItem.Date3, chosenItem.Bit1, chosenItem.Bit2, chosenItem.Bit3))
+				await _ViewModel.SetUserListItemValue(new UserListSearcherValue(chosenItem.UserListItemCode, chosenItem.Text1, chosenItem.Text2, chosenItem.Text3,
+				 chosenItem.Numeric1 != double.MinValue ? chosenItem.Numeric1 : (double?)null,
+				 chosenItem.Numeric2 != double.MinValue ? chosenItem.Numeric2 : (double?)null,
+				 chosenItem.Numeric3 != double.MinValue ? chosenItem.Numeric3 : (double?)null,
+				 chosenItem.Integer1 != int.MinValue ? chosenItem.Integer1 : (int?)null,
+				 chosenItem.Integer2 != int.MinValue ? chosenItem.Integer2 : (int?)null,
+				 chosenItem.Integer3 != int.MinValue ? chosenItem.Integer3 : (int?)null,
+				 chosenItem.Date1 != DateTime.MinValue ? chosenItem.Date1 : (DateTime?)null,
+				 chosenItem.Date2 != DateTime.MinValue ? chosenItem.Date2 : (DateTime?)null,
+				 chosenItem.Date3 != DateTime.MinValue ? chosenItem.Date3 : (DateTime?)null,
+				 chosenItem.Bit1, chosenItem.Bit2, chosenItem.Bit3))
 				, _AppFormContext);
 			}
 		}

@@ -597,7 +597,7 @@ namespace ValvaRex.Forms
             }
             catch (Exception e)
             {
-                
+                ManageException(e);
             }
         }
 
