@@ -229,10 +229,11 @@ namespace ValvaRex.CustomControls
         {
             // Filtering runs on a worker thread. The await returns to the calling context, so the
             // base notify runs after _FilteredItems has been replaced.
-            await Task.Run(() => 
+            var filtered = await Task.Run(() => 
             {
-                _FilteredItems = FilterItems(); ;
+                return FilterItems();
             });
+            _FilteredItems = filtered;
             base.NotifyDataSetChanged();
         }
 
@@ -329,8 +330,9 @@ namespace ValvaRex.CustomControls
         public void SetItems(IList<T> tree)
         {          
             // Replaces the tree but keeps no expanded state: every new node starts collapsed.
-            _Items.Clear();
-            ParseGenericInstance(tree, null, _Items);
+            var items = new List<TreeLevelItem<T>>();
+            ParseGenericInstance(tree, null, items);
+            _Items = items;
             _FilteredItems = FilterItems();
         }
         #endregion
