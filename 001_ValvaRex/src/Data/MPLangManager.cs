@@ -25,9 +25,9 @@ namespace ValvaRex.Data {
         public void TranslateActivity( Activity act ) {
             //Titolo
             String value = act.Title;
-            // The title's first character is always dropped as the marker, even if it is not "^".
+            // The title is translated only when it starts with the "^" marker, which is dropped.
             // An empty title is left as it is.
-            if ( value.Length > 0 )
+            if ( value.Length > 0 && value.StartsWith( "^" ) )
                 value = GetTranslation( value.Substring( 1 ) );
             act.Title = value;
 
