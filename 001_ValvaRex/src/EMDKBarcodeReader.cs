@@ -2,7 +2,7 @@
  * Serves as the app's barcode reader on EMDK devices. The constructor requests the EMDK manager,
  * which later calls OnOpened with it, and OnOpened applies a named profile once, remembered in
  * shared preferences. Scans enter through BarcodeReceived, which the broadcast receiver calls, and
- * are passed to every registered handler. Start, Stop and Terminate do nothing.
+ * are passed to every registered handler. Start and Stop do nothing; Terminate releases the manager.
  */
 using Android.Content;
 using Android.Support.V4.App;
@@ -79,7 +79,10 @@ namespace ValvaRex
 
         #region IBarcodeReader
 
-        public void Terminate() { }
+        public void Terminate()
+        {
+            OnClosed();
+        }
 
         public void Start() { }
 
@@ -110,14 +113,14 @@ namespace ValvaRex
 
         private void ProfileProcessedCallback(object sender, ProfileManager.DataEventArgs e)
         {
-            // On success the flag is stored; on any other status it throws, leaving the flag unset
+            // On success the flag is stored; on any other status it logs, leaving the flag unset
             // so the next OnOpened tries the profile again.
             if (e.P0.Result.StatusCode == EMDKResults.STATUS_CODE.Success)
             {
                 SharedPreferencesUtil.StoreProfileLoaded(_Context, true);
             }else
             {
-                throw new Exception();
+                Android.Util.Log.Warn("EMDKBarcodeReader", "Profile processing status: " + e.P0.Result.StatusCode);
             }
         }
 

@@ -154,6 +154,12 @@ namespace Android.Util {
 			Console.Error.WriteLine ("E/" + tag + ": " + msg);
 			return 0;
 		}
+
+		public static int Warn (string tag, string msg)
+		{
+			Console.Error.WriteLine ("W/" + tag + ": " + msg);
+			return 0;
+		}
 	}
 
 	public enum ComplexUnitType {
