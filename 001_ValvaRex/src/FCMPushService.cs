@@ -32,7 +32,7 @@ namespace ValvaRex
 
         public override void OnMessageReceived(RemoteMessage message)
         {
-            App.Instance.Logger.Write("GCM: Received Push Notification");
+            App.Instance?.Logger.Write("GCM: Received Push Notification");
 
             // The indexer on the data map throws when a key is missing, so each push must carry
             // "alert", "title" and "custom".
@@ -47,9 +47,9 @@ namespace ValvaRex
 
             notificationIntent.AddFlags(ActivityFlags.ClearTop);
             IntentUtility.addNotificationInfo(notificationIntent, bundle);
-            // Request code 100 and OneShot are the same for every push, so each new pending intent
-            // takes the place of the previous one for the same receiver.
-            var pendingIntent = PendingIntent.GetBroadcast(Android.App.Application.Context, 100, notificationIntent, PendingIntentFlags.OneShot);
+            // The request code matches the id the next notification will get, so each push has its
+            // own pending intent carrying its own extras.
+            var pendingIntent = PendingIntent.GetBroadcast(Android.App.Application.Context, notificationId + 1, notificationIntent, PendingIntentFlags.OneShot);
 
             // Logging goes to the console while App.Instance is null, since the app logger is
             // unavailable then.
