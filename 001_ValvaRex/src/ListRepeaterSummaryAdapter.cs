@@ -306,6 +306,8 @@ namespace ValvaRex
 				// If number is odd, the string is bold
                 if (!string.IsNullOrEmpty(value)) 
                 {
+					value = System.Net.WebUtility.HtmlEncode(value);
+
 					// i counts only the values already appended, so the 2nd, 4th and so on shown
 					// values are bold no matter how many empty ones were skipped.
 					if ((i + 1) % 2 == 0)
