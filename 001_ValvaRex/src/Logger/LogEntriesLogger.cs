@@ -43,7 +43,7 @@ namespace ValvaRex.Logger
             }
             else {
                 _Logger = new LoggerConfiguration()
-                    .Enrich.With( new UserLogEventEnricher( userName, "v. " + AppVersion + " ", TaltaTor.Core.Base.App.Instance.Device.GetCompactDeviceId() ) )
+                    .Enrich.With( new UserLogEventEnricher( userName, "v. " + AppVersion + " ", TaltaTor.Core.Base.App.Instance != null ? TaltaTor.Core.Base.App.Instance.Device.GetCompactDeviceId() : null ) )
                     .WriteTo.Logentries(
                             "YOUR_LOGENTRIES_TOKEN",
                             true, 50, null, LogEventLevel.Verbose, "{Timestamp:dd-MM-yyy HH:mm.ss} [{Level}] User={User} UserId={UserId} PdaId={PdaId} Center={CenterDescription} CenterId={CenterId} ValvaRex={ValvaRex} Android={Android} Hardware={Hardware} ~~>  {Message}{NewLine}{Exception}" )
