@@ -160,10 +160,10 @@ namespace ValvaRex
         public string GetCurrentDirectory()
         {
             var a = CurrentAssembly;
-            // CodeBase gives the assembly's location, and GetDirectoryName strips the file name
-            // from it.
+            // CodeBase gives the assembly's location as a file URI; its local path is taken and
+            // GetDirectoryName strips the file name from it.
             var codeBase = a.GetName().CodeBase;
-            return Path.GetDirectoryName(codeBase);
+            return Path.GetDirectoryName(new Uri(codeBase).LocalPath);
         }
 
         protected Assembly CurrentAssembly
