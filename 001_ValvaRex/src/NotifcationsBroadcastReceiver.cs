@@ -10,7 +10,7 @@ using TaltaTor.Core.Data;
 
 namespace ValvaRex
 {
-    [BroadcastReceiver]
+    [BroadcastReceiver(Exported = false)]
     [IntentFilter(new[] { "com.ValvaRex.ValvaRex.FORWARD" })]
     public class NotifcationsBroadcastReceiver : BroadcastReceiver
     {
