@@ -48,7 +48,7 @@ namespace ValvaRex.Parcelable
         public EventInfoParcelable() { }
 
         /// <summary>
-        /// TxParams is not copied here, so it stays null when built from an EventInfo. GetEventInfo
+        /// TxParams is copied here along with the other fields. GetEventInfo
         /// does copy it back.
         /// </summary>
         public EventInfoParcelable( TaltaTor.Core.Business.EventInfo eventInfo ) {
@@ -72,6 +72,7 @@ namespace ValvaRex.Parcelable
             CdModel = eventInfo.CdModel;
             DsTitle = eventInfo.DsTitle;
             IdCurrentRevision = eventInfo.IdCurrentRevision;
+            TxParams = eventInfo.TxParams;
             UiEntity = eventInfo.UiEntity;
             UiEntityCurrentRevision = eventInfo.UiEntityCurrentRevision;
             FirstCustomerDescription = eventInfo.FirstCustomerDescription;
