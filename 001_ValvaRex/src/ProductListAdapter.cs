@@ -73,8 +73,9 @@ namespace ValvaRex
             // The ERP code is assigned with no null check.
             productERP.Text = _Items[position].CdErpCode;
 
-            // The same local is reused for the barcode. The barcode label is not cleared first, so
-            // a null barcode leaves the label's current text in place.
+            // The same local is reused for the barcode. The barcode label is cleared first, so
+            // a null barcode shows blank rather than a recycled row's text.
+            productBarcode.Text = string.Empty;
             desc = _Items[position].CdBarcode;
             if (desc != null)
             {
