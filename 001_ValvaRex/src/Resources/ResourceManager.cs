@@ -17,7 +17,9 @@ namespace ValvaRex.Resources {
         /// The asset name is taken from the destination file name, so both must match exactly.
         /// </summary>
         public static void CreateTextFileFromAsset( FileInfo destinationFile, Activity activity, bool overrideFile ) {
-            CreateTextFileFromAsset( destinationFile, activity.Assets.Open( destinationFile.Name ), overrideFile );
+            using ( Stream asset = activity.Assets.Open( destinationFile.Name ) ) {
+                CreateTextFileFromAsset( destinationFile, asset, overrideFile );
+            }
         }
 
         public static void CreateTextFileFromAsset( FileInfo destinationFile, Stream asset, bool overrideFile ) {
