@@ -64,8 +64,8 @@ namespace ValvaRex
 
         public override void CreateDatabase()
         {
-            // File.Create returns an open FileStream, and this method does not keep or close it.
-            System.IO.File.Create(_databaseFilePath);
+            // File.Create returns an open FileStream, and this method closes it right away.
+            System.IO.File.Create(_databaseFilePath).Dispose();
         }
 
         public override DbCommand CreateCommand(string cmdText)
