@@ -279,7 +279,7 @@ namespace ValvaRex
 
         /// <summary>
         /// Async void, so callers cannot await the scan; any failure from the scanner or result
-        /// wrapping is dropped by the empty catch.
+        /// wrapping is passed to the form's exception handling.
         /// </summary>
         public async void BarcodeScan()
         {
@@ -300,9 +300,9 @@ namespace ValvaRex
                 ValvaRexZXingResult tresult = new ValvaRexZXingResult(result);
                 HandleScanResult(tresult);
             }
-            catch
+            catch (Exception ex)
             {
-
+                ((AppForm)_activityContext).ManageException(ex);
             }
         }
 
