@@ -78,6 +78,7 @@ namespace ValvaRex
 
         public void Show()
         {
+            (text_entry_view.Parent as ViewGroup)?.RemoveView(text_entry_view);
             builder.Show();
         }
 
