@@ -31,6 +31,7 @@ namespace ValvaRex
         public SpinnerCategoryItemAdapter(Context ctx)
         {
             _Context = ctx;
+            _Items = new OrderedDictionary();
         }
 
         public SpinnerCategoryItemAdapter(Context ctx, IReadOnlyDictionary<string, string> codeDescriptions, bool isReadonly)
