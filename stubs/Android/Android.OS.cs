@@ -242,6 +242,7 @@ namespace Android.OS {
 
 		public ICollection<string> KeySet () => map.Keys.ToList ();
 		public bool ContainsKey (string key) => map.ContainsKey (key);
+		public void Remove (string key) => map.Remove (key);
 
 		public void PutAll (Bundle other)
 		{

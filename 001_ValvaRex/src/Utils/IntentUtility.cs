@@ -61,7 +61,7 @@ namespace ValvaRex.Utils
 
                     // Dispatch is on the exact runtime type name of the wrapper; a value whose
                     // type is not listed below, such as a long, a parcelable or a serializable, is
-                    // silently left out of the clone.
+                    // copied through a Bundle holding only that key.
                     switch (val.GetType().ToString())                               //get the name of its type
                     {
                         //binds the extra to the intent
@@ -141,6 +141,13 @@ namespace ValvaRex.Utils
                                 charVals[i] = (char)((Java.Lang.Character[])val)[i];
                             ClonedIntent.PutExtra(key, charVals);
                             break;
+
+                        default:
+                            Bundle rest = new Bundle(currentIntent.Extras);
+                            foreach (string other in currentIntent.Extras.KeySet())
+                                if (other != key) rest.Remove(other);
+                            ClonedIntent.PutExtras(rest);
+                            break;
                     }
                 }
             }
@@ -170,13 +177,13 @@ namespace ValvaRex.Utils
             //itterate throught the extras on our current instance
             foreach (string key in key_list)
             {
-                // HasExtra is true for a key stored with a null value, in which case the type
-                // lookup below throws on null.
+                // HasExtra is true for a key stored with a null value, in which case the key
+                // is skipped.
                 if (currentIntent.HasExtra(key))
                 {
                     Java.Lang.Object val = currentIntent.Extras.Get(key);// getthe extra
-                    // Types outside the listed cases are skipped without error, the same as in
-                    // CloneAndRemoveExtras.
+                    if (val == null) { continue; }
+                    // Types outside the listed cases are skipped without error.
                     switch (val.GetType().ToString())// get the name of its type
                     {
                         //binds the extra to the bundle
