@@ -87,13 +87,13 @@ namespace ValvaRex.Utils
         }
     }
     /// <summary>
-    /// Download helpers that swallow every failure.
+    /// Download helpers; only DownloadFile passes exceptions on to its caller.
     /// </summary>
     public static class Download
     {
         /// <summary>
-        /// Does nothing when the HEAD check fails or an exception is thrown, so callers cannot tell
-        /// a failed download from a success.
+        /// Does nothing when the HEAD check fails; an exception thrown while downloading is passed
+        /// on to the caller.
         /// </summary>
         public static void DownloadFile(string url, string path)
         {
@@ -112,6 +112,7 @@ namespace ValvaRex.Utils
             }
             catch (Exception)
             {
+                throw;
             }
         }
         public static string DownloadString(string url)
@@ -146,9 +147,11 @@ namespace ValvaRex.Utils
                 // Ten second timeout on the HEAD request, in milliseconds.
                 request.Timeout = 10000;
                 //Getting the Web Response.
-                System.Net.HttpWebResponse response = request.GetResponse() as System.Net.HttpWebResponse;
-                //Returns TURE if the Status code == 200
-                return response.StatusCode == System.Net.HttpStatusCode.OK;
+                using (System.Net.HttpWebResponse response = request.GetResponse() as System.Net.HttpWebResponse)
+                {
+                    //Returns TURE if the Status code == 200
+                    return response.StatusCode == System.Net.HttpStatusCode.OK;
+                }
             }
             catch
             {
