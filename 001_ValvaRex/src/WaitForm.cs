@@ -40,6 +40,7 @@ namespace ValvaRex
     public class WaitForm : AppForm
     {
         bool _IsInitializing;
+        bool _NoCenterInfoShown;
         /// <summary>
         /// Only results carrying this code are handled here; other codes pass to the base class.
         /// </summary>
@@ -277,8 +278,10 @@ namespace ValvaRex
                     {
                         GotoLogin();
                     }
-                    // Finishes this screen whichever way was taken, so Back does not return here.
-                    Finish();
+                    // Finishes this screen whichever way was taken, so Back does not return here,
+                    // unless the no-center info is shown; that dialog finishes it when dismissed.
+                    if (!_NoCenterInfoShown)
+                        Finish();
                 }
             }
             catch (Exception ex)
@@ -321,9 +324,10 @@ namespace ValvaRex
             }
             catch (Exception ex)
             {
-                // A failed local authentication is reported, but the activity is still finished by
-                // the caller.
+                // A failed local authentication is reported and the login screen is opened; the
+                // activity is still finished by the caller.
                 MPApp.ManageException(ex, this);
+                GotoLogin();
             }
         }
 
@@ -361,6 +365,7 @@ namespace ValvaRex
             {
                 // The message is posted to the UI thread because this can run from the login
                 // status callback.
+                _NoCenterInfoShown = true;
                 RunOnUiThread(() =>
                 {
                     var DialogInfoBox = new AlertDialog.Builder(this);
@@ -368,6 +373,7 @@ namespace ValvaRex
                     ADInfoBox.SetTitle("Info");
                     string mex = MPApp.Lang.GetTranslation("No Center Available");
                     ADInfoBox.SetMessage(mex);
+                    ADInfoBox.DismissEvent += (s, e) => { Finish(); };
                     ADInfoBox.Show();
                 });
             }
