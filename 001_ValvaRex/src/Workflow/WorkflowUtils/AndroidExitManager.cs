@@ -113,12 +113,16 @@ namespace ValvaRex.Workflow.WorkflowUtils
                             Event.SetEventStatusFromInstanceUi(data.Instance.UiInstance, TEventStatus.DONE);
                         }
                     }
-                    catch (AggregateException aggregateEx)
+                    catch (Exception saveEx)
                     {
-                        // Only the first inner exception is rethrown, and this happens inside an
-                        // async void click handler, so it does not reach the outer catch blocks of
-                        // this method.
-                        throw aggregateEx.InnerExceptions[0];
+                        // This runs inside an async void click handler, so the failure is handled
+                        // here: an open transaction is rolled back and the first inner exception
+                        // of an AggregateException is reported.
+                        if (App.Instance.Db.IsTransactionAlive)
+                        {
+                            App.Instance.Db.RollbackTransaction();
+                        }
+                        _Activity.ManageException(saveEx is AggregateException aggregateEx ? aggregateEx.InnerExceptions[0] : saveEx);
                     }
                     finally
                     {
@@ -508,11 +512,16 @@ namespace ValvaRex.Workflow.WorkflowUtils
                             Event.SetEventStatusFromInstanceUi(data.Instance.UiInstance, TEventStatus.DONE);
                         }
                     }
-                    catch (AggregateException aggregateEx)
+                    catch (Exception saveEx)
                     {
-                        // The first inner exception is rethrown from an async void click handler,
-                        // so the outer catch blocks of this method do not see it.
-                        throw aggregateEx.InnerExceptions[0];
+                        // The outer catch blocks of this method do not see failures from this
+                        // async void click handler, so an open transaction is rolled back here and
+                        // the first inner exception of an AggregateException is reported.
+                        if (App.Instance.Db.IsTransactionAlive)
+                        {
+                            App.Instance.Db.RollbackTransaction();
+                        }
+                        _Activity.ManageException(saveEx is AggregateException aggregateEx ? aggregateEx.InnerExceptions[0] : saveEx);
                     }
                     finally
                     {
