@@ -191,6 +191,9 @@ namespace TaltaTor.Core.Business
                         "        ARC02_CENTERS ARC02 " +
                         " INNER JOIN ADM02_USERS_ROLES_CENTERS ADM02" +
                         " ON ADM02.ID_CENTER = ARC02.ID_CENTER" +
+                        " AND ARC02.IS_ENABLED = " + Convert.ToInt32(true) +
+                        " AND ADM02.IS_ACTIVATED = " + Convert.ToInt32(true) +
+                        " AND ADM02.IS_ENABLED = " + Convert.ToInt32(true) +
                         " INNER JOIN TYPE_AGENDA_USAGE TYPEAGENDA" +
                         " ON TYPEAGENDA.ID_AGENDA_USAGE_TYPE = ADM02.ID_AGENDA_USAGE_TYPE" +
                         " INNER JOIN ARC03_ENTITIES ARC03 " +
