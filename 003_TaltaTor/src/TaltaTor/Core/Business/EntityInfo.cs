@@ -117,6 +117,7 @@ namespace TaltaTor.Core.Business
                     "		ENTITIES_CURRENT_REVISION ENTCURREV" +
                     "    ON " +
                     " ENT.UI_SYNC = " + " ENTCURREV.UI_ENTITY"+
+                    "   AND  ENTREV.UI_SYNC" + "  =   " + "ENTCURREV.UI_ENTITY_REV" +
                     "	INNER JOIN"+
                     "		TYPE_ENTITIES TYPEENT" +
                     "    ON " +
