@@ -144,7 +144,7 @@ namespace TaltaTor.Core.Business
             // With no forward hours the window ends one second before the next midnight. For
             // example, a date of 10 March gives a dateTo of 10 March 23:59:59, so BETWEEN, which
             // includes both ends, does not reach into 11 March.
-            DateTime dateTo = date.Date.AddHours(24 + forwardHours).AddSeconds(forwardHours == 0 ? -1 : forwardHours);
+            DateTime dateTo = date.Date.AddHours(24 + forwardHours).AddSeconds(forwardHours == 0 ? -1 : 0);
 
             string filter = " AND EVT01.ID_US = " + QueryFormatUtility.Q(IdUs) +
                             " AND EVT01.ID_CENTER = " + QueryFormatUtility.Q(IdCenter) +
@@ -538,7 +538,7 @@ namespace TaltaTor.Core.Business
 			// business name. With no customer, all arc04 columns are null and the description is
 			// null.
 			fields.Add(" CASE " +
-						" WHEN ARC04_ENTITIES_REVISIONS.IS_PERSON = 1 THEN COALESCE(ARC04_ENTITIES_REVISIONS.TX_LAST_NAME, '') || ' ' || COALESCE(' ' || ARC04_ENTITIES_REVISIONS.TX_FIRST_NAME, '') " +
+						" WHEN ARC04_ENTITIES_REVISIONS.IS_PERSON = 1 THEN COALESCE(ARC04_ENTITIES_REVISIONS.TX_LAST_NAME, '') || COALESCE(' ' || ARC04_ENTITIES_REVISIONS.TX_FIRST_NAME, '') " +
 						" ELSE ARC04_ENTITIES_REVISIONS.DS_BUSINESS_NAME END AS ENTITY_DESCRIPTION");
 			// Address parts are joined with ", " and any null part is skipped. For example,
 			// address "Via 1", city "Rome" and country "IT" give "Via 1, Rome, IT". When every
