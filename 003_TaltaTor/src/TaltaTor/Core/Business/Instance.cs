@@ -309,6 +309,10 @@ namespace TaltaTor.Core.Business
                             // Drops the bytes from memory after writing them, so the instance
                             // graph does not keep whole images in memory.
                             imageVariable.ImValue = null;
+                            if (!string.IsNullOrEmpty(Convert.ToString(imageVariable.GetValue(nameof(_ChangeStatus)))))
+                            {
+                                imageVariable.SetValue(nameof(_ChangeStatus), ChangeStatus.Unchanged);
+                            }
                         }
 
 
