@@ -403,9 +403,9 @@ namespace TaltaTor.Core.Business {
         //istanze aperte non associate a un evento , includendo se stessi
         public static
         Int32 CountWorkflowSnOpenInstancesNotLinkedToEvent(Int64 IdModel, Int64 idCenter, Int64 idUser) {
-            // Unlike the list variants there is no DISTINCT here, so COUNT(*) counts joined rows,
-            // one per matching event row.
-            string sqlString = "SELECT COUNT(*) " +
+            // Like the list variants this counts distinct instances, so several matching event
+            // rows of one instance count once.
+            string sqlString = "SELECT COUNT(DISTINCT I.UI_INSTANCE) " +
  " FROM " +
  "	WFL11_INSTANCES I " +
  "	LEFT JOIN " +
