@@ -231,7 +231,7 @@ namespace TaltaTor.Core.Business
                                     wfl02.is_multiuser,
                                     arc04.ui_entity as UI_ENTITY," +
 												   @"arc04.ui_sync as UI_SYNC,case
-                                        when arc04.is_person = 1 then coalesce(arc04.tx_last_name, '') || ' ' || coalesce(' ' || arc04.tx_first_name, '')
+                                        when arc04.is_person = 1 then coalesce(arc04.tx_last_name, '') || coalesce(' ' || arc04.tx_first_name, '')
                                         else arc04.ds_business_name
                                     end as " + ENTITY_DESC + ","
 
