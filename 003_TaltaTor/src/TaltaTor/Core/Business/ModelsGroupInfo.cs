@@ -54,7 +54,8 @@ namespace TaltaTor.Core.Business
             DsModelGroupName = GetBoValueString(r, "DS_MODEL_GROUP_NAME");
             DsModelGroupDescription = GetBoValueString(r, "DS_MODEL_GROUP_DESCRIPTION");
             IdModelGroupFile = GetBoValueLong(r, "ID_MODEL_GROUP_FILE");
-            IdModelGroup = GetBoValueLong(r, "ID_MODEL_GROUP");
+            IdFileType = GetBoValueLong(r, "ID_FILE_TYPE");
+            TxMimeType = GetBoValueString(r, "TX_MIME_TYPE");
             Icon = GetBoValueByte(r, "FILE_CONTENT");
             TxFileName = GetBoValueString(r, "TX_FILE_NAME");
         }
@@ -117,6 +118,7 @@ namespace TaltaTor.Core.Business
                 (" + idModelGroupUnionQuery + @") ARC18_ID
                 INNER JOIN ARC18_MODELS_GROUPS ARC18_MG ON ARC18_ID.ID_MODEL_GROUP = ARC18_MG.ID_MODEL_GROUP                    
                 LEFT JOIN ARC19_MODELS_GROUPS_FILES ARC19 ON ARC18_MG.ID_MODEL_GROUP = ARC19.ID_MODEL_GROUP
+                    AND ARC19.ID_FILE_TYPE IN (SELECT TFL.ID_FILE_TYPE FROM TYPE_FILES TFL WHERE TFL.CD_FILE_TYPE_CODE = 'LOGO_MAX512')
                 LEFT JOIN TYPE_FILES TF ON ARC19.ID_FILE_TYPE = TF.ID_FILE_TYPE
             WHERE 
                 ARC18_MG.ID_CENTER = " + QueryFormatUtility.Q(idCenter) + @"
