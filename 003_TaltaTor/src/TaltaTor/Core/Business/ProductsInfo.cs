@@ -194,7 +194,7 @@ namespace TaltaTor.Core.Business
 			{
 				query = query + " AND " + cond;
 			}
-			query += "AND  PROD.IS_ENABLED = 1 AND PRODREV.IS_ENABLED = 1 ";
+			query += " AND  PROD.IS_ENABLED = 1 AND PRODREV.IS_ENABLED = 1 ";
 
 			if (!string.IsNullOrEmpty(filterCategory))
 			{
