@@ -230,7 +230,7 @@ namespace TaltaTor.Core.Business
                         return BitValue;
 
                     default:
-                        throw new TaltaTor.Core.Base.Exceptions.GenericException(App.Instance.Lang.GetTranslation("Invalid CdValType '{0}' fro variable {1}", CdName), "$000 000 000 309");
+                        throw new TaltaTor.Core.Base.Exceptions.GenericException(App.Instance.Lang.GetTranslation("Invalid CdValType '{0}' fro variable {1}", CdValueType, CdName), "$000 000 000 309");
                 }
             }
             set
