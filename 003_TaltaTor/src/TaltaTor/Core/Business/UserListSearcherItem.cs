@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Data;
 using ValvaRex.Enums.Model.ModelVariable;
@@ -22,13 +23,29 @@ namespace TaltaTor.Core.Business
             // Consultas
             "SELECT",
             "DROP",
+            "UNION",
+            "PRAGMA",
+            "ATTACH",
+            "DETACH",
 
             // Modificacion
             "CREATE",
             "DELETE",
             "UPDATE",
-            "TRUNCATE"
+            "TRUNCATE",
+            "INSERT",
+            "ALTER",
+            "EXEC"
         };
+
+        /// <summary>
+        /// Indica si el texto contiene alguna palabra no permitida
+        /// </summary>
+        /// <param name="text">Texto</param>
+        internal static bool ContainsReservedWord(string text)
+        {
+            return text != null && _ReservedWords.Any(s => Regex.IsMatch(text, @"\b" + s + @"\b", RegexOptions.IgnoreCase));
+        }
 
 		/// <summary>
 		/// Devuelve el código del item
@@ -202,17 +219,17 @@ namespace TaltaTor.Core.Business
         /// <param name="additionalUserListValues">Additional userlists values</param>
         private static string GetQuery(long idCenter, long idUser, string userListCode, string filter, string order, string limit, IEnumerable<UserListSearcherFields> fields, List<UserListValue> additionalUserListValues)
         {
-            if (_ReservedWords.Where(s => filter?.Contains(s) ?? false).Any())
+            if (ContainsReservedWord(filter))
             {
                 throw new Exception();
             }
 
-            if (_ReservedWords.Where(s => order?.Contains(s) ?? false).Any())
+            if (ContainsReservedWord(order))
             {
                 throw new Exception();
             }
 
-            if (_ReservedWords.Where(s => limit?.Contains(s) ?? false).Any())
+            if (ContainsReservedWord(limit))
             {
                 throw new Exception();
             }

@@ -132,16 +132,14 @@ namespace TaltaTor.Core.SQLNet {
                 return res.ToList();
             }
 
-            static readonly string[] _ReservedWords = new string[] { "SELECT", "DROP", "CREATE", "DELETE", "UPDATE", "TRUNCATE" };
-
             private static string GetQuery(long idCenter, long idUser, string userListCode, string filter, string order, string limit, IEnumerable<UserListSearcherFields> fields, List<UserListValue> additionalUserListValues) {
-                if (_ReservedWords.Where(s => filter?.Contains(s) ?? false).Any()) {
+                if (TaltaTor.Core.Business.UserListSearcherItem.ContainsReservedWord(filter)) {
                     throw new Exception();
                 }
-                if (_ReservedWords.Where(s => order?.Contains(s) ?? false).Any()) {
+                if (TaltaTor.Core.Business.UserListSearcherItem.ContainsReservedWord(order)) {
                     throw new Exception();
                 }
-                if (_ReservedWords.Where(s => limit?.Contains(s) ?? false).Any()) {
+                if (TaltaTor.Core.Business.UserListSearcherItem.ContainsReservedWord(limit)) {
                     throw new Exception();
                 }
 
