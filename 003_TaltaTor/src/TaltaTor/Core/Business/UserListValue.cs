@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Data;
 
@@ -92,7 +93,15 @@ namespace TaltaTor.Core.Business
 
         #region Methods
 
-        private static readonly string[] _ReservedWords = { "SELECT", "DROP", "CREATE", "DELETE", "UPDATE", "TRUNCATE" };
+        private static readonly string[] _ReservedWords = { "SELECT", "DROP", "CREATE", "DELETE", "UPDATE", "TRUNCATE", ";", "--", "/*" };
+
+        /// <summary>
+        /// Whether the text holds a reserved word as a whole word or a reserved mark anywhere, in any case
+        /// </summary>
+        private static bool ContainsReservedWord(string text)
+        {
+            return text != null && _ReservedWords.Any(s => Regex.IsMatch(text, char.IsLetter(s[0]) ? @"\b" + s + @"\b" : Regex.Escape(s), RegexOptions.IgnoreCase));
+        }
 
         /// <summary>
         /// Will return a list of codes
@@ -145,13 +154,13 @@ namespace TaltaTor.Core.Business
         /// </summary>
         private static string GetQuery(long idCenter, long idUser, string userListCode, string filter, string order, string limit, List<UserListValue> additionalUserListValues)
         {
-            if (_ReservedWords.Where(s => filter?.Contains(s) ?? false).Any())
+            if (ContainsReservedWord(filter))
                 throw new Exception();
 
-            if (_ReservedWords.Where(s => order?.Contains(s) ?? false).Any())
+            if (ContainsReservedWord(order))
                 throw new Exception();
 
-            if (_ReservedWords.Where(s => limit?.Contains(s) ?? false).Any())
+            if (ContainsReservedWord(limit))
                 throw new Exception();
 
             var additionalUserListValuesQuery = string.Join(" union ", additionalUserListValues.Select(a => @"select
