@@ -4,17 +4,17 @@ using System.Security.Cryptography.X509Certificates;
 namespace TaltaTor.Core
 {
     /// <summary>
-    /// Classe per gestire il bypass dei certificati ssl sulle chiamate web.
+    /// Classe per gestire la validazione dei certificati ssl sulle chiamate web.
     /// </summary>
     public class CertPolicy
     {
         /// <summary>
-        /// Accetta qualunque certificato.
+        /// Accetta solo i certificati senza problemi di validazione.
         /// </summary>
         /// <returns>True se il certificato è ok.</returns>
         public bool CheckValidationResult(ServicePoint srvPoint, X509Certificate certificate, WebRequest request, int certificateProblem)
         {
-            return true;
+            return certificateProblem == (int)CertificateProblems.CertOK;
         }
 
         /// <summary>
