@@ -331,7 +331,9 @@ namespace TaltaTor.Core.Cleaner
                 filter += " ( EVT01.ID_CENTER = " + QueryFormatUtility.Q(idCenter) + " AND NOT (EVT01.EVENT_START BETWEEN DATE('NOW', '-" + QueryFormatUtility.Q(settings.ConfirmedEventsBackDaysVisibility) + " DAY')"
                         + " AND DATE('NOW', '+" + QueryFormatUtility.Q(settings.ConfirmedEventsForwardDaysVisibility + 1) + " DAY') "
                         + " OR EVT01.EVENT_END BETWEEN DATE('NOW', '-" + QueryFormatUtility.Q(settings.ConfirmedEventsBackDaysVisibility) + " DAY')"
-                        + " AND DATE('NOW', '+" + QueryFormatUtility.Q(settings.ConfirmedEventsForwardDaysVisibility + 1) + " DAY') )) " ;
+                        + " AND DATE('NOW', '+" + QueryFormatUtility.Q(settings.ConfirmedEventsForwardDaysVisibility + 1) + " DAY') "
+                        + " OR (EVT01.EVENT_START < DATE('NOW', '-" + QueryFormatUtility.Q(settings.ConfirmedEventsBackDaysVisibility) + " DAY')"
+                        + " AND EVT01.EVENT_END > DATE('NOW', '+" + QueryFormatUtility.Q(settings.ConfirmedEventsForwardDaysVisibility + 1) + " DAY')) )) " ;
                 sqlEventsRangeFilter += filter;
 
                 if (sqlValidityHoursFilter != string.Empty)
