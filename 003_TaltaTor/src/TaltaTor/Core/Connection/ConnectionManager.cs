@@ -102,10 +102,18 @@ namespace TaltaTor.Core.Connection
             {
                 // If we have not yet connected, reset nested level to 1, and connect
                 _NestedConnectionLevel = 1;
-                // Outermost call only: the real connect happens here, and a failure leaves the
-                // level at 1 although no link is up.
+                // Outermost call only: the real connect happens here, and a failure resets the
+                // level to 0 so the next call tries again.
                 App.Instance.Logger.Write("Conn: Level=" + _NestedConnectionLevel.ToString(), LogType.Connection, LogLevel.Normal);
-                ConnectInternal();
+                try
+                {
+                    ConnectInternal();
+                }
+                catch
+                {
+                    _NestedConnectionLevel = 0;
+                    throw;
+                }
                 // Nested calls return this same object without checking that it is still
                 // connected.
                 return _CurrentConnection;
