@@ -157,9 +157,9 @@ namespace TaltaTor.Core.Data
 				{
 					return intReverse;
 				}
+				return 0;
 			}
-			// This is reached when the value does not implement IComparable, or when CompareTo
-			// returns 0 for values not found equal above.
+			// This is reached when the value does not implement IComparable.
 			throw new NotSupportedException("Error during comparison");
 
 
