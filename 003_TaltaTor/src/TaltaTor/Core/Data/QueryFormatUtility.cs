@@ -144,7 +144,7 @@ namespace TaltaTor.Core.Data
                         {
                             return "NULL";
                         }
-                        return Convert.ToDecimal(x).ToString(NumberFormatInfo.InvariantInfo);
+                        return QReal(Convert.ToDouble(x), Convert.ToSingle(x).ToString("R", NumberFormatInfo.InvariantInfo));
                     }
                 case "double":
                     {
@@ -152,7 +152,7 @@ namespace TaltaTor.Core.Data
                         {
                             return "NULL";
                         }
-                        return Convert.ToDecimal(x).ToString(NumberFormatInfo.InvariantInfo);
+                        return QReal(Convert.ToDouble(x), Convert.ToDouble(x).ToString("R", NumberFormatInfo.InvariantInfo));
                     }
                 case "decimal":
                     {
@@ -220,6 +220,23 @@ namespace TaltaTor.Core.Data
                         }
                     }
             }
+        }
+
+        private static string QReal(double d, string text)
+        {
+            if (double.IsNaN(d))
+            {
+                return "NULL";
+            }
+            if (double.IsPositiveInfinity(d))
+            {
+                return "1e999";
+            }
+            if (double.IsNegativeInfinity(d))
+            {
+                return "-1e999";
+            }
+            return text;
         }
 
         /// <summary>
