@@ -416,6 +416,7 @@ namespace TaltaTor.Core.File {
             if (deleteSource == true) {
                 // A move keeps no copy at the source. The target path is built as local storage,
                 // then folder, then name, for example "<local>/pictures/a.jpg".
+                await CreateFolderAsync(destinationFolder).ConfigureAwait(false);
                 await fileToCopy.MoveAsync(System.IO.Path.Combine(_LocalStorageFolder.Path, destinationFolder, destinationName), replaceExisting == true ? NameCollisionOption.ReplaceExisting : NameCollisionOption.FailIfExists).ConfigureAwait(false);
             }
             else {
@@ -424,11 +425,14 @@ namespace TaltaTor.Core.File {
                 // a new folder works.
                 await CreateFolderAsync(destinationFolder).ConfigureAwait(false);
                 IFolder wantedFolder = await _LocalStorageFolder.GetFolderAsync(destinationFolder).ConfigureAwait(false);
-                IFile copiedFile = await wantedFolder.CreateFileAsync(destinationName, CreationCollisionOption.ReplaceExisting).ConfigureAwait(false);
+                IFile copiedFile = await wantedFolder.CreateFileAsync(destinationName, replaceExisting == true ? CreationCollisionOption.ReplaceExisting : CreationCollisionOption.FailIfExists).ConfigureAwait(false);
 
                 // The whole source is read into memory before writing, so the file size sets the
                 // peak memory.
-                byte[] fileContentByteArray = await GetByteArray(await fileToCopy.OpenAsync(PCLStorage.FileAccess.Read).ConfigureAwait(false)).ConfigureAwait(false);
+                byte[] fileContentByteArray;
+                using (Stream sourceStream = await fileToCopy.OpenAsync(PCLStorage.FileAccess.Read).ConfigureAwait(false)) {
+                    fileContentByteArray = await GetByteArray(sourceStream).ConfigureAwait(false);
+                }
                 await WriteByteArrayToFile(fileContentByteArray, copiedFile).ConfigureAwait(false);
 
             }
