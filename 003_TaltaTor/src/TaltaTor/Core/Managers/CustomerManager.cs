@@ -39,6 +39,8 @@ namespace TaltaTor.Core.Managers
 
       Task.Run(() =>
            {
+             try
+             {
              // The customer query pages over this temp table, so it must be built first.
              EntityInfo.CreateTempTable(_Db, filterCategory, filterWord, idCenter, entityType, UiInstance, "");
 
@@ -66,10 +68,14 @@ namespace TaltaTor.Core.Managers
                }
              }
 
-             // Raised on the background thread with null args, also after a cancellation.
-             this.FinishedLoading?.Invoke(this, null);
+             }
+             finally
+             {
+               // Raised on the background thread with null args, also after a cancellation.
+               this.FinishedLoading?.Invoke(this, null);
+             }
 
-           }, _Token);
+           }, CancellationToken.None);
 
     }
     /// <summary>

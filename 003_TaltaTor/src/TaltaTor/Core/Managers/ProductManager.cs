@@ -40,7 +40,8 @@ namespace TaltaTor.Core.Managers
 
       Task.Run(() =>
      {
-
+       try
+       {
        // A blank or whitespace barcode selects the table build without barcode filtering.
        if (String.IsNullOrWhiteSpace(barcode))
        {
@@ -74,10 +75,14 @@ namespace TaltaTor.Core.Managers
          }
        }
 
-       // Raised on the background thread with null args, also after a cancellation.
-       FinishedLoading?.Invoke(this, null);
+       }
+       finally
+       {
+         // Raised on the background thread with null args, also after a cancellation.
+         FinishedLoading?.Invoke(this, null);
+       }
 
-     }, _Token);
+     }, CancellationToken.None);
 
     }
     /// <summary>

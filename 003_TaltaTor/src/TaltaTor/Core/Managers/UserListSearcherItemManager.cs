@@ -42,6 +42,8 @@ namespace TaltaTor.Core.Managers
 
       Task.Run(() =>
             {
+              try
+              {
               // The temp table must exist before paging, since each chunk query reads from it.
               UserListSearcherItem.CreateTempTable(_Db, idCenter, idUser, userListCode, filter, order, limit, fields, _AdditionalUserListValues);
 
@@ -68,11 +70,15 @@ namespace TaltaTor.Core.Managers
                 }
               }
 
-              // Raised even after cancellation, with null event args; events fire on the
-              // background thread.
-              this.FinishedLoading?.Invoke(this, null);
+              }
+              finally
+              {
+                // Raised even after cancellation, with null event args; events fire on the
+                // background thread.
+                this.FinishedLoading?.Invoke(this, null);
+              }
 
-            }, _Token);
+            }, CancellationToken.None);
     }
 
 
