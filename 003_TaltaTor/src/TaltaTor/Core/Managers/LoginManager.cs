@@ -30,7 +30,10 @@ namespace TaltaTor.Core.Managers
 
     private void ChangeProgressAsync(object sender, LoginStatusEventArgs eventArgs)
     {
-      foreach (EventHandlerProgress<LoginStatusEventArgs> eventHandlerProgress in this.dictionaryOfProgressHandler.Values)
+      List<EventHandlerProgress<LoginStatusEventArgs>> handlers;
+      lock (this.dictionaryOfProgressHandler)
+        handlers = new List<EventHandlerProgress<LoginStatusEventArgs>>(this.dictionaryOfProgressHandler.Values);
+      foreach (EventHandlerProgress<LoginStatusEventArgs> eventHandlerProgress in handlers)
         ((IEventHandlerProgress<LoginStatusEventArgs>)eventHandlerProgress).Report(sender, eventArgs);
     }
 
@@ -78,6 +81,21 @@ namespace TaltaTor.Core.Managers
     #endregion IProgress EventHandling SYNC
 
     private Dictionary<int, EventHandlerProgress<LoginStatusEventArgs>> dictionaryOfProgressHandler = new Dictionary<int, EventHandlerProgress<LoginStatusEventArgs>>();
+
+    private sealed class SynchronousProgress : Progress<string>
+    {
+      private readonly Action<string> _Handler;
+
+      public SynchronousProgress(Action<string> handler)
+      {
+        _Handler = handler;
+      }
+
+      protected override void OnReport(string value)
+      {
+        _Handler(value);
+      }
+    }
 
 
     public LoginManager(IDb db, ISynchronizer sync, ISystemInfo systemInfo, IDevice device, IConfig config, ILangManager langManager, ILogger logger)
@@ -132,7 +150,7 @@ namespace TaltaTor.Core.Managers
           //We synchronize with server date.
           _Synchronizer.SyncTime();
 
-          Progress<string> info = new Progress<string>((message) =>
+          Progress<string> info = new SynchronousProgress((message) =>
           {
             loginStatus.Message = message;
             this.OnLoginStatusChanged(this, loginStatus);
@@ -180,7 +198,7 @@ namespace TaltaTor.Core.Managers
           }
 
 
-          Progress<string> info = new Progress<string>((message) =>
+          Progress<string> info = new SynchronousProgress((message) =>
           {
             loginStatus.Message = message;
             this.OnLoginStatusChanged(this, loginStatus);
