@@ -296,6 +296,7 @@ namespace TaltaTor.Core.Media
                 var newImageStream = new MemoryStream();
                 await originalImage.CompressAsync(Bitmap.CompressFormat.Png, 100, newImageStream).ConfigureAwait(false);
 
+                newImageStream.Position = 0;
                 return newImageStream;
             }
             else if (height1 > width1)
@@ -317,6 +318,7 @@ namespace TaltaTor.Core.Media
 
             var newImageStreamResized = new MemoryStream();
             await resizedImage.CompressAsync(Bitmap.CompressFormat.Png, 100, newImageStreamResized).ConfigureAwait(false);
+            newImageStreamResized.Position = 0;
             return newImageStreamResized;
         }
 
@@ -357,6 +359,7 @@ namespace TaltaTor.Core.Media
                     // Recycle frees native pixel memory at once rather than waiting for the
                     // garbage collector.
                     originalImage.Recycle();
+                    newImageStream.Position = 0;
                     return newImageStream;
                 }
                 else
@@ -380,9 +383,9 @@ namespace TaltaTor.Core.Media
                     }
 
                     var matrix = new Matrix();
-                    // The matrix scales by ratio itself, not 1/ratio, so newWidth and newHeight
+                    // The matrix scales by 1/ratio directly, so newWidth and newHeight
                     // are not used on this path.
-                    matrix.PostScale(ratio, ratio);
+                    matrix.PostScale(1f / ratio, 1f / ratio);
                     var resizedImage = Bitmap.CreateBitmap(originalImage, 0, 0, width1, height1, matrix, true);
                     originalImage.Recycle();
                     var newImageStream = new MemoryStream();
@@ -396,6 +399,7 @@ namespace TaltaTor.Core.Media
                         await resizedImage.CompressAsync(Bitmap.CompressFormat.Png, 100, newImageStream).ConfigureAwait(false);
                     }
                     resizedImage.Recycle();
+                    newImageStream.Position = 0;
                     return newImageStream;
                 }
 
@@ -427,6 +431,7 @@ namespace TaltaTor.Core.Media
             var finalStream = new MemoryStream();
             await tempBitmap.CompressAsync(Bitmap.CompressFormat.Jpeg, _compressAmount, finalStream).ConfigureAwait(false);
 
+            tempBitmap.Recycle();
             tempBitmap = null;
 
             // Rewound so the caller can read the encoded bytes from the start.
