@@ -311,6 +311,10 @@ namespace TaltaTor.Core.SQLNet
 
 				// Chiamato il metodo Create passando il filtro sopra costruito
 				CreateTempTable(db, barcode, UiInstance, filter, filterCategory);
+
+				// Only the first limit rows in description order are kept.
+				if (limit != null)
+					db.Execute("DELETE FROM TMP_PROD_TABLE WHERE ROWID > ?", limit.Value);
 			}
 
 
