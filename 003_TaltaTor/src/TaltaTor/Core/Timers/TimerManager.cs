@@ -67,6 +67,7 @@ namespace TaltaTor.Core.Timers
             {
                 // Stop before removing so the discarded timer cannot fire again.
                 this._timersPool[strKey].Stop();
+                this._timersPool[strKey].Dispose();
                 this._timersPool.Remove(strKey);
             }
         }
