@@ -150,6 +150,11 @@ namespace TaltaTor.Core.TitleBuilder
 
             if (isDictionary == null && !isLeaf)
             {
+                if (child != null)
+                {
+                    return;
+                }
+
                 child = new Dictionary<string, object>();
                 context[parent] = child;
             }
