@@ -167,9 +167,9 @@ namespace TaltaTor.Core.Utils
                 return "";
             else if (n == double.MinValue)
                 return "";
-            else if (n <= 0)
+            else if (n == 0)
             {
-                // Zero and negative numbers are returned without rounding.
+                // Zero is returned without rounding.
                 return n.ToString();
             }
             else
@@ -316,7 +316,7 @@ namespace TaltaTor.Core.Utils
             {
                 try
                 {
-                    // The first dot or comma becomes the current culture's currency decimal
+                    // The first dot or comma becomes the current culture's number decimal
                     // separator, so 12.5 and 12,5 both parse as 12.5 whatever the device culture.
                     string text = SubstituteCharOfFloatingPoint(s);
                     return Convert.ToDouble(text);
@@ -341,7 +341,7 @@ namespace TaltaTor.Core.Utils
                 if (((textAsCharVector[iCurrIndexInArray] == '.') | (textAsCharVector[iCurrIndexInArray] == ',')))
                 {
                     //vado a sostituirlo
-                    textAsCharVector[iCurrIndexInArray] = CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator[0];
+                    textAsCharVector[iCurrIndexInArray] = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
                     // The method returns right after the first replacement, so later dots or
                     // commas stay as they are; with a comma separator, 1.234.5 becomes 1,234.5.
                     return new string(textAsCharVector);
