@@ -55,8 +55,8 @@ namespace TaltaTor.Core.Utils
 
             // set variant
             baData[8] = Convert.ToByte(baData[8] & 0x3f); // clear 1st 2 bits
-            // Masking with 0x3f and then OR-ing 0x40 leaves the top two bits of byte 8 as 01.
-            baData[8] = Convert.ToByte(baData[8] | 0x40); // set to 0100xxxx
+            // Masking with 0x3f and then OR-ing 0x80 leaves the top two bits of byte 8 as 10.
+            baData[8] = Convert.ToByte(baData[8] | 0x80); // set to 10xxxxxx
 
             // set version
             baData[7] = Convert.ToByte(baData[7] & 0x0f); // clear msd nibble
