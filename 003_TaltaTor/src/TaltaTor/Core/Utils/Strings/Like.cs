@@ -26,7 +26,7 @@ namespace TaltaTor.Core.Utils.Strings
         }
 
         private Like(string sPattern)
-            : this(sPattern, RegexOptions.Multiline) { }
+            : this(sPattern, RegexOptions.Singleline) { }
 
         private Like(string sPattern, RegexOptions pOptions)
         {
@@ -47,7 +47,7 @@ namespace TaltaTor.Core.Utils.Strings
 
         /// <summary>
         /// The explicit cast is how callers build a pattern, as in text == (Like)"A*"; it uses
-        /// multiline regex options.
+        /// single-line regex options, so * and ? also match a line break.
         /// </summary>
         public static explicit operator Like(string Source)
         {
