@@ -40,11 +40,18 @@ namespace TaltaTor.Core.VB
                     objAConvertedToB = System.Convert.ChangeType(objA, objB.GetType(), null);
                     return object.Equals(objAConvertedToB, objB);
                 }
-                catch (System.InvalidCastException)
+                catch (System.Exception)
                 {
                     // convert the other
-                    objAConvertedToB = System.Convert.ChangeType(objB, objA.GetType(), null);
-                    return object.Equals(objAConvertedToB, objA);
+                    try
+                    {
+                        objAConvertedToB = System.Convert.ChangeType(objB, objA.GetType(), null);
+                        return object.Equals(objAConvertedToB, objA);
+                    }
+                    catch (System.Exception)
+                    {
+                        return false;
+                    }
                 }
             }
         }
