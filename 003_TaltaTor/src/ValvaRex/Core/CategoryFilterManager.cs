@@ -98,9 +98,9 @@ namespace ValvaRex.Core
             }
             else
             {
-                // This comparison is case sensitive, unlike the TX test above, so "tx" with a
-                // non-like condition is left unquoted.
-                if ((filter.ValueType == "TX") || (filter.ValueType == "UI"))
+                // This comparison ignores case, like the TX test above, so "tx" with a
+                // non-like condition is quoted too.
+                if ((string.Compare(filter.ValueType, "TX", true) == 0) || (string.Compare(filter.ValueType, "UI", true) == 0))
                 {
                     QueryOfValue = "'" + escapedValue + "' ";
                 }
