@@ -154,12 +154,10 @@ namespace ValvaRex.Core
             var UI_LIST_WHERE_CONDITION= UI_LIST.Q();
 
             string classCode = (filter.Class ?? string.Empty).Replace("'", "''");
-            // Here CAT.CD_CATEGORY refers to the caller's prefix table rather than the alias C
-            // used by the other classification variants, so it relies on the outer query naming
-            // that table CAT.
+            // Here C.CD_CATEGORY refers to the alias C, as in the other classification variants.
             string ClassificationCondition = @"CD_CLASSIFICATION = '" + classCode + @"' 
  AND
- CAT.CD_CATEGORY IN (
+ C.CD_CATEGORY IN (
        SELECT CD_CATEGORY
        FROM  CAT_CATEGORIES
        INNER JOIN CAT_LISTS
