@@ -103,6 +103,8 @@ namespace ValvaRex.Core.Utils
             if (isCoping)
                 return; 
             isCoping = true;
+            try
+            {
             var copiedInstance = copyInstance(_instanceToBeCopied);
 
             _instanceToBeCopied.Refs.ForEach(r => copiedInstance.Refs.Add(copyRef(r, copiedInstance)));
@@ -141,8 +143,12 @@ namespace ValvaRex.Core.Utils
             _eventSelected.UiInstance = copiedInstance.UiInstance;
             copiedInstance.EventOfAgenda = _eventSelected;
             copiedInstance.SaveToDb();
-            // This is reached only when the save succeeds, so a failed copy leaves the flag set.
+            }
+            finally
+            {
+            // The flag is cleared whether the copy succeeds or fails.
             isCoping = false;        
+            }
         }        
    
         #endregion PUBLIC METHODS
@@ -531,9 +537,8 @@ namespace ValvaRex.Core.Utils
                 valueObject = AgendaValues.FirstOrDefault(x => x.CdName == boVar.CdName && x.IdStep == boVar.IdStep && x.CdVarKey == "UM");
                 txMeasure = valueObject != null ? valueObject.TxValue : "";
             }
-            // The quantity is taken from the first QTY object among all the appointment's objects,
-            // without matching name or step.
-            valueObject = AgendaValues.FirstOrDefault(x => x.CdVarKey == "QTY");
+            // The quantity is taken from the QTY object matching this variable's name and step.
+            valueObject = AgendaValues.FirstOrDefault(x => x.CdName == boVar.CdName && x.IdStep == boVar.IdStep && x.CdVarKey == "QTY");
             sumOfQty = valueObject != null ? valueObject.FlValue : double.MinValue;
 
             instanceVariables.Add(PrepareVariable(uiInstance, boVar.IdVariable, "BARCODE", PrIndex, barcode, "TX"));
