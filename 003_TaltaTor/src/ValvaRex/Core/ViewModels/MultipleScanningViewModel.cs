@@ -30,6 +30,7 @@ namespace ValvaRex.Core.ViewModels
         EventInfo _eventInfoToClone;
         InstanceCopier _copier;
         bool isCoping = false;
+        readonly object _copyLock = new object();
 
         List<EventInfo> _listOfEventInfoDone = new List<EventInfo>();
         string _barcode = string.Empty;
@@ -183,12 +184,16 @@ namespace ValvaRex.Core.ViewModels
         /// </summary>
         public async Task EnqueueCommand()
         {
-            try
+            lock (_copyLock)
             {
                 if (isCoping)
                 {
                     return;
                 }
+                isCoping = true;
+            }
+            try
+            {
                 if (string.IsNullOrEmpty(this.Barcode))
                 {
                     throw new InputException(App.Instance.Lang.GetTranslation("Serial number not set"));
