@@ -367,11 +367,14 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
 
                         if (authSuccess)
                         {
-                            // Exactly one retry. Its response goes to responseOkFunc without a
-                            // status check, so an error body there reaches the deserializer.
+                            // Exactly one retry. Its response goes to responseOkFunc only when
+                            // the status is 200 ok.
                             response = sendRequestFunc(arg);
 
-                            return responseOkFunc(response);
+                            if (response.ResponseCode == HttpStatusCode.OK)
+                            {
+                                return responseOkFunc(response);
+                            }
                         }
                         else
                         {
