@@ -73,16 +73,22 @@ namespace ValvaRex.Core.WebApiClient
 
             _ResponseCode = response.StatusCode;
 
-            // The body is always decoded as UTF-8 whatever charset the response states. Disposing
-            // the reader also disposes the network stream.
-            using (StreamReader sr = new StreamReader(response.GetResponseStream(), UTF8Encoding.UTF8))
+            // The body is always decoded as UTF-8 whatever charset the response states. The
+            // network stream is disposed once its bytes have been read.
+            byte[] body;
+            using (Stream rs = response.GetResponseStream())
+            using (MemoryStream ms = new MemoryStream())
+            {
+                rs.CopyTo(ms);
+                body = ms.ToArray();
+            }
+            using (StreamReader sr = new StreamReader(new MemoryStream(body), UTF8Encoding.UTF8))
             {
                 _ResponseString = sr.ReadToEnd();
             }
 
-            // ResponseStream is rebuilt from the decoded text rather than the raw bytes, so a
-            // binary body will not round-trip through it.
-            _ResponseStream = new MemoryStream(UTF8Encoding.UTF8.GetBytes(_ResponseString));
+            // ResponseStream holds the raw bytes of the body as received.
+            _ResponseStream = new MemoryStream(body);
             _ResponseStream.Position = 0;
         }
     }
