@@ -243,9 +243,16 @@ namespace ValvaRex.Core.WebApiClient
             // The token goes into the path. When not logged in it is null, which yields a trailing
             // "/".
             var hwr = SetRequest(_LogoutUrl + "/" + _AuthenticationToken, HttpMethod.Get, accepts, contentType);
-            // No WebException handling here, so a non-2xx status or a network failure throws
-            // instead of returning false.
-            var resp = new ValvaRexWebApiResponse(hwr.GetResponse() as HttpWebResponse);
+            // A non-2xx status or a network failure returns false.
+            ValvaRexWebApiResponse resp;
+            try
+            {
+                resp = new ValvaRexWebApiResponse(hwr.GetResponse() as HttpWebResponse);
+            }
+            catch (WebException)
+            {
+                return false;
+            }
 
             if (resp.ResponseCode == HttpStatusCode.OK)
             {
