@@ -184,12 +184,15 @@ namespace ValvaRex.Print
 
 				_ConnectionType = ConnectionType.Network;
 				// Broadcasts on the local network with a 3000 ms wait. Any exception here is
-				// swallowed, so no network finished event arrives, and the only remaining end
-				// signal is the timeout timer, if it is still armed.
+				// reported through DiscoveryError, and the timeout timer is left as it was.
 				NetworkDiscoverer.Current.LocalBroadcast(discEventHandler, 3000);
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				if (DiscoveryError != null)
+				{
+					DiscoveryError(ex.Message);
+				}
 			}
 
 		}
