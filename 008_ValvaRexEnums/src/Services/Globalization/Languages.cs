@@ -161,7 +161,7 @@ namespace ValvaRex.Enums.Services.Globalization
 
         public static string GetTimeFormat(Languages language, bool showSeconds = false)
         {
-            return LanguagesUtils.GetDateTimeFormat(language.ToCultureInfo().ToString(), showSeconds);
+            return LanguagesUtils.GetTimeFormat(language.ToCultureInfo().ToString(), showSeconds);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace ValvaRex.Enums.Services.Globalization
 
         public static string GetTimeFormat(Languages language)
         {
-            return LanguagesUtils.GetShortDateTimeFormat(language);
+            return LanguagesUtils.GetTimeFormat(language, false);
         }
     }
     /// <summary>
