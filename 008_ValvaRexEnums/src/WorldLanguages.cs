@@ -5,11 +5,14 @@ namespace ValvaRex.Enums
     public class WorldLanguages
     {
         private static Dictionary<string, string> _Languages;
+        private static readonly object _LanguagesLock = new object();
 
         public static Dictionary<string, string> Languages
         {
             get
             {
+                lock (_LanguagesLock)
+                {
                 if (_Languages == null)
                 {
                     _Languages = new Dictionary<string, string>();
@@ -288,6 +291,7 @@ namespace ValvaRex.Enums
                     _Languages.Add("yo-NG", "Yoruba (Nigeria)");
                 }
                 return _Languages;
+                }
             }
             set
             {
