@@ -206,9 +206,8 @@ namespace ValvaRex.Workflows.Formula
 
             };
 
-            // Unlike the other script calls, no time zone is passed here, so this executor uses
-            // whatever default its one-argument constructor sets.
-            var executor = new JavascriptFormulaExecutor(_Platform);
+            // As with the other script calls, the configured time zone is passed here.
+            var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
 
             var result = executor.ExecuteEventExpression<OnAutoCompilingEventResult>(definition, parameters, arguments);
             return result;
