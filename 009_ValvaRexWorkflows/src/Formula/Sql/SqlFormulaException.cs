@@ -37,7 +37,7 @@ namespace ValvaRex.Workflows.Formula.Sql
             new KeyValuePair<string, string>("Syntax error in the expression", "Syntax error in the expression"),
             new KeyValuePair<string, string>("Syntax error: Missing operand after '{0}'", "Syntax error: Missing operand after '(.*)'"),
             new KeyValuePair<string, string>("Syntax error: Missing operand before '{0}'", "Syntax error: Missing operand before '(.*)'"),
-            new KeyValuePair<string, string>("The expression contains an invalid string constant '{0}'", "The expression contains an invalid string constant: ('.*)"),
+            new KeyValuePair<string, string>("The expression contains an invalid string constant '{0}'", "The expression contains an invalid string constant: '(.*)"),
             new KeyValuePair<string, string>("The expression contains invalid name: {0}", "The expression contains invalid name: '(.*)'.*"),
             new KeyValuePair<string, string>("The expression contains undefined function call {0}", "The expression contains undefined function call (.*)."),
             new KeyValuePair<string, string>("The expression is missing the closing parenthesis", "The expression is missing the closing parenthesis"),
