@@ -106,8 +106,10 @@ namespace ValvaRex.Workflows.Formula.Sql
                 var infoVar = Regex.Split(variableFullKey, "__");
 
                 // Lookup goes through Variables only and ignores case. If nothing matches,
-                // variable is null and the Keys access below throws.
+                // the reference is skipped.
                 var variable = parameters.Variables.FirstOrDefault(v => v.CdName.Equals(infoVar[0], StringComparison.CurrentCultureIgnoreCase));
+                if (variable == null)
+                    continue;
                 // A trailing "__" with an empty suffix falls back to the VALUE key, the same as
                 // having no suffix.
                 if (infoVar.Count() > 1 && !String.IsNullOrEmpty(infoVar[1]))
