@@ -162,7 +162,7 @@ namespace ValvaRex.Workflows.Interpreters.Javascript {
                 return default(T);
             }
             else if (type == typeof(DateTime)) {
-                return (T)Convert.ChangeType(value.AsDate().ToDateTime(), type);
+                return (T)Convert.ChangeType(DateTime.SpecifyKind(TimeZoneInfo.ConvertTimeFromUtc(value.AsDate().ToDateTime(), _TimeZoneInfo), DateTimeKind.Unspecified), type);
             }
             else if (type == typeof(double) || type == typeof(int) || type == typeof(decimal) || type == typeof(float)) {
                 // Numbers are always read as a JS double and then changed to the target type.
