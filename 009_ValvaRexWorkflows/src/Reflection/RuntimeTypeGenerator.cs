@@ -53,11 +53,12 @@ namespace ValvaRex.Workflows.Reflection
                         }
 
                         var genericMethodCall = GetGenericMethodCall(genericMethod, type2Apply);
+                        var callStatement = genericMethod.ReturnType == typeof(void) ? $"{{ this.{genericMethodCall}; return; }}" : $"return this.{genericMethodCall};";
 
                         // Example: for Foo<T>(string key) with Types {int, DateTime?}, this emits
                         // "if (type == typeof(Int32)) return this.Foo<Int32>(key);" and then the
                         // same line with DateTime?.
-                        typeValidationBuilder.AppendLine($"\t\t\tif (type == typeof({typeName}))\n\t\t\t\treturn this.{genericMethodCall};");
+                        typeValidationBuilder.AppendLine($"\t\t\tif (type == typeof({typeName}))\n\t\t\t\t{callStatement}");
                     }
                     // Reached in the generated code only when no listed type matched.
                     typeValidationBuilder.Append($"\t\t\tthrow new NotSupportedException();");
@@ -77,7 +78,7 @@ namespace ValvaRex.Workflows.Reflection
 
         /// <summary>
         /// Abstract types keep the abstract keyword. A type for which IsNotPublic is true is
-        /// written as private, and any other type as protected.
+        /// written as internal, and any other type as protected.
         /// </summary>
         private string GetPartialClassDefinition(Type type)
         {
@@ -88,7 +89,7 @@ namespace ValvaRex.Workflows.Reflection
             }
             else if (type.IsNotPublic)
             {
-                accessModifier = "private";
+                accessModifier = "internal";
             }
             else
             {
@@ -100,7 +101,8 @@ namespace ValvaRex.Workflows.Reflection
 
         /// <summary>
         /// Builds the overload's declaration. It keeps the same name, lists the parameters with
-        /// their full type names, and adds "Type type" as the last parameter. Internal and other
+        /// their full type names (a type parameter is written as its base type), and adds
+        /// "Type type" as the last parameter. Internal and other
         /// non-public, non-private visibilities map to protected.
         /// </summary>
         private string GetSignature(MethodInfo methodInfo)
@@ -124,7 +126,7 @@ namespace ValvaRex.Workflows.Reflection
             }
 
             var returnType = "void";
-            if (methodInfo.ReturnType != null)
+            if (methodInfo.ReturnType != typeof(void))
             {
                 // For a generic return type or a generic parameter, the base type's full name is
                 // written instead. For an unconstrained T this is System.Object.
@@ -138,7 +140,7 @@ namespace ValvaRex.Workflows.Reflection
             {
                 foreach (ParameterInfo parameter in methodParameters)
                 {
-                    parameters.Add($"{parameter.ParameterType.FullName} {parameter.Name}");
+                    parameters.Add($"{(parameter.ParameterType.IsGenericParameter ? parameter.ParameterType.BaseType.FullName : parameter.ParameterType.FullName)} {parameter.Name}");
                 }
             }
             parameters.Add("Type type");
@@ -150,7 +152,8 @@ namespace ValvaRex.Workflows.Reflection
 
         /// <summary>
         /// Builds the call inside each branch, for example Foo&lt;Int32&gt;(key). The original
-        /// parameters are passed by name, and the extra Type argument isn't forwarded.
+        /// parameters are passed by name, cast to the type argument when typed by a type
+        /// parameter, and the extra Type argument isn't forwarded.
         /// </summary>
         private string GetGenericMethodCall(MethodInfo methodInfo, Type availableType)
         {
@@ -171,7 +174,7 @@ namespace ValvaRex.Workflows.Reflection
             {
                 foreach (ParameterInfo parameter in methodParameters)
                 {
-                    parameters.Add(parameter.Name);
+                    parameters.Add(parameter.ParameterType.IsGenericParameter ? $"({returnType}){parameter.Name}" : parameter.Name);
                 }
             }
 
