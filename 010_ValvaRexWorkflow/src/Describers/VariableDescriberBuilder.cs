@@ -113,10 +113,10 @@ namespace ValvaRex.Workflow.Describers
                     case ModelVariable.InputTypes.DropDownList:
                     case ModelVariable.InputTypes.Radio:
 
-                        // The split depends only on whether CdListItems is null. A non-null value
-                        // goes to the repository-backed list, which also requires it to be
-                        // non-empty, so a definition must not store an empty string here.
-                        if(modelVariable.CdListItems != null)
+                        // The split depends only on whether CdListItems is null or empty. A
+                        // non-empty value goes to the repository-backed list, which also requires
+                        // it to be non-empty; null or empty goes to the fixed list.
+                        if(!string.IsNullOrEmpty(modelVariable.CdListItems))
                         {
                             // CdListItems names the list whose items are fetched through
                             // _ListRepository for _IdCenter; nothing from the list is loaded at
@@ -430,8 +430,8 @@ namespace ValvaRex.Workflow.Describers
         private IListVariableDescriber GetListVariableDescriber(IModelVariable modelVariable)
         {
             Condition.Requires(modelVariable, nameof(modelVariable)).IsNotNull();
-            // The second check requires CdListItems to be non-empty, which is stricter than the
-            // null test Create uses to pick this builder.
+            // The second check requires CdListItems to be non-empty, which matches the test
+            // Create uses to pick this builder.
             Condition.WithExceptionOnFailure<ArgumentException>().Requires(modelVariable, nameof(modelVariable))
                 .Evaluate(modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.DropDownList || modelVariable.CdInputType.AsValvaRexValueOrDefault<ModelVariable.InputTypes>() == ModelVariable.InputTypes.Radio, "Wrong variable describer. Must be a 'List' type.")
                 .Evaluate(!string.IsNullOrEmpty(modelVariable.CdListItems), "CdListItem of ListInputType can not be null");
@@ -930,8 +930,8 @@ namespace ValvaRex.Workflow.Describers
                 .GetDeserializer<ConditionFormula>(DeserializerTypes.Json)
                 .Deserialize(modelVariable.TxVisibleCondition);
 
-            // Unlike the other builders, this one reads members of parameters directly, so a
-            // definition that deserializes to a null Params does not reach either describer.
+            // Unlike the other builders, this one reads members of parameters directly; a
+            // definition that deserializes to a null Params gets the step-linked describer.
             var parameters = _DeserializerFactory
                 .GetDeserializer<Params>(DeserializerTypes.Json)
                 .Deserialize(modelVariable.TxParams);
@@ -939,7 +939,7 @@ namespace ValvaRex.Workflow.Describers
             // A non-empty VariableNameReference or VariableReference selects the variable-linked
             // repeater; the step-linked form is used only when both are null or empty. Reordering
             // this test changes which describer a stored definition turns into.
-            if (!string.IsNullOrEmpty(parameters.VariableNameReference) || !string.IsNullOrEmpty(parameters.VariableReference))
+            if (!string.IsNullOrEmpty(parameters?.VariableNameReference) || !string.IsNullOrEmpty(parameters?.VariableReference))
             {
                 var params_ = new RepeaterFormulaVariableLinkedParams();
                 params_.MapValues(parameters);
@@ -965,7 +965,10 @@ namespace ValvaRex.Workflow.Describers
             else
             {
                 var params_ = new RepeaterFormulaStepLinkedParams();
-                params_.MapValues(parameters);
+                if (parameters != null)
+                {
+                    params_.MapValues(parameters);
+                }
 
                 // The step-linked form carries only the formula and StepReference; any variable
                 // references are ignored on this branch.
