@@ -32,12 +32,12 @@ namespace ValvaRex.Workflow.DocumentModel
         }
 
         /// <summary>
-        /// A non-empty description is copied through the checking constructor; otherwise the clone
-        /// is built by the parameterless constructor.
+        /// A non-null description, empty included, is copied through the checking constructor;
+        /// otherwise the clone is built by the parameterless constructor.
         /// </summary>
         public virtual IItemValue Clone()
         {
-            if (!string.IsNullOrEmpty(this.Description))
+            if (this.Description != null)
             {
                 return new FixedListItemValue(Description);
             }
