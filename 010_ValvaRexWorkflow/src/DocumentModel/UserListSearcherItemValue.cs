@@ -180,9 +180,8 @@ namespace ValvaRex.Workflow.DocumentModel
 
     public virtual IItemValue Clone()
     {
-      // When every slot is null and AvailableItems is false, a fresh default instance is returned,
-      // and its AvailableItems is null rather than false. Any other combination, including all
-      // null with AvailableItems null, is copied slot for slot.
+      // When every slot is null, AvailableItems included, a fresh default instance is returned.
+      // Any other combination is copied slot for slot.
       if (UserListCode == null &&
         UserListItemCode == null &&
         Text1 == null &&
@@ -200,7 +199,7 @@ namespace ValvaRex.Workflow.DocumentModel
         !Bit1.HasValue &&
         !Bit2.HasValue &&
         !Bit3.HasValue &&
-        AvailableItems == false)
+        !AvailableItems.HasValue)
       {
         return new UserListSearcherItemValue();
       }
