@@ -184,11 +184,11 @@ namespace ValvaRex.Workflow.State
                     if (dataContainerForCategoryFilterInStep == null)
                         dataContainerForCategoryFilterInStep = _DataContainerBuilder.CreateForCategoryFilterInStep(previousSteps, previousVariableDescribers, step);
                     var si = stateData.EnablingStateItems.GetStateItem(i.VariableDescriber.IdVariable, i.Index) as IEnablingStateItem;
-                    // Unlike the two recomputing phases, agenda entries here are matched by
-                    // variable name rather than by id; only the first match is used.
-                    if (agendaItems.Any(ai => ai.VariableDescriber.Name == i.VariableDescriber.Name))
+                    // As in the two recomputing phases, agenda entries here are matched by
+                    // variable id; only the first match is used.
+                    if (agendaItems.Any(ai => ai.VariableDescriber.IdVariable == i.VariableDescriber.IdVariable))
                     {
-                        await TypeSwitchFunctions.SetItemValue(i, si, _ItemValueFactory, agendaItems.First(ai => ai.VariableDescriber.Name == i.VariableDescriber.Name), _WorkflowConfiguration);
+                        await TypeSwitchFunctions.SetItemValue(i, si, _ItemValueFactory, agendaItems.First(ai => ai.VariableDescriber.IdVariable == i.VariableDescriber.IdVariable), _WorkflowConfiguration);
                     }
                     else if (i.VariableDescriber is IAlwaysCalculatedVariableDescriber || (i.VariableDescriber is IDefaultValuedVariableDescriber d && d.DefaultValueFormula != null && d.DefaultValueFormula.ValueType != ImplementationTypes.None))
                     {
