@@ -439,7 +439,7 @@ namespace ValvaRex.Workflow.State
                         {
                             // The result is put into an int? so it can go through the same
                             // empty-or-value branch as the other field types.
-                            int? calculatedValue = _Formula.ExecuteVariableFormatEventExpression<int>(describer.FormatFormula, 
+                            int? calculatedValue = _Formula.ExecuteVariableFormatEventExpression<int?>(describer.FormatFormula, 
                                                                                                        dataContainerForFormatFormula,
                                                                                                         new VariableEventArguments()
                                                                                                         { VariableName = describer.Name,
@@ -468,7 +468,7 @@ namespace ValvaRex.Workflow.State
                         {
                             // As with integers, the double result is put into a nullable so it can
                             // share the empty-or-value handling.
-                            double? calculatedValue = _Formula.ExecuteVariableFormatEventExpression<double>(describer.FormatFormula, 
+                            double? calculatedValue = _Formula.ExecuteVariableFormatEventExpression<double?>(describer.FormatFormula, 
                                                                                                             dataContainerForFormatFormula,
                                                                                                             new VariableEventArguments()
                                                                                                             { VariableName = describer.Name,
