@@ -30,6 +30,11 @@ namespace ValvaRex.Workflow.State
         /// </summary>
         private readonly Dictionary<long, List<DataContainerVariable>> _PreviousStepsDataContainersCache;
 
+        /// <summary>
+        /// Holds, per cache key, the sorted variable ids that the cached list was built for.
+        /// </summary>
+        private readonly Dictionary<long, string> _PreviousStepsCacheIdKeys = new Dictionary<long, string>();
+
         public DataContainerBuilder(IUser user, ICenter center, IModel model)
         {
             Condition.Requires(user, nameof(user)).IsNotNull();
@@ -103,12 +108,15 @@ namespace ValvaRex.Workflow.State
                 // describers play no part in the key.
                 hash ^= idStep.GetHashCode();
             }
+            // The full sorted id list is kept beside each entry, so a hit is taken only when the
+            // ids really match.
+            var idKey = string.Join(",", idSteps.OrderBy(i => i));
 
             var result = new List<DataContainerVariable>();
             // A hit returns a copy of the cached list, so callers may AddRange current-step items
             // to it without changing the cache. The elements inside are shared with the cache,
             // though, so changing a variable's values would change it for later callers too.
-            if (_PreviousStepsDataContainersCache.ContainsKey(hash))
+            if (_PreviousStepsDataContainersCache.ContainsKey(hash) && _PreviousStepsCacheIdKeys[hash] == idKey)
             {
                 result = new List<DataContainerVariable>(_PreviousStepsDataContainersCache[hash]);
             }
@@ -148,9 +156,9 @@ namespace ValvaRex.Workflow.State
                     result.Add(element);
                 }
 
-                // Add throws if the key is already present. That cannot happen here, because this
-                // branch runs only when ContainsKey was false.
-                _PreviousStepsDataContainersCache.Add(hash, result);
+                // When the key already holds a list for other ids, that entry is replaced.
+                _PreviousStepsDataContainersCache[hash] = result;
+                _PreviousStepsCacheIdKeys[hash] = idKey;
                 // The list is copied again after caching, so the caller never holds the cached
                 // list itself.
                 result = new List<DataContainerVariable>(result);
