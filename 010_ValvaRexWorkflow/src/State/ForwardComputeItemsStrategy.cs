@@ -172,11 +172,11 @@ namespace ValvaRex.Workflow.State
                     if (dataContainerForCategoryFilterInStep == null)
                         dataContainerForCategoryFilterInStep = _DataContainerBuilder.CreateForCategoryFilterInStep(previousSteps, previousVariableDescribers, step);
                     var si = stateData.EnablingStateItems.GetStateItem(i.VariableDescriber.IdVariable, i.Index) as IEnablingStateItem;
-                    // This phase matches agenda entries by variable name, not id; the first match
+                    // This phase matches agenda entries by variable id; the first match
                     // wins.
-                    if (agendaItems.Any(ai => ai.VariableDescriber.Name == i.VariableDescriber.Name))
+                    if (agendaItems.Any(ai => ai.VariableDescriber.IdVariable == i.VariableDescriber.IdVariable))
                     {
-                        await TypeSwitchFunctions.SetItemValue(i, si, _ItemValueFactory, agendaItems.First(ai => ai.VariableDescriber.Name == i.VariableDescriber.Name), _WorkflowConfiguration);
+                        await TypeSwitchFunctions.SetItemValue(i, si, _ItemValueFactory, agendaItems.First(ai => ai.VariableDescriber.IdVariable == i.VariableDescriber.IdVariable), _WorkflowConfiguration);
                     }
                     else
                     {
