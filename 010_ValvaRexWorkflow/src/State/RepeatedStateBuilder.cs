@@ -469,7 +469,7 @@ namespace ValvaRex.Workflow.State
                     previousSteps,
                     previousVariableDescribers,
                     userListValuesContainersCalculator,
-                    _AgendaItems.Where(ai => ai.VariableDescriber.IdStep == navigator.CurrentStepFrame.IdStep),
+                    _AgendaItems.Where(ai => ai.VariableDescriber.IdStep == navigator.CurrentStepFrame.IdStep && ai.Index == detailsStepFrame.Index),
                     dataContainerBuilder,
                     itemValueFactory,
                     stateItemValueFactory,
