@@ -210,6 +210,7 @@ namespace ValvaRex.Workflow.State
             var describers = navigator.GetPreviousSteps(summaryStepState.Id);
 
             IEnumerable<string> usersListItemsCodes;
+            bool runningFilterFormula = false;
             try
             {
                 // Only the last container per distinct entry code is passed on, so an entry edited
@@ -247,8 +248,10 @@ namespace ValvaRex.Workflow.State
                 // clauses; without one every entry of the list is asked for.
                 if (userListVariable.AutoCompileUserListFilterFormula != null)
                 {
+                    runningFilterFormula = true;
                     OnAutoCompilingFilterEventResult result = _Formula
                         .ExecuteAutoCompilingFilterEventExpression(userListVariable.AutoCompileUserListFilterFormula, data);
+                    runningFilterFormula = false;
 
                     // The repository call is synchronous, so it runs on the thread pool to keep
                     // this method awaitable.
@@ -278,7 +281,7 @@ namespace ValvaRex.Workflow.State
                             );
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (runningFilterFormula)
             {
                 throw new WorkflowVariableFormulaMalformedException(userListVariable.AutoCompileUserListFilterFormula, userListVariable.IdVariable, userListVariable.Name, ex);
             }
