@@ -372,7 +372,7 @@ namespace ValvaRex.Workflow.State
         Task IAsyncObserver<IAutomaticNextContext>.OnNext(IAutomaticNextContext value)
         {
             _AutomaticNextRequested = true;
-            if (!value.GeneratesRecomputing) AutomaticNext?.Invoke(this, new WorkflowRepeatedStepAutomaticNextEventArgs(this));
+            if (!value.GeneratesRecomputing && AutomaticNext != null) return AutomaticNext(this, new WorkflowRepeatedStepAutomaticNextEventArgs(this));
             return Task.FromResult<object>(null);   
         }
     }

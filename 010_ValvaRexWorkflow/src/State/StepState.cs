@@ -218,11 +218,11 @@ namespace ValvaRex.Workflow.State
         Task IAsyncObserver<IAutomaticNextContext>.OnNext(IAutomaticNextContext value)
         {
             this._AutomaticNextRequested = true;
-            // If no recompute follows, the automatic next fires at once. The handler is not
-            // awaited here.
-            if (!value.GeneratesRecomputing)
+            // If no recompute follows, the automatic next fires at once. The handler's task is
+            // returned to the caller.
+            if (!value.GeneratesRecomputing && this.AutomaticNext != null)
             {
-                this.AutomaticNext?.Invoke(this, new WorkflowStepAutomaticNextEventArgs(this));
+                return this.AutomaticNext(this, new WorkflowStepAutomaticNextEventArgs(this));
             }
 
             return Task.FromResult<object>(null);
@@ -278,18 +278,23 @@ namespace ValvaRex.Workflow.State
             this._ModelSession.AddOrUpdate(newStep);
             this._ModelSession.CommitTransaction();
 
-            foreach (var viewModel in this._ViewModels.OfType<IWorkflowViewModelInternal>())
+            try
             {
-                await viewModel.NextCommandAsync();
+                foreach (var viewModel in this._ViewModels.OfType<IWorkflowViewModelInternal>())
+                {
+                    await viewModel.NextCommandAsync();
+                }
+
+                var saveData = await new WorkflowSaveDataBuilder(this._ModelSession.GetBaseModel(), this._User, this._Center, this._Navigator, this._CustomerRevisionRepository, this._UserListValuesRepository, this._FileManager).CreateAsync(suspend);
+
+                return saveData;
             }
-
-            var saveData = await new WorkflowSaveDataBuilder(this._ModelSession.GetBaseModel(), this._User, this._Center, this._Navigator, this._CustomerRevisionRepository, this._UserListValuesRepository, this._FileManager).CreateAsync(suspend);
-
-            // The transaction is reopened only after the save data has been built from the
-            // committed base model.
-            this._ModelSession.BeginTransaction();
-
-            return saveData;
+            finally
+            {
+                // The transaction is reopened only after the save data has been built from the
+                // committed base model.
+                this._ModelSession.BeginTransaction();
+            }
         }
 
         private async Task<IStep> ValidateReturnStep<T>(Func<IStep, T> positiveConfirmation, Func<IStep, T> negativeConfirmation)

@@ -348,11 +348,14 @@ namespace ValvaRex.Workflow.State
             _ModelSession.AddOrUpdate(_Step);
             _ModelSession.CommitTransaction();
 
-            var saveData = await new WorkflowSaveDataBuilder(_ModelSession.GetBaseModel(), _User, _Center, _Navigator, _CustomerRevisionRepository, _UserListValuesRepository, _FileManager).CreateAsync(suspend);
-
-            _ModelSession.BeginTransaction();
-
-            return saveData;
+            try
+            {
+                return await new WorkflowSaveDataBuilder(_ModelSession.GetBaseModel(), _User, _Center, _Navigator, _CustomerRevisionRepository, _UserListValuesRepository, _FileManager).CreateAsync(suspend);
+            }
+            finally
+            {
+                _ModelSession.BeginTransaction();
+            }
         }
 
         /// <summary>
