@@ -209,7 +209,7 @@ namespace ValvaRex.Workflow.State
                             case UsersListsFields.Integer2:
                             case UsersListsFields.Integer3:
 
-                                var integerUserListColumnValue = value.UserListColumnValue as UserListColumnValue<int?>;
+                                var integerUserListColumnValue = (UserListColumnValue<int?>)value.UserListColumnValue;
 
                                 // Number columns obey the assignment rule; any rule other than Set
                                 // or Sum leaves the value untouched.
@@ -237,7 +237,7 @@ namespace ValvaRex.Workflow.State
                             case UsersListsFields.Numeric2:
                             case UsersListsFields.Numeric3:
 
-                                var doubleUserListColumnValue = value.UserListColumnValue as UserListColumnValue<double?>;
+                                var doubleUserListColumnValue = (UserListColumnValue<double?>)value.UserListColumnValue;
 
                                 if (value.UserListColumnValue.AssignmentRule == UsersListsAssignmentsRules.Absolute)
                                 {
