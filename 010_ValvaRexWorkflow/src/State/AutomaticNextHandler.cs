@@ -36,7 +36,7 @@ namespace ValvaRex.Workflow.State
             {
                 // Observers are awaited one after another in subscription order; an exception from
                 // one stops the rest from being notified.
-                foreach (IAsyncObserver<IAutomaticNextContext> automaticNextObserver in _AutomaticNextObservers)
+                foreach (IAsyncObserver<IAutomaticNextContext> automaticNextObserver in _AutomaticNextObservers.ToList())
                 {
                     // Each observer gets its own context instance.
                     await automaticNextObserver.OnNext(new AutomaticNextContext(viewModel, generatesRecomputing));

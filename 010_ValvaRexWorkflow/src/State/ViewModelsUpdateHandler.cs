@@ -49,7 +49,7 @@ namespace ValvaRex.Workflow.State
             {
                 // Observers are awaited in turn; one that throws keeps the later ones from being
                 // notified.
-                foreach (IAsyncObserver<IViewModelsUpdateContext> viewModelObserver in _ViewModelObservers)
+                foreach (IAsyncObserver<IViewModelsUpdateContext> viewModelObserver in _ViewModelObservers.ToList())
                 {
                     await viewModelObserver.OnNext(new ViewModelsUpdateContext(viewModel, _ViewModels));
                 }
