@@ -252,6 +252,11 @@ namespace ValvaRex.Workflow.ViewModels
                 // the caller's thread.
                 var entity = await Task.Run(() => _EntityRepository.GetEntityRevision(entityRevision.Value));
 
+                if (_CurrentUiEntityRevision != entityRevision)
+                {
+                    return;
+                }
+
                 await _CustomerItem.SetValue(new CustomerItemValue(new RegistryCustomerValue(
                         entity.UiEntity,
                         entity.UiEntityRevision,
