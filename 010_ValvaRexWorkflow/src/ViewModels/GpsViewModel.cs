@@ -24,6 +24,7 @@ namespace ValvaRex.Workflow.ViewModels
     {
         private Position _CurrentPosition;
         private string _CurrentAddress;
+        private int _PositionRequest;
         private readonly ITDoxGps _GPSManager;
         private readonly bool _FromExistentValue;
         private readonly IGpsItem _GpsItem;
@@ -87,6 +88,7 @@ namespace ValvaRex.Workflow.ViewModels
 
         public async Task ClearPosition()
         {
+            _PositionRequest++;
             _CurrentPosition = null;
             _CurrentAddress = null;
             await _GpsItem.SetValue(new GpsItemValue());
@@ -101,6 +103,7 @@ namespace ValvaRex.Workflow.ViewModels
         /// </summary>
         public async Task UpdatePositionAsync()
         {
+            var request = ++_PositionRequest;
             _CurrentPosition = await _GPSManager.GetPosition();
             _CurrentAddress = string.Empty;
             await this.NotifyPropertyChanged(nameof(CurrentAddress));
@@ -118,15 +121,21 @@ namespace ValvaRex.Workflow.ViewModels
                 // The lookup is not awaited and the ContinueWith task is dropped, so the method
                 // returns before the address is written and faults are not observed. t.Result
                 // rethrows if the lookup failed.
-                _GPSManager.GetAddress(_CurrentPosition.Latitude, _CurrentPosition.Longitude)
+                var position = _CurrentPosition;
+                _GPSManager.GetAddress(position.Latitude, position.Longitude)
                      .ContinueWith(async t =>
                      {
+                         if (request != _PositionRequest)
+                         {
+                             return;
+                         }
+
                          _CurrentAddress = t.Result;
 
                          await _GpsItem.SetValue(
                              _CurrentAddress != null ?
-                             new GpsItemValue(_CurrentPosition.Latitude, _CurrentPosition.Longitude, _CurrentPosition.Timestamp.ToLocalTime(), CurrentAddress) :
-                             new GpsItemValue(_CurrentPosition.Latitude, _CurrentPosition.Longitude, _CurrentPosition.Timestamp.ToLocalTime()));
+                             new GpsItemValue(position.Latitude, position.Longitude, position.Timestamp.ToLocalTime(), CurrentAddress) :
+                             new GpsItemValue(position.Latitude, position.Longitude, position.Timestamp.ToLocalTime()));
                          NotifyPropertyChanged(nameof(CurrentAddress));
                      });
             }
