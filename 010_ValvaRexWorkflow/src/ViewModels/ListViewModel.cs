@@ -288,6 +288,10 @@ namespace ValvaRex.Workflow.ViewModels
 
                 await Task.FromResult(0);
             }
+            else
+            {
+                _CurrentListItemCode = value.Code;
+            }
         }
 
         /// <summary>
