@@ -299,14 +299,15 @@ namespace ValvaRex.Workflow.ViewModels
 
                     //Modified file without changing its name, SQLite variable hash has another value, so it's necessary to regenerate it from file
                     string hash1 = Convert.ToBase64String(CalculateHash(photo));
-                    // On a hash mismatch the file is rewritten, but photo keeps the bytes read
-                    // before the rewrite.
+                    // On a hash mismatch the file is rewritten and photo is read back from it.
                     if (hash != hash1)
                     {
                         if (!await RecreateImage())
                         {
                             throw new Exception("Image creation from db fail");
                         }
+
+                        photo = await GetCurrentPhotoBytes();
                     }
                 }
 
@@ -372,11 +373,12 @@ namespace ValvaRex.Workflow.ViewModels
 
         private static byte[] CalculateHash(byte[] bytes)
         {
-            var managed = new SHA1Managed();
+            using (var managed = new SHA1Managed())
+            {
+                var computeHash = managed.ComputeHash(bytes);
 
-            var computeHash = managed.ComputeHash(bytes);
-
-            return computeHash;
+                return computeHash;
+            }
         }
 
        public async override Task NextCommandAsync()
