@@ -78,6 +78,7 @@ namespace ValvaRex.Workflow.ViewModels
             // Loads the fields from the stored item value, so the screen shows what was saved
             // before any user edit.
             await BindProductValueToFields();
+            _ProductItem.AsyncPropertyChanged = OnCurrentItemValueChange;
         }
 
         public Guid? CurrentUiProductRevision => _CurrentProductRevision?.UiProductRevision;
