@@ -174,8 +174,7 @@ namespace ValvaRex.Workflow.ViewModels
                     byteArray = await _FileManager.GetFileByteArrayAsync(_CurrentObjectFolderName, _SignatureFileName);
                     var hashImageFile = Convert.ToBase64String(CalculateHash(byteArray));
                     // A file whose hash differs from the stored one is rewritten from the
-                    // database. The bytes read before the rewrite are still the ones passed on
-                    // below.
+                    // database, and the rewritten bytes are the ones passed on below.
                     if (hash != hashImageFile)
                     {
                         bool recreate = await RecreateImage();
@@ -183,6 +182,8 @@ namespace ValvaRex.Workflow.ViewModels
                         {
                             throw new Exception("Image creation from db fail");
                         }
+
+                        byteArray = await GetCurrentSignatureBytes();
                     }
                 }
 
@@ -214,8 +215,10 @@ namespace ValvaRex.Workflow.ViewModels
         
         private static byte[] CalculateHash(byte[] bytes)
         {
-            var sha = new SHA1Managed();
-            return sha.ComputeHash(bytes);
+            using (var sha = new SHA1Managed())
+            {
+                return sha.ComputeHash(bytes);
+            }
         }
 
         private async Task NotifyPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = "")
