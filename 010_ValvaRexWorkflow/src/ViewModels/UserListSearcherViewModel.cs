@@ -356,8 +356,9 @@ namespace ValvaRex.Workflow.ViewModels
         public override IViewModelValidationInfo Validate()
         {
             // A mandatory field counts as unfilled only when its value equals a
-            // default-constructed item value; disabled fields are never reported.
-            if (IsMandatory && _UserListSearcherItem.Value.Equals(new UserListSearcherItemValue()) && IsEnabled)
+            // default-constructed item value or its selection is empty; disabled fields are never reported.
+            if (IsMandatory && (_UserListSearcherItem.Value.Equals(new UserListSearcherItemValue())
+                || (_CurrentUserListSearcherValue != null && _CurrentUserListSearcherValue.Equals(new UserListSearcherValue()))) && IsEnabled)
             {
                 return new ViewModelNotValidValidationInfo(_UserListSearcherItem.VariableDescriber.Name, _UserListSearcherItem.VariableDescriber.Label,
                     _UserListSearcherItem.VariableDescriber.IdVariable, _UserListSearcherItem.VariableDescriber.IdStep,
