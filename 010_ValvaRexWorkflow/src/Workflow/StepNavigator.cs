@@ -224,6 +224,11 @@ namespace ValvaRex.Workflow.Workflow
                 bool skip;
                 do
                 {
+                    if (_CurrentStepFrame.NextStep == null)
+                    {
+                        _CurrentStepFrame = _StepFrames.First(s => s.IdStep == idLastSatisfied);
+                        break;
+                    }
                     _CurrentStepFrame = _CurrentStepFrame.NextStep;
                     try
                     {
@@ -273,9 +278,9 @@ namespace ValvaRex.Workflow.Workflow
                     IStepNavigatorFrameBase prevStepFrame = _CurrentStepFrame;
 
                     _CurrentStepFrame = _CurrentStepFrame.NextStep;
-                    // On reaching the end, the current frame is restored before throwing, so the
-                    // navigator stays on the last shown step and WorkflowFinishedException only
-                    // signals completion.
+                    // On reaching the end, the current frame is set back to the last frame of the
+                    // chain before throwing, so a completed save finds no next step and
+                    // WorkflowFinishedException only signals completion.
                     if (_CurrentStepFrame == null)
                     {
                         _CurrentStepFrame = prevStepFrame;
