@@ -60,6 +60,43 @@ namespace ValvaRex.Tests.AppScreens
         }
 
         [Fact]
+        public void TheAgendaReloadsOnTheNextReturnAfterACustomerFilter()
+        {
+            Guid entity = Guid.NewGuid(), rev = Guid.NewGuid();
+            _H.Exec("INSERT INTO ARC03_ENTITIES (UI_SYNC, ID_ENTITY_TYPE, ID_MAIN_CENTER, IS_ENABLED) VALUES (?, 1, 3, 1)", entity);
+            _H.Exec("INSERT INTO ENTITIES_CURRENT_REVISION (UI_SYNC, UI_ENTITY, UI_ENTITY_REV) VALUES (?, ?, ?)", Guid.NewGuid(), entity, rev);
+            _H.Exec("INSERT INTO ARC04_ENTITIES_REVISIONS (UI_SYNC, UI_ENTITY, DS_BUSINESS_NAME, IS_PERSON, IS_ENABLED) VALUES (?, ?, 'Gialli Srl', 0, 1)", rev, entity);
+            _H.AddModel(530, 5300, 5301);
+            _H.Exec("INSERT INTO WFL15_REVISION_MIN_VERSION (UI_SYNC, ID_MODEL_REV) VALUES (?, 5300)", Guid.NewGuid());
+            _H.Exec("INSERT INTO TYPE_EVENT_STATUS (UI_SYNC, ID_EVENT_STATUS, CD_STATUS_CODE, IS_ENABLED) SELECT ?, 2, 'CONFIRMED', 1 WHERE NOT EXISTS (SELECT 1 FROM TYPE_EVENT_STATUS WHERE ID_EVENT_STATUS = 2)", Guid.NewGuid());
+            _H.Exec("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_MODEL, ID_CENTER, ID_US, ID_EVENT_STATUS, EVENT_START, EVENT_END, IS_EVENT_VALID) VALUES (?, 530, 3, 11, 2, ?, ?, 1)",
+                Guid.NewGuid(), DateTime.Today, DateTime.Today.AddHours(1));
+            Start(new Intent(Android.App.Application.Context, typeof(ActivityNoGroupingAgenda)));
+            Func<ListView> list = () => _H.View<ListView>(Resource.Id.NoGroupingEventsList);
+            _H.WaitFor(() => _H.Top is ActivityNoGroupingAgenda && list()?.Count > 0);
+            var agenda = _H.Top;
+
+            // The customer has no events, so the filter empties the list. A single customer is
+            // picked by the search itself.
+            _H.OnMain(() => agenda.OnOptionsItemSelected(AppScreensHost.OptionsMenuOf(agenda).FindItem(Resource.Id.miCustomer)));
+            Func<ListView> customers = () => _H.View<ListView>(Resource.Id.lstView);
+            _H.WaitFor(() => _H.Top == agenda || customers()?.Count > 1);
+            if (_H.Top is ActivityCustomers)
+            {
+                int row = Enumerable.Range(0, customers().Count).First(i => customers().GetItemAtPosition(i).NETCast<EntityInfo>().UiRevEntity == rev);
+                _H.OnMain(() => customers().PerformItemClick(customers().GetChildAt(row), row, row));
+            }
+            _H.WaitFor(() => _H.Top == agenda && list().Count == 0 && !((AppForm)agenda).IsUiBlocked);
+
+            // Back from another screen, the agenda loads its events again.
+            _H.OnMain(() => agenda.StartActivity(new Intent(agenda, typeof(ActivityCustomers))));
+            _H.WaitFor(() => _H.Top is ActivityCustomers);
+            _H.OnMain(_H.Top.Finish);
+            _H.WaitFor(() => _H.Top == agenda && list().Count > 0);
+            _H.OnMain(agenda.Finish);
+        }
+
+        [Fact]
         public void ADayPickedInTheAgendasCalendarListsThatDaysEvents()
         {
             _H.AddModel(510, 5100, 5101);
