@@ -139,6 +139,24 @@ namespace ValvaRex.Tests.AppScreens
         }
 
         [Fact]
+        public void AWrongPriceLeftByFocusShowsItsMessage()
+        {
+            _H.AddModel(710, 7100, 7101);
+            _H.AddStep(7100, 7101, "OK", null, "CLOSED");
+            _H.AddVariable(7100, 7101, 71011, "PRODUCT", "PRODUCT", "UI");
+            _H.Exec("UPDATE WFL04_MODELS_VARIABLES SET TX_PARAMS = ? WHERE ID_VARIABLE = 71011", "{\"MODE\":1}");
+            Open(710);
+            var price = _H.View<EditText>(Resource.Id.PriceText);
+            var quantity = _H.View<EditText>(Resource.Id.QuantityText);
+            _H.OnMain(() => { price.RequestFocus(); price.Text = "ten"; quantity.RequestFocus(); });
+
+            _H.WaitFor(() => _H.Dialog is AlertDialog d && AppScreensHost.MessageOf(d).Contains("ten"));
+            for (var dialog = _H.Dialog; dialog != null; dialog = _H.Dialog)
+                _H.OnMain(dialog.Dismiss);
+            _H.OnMain(_H.Top.Finish);
+        }
+
+        [Fact]
         public void ReopenedInstanceShowsItsListAndFixedListValues()
         {
             Guid tints = Guid.NewGuid();
