@@ -124,6 +124,18 @@ namespace ValvaRex.Tests.AppStart
             Assert.IsType<LoginForm>(Top);
         }
 
+        [Fact]
+        public void ARestartAfterACrashWithNoStoredLoginOpensTheLoginScreen()
+        {
+            Launch();
+            var first = Top;
+            _Host.RunOnMainSync(first.Finish);
+            ValvaRex.Utils.SharedPreferencesUtil.StoreOnCrash(first, true);
+            TaltaTor.Core.Base.App.Instance = null;
+            _Host.StartActivitySync(first.PackageManager.GetLaunchIntentForPackage(first.PackageName));
+            WaitFor(() => Top is LoginForm && Top != first);
+        }
+
         private void EnterCode(Activity login, string code)
         {
             _Host.RunOnMainSync(() =>
