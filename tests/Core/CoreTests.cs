@@ -83,6 +83,14 @@ namespace ValvaRex.Tests.Core
         }
 
         [Fact]
+        public void BObjectStoresANumberBeyondTheDecimalRange()
+        {
+            CoreTestHost.SignIn(11, 3);
+            new InstanceVariable { UiInstance = Guid.NewGuid(), IdModelRev = 100, IdStep = 1, IdVariable = 1, PrIndex = 1, CdName = "N", CdVarKey = "VALUE", CdValueType = "FL", FlValue = 1e30 }.InsertIntoDb();
+            Assert.Equal(1e30, _App.Db.QueryValue<double>("SELECT FL_VALUE FROM WFL14_INSTANCES_VARIABLES"));
+        }
+
+        [Fact]
         public void YConverterRoundTripsATableAndItIsWrittenBySyncId()
         {
             var dt = new DataTable("CAT_CATEGORIES");
