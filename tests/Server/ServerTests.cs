@@ -117,6 +117,19 @@ namespace ValvaRex.Tests.Server
             Assert.Equal(0L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM ARC09_USERS_LIST_VALUES"));
         }
 
+        [Fact]
+        public void AnEventSpanningTheVisibleDaysIsKeptAfterTheNextSync()
+        {
+            Start();
+            Login("anna@acme.test", "anna-pw");
+            lock (ServerData.Gate)
+                ServerData.Exec("UPDATE EVT01_EVENTS SET EVENT_START = @s, EVENT_END = @e, DT_UPDATE = @d WHERE NOTE = 'Inspection at Bianchi Bakery'",
+                    "@s", DateTime.UtcNow.AddDays(-30), "@e", DateTime.UtcNow.AddDays(30), "@d", DateTime.UtcNow);
+
+            _Device.Synchronizer.Synchronize(false);
+            Assert.Equal(1L, _Device.Db.QueryValue<long>("SELECT COUNT(*) FROM EVT01_EVENTS WHERE NOTE = 'Inspection at Bianchi Bakery'"));
+        }
+
         /// <summary>
         /// An instance of the first model filled on the device, in the center picked after login
         /// (as the app's center selection does).
