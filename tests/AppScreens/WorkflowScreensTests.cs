@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -71,6 +72,33 @@ namespace ValvaRex.Tests.AppScreens
             _H.OnMain(() => confirm.PerformClick());
             _H.WaitFor(() => !(_H.Top is ActivityWorkflow));
             Assert.Equal("door", _H.Value<string>("SELECT V.TX_VALUE FROM WFL14_INSTANCES_VARIABLES V JOIN WFL11_INSTANCES I ON I.UI_INSTANCE = V.UI_INSTANCE WHERE I.ID_MODEL_REV = 1000 AND V.ID_VARIABLE = 10011"));
+        }
+
+        [Fact]
+        public void ADecimalTypedOnASwissFrenchDeviceIsSaved()
+        {
+            _H.AddModel(150, 1500, 1501);
+            _H.AddStep(1500, 1501, "OK", null, "CLOSED");
+            _H.AddVariable(1500, 1501, 15011, "QTY", "TXT", "FL");
+            Open(150);
+            var culture = CultureInfo.CurrentCulture;
+            _H.OnMain(() => CultureInfo.CurrentCulture = new CultureInfo("fr-CH"));
+            try
+            {
+                Type("12,5");
+                var edit = AppScreensHost.Descendants(_H.View<LinearLayout>(Resource.Id.llControls)).OfType<EditText>().First();
+                _H.OnMain(edit.ClearFocus);
+                Tap(Resource.Id.btnSuspend);
+                _H.WaitFor(() => _H.Dialog is AlertDialog);
+                var confirm = ((AlertDialog)_H.Dialog).GetButton((int)DialogButtonType.Positive);
+                _H.OnMain(() => confirm.PerformClick());
+                _H.WaitFor(() => !(_H.Top is ActivityWorkflow));
+            }
+            finally
+            {
+                _H.OnMain(() => CultureInfo.CurrentCulture = culture);
+            }
+            Assert.Equal(12.5, _H.Value<double>("SELECT V.FL_VALUE FROM WFL14_INSTANCES_VARIABLES V JOIN WFL11_INSTANCES I ON I.UI_INSTANCE = V.UI_INSTANCE WHERE I.ID_MODEL_REV = 1500 AND V.ID_VARIABLE = 15011"));
         }
 
         [Fact]
