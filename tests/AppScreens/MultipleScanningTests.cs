@@ -83,6 +83,20 @@ namespace ValvaRex.Tests.AppScreens
             Exit();
         }
 
+        [Fact]
+        public void EachProductOfTheEventKeepsItsOwnQuantity()
+        {
+            _H.AddVariable(4200, 4201, 42012, "P1", "PRODUCT", "UI");
+            _H.AddVariable(4200, 4201, 42013, "P2", "PRODUCT", "UI");
+            var events = OpenScanning(420, "two products");
+            foreach (var (name, key, text, qty) in new[] { ("P1", "BARCODE", "B-1", 0.0), ("P1", "QTY", null, 2.0), ("P2", "BARCODE", "B-2", 0.0), ("P2", "QTY", null, 5.0) })
+                _H.Exec("INSERT INTO EVT02_EVENTS_OBJECTS (UI_SYNC, UI_EVENT, CD_NAME, ID_STEP, CD_VAR_KEY, TX_VALUE, FL_VALUE) VALUES (?, ?, ?, 4201, ?, ?, ?)", Guid.NewGuid(), events["SN-1"], name, key, text, qty);
+            Scan("SN-1");
+
+            Assert.Equal(5.0, _H.Value<double>("SELECT V.FL_VALUE FROM EVT01_EVENTS E JOIN WFL14_INSTANCES_VARIABLES V ON V.UI_INSTANCE = E.UI_INSTANCE WHERE E.UI_SYNC = ? AND V.CD_NAME = 'P2' AND V.CD_VAR_KEY = 'QTY'", events["SN-1"]));
+            Exit();
+        }
+
         /// <summary>
         /// Opens multiple scanning on model idModel (revision idModel * 10, step idModel * 10 + 1)
         /// with a NOTE variable, a reference instance whose NOTE is note, and the pending events
