@@ -78,6 +78,13 @@ namespace ValvaRex.Tests.Workflows
         }
 
         [Fact]
+        public void FormulaInfoSkipsReferencesToUserValues()
+        {
+            var info = Assert.Single(new SqlFormulaExecutor().GetInfoFromFormula("{User.FirstName} + {Var.Qty}", Data()));
+            Assert.Equal("Qty", info.Variable.CdName);
+        }
+
+        [Fact]
         public void FixedValueIsReadInInvariantCulture()
         {
             var definition = new FormulaDefinition { ValueType = ImplementationTypes.Value, Implementation = "2.5" };
