@@ -125,6 +125,15 @@ namespace ValvaRex.Tests.Engine
         }
 
         [Fact]
+        public async Task ListFieldWithAnEmptyListCodeOpensAsAFixedList()
+        {
+            AddVariable(Step1, 11, "KIND", "DDL", "TX");
+            Exec("UPDATE WFL04_MODELS_VARIABLES SET CD_LIST_ITEMS = '' WHERE ID_VARIABLE = 11");
+            var step = (IStepState)await (await Start(null)).GetEntryStepAsync();
+            Assert.Equal("KIND", Assert.Single(step.ViewModels.OfType<IFixedListViewModel>()).VariableName);
+        }
+
+        [Fact]
         public async Task MandatoryEmptyFieldGivesTheValidationException()
         {
             var step = (IStepState)await (await Start(null)).GetEntryStepAsync();
