@@ -134,6 +134,18 @@ namespace ValvaRex.Tests.Engine
         }
 
         [Fact]
+        public async Task IntegerFieldLeftEmptyByItsFormatFormulaStaysEmpty()
+        {
+            var format = new FormulaDefinitions
+            {
+                Events = new List<FormulaDefinition> { new FormulaDefinition { ValueType = ImplementationTypes.Formula, FormulaType = FormulaTypeValues.Javascript, MethodName = Names.onFormat, Implementation = "return { value: value };" } }
+            };
+            AddVariable(Step1, 11, "SPARE", "TXT", "NR", formula: new XmlSerializator<FormulaDefinitions>().Serialize(format));
+            var second = await FillFirstStep((IStepState)await (await Start(null)).GetEntryStepAsync());
+            Assert.Null(Field<IIntegerTextViewModel>((IStepState)await second.Previous(), "SPARE").CurrentTextValue);
+        }
+
+        [Fact]
         public async Task MandatoryEmptyFieldGivesTheValidationException()
         {
             var step = (IStepState)await (await Start(null)).GetEntryStepAsync();
