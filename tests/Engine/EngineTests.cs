@@ -222,6 +222,18 @@ namespace ValvaRex.Tests.Engine
             Assert.True(Field<ICheckViewModel>(step, "DONE").CurrentCheck);
         }
 
+        [Fact]
+        public async Task SavedInstanceWhoseNextStepsAreNowSkippedReopensOnTheLastShownStep()
+        {
+            var manager = await Start(null);
+            var saved = await (await FillFirstStep((IStepState)await manager.GetEntryStepAsync())).SaveAsync(true);
+            await new WorkflowSaveManager(saved, _App.Db).Save();
+            Exec("UPDATE WFL03_MODELS_STEPS SET TX_YES_CONDITION = ? WHERE ID_STEP IN (?, ?)", Condition("{Var.QTY} > 100"), Step2, Step3);
+
+            var resumed = (IStepState)await (await Start(manager.UiInstance)).GetEntryStepAsync();
+            Assert.Equal(Step1, resumed.Id);
+        }
+
         private static async Task<IWorkflowManager> Start(Guid? uiInstance)
         {
             var products = new ProductRevisionRepository();
