@@ -1,47 +1,29 @@
 using System;
+using System.Threading.Tasks;
 
 namespace TaltaTor.Core.Gps
 {
     /// <summary>
-    /// Carries one position fix to listeners, either as a ready Position or built from its separate
+    /// Continuous position tracking; positions and errors arrive through events rather than return
     /// values.
     /// </summary>
-    public class LocationEventArgs : EventArgs
+    public interface IGpsManager
     {
-        private Position _position;
+        /// <summary>
+        /// The returned bool reports whether the locator started.
+        /// </summary>
+        Task<bool> StartLocatorAsync();
 
-        public Position Position
-        {
-            get { return _position; }
-        }
+        void StopLocator();
 
-        public LocationEventArgs(Position position)
-        {
-            _position = position;
-        }
+        bool IsSearching { get; }
 
-        public LocationEventArgs(double accuracy, double altitude, double altitudeAccuracy,
-                                 double heading, double latitude, double longitude, double speed, DateTime timestamp)
-        {
-            _position = new Position(accuracy, altitude, altitudeAccuracy, heading, latitude, longitude, speed, timestamp);
-        }
-    }
+        event EventHandler<LocationEventArgs> PositionChanged;
 
-    /// <summary>
-    /// Carries the geolocator error as text, produced by calling ToString on the error value.
-    /// </summary>
-    public class GpsErrorEventArgs : EventArgs
-    {
-        private string _gpsError;
+        /// <summary>
+        /// Location failures are raised here instead of being thrown to the caller.
+        /// </summary>
+        event EventHandler<GpsErrorEventArgs> PositionError;
 
-        public string gpsError
-        {
-            get { return _gpsError; }
-        }
-
-        public GpsErrorEventArgs(string errorDesc)
-        {
-            _gpsError = errorDesc;
-        }
     }
 }
