@@ -180,8 +180,8 @@ namespace ValvaRex.Workflow.DocumentModel
                         }
 
                         break;
-                    // Despite the name, this counts planned indexes that do have a completed
-                    // counterpart: with planned {1,2} and done {2,3}, the result is 1.
+                    // Counts the confirmed planned indexes, those with a completed counterpart:
+                    // with planned {1,2} and done {2,3}, the result is 1.
                     case ModelVariable.FormulaValues.ConfirmedAgendaCount:
                         result = 0;
                         if (agendaItems != null && agendaItems.Count() > 0)

@@ -54,8 +54,8 @@ namespace ValvaRex.Core
 			}
 
 			string categoriesStr = String.Join(",", trueCategories);
-			// An empty but non-null category list produces "CD_CATEGORY IN ()", which is not valid
-			// SQLite syntax.
+			// An empty but non-null category list produces "CD_CATEGORY IN ()", which SQLite takes
+			// as matching no row.
 			string categoryCondition = $"CD_CATEGORY IN ({categoriesStr})";
 
 			// filter.Condition is spliced in unescaped between the column and the subquery, so it

@@ -48,7 +48,7 @@ namespace ValvaRex.Core
 			}
 
 			string categoriesStr = String.Join(",", trueCategories);
-			// An empty non-null list gives "CD_CATEGORY IN ()", which SQLite rejects.
+			// An empty non-null list gives "CD_CATEGORY IN ()", which SQLite takes as matching no row.
 			string categoryCondition = $"CD_CATEGORY IN ({categoriesStr})";
 
 			// The center restriction is applied here as well as in classification filters, so
