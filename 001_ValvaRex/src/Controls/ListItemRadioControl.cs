@@ -99,7 +99,7 @@ namespace ValvaRex.Controls
         /// </summary>
         private async void OnRadioCheckedChange(object sender, CompoundButton.CheckedChangeEventArgs args)
         {
-            if (args.IsChecked) //#4553 - Check new value is set in radio groups
+            if (args.IsChecked) // Check new value is set in radio groups
                 await WorkflowControlExceptionManager.ManageWorkflowControlException(async () => await this._ViewModel.SetListItemCode(((sender as RadioButton).Tag).ToString()), _AppFormContext);
         }
 
