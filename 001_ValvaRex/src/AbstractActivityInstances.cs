@@ -81,7 +81,7 @@ namespace ValvaRex
 
                 ShowInfoPanelWait(ValvaRex.Base.MPApp.Instance.Lang.GetTranslation("Please wait loading data"));
 
-                lytInstance = (Android.Views.View)this.LayoutInflater.Inflate(Resource.Layout.LytInstancesList, (ViewGroup)null);
+                lytInstance = this.LayoutInflater.Inflate(Resource.Layout.LytInstancesList, (ViewGroup)null);
 
                 TextView tvw_NoData = lytInstance.FindViewById<TextView>(Resource.Id.tvw_NoData);
                 tvw_NoData.Text = TaltaTor.Core.Base.App.Instance.Lang.GetTranslation("No_data_available");

@@ -37,7 +37,7 @@ namespace ValvaRex
 		/// </summary>
 		public static float ConvertPixelsToDip(float px)
 		{
-			return (float)(px / Application.Context.Resources.DisplayMetrics.Density);   
+			return px / Application.Context.Resources.DisplayMetrics.Density;   
 		}
 
 		public static void GetNumberOfPixels(out int widthm, out int heightm)

@@ -114,10 +114,10 @@ namespace ValvaRex
             var txtStep = convertView.FindViewById<TextView>(Resource.Id.zrx_icell_teStep);
             var archiveImage = convertView.FindViewById<ImageView>(Resource.Id.zrx_icell_archive);
 
-            (txtModel as TextView).Text = TitleBuilder.InstanceTitleBuilder.GetCompiledTitle(insInf as InstanceInfo);
-            (txtDate as TextView).Text = ((InstanceInfo)insInf).DtBegin.ToString("d");
-            (txtTime as TextView).Text = ((InstanceInfo)insInf).DtBegin.ToString("t");
-            (txtStep as TextView).Text = ((InstanceInfo)insInf).TxLast;
+            txtModel.Text = TitleBuilder.InstanceTitleBuilder.GetCompiledTitle(insInf);
+            txtDate.Text = insInf.DtBegin.ToString("d");
+            txtTime.Text = insInf.DtBegin.ToString("t");
+            txtStep.Text = insInf.TxLast;
             // The tap handler reads the position back from this Tag.
             archiveImage.Tag = position;
             archiveImage.Click += (sender, e) =>
@@ -140,7 +140,7 @@ namespace ValvaRex
 
                 // The status check is an exact, case-sensitive match on "CLOSED"; any other value,
                 // null included, counts as open and paints red.
-                if (((InstanceInfo)insInf).CdStatus == "CLOSED")
+                if (insInf.CdStatus == "CLOSED")
                 {
                     entityDescrTextView.SetTextColor(Color.Green);
                     entityAddrTextView.SetTextColor(Color.Green);
@@ -166,19 +166,19 @@ namespace ValvaRex
             }
 
             // The four common texts use the same green/red rule as the customer lines.
-            if (((InstanceInfo)insInf).CdStatus == "CLOSED")
+            if (insInf.CdStatus == "CLOSED")
             {
-                (txtDate as TextView).SetTextColor(Color.Green);
-                (txtTime as TextView).SetTextColor(Color.Green);
-                (txtModel as TextView).SetTextColor(Color.Green);
-                (txtStep as TextView).SetTextColor(Color.Green);
+                txtDate.SetTextColor(Color.Green);
+                txtTime.SetTextColor(Color.Green);
+                txtModel.SetTextColor(Color.Green);
+                txtStep.SetTextColor(Color.Green);
             }
             else
             {
-                (txtDate as TextView).SetTextColor(Color.Red);
-                (txtTime as TextView).SetTextColor(Color.Red);
-                (txtModel as TextView).SetTextColor(Color.Red);
-                (txtStep as TextView).SetTextColor(Color.Red);
+                txtDate.SetTextColor(Color.Red);
+                txtTime.SetTextColor(Color.Red);
+                txtModel.SetTextColor(Color.Red);
+                txtStep.SetTextColor(Color.Red);
             }
             return convertView;
         }

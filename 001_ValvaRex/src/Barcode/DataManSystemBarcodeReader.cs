@@ -37,7 +37,7 @@ namespace ValvaRex.Barcode
 
                 if (InitializeDataManPermission.Equals(action))
                 {
-                    if ((bool)intent.GetBooleanExtra("permission", false)) //Permission Granted
+                    if (intent.GetBooleanExtra("permission", false)) //Permission Granted
                     {
                         var device = (UsbDevice)intent.GetParcelableExtra("device");
                         var accessory = (UsbAccessory)intent.GetParcelableExtra("accessory");
