@@ -442,9 +442,7 @@ namespace ValvaRex
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            bool result = base.OnCreateOptionsMenu(menu);
-
-            return result;
+            return base.OnCreateOptionsMenu(menu);
         }
 
         private List<EventInfo> FilterEvents(string cdStatus)

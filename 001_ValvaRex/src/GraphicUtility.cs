@@ -27,8 +27,7 @@ namespace ValvaRex
 		/// </summary>
 		public static int ConvertDipToPixels2(float dips)
 		{
-			float r = TypedValue.ApplyDimension(ComplexUnitType.Dip, dips, Application.Context.Resources.DisplayMetrics);
-			return (int)r;
+			return (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, dips, Application.Context.Resources.DisplayMetrics);
 		}
 
 		/// <summary>

@@ -93,9 +93,7 @@ namespace ValvaRex
 		public int GetPositionByPrIndex(int prIndex)
 		{
 			// Returns -1 when no row has this Index.
-			var c = _RepeaterViewModel.DataSource.Rows.ToList().FindIndex(r => r.Index == prIndex);
-
-			return c;
+			return _RepeaterViewModel.DataSource.Rows.ToList().FindIndex(r => r.Index == prIndex);
 		}
 
 		public override View GetView(int position, View convertView, ViewGroup parent)

@@ -106,15 +106,13 @@ namespace ValvaRex
             var metrics = mainActivity.Resources.DisplayMetrics;
             // Pixels divided by density gives dp, truncated by the cast; for example, 1080 px at
             // density 3.0 gives 360.
-            var widthInDp = (int)(metrics.WidthPixels / metrics.Density);
-            return widthInDp;
+            return (int)(metrics.WidthPixels / metrics.Density);
         }
 
         public int GetScreenPixelSize_Height()
         {
             var metrics = mainActivity.Resources.DisplayMetrics;
-            var heightInDp = (int)(metrics.HeightPixels / metrics.Density);
-            return heightInDp;
+            return (int)(metrics.HeightPixels / metrics.Density);
         }
 
         public string GetInstalledVersion()

@@ -87,8 +87,7 @@ namespace ValvaRex
         {
             // Only entries of type 'table' are returned; indexes, views and triggers are excluded.
             string sqlTables = "SELECT name as TABLE_NAME FROM SQLITE_MASTER where type='table'";
-            string[] retorno = QueryStringArray(sqlTables);
-            return retorno;
+            return QueryStringArray(sqlTables);
         }
 
         public override void Compact()

@@ -73,9 +73,7 @@ namespace ValvaRex
 
         public string GetCode(int position)
         {
-            var key = _Items.Cast<DictionaryEntry>().ElementAt(position).Key as string;
-
-            return key;
+            return _Items.Cast<DictionaryEntry>().ElementAt(position).Key as string;
         }
 
         /// <summary>

@@ -72,8 +72,7 @@ namespace ValvaRex.Barcode
         {
             try
             {
-                var scanner = new EMDKBarcodeReader(context);
-                return scanner;
+                return new EMDKBarcodeReader(context);
             }
             catch (Exception)
             {

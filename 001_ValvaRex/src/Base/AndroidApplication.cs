@@ -291,8 +291,7 @@ namespace ValvaRex.Base
 
         protected override ITDoxGps InitializeGps()
         {
-            ITDoxGps iValvaRexGps = new ValvaRexGps(mainActivity, CustomSettingsProvider, new GpsManager());
-            return iValvaRexGps;
+            return new ValvaRexGps(mainActivity, CustomSettingsProvider, new GpsManager());
         }
 
         protected override IConnectionManager Initialize_Connections()

@@ -560,8 +560,7 @@ namespace ValvaRex.Forms
 
         async Task<WorkflowFragment> CreateFragment(IStepStateBase stepState)
         {
-            WorkflowFragment f = await new FragmentBuilder().CreateAsync(this, stepState);
-            return f;
+            return await new FragmentBuilder().CreateAsync(this, stepState);
         }
 
         /// <summary>
