@@ -328,8 +328,8 @@ namespace ValvaRex
         {
             try
             {
-                // 20 is the request code ToolBarSearchCustomer uses; the two must match.
-                if (requestCode == 20)
+                // ACT_DOCS_SEARCH is the request code ToolBarSearchCustomer uses; the two must match.
+                if (requestCode == RequestCodeEnum.ACT_DOCS_SEARCH)
                 {
                     OnActivityResultEventArgs ev = new OnActivityResultEventArgs(requestCode, resultCode, data);
                     await OnSearchCustomerCallback(this, ev);
@@ -410,7 +410,7 @@ namespace ValvaRex
             {
                 var intent = new Intent(this, typeof(ActivityCustomers));
                 intent.PutExtra("MostraRicerca", true);
-                StartActivityForResult(intent, 20);
+                StartActivityForResult(intent, RequestCodeEnum.ACT_DOCS_SEARCH);
             }
             catch (Exception ex)
             {
