@@ -127,10 +127,10 @@ namespace ValvaRex
                 EventInfo EventInfoToModify = JavaUtility.NETCast<EventInfo>(((ListView)sender).GetItemAtPosition(e.Position));
 
                 PopUpManager popup = null;
-                // Status id 4 gets the completed-event menu (modify, redo, PDF); every other
+                // Status DONE gets the completed-event menu (modify, redo, PDF); every other
                 // status gets the not-completed menu with abort. Both menus use the same
                 // (ListView, position) tuple as callback sender.
-                if (EventInfoToModify.IdEventStatus == 4) {
+                if (EventInfoToModify.IdEventStatus == (int)TEventStatus.DONE) {
 
                     PopUpManagerView popUpManagerView = new PopUpManagerView(PopUpManagerViewTypes.AgendaCompleted);
                     popup = new PopUpManager(this, ListViewUtility.GetViewAtPosition((ListView)sender, e.Position), popUpManagerView);

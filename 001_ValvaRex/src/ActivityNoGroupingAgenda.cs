@@ -459,9 +459,9 @@ namespace ValvaRex
                     {
                         EventInfo evtInfo = tempListedEvents.FirstOrDefault();
 
-                        if (evtInfo.IdEventStatus == 2 || evtInfo.IdEventStatus == 3)
+                        if (evtInfo.IdEventStatus == (int)TEventStatus.CONFIRMED || evtInfo.IdEventStatus == (int)TEventStatus.STARTED)
                             await InstanceStarter.StartAgendaInstance<ActivityNoGroupingAgenda>(this, typeof(ActivityNoGroupingAgenda), evtInfo.UiEvent);
-                        else if (evtInfo.IdEventStatus == 4)
+                        else if (evtInfo.IdEventStatus == (int)TEventStatus.DONE)
                         {
                             _FilteredConfirmedEvents = tempConfirmedListEvents;
                             _PendingEvents = tempPendingListEvents;
@@ -533,9 +533,9 @@ namespace ValvaRex
                 {
                     EventInfo evtInfo = tempListedEvents.FirstOrDefault();
 
-                    if (evtInfo.IdEventStatus == 2 || evtInfo.IdEventStatus == 3)
+                    if (evtInfo.IdEventStatus == (int)TEventStatus.CONFIRMED || evtInfo.IdEventStatus == (int)TEventStatus.STARTED)
                         await InstanceStarter.StartAgendaInstance<ActivityNoGroupingAgenda>(this, typeof(ActivityNoGroupingAgenda), evtInfo.UiEvent, e.Data);
-                    else if (evtInfo.IdEventStatus == 4)
+                    else if (evtInfo.IdEventStatus == (int)TEventStatus.DONE)
                     {
                         _FilteredConfirmedEvents = tempConfirmedListEvents;
                         _PendingEvents = tempPendingListEvents;
