@@ -119,8 +119,8 @@ namespace ValvaRex
             // keeps its current visibility.
             if (!string.IsNullOrEmpty(modelRev.TxParams))
             {
-                var xt = new ValvaRex.Workflows.Serializators.SerializatorFactory().GetSerializator<ValvaRex.Enums.Model.Revision.Params>(ValvaRex.Workflows.Serializators.SerializatorType.Json);
-                var currParameters = xt.Deserialize(modelRev.TxParams);
+                var serializer = new ValvaRex.Workflows.Serializators.SerializatorFactory().GetSerializator<ValvaRex.Enums.Model.Revision.Params>(ValvaRex.Workflows.Serializators.SerializatorType.Json);
+                var currParameters = serializer.Deserialize(modelRev.TxParams);
                 // A single-instance model may have at most one instance with status "OPEN". While
                 // one exists, the button is hidden; Invisible keeps its layout space.
                 if (currParameters.SingleInstanceModel.IsSingleInstanceModel)

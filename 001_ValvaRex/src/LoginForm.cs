@@ -564,7 +564,7 @@ namespace ValvaRex
 			}
 		}
 
-		void zc()
+		void ShowNoCenterAvailableAlert()
 		{
 			AlertDialog.Builder alertDiag = new AlertDialog.Builder(this);
 			AlertDialog alert = alertDiag.Create();

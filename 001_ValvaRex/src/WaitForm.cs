@@ -371,8 +371,8 @@ namespace ValvaRex
                     var DialogInfoBox = new AlertDialog.Builder(this);
                     AlertDialog ADInfoBox = DialogInfoBox.Create();
                     ADInfoBox.SetTitle("Info");
-                    string mex = MPApp.Lang.GetTranslation("No Center Available");
-                    ADInfoBox.SetMessage(mex);
+                    string message = MPApp.Lang.GetTranslation("No Center Available");
+                    ADInfoBox.SetMessage(message);
                     ADInfoBox.DismissEvent += (s, e) => { Finish(); };
                     ADInfoBox.Show();
                 });
