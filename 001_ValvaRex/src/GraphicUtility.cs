@@ -25,7 +25,7 @@ namespace ValvaRex
 		/// Truncates instead of rounding, so the same 10 dip at density 2.75 gives 27 px, one less
 		/// than ConvertDipToPixels.
 		/// </summary>
-		public static int ConvertDipToPixels2(float dips)
+		public static int ConvertDipToPixelsTruncated(float dips)
 		{
 			return (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, dips, Application.Context.Resources.DisplayMetrics);
 		}

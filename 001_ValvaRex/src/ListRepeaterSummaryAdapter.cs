@@ -42,9 +42,9 @@ namespace ValvaRex
 		/// <summary>
 		/// Computed once when the adapter is created, from the display density at that moment.
 		/// </summary>
-		private int bigDim = GraphicUtility.ConvertDipToPixels2(bigDimConst);
-		private int medDim = GraphicUtility.ConvertDipToPixels2(medDimConst);
-		private int smallDim = GraphicUtility.ConvertDipToPixels2(smallDimConst);
+		private int bigDim = GraphicUtility.ConvertDipToPixelsTruncated(bigDimConst);
+		private int medDim = GraphicUtility.ConvertDipToPixelsTruncated(medDimConst);
+		private int smallDim = GraphicUtility.ConvertDipToPixelsTruncated(smallDimConst);
 
 		public ListRepeaterSummaryAdapter(Context context, ValvaRex.Workflow.ViewModels.IRepeaterViewModel repeaterViewModel)
 		{
