@@ -227,7 +227,7 @@ namespace ValvaRex
 
                 // Activities without a FromActivity extra fall back to "altro", the same value the
                 // center selection intents in this class pass.
-                previous_activity = (string)this.Intent.GetStringExtra("FromActivity") ?? "altro";
+                previous_activity = this.Intent.GetStringExtra("FromActivity") ?? "altro";
                 List<ImageView> imageViews = new List<ImageView>();
                 
                 var btnSearch = FindViewById<ImageView>(Resource.Id.imgCalendar);
