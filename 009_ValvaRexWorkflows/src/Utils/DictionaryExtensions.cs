@@ -13,7 +13,7 @@ namespace ValvaRex.Workflows.Utils
         {
             // A duplicate key cannot arise, because the source dictionary keys are unique under
             // the same ordinal comparison.
-            IDictionary<string, object> eo = (IDictionary<string, object>)new ExpandoObject();
+            IDictionary<string, object> eo = new ExpandoObject();
             foreach (KeyValuePair<string, object> kvp in dictionary)
                 eo.Add(kvp);
             return eo;

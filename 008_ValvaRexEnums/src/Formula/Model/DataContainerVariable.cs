@@ -41,7 +41,7 @@ namespace ValvaRex.Enums.Formula.Model
       {
         if (this.ValueType.HasValue)
           return this.ValueType.Value.GetValueTypeNET();
-        return (Type) null;
+        return null;
       }
     }
 
@@ -67,7 +67,7 @@ namespace ValvaRex.Enums.Formula.Model
         {
           this._Values = new Dictionary<KeyTypes, object>();
           foreach (VariableKey key in this.Keys)
-            this._Values.Add(key.Key, (object) null);
+            this._Values.Add(key.Key, null);
         }
         return this._Values;
       }

@@ -16,7 +16,7 @@ namespace ValvaRex.Enums.Formula.Model
     {
       get
       {
-        return (IEnumerable<KeyValuePair<string, string>>) null;
+        return null;
       }
     }
 
