@@ -60,8 +60,7 @@ namespace ValvaRex.Workflows.Formula
 
             };
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
-            var result = executor.ExecuteEventExpression<OnPdfFilenameEventResult>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnPdfFilenameEventResult>(definition, parameters, arguments);
 
         }
         /// <summary>
@@ -78,8 +77,7 @@ namespace ValvaRex.Workflows.Formula
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
-                var result1 = executor1.ExecuteEventExpression<OnSelectUserListEventResult,string>(definition);
-                return result1;
+                return executor1.ExecuteEventExpression<OnSelectUserListEventResult,string>(definition);
             }
 
 
@@ -89,8 +87,7 @@ namespace ValvaRex.Workflows.Formula
             };
 
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
-            var result = executor.ExecuteEventExpression<OnSelectUserListEventResult>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnSelectUserListEventResult>(definition, parameters, arguments);
         }
 
         /// <summary>
@@ -103,8 +100,7 @@ namespace ValvaRex.Workflows.Formula
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
-                var result1 = executor1.ExecuteEventExpression<OnSelectUserListItemEventResult,string>(definition);
-                return result1;
+                return executor1.ExecuteEventExpression<OnSelectUserListItemEventResult,string>(definition);
             }
 
             var arguments = new FormulaArgument[]
@@ -113,8 +109,7 @@ namespace ValvaRex.Workflows.Formula
             };
 
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
-            var result = executor.ExecuteEventExpression<OnSelectUserListItemEventResult>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnSelectUserListItemEventResult>(definition, parameters, arguments);
         }
 
         #endregion
@@ -131,16 +126,14 @@ namespace ValvaRex.Workflows.Formula
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
-                var result1 = executor1.ExecuteEventExpression<OnDefaultValueEventResult<TValue>, TValue>(definition);
-                return result1;
+                return executor1.ExecuteEventExpression<OnDefaultValueEventResult<TValue>, TValue>(definition);
             }
             var arguments = new FormulaArgument[]
             {
 
             };
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
-            var result = executor.ExecuteEventExpression<OnDefaultValueEventResult<TValue>>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnDefaultValueEventResult<TValue>>(definition, parameters, arguments);
         }
         /// <summary>
         /// The variable's current value is passed to the script as "value", with type sentinels
@@ -162,8 +155,7 @@ namespace ValvaRex.Workflows.Formula
                 new FormulaArgument{ Name = "value",Value = ConvertToNullValue(variableEventArguments.CurrentValue,typeof(TValue))}
             };
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
-            var result = executor.ExecuteEventExpression<OnFormatEventResult<TValue>>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnFormatEventResult<TValue>>(definition, parameters, arguments);
         }
         /// <summary>
         /// Validation always converts the current value as a string, so only a null value becomes
@@ -182,8 +174,7 @@ namespace ValvaRex.Workflows.Formula
                 new FormulaArgument{ Name = "value",Value = ConvertToNullValue(variableEventArguments.CurrentValue,typeof(string))}
             };
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
-            var result = executor.ExecuteEventExpression<OnValidateEventResult>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnValidateEventResult>(definition, parameters, arguments);
         }
 
         /// <summary>
@@ -197,8 +188,7 @@ namespace ValvaRex.Workflows.Formula
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
-                var result1 = executor1.ExecuteEventExpression<OnAutoCompilingEventResult,string>(definition);
-                return result1;
+                return executor1.ExecuteEventExpression<OnAutoCompilingEventResult,string>(definition);
             }
 
             var arguments = new FormulaArgument[]
@@ -209,8 +199,7 @@ namespace ValvaRex.Workflows.Formula
             // As with the other script calls, the configured time zone is passed here.
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
 
-            var result = executor.ExecuteEventExpression<OnAutoCompilingEventResult>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnAutoCompilingEventResult>(definition, parameters, arguments);
         }
         /// <summary>
         /// Filters must be custom scripts; there is no fixed-value path.
@@ -226,8 +215,7 @@ namespace ValvaRex.Workflows.Formula
 
             };
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
-            var result = executor.ExecuteEventExpression<OnAutoCompilingFilterEventResult>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnAutoCompilingFilterEventResult>(definition, parameters, arguments);
         }
         #endregion
         #region VISIBLE / SKIP FORMULAS
@@ -242,8 +230,7 @@ namespace ValvaRex.Workflows.Formula
 
             // No argument list is built; the table-expression executor receives only the
             // definition and the data container.
-            var result = new SqlFormulaExecutor().ExecuteEventExpression<OnVisibleEventResult, bool>(definition, parameters);
-            return result;
+            return new SqlFormulaExecutor().ExecuteEventExpression<OnVisibleEventResult, bool>(definition, parameters);
         }
         /// <summary>
         /// Skip conditions follow the same rule as visibility: custom table expressions yielding a
@@ -255,8 +242,7 @@ namespace ValvaRex.Workflows.Formula
             Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
-            var result = new SqlFormulaExecutor().ExecuteEventExpression<OnSkipStepEventResult, bool>(definition, parameters);
-            return result;
+            return new SqlFormulaExecutor().ExecuteEventExpression<OnSkipStepEventResult, bool>(definition, parameters);
         }
         #endregion
 
@@ -271,8 +257,7 @@ namespace ValvaRex.Workflows.Formula
             Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
-            var result = new SqlFormulaExecutor().ExecuteEventExpression<OnStepExitEventResult, bool>(definition, parameters);
-            return result;
+            return new SqlFormulaExecutor().ExecuteEventExpression<OnStepExitEventResult, bool>(definition, parameters);
         }
 
         public OnSummaryStepExitEventResult ExecuteSummaryStepExitEventExpression(FormulaDefinition definition, DataContainer parameters)
@@ -281,8 +266,7 @@ namespace ValvaRex.Workflows.Formula
             Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
-            var result = new SqlFormulaExecutor().ExecuteEventExpression<OnSummaryStepExitEventResult, bool>(definition, parameters);
-            return result;
+            return new SqlFormulaExecutor().ExecuteEventExpression<OnSummaryStepExitEventResult, bool>(definition, parameters);
         }
 
         public OnRepeatedStepExitEventResult ExecuteRepeatedStepExitEventExpression(FormulaDefinition definition, DataContainer parameters)
@@ -291,8 +275,7 @@ namespace ValvaRex.Workflows.Formula
             Condition.Requires(definition.ValueType, "definition.ValueType").IsEqualTo(ImplementationTypes.Formula);
             Condition.Requires(definition.FormulaType, "definition.FormulaType").IsEqualTo(FormulaTypeValues.Sql);
 
-            var result = new SqlFormulaExecutor().ExecuteEventExpression<OnRepeatedStepExitEventResult, bool>(definition, parameters);
-            return result;
+            return new SqlFormulaExecutor().ExecuteEventExpression<OnRepeatedStepExitEventResult, bool>(definition, parameters);
         }
         #endregion
         #region APPLICATION FORMULAS
@@ -304,8 +287,7 @@ namespace ValvaRex.Workflows.Formula
         {
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
 
-            var result = executor.ExecuteBarcodeScanInMenu(menu,  barcode,  barcodeType, implementation);
-            return result;
+            return executor.ExecuteBarcodeScanInMenu(menu,  barcode,  barcodeType, implementation);
         }
         #endregion
 
@@ -320,8 +302,7 @@ namespace ValvaRex.Workflows.Formula
             {
                 var executor1 = new FixedValueFormulaExecutor();
 
-                var result1 = executor1.ExecuteEventExpression<OnUserListSearcherEventResult, string>(definition);
-                return result1;
+                return executor1.ExecuteEventExpression<OnUserListSearcherEventResult, string>(definition);
             }
 
             var arguments = new FormulaArgument[]
@@ -331,8 +312,7 @@ namespace ValvaRex.Workflows.Formula
 
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
 
-            var result = executor.ExecuteEventExpression<OnUserListSearcherEventResult>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnUserListSearcherEventResult>(definition, parameters, arguments);
         }
         /// <summary>
         /// Filters must be custom scripts.
@@ -348,8 +328,7 @@ namespace ValvaRex.Workflows.Formula
 
             };
             var executor = new JavascriptFormulaExecutor(_Platform, _TimeZoneInfo);
-            var result = executor.ExecuteEventExpression<OnUserListSearcherFilterEventResult>(definition, parameters, arguments);
-            return result;
+            return executor.ExecuteEventExpression<OnUserListSearcherFilterEventResult>(definition, parameters, arguments);
         }
 
         /// <summary>

@@ -105,9 +105,7 @@ namespace ValvaRex.Workflows.Managers
                 return null;
             }
 
-            IActionResult result = await ExecuteAction(actionToExecute);
-
-            return result;
+            return await ExecuteAction(actionToExecute);
         }
 
 

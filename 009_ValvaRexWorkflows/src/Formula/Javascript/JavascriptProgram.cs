@@ -37,9 +37,7 @@ namespace ValvaRex.Workflows.Formula.Javascript
                 resourcesScript.Append(resourceContent);
             }
 
-            var program = this.javascriptParser.Parse(resourcesScript.ToString());
-
-            return program;
+            return this.javascriptParser.Parse(resourcesScript.ToString());
         }
 
         /// <summary>

@@ -220,8 +220,7 @@ namespace ValvaRex.Workflows.Interpreters.Javascript {
             var source =
             $@"function formula({string.Join(",", arguments.Keys)}) {{{formula}}}";
             // Arguments are bound only as function parameters. No global parameters are set here.
-            var result = Execute<T>(source, "formula", arguments.Values.ToArray(), null);
-            return result;
+            return Execute<T>(source, "formula", arguments.Values.ToArray(), null);
         }
         public T ExecuteExpression<T>(string expression, Dictionary<string, object> parameters) {
             var result = Execute(expression, parameters);
