@@ -13,25 +13,25 @@ namespace ValvaRex.Enums.Utils
         }
         public static IEnumerable<string> GetValues<TEnum, TAttribute>(Func<TAttribute, string> result)
         {
-            var result2 = new List<string>();
+            var values = new List<string>();
             foreach (TEnum value in Enum.GetValues(typeof(TEnum)).Cast<TEnum>())
             {
                 string res = GetAttribute<TEnum, TAttribute>(value, result);
                 if (res != null)
-                    result2.Add(res);
+                    values.Add(res);
             }
-            return result2;
+            return values;
         }
         public static IEnumerable<KeyValuePair<string, string>> GetValues<TEnum, TAttribute, TAttribute2>(Func<TAttribute, string> key, Func<TAttribute2, string> value)
         {
-            var result2 = new List<KeyValuePair<string, string>>();
+            var values = new List<KeyValuePair<string, string>>();
             foreach (TEnum enumValue in Enum.GetValues(typeof(TEnum)).Cast<TEnum>())
             {
                 string k = GetAttribute<TEnum, TAttribute>(enumValue, key);
                 string v = GetAttribute<TEnum, TAttribute2>(enumValue, value);
-                result2.Add(new KeyValuePair<string, string>(k, v));
+                values.Add(new KeyValuePair<string, string>(k, v));
             }
-            return result2;
+            return values;
         }
         public static string GetAttribute<TEnum, TAttribute>(TEnum enumValue, Func<TAttribute, string> result, string defaultValue = null)
         {

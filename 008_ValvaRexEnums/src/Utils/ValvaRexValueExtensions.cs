@@ -21,9 +21,9 @@ namespace ValvaRex.Enums.Utils
         public static string GetValvaRexValueAsPascalCase<TEnum>(this TEnum value)
             where TEnum : struct
         {
-            Regex r1 = new Regex("^(.)");
-            Regex r2 = new Regex("(_(.))");
-            return r2.Replace(r1.Replace(value.GetValvaRexValue().ToLower(), (Match m) => { return m.Groups[1].ToString().ToUpper(); }), (Match m) => { return m.Groups[2].ToString().ToUpper(); });
+            Regex firstLetter = new Regex("^(.)");
+            Regex underscoreAndLetter = new Regex("(_(.))");
+            return underscoreAndLetter.Replace(firstLetter.Replace(value.GetValvaRexValue().ToLower(), (Match m) => { return m.Groups[1].ToString().ToUpper(); }), (Match m) => { return m.Groups[2].ToString().ToUpper(); });
         }
     }
 }

@@ -75,9 +75,9 @@ namespace ValvaRex.Workflows.Formula
             // even if it carries script text.
             if (definition.ValueType == ImplementationTypes.Value)
             {
-                var executor1 = new FixedValueFormulaExecutor();
+                var fixedValueExecutor = new FixedValueFormulaExecutor();
 
-                return executor1.ExecuteEventExpression<OnSelectUserListEventResult,string>(definition);
+                return fixedValueExecutor.ExecuteEventExpression<OnSelectUserListEventResult,string>(definition);
             }
 
 
@@ -98,9 +98,9 @@ namespace ValvaRex.Workflows.Formula
             Condition.Requires(definition, nameof(definition)).IsNotNull();
             if (definition.ValueType == ImplementationTypes.Value)
             {
-                var executor1 = new FixedValueFormulaExecutor();
+                var fixedValueExecutor = new FixedValueFormulaExecutor();
 
-                return executor1.ExecuteEventExpression<OnSelectUserListItemEventResult,string>(definition);
+                return fixedValueExecutor.ExecuteEventExpression<OnSelectUserListItemEventResult,string>(definition);
             }
 
             var arguments = new FormulaArgument[]
@@ -124,9 +124,9 @@ namespace ValvaRex.Workflows.Formula
 
             if (definition.ValueType == ImplementationTypes.Value)
             {
-                var executor1 = new FixedValueFormulaExecutor();
+                var fixedValueExecutor = new FixedValueFormulaExecutor();
 
-                return executor1.ExecuteEventExpression<OnDefaultValueEventResult<TValue>, TValue>(definition);
+                return fixedValueExecutor.ExecuteEventExpression<OnDefaultValueEventResult<TValue>, TValue>(definition);
             }
             var arguments = new FormulaArgument[]
             {
@@ -186,9 +186,9 @@ namespace ValvaRex.Workflows.Formula
 
             if (definition.ValueType == ImplementationTypes.Value)
             {
-                var executor1 = new FixedValueFormulaExecutor();
+                var fixedValueExecutor = new FixedValueFormulaExecutor();
 
-                return executor1.ExecuteEventExpression<OnAutoCompilingEventResult,string>(definition);
+                return fixedValueExecutor.ExecuteEventExpression<OnAutoCompilingEventResult,string>(definition);
             }
 
             var arguments = new FormulaArgument[]
@@ -300,9 +300,9 @@ namespace ValvaRex.Workflows.Formula
 
             if (definition.ValueType == ImplementationTypes.Value)
             {
-                var executor1 = new FixedValueFormulaExecutor();
+                var fixedValueExecutor = new FixedValueFormulaExecutor();
 
-                return executor1.ExecuteEventExpression<OnUserListSearcherEventResult, string>(definition);
+                return fixedValueExecutor.ExecuteEventExpression<OnUserListSearcherEventResult, string>(definition);
             }
 
             var arguments = new FormulaArgument[]

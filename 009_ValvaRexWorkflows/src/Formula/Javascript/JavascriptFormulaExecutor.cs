@@ -163,11 +163,11 @@ namespace ValvaRex.Workflows.Formula.Javascript
                 else
                 {
                     _WithKeys = new Dictionary<String, Object>();
-                    foreach (var index in v.Values)
+                    foreach (var entry in v.Values)
                     {
-                        KeyTypes key = index.Key;
+                        KeyTypes key = entry.Key;
                         var valueType = v.Keys.Where(x => x.Key == key).First().ValueType;
-                        _WithKeys.Add(key.GetValvaRexValueAsPascalCase(), index.Value);
+                        _WithKeys.Add(key.GetValvaRexValueAsPascalCase(), entry.Value);
                     }
                     vars.Add(v.CdName, _WithKeys);
                 }
