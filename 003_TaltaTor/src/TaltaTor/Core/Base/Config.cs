@@ -75,7 +75,7 @@ namespace TaltaTor.Core.Base
             {
                 LoadConfig();
             }
-            return (String)CurrentSettings.GetValue(key);
+            return CurrentSettings.GetValue(key);
         }
 
         protected virtual String GetDirValue(String key)

@@ -238,10 +238,10 @@ namespace TaltaTor.Core.Business
 
             var additionalValuesQuery = string.Join(" union ", additionalUserListValues.Select(a =>
                 @"select
-                " + (a.CdCode == null ? "null" : QueryFormatUtility.Q(((object)a.CdCode).ToString())) + @",
-                " + (a.Text1 == null ? "null" : QueryFormatUtility.Q(((object)a.Text1).ToString())) + @",
-                " + (a.Text2 == null ? "null" : QueryFormatUtility.Q(((object)a.Text2).ToString())) + @",
-                " + (a.Text3 == null ? "null" : QueryFormatUtility.Q(((object)a.Text3).ToString())) + @",
+                " + (a.CdCode == null ? "null" : QueryFormatUtility.Q(a.CdCode.ToString())) + @",
+                " + (a.Text1 == null ? "null" : QueryFormatUtility.Q(a.Text1.ToString())) + @",
+                " + (a.Text2 == null ? "null" : QueryFormatUtility.Q(a.Text2.ToString())) + @",
+                " + (a.Text3 == null ? "null" : QueryFormatUtility.Q(a.Text3.ToString())) + @",
                 " + (a.Numeric1 == double.MinValue ? "null" : QueryFormatUtility.Q(a.Numeric1)) + @",
                 " + (a.Numeric2 == double.MinValue ? "null" : QueryFormatUtility.Q(a.Numeric2)) + @",
                 " + (a.Numeric3 == double.MinValue ? "null" : QueryFormatUtility.Q(a.Numeric3)) + @",

@@ -122,7 +122,7 @@ namespace TaltaTor.Core.CustomSettingsProviders
 			try
 			{
 				//Se il settaggio è in cache restituisco il valore
-				String key_Setting = ((ValvaRex.Enums.Settings.CustomSettings.CustomSettingsTypes)setting).GetValvaRexValue();
+				String key_Setting = setting.GetValvaRexValue();
 				String key = key_Setting + "_" + idCenter.ToString();
 
 				// The cache check, the database read and the Add all happen under one lock, so two
@@ -134,7 +134,7 @@ namespace TaltaTor.Core.CustomSettingsProviders
 						return (T)_CacheCustomSettingsProvider[key];
 					}
 
-					var result = GetValue(((ValvaRex.Enums.Settings.CustomSettings.CustomSettingsTypes)setting).GetValvaRexValue(), idCenter);
+					var result = GetValue(setting.GetValvaRexValue(), idCenter);
 
 					T setting_type = DeserializeSetting<T>(result);
 
@@ -167,7 +167,7 @@ namespace TaltaTor.Core.CustomSettingsProviders
 		/// <returns>Settaggi di tipo <typeparamref name="T"/></returns>
 		public T GetSettingOrDefault<T>(ValvaRex.Enums.Settings.CustomSettings.CustomSettingsTypes setting, long idCenter) where T : class
 		{
-			string key_Setting = ((ValvaRex.Enums.Settings.CustomSettings.CustomSettingsTypes)setting).GetValvaRexValue();
+			string key_Setting = setting.GetValvaRexValue();
 
 			string key = key_Setting + "_" + idCenter.ToString();
 
@@ -179,7 +179,7 @@ namespace TaltaTor.Core.CustomSettingsProviders
 					return (T)_CacheCustomSettingsProvider[key];
 				}
 
-				var result = GetValue(((ValvaRex.Enums.Settings.CustomSettings.CustomSettingsTypes)setting).GetValvaRexValue(), idCenter);
+				var result = GetValue(setting.GetValvaRexValue(), idCenter);
 
 				if (!String.IsNullOrEmpty(result))
 				{

@@ -112,7 +112,7 @@ namespace TaltaTor.Core.Data
 
 			// A public instance field is tried first; a property is used only when no field has
 			// that name.
-			tmpField = x.GetType().GetField(propName, (BindingFlags)(BindingFlags.GetField | BindingFlags.Public | BindingFlags.Instance));
+			tmpField = x.GetType().GetField(propName, BindingFlags.GetField | BindingFlags.Public | BindingFlags.Instance);
 
 			if ((tmpField) != null)
 			{

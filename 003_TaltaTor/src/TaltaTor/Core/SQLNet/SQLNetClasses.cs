@@ -146,10 +146,10 @@ namespace TaltaTor.Core.SQLNet {
                 string fs = $"{string.Join(",", fields.Select(f => $"arc09.{f.GetValvaRexValue()}"))}";
 
                 var additionalWhere = string.Join(" union ", additionalUserListValues.Select(a => $@"select
-                                                                                            {(a.CdCode != null ? (((string)a.CdCode).ToString()).Q() : "null")},
-                                                                                            {(a.Text1 != null ? (((string)a.Text1).ToString()).Q() : "null")},
-                                                                                            {(a.Text2 != null ? (((string)a.Text2).ToString()).Q() : "null")},
-                                                                                            {(a.Text3 != null ? (((string)a.Text3).ToString()).Q() : "null")},
+                                                                                            {(a.CdCode != null ? a.CdCode.ToString().Q() : "null")},
+                                                                                            {(a.Text1 != null ? a.Text1.ToString().Q() : "null")},
+                                                                                            {(a.Text2 != null ? a.Text2.ToString().Q() : "null")},
+                                                                                            {(a.Text3 != null ? a.Text3.ToString().Q() : "null")},
                                                                                             {(a.Numeric1 != double.MinValue ? a.Numeric1.Q() : "null")},
                                                                                             {(a.Numeric2 != double.MinValue ? a.Numeric2.Q() : "null")},
                                                                                             {(a.Numeric3 != double.MinValue ? a.Numeric3.Q() : "null")},
@@ -193,7 +193,7 @@ namespace TaltaTor.Core.SQLNet {
                             where
                                 arc07.cd_code = {userListCode.Q()}
                                 and arc07.id_center = {idCenter.Q()}
-                                and arc09.cd_code not in ({(additionalUserListValues.Count > 0 ? string.Join(", ", additionalUserListValues.Select(a => ((string)a.CdCode).Q())) : string.Empty)})) arc09
+                                and arc09.cd_code not in ({(additionalUserListValues.Count > 0 ? string.Join(", ", additionalUserListValues.Select(a => a.CdCode.Q())) : string.Empty)})) arc09
                         where
                             1 = 1
                             {(string.IsNullOrEmpty(additionalWhere) ? ") arc09" : "union " + additionalWhere + ") arc09")}

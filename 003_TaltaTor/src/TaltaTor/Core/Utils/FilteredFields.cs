@@ -187,7 +187,7 @@ namespace TaltaTor.Core.Utils
             // CallBackSearchStringFilter receives abc.
             if (_serialNumber != null)
             {
-                return CallBackSerialNumberFilter((string)_serialNumber);
+                return CallBackSerialNumberFilter(_serialNumber);
             }
             else if (_customer.HasValue)
             {
@@ -199,7 +199,7 @@ namespace TaltaTor.Core.Utils
             }
             else if (_searchString != null)
             {
-                return CallBackSearchStringFilter((string)_searchString);
+                return CallBackSearchStringFilter(_searchString);
             }
             else
                 return CallBackDefaultFilter();

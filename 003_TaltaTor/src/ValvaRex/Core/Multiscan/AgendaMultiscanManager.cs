@@ -38,7 +38,7 @@ namespace ValvaRex.Core.Multiscan
 			}
 
 			// Only documents whose status equals the upper-cased OPEN name may be rescanned.
-			if((string)instance.CdStatus != ValvaRex.Enums.Model.Instance.InstanceStatus.Open.ToString().ToUpper())
+			if(instance.CdStatus != ValvaRex.Enums.Model.Instance.InstanceStatus.Open.ToString().ToUpper())
 			{
 				throw new InputException(App.Instance.Lang.GetTranslation("Invalid document status"));
 			}
@@ -84,7 +84,7 @@ namespace ValvaRex.Core.Multiscan
 			}
 
 			// A null ValidityMinutes makes the comparison false, so the document never expires.
-			if(((double?)minutesTranscurred) > multipleScanningParams.MultipleScanning.ValidityMinutes)
+			if(minutesTranscurred > multipleScanningParams.MultipleScanning.ValidityMinutes)
 			{
 				throw new InputException(App.Instance.Lang.GetTranslation("Document validity time expired"));
 			}
