@@ -9,7 +9,7 @@ using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.CustomSettingsProviders;
 namespace TaltaTor.Core.Cleaner
 {
-    // Task 11864 #74700 Cleaner to remove unneeded data from taltator to improve perfomance
+    // Cleaner to remove unneeded data from taltator to improve perfomance
     public abstract class AbstractCleaner : ICleaner
     {
 
