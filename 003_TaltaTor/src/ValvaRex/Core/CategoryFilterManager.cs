@@ -171,8 +171,7 @@ namespace ValvaRex.Core
             string QueryOfValue = SetQuoteIfNeed(filter, filter.Value);
 
 			// Column and Condition are inserted as written in the filter, with no quoting.
-			string ConditionString = " ( " + filter.Column + " " + filter.Condition + " " + QueryOfValue + " ) ";
-			return ConditionString;
+			return " ( " + filter.Column + " " + filter.Condition + " " + QueryOfValue + " ) ";
 		}
 
         /// <summary>
@@ -191,8 +190,7 @@ namespace ValvaRex.Core
 
             string QueryOfValue = SetQuoteIfNeed(filter, valueOfVariable.ToString());
 
-            string ConditionString = " ( " + filter.Column + " " + filter.Condition + " " + QueryOfValue + " ) ";
-            return ConditionString;
+            return " ( " + filter.Column + " " + filter.Condition + " " + QueryOfValue + " ) ";
             
 		}
 

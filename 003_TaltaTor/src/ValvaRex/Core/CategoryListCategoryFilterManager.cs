@@ -48,8 +48,7 @@ namespace ValvaRex.Core
 
             // The prefix goes in front of the whole condition, so it must end with a dot or be
             // empty.
-            string Condition = this.prefixTable + ConditionString;
-            return Condition;
+            return this.prefixTable + ConditionString;
         }
 
 

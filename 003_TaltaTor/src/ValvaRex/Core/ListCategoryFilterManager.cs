@@ -203,8 +203,7 @@ namespace ValvaRex.Core
 
             string QueryOfValue = this.SetQuoteIfNeed(filter, filter.Value);
 
-            string ConditionString = " ( WFL00_CHILDREN." + filter.Column + " " + filter.Condition + " " + QueryOfValue + " ) ";
-            return ConditionString;
+            return " ( WFL00_CHILDREN." + filter.Column + " " + filter.Condition + " " + QueryOfValue + " ) ";
         }
 
         protected override string GetVariableVariableMode(CategoryFilter filter, DataContainer dataContainer)
@@ -221,8 +220,7 @@ namespace ValvaRex.Core
 
             // Same fixed qualifier as plain mode; the value has already been quoted or checked as
             // numeric by SetQuoteIfNeed.
-            string ConditionString = " ( WFL00_CHILDREN." + filter.Column + " " + filter.Condition + " " + QueryOfValue + " ) ";
-            return ConditionString;
+            return " ( WFL00_CHILDREN." + filter.Column + " " + filter.Condition + " " + QueryOfValue + " ) ";
         }
     }
 }

@@ -208,8 +208,7 @@ namespace TaltaTor.Core.Business
                         " AND " +
                         " ADM02.ID_US = " + Q(idUs) +
                         " AND TYPEEN.CD_ENTITY_TYPE_CODE = " + Q("CN");
-            CenterInfo centerInfo = BObjectList.ObjectFromDb<CenterInfo>(sql);
-            return centerInfo;
+            return BObjectList.ObjectFromDb<CenterInfo>(sql);
         }
 
 
@@ -250,8 +249,7 @@ namespace TaltaTor.Core.Business
                         " ON ARC04.UI_SYNC = CURREV.UI_ENTITY_REV WHERE " +
                         " ARC02.ID_CENTER = " + Q(idCenter) +
                         " AND TYPEEN.CD_ENTITY_TYPE_CODE = " + Q("CN");
-            CenterInfo centerInfo = BObjectList.ObjectFromDb<CenterInfo>(sql);
-            return centerInfo;
+            return BObjectList.ObjectFromDb<CenterInfo>(sql);
         }
     }
 }

@@ -234,8 +234,7 @@ namespace TaltaTor.Core.Business
 				"UI_SYNC = " + uiEntity.Q()
 			);
 
-			var item = BObjectList.ObjectFromDb<EntityRevision>(query);
-			return item;
+			return BObjectList.ObjectFromDb<EntityRevision>(query);
 		}
 
         public static EntityRevision TryGetCurrentEntityRevisionByCdErpCode(string cdErpCode, long idCenter)
@@ -261,8 +260,7 @@ namespace TaltaTor.Core.Business
 
             // If more than one entity in the center shares the ERP code, the query yields several
             // rows and only one comes back.
-            var item = BObjectList.ObjectFromDb<EntityRevision>(query);
-            return item;
+            return BObjectList.ObjectFromDb<EntityRevision>(query);
         }
 
         public static EntityRevision TryGetLastEntityRevision(Guid uiEntity)
@@ -280,8 +278,7 @@ namespace TaltaTor.Core.Business
                             where
                                   entrev.UI_ENTITY = " + uiEntity.Q();
 
-            var item = BObjectList.ObjectFromDb<EntityRevision>(query);
-            return item;
+            return BObjectList.ObjectFromDb<EntityRevision>(query);
         }
 
         public static EntityRevision GetCenterEntityRevision(long idCenter)
@@ -301,8 +298,7 @@ namespace TaltaTor.Core.Business
             #endregion
 
             // execute
-            var item = BObjectList.ObjectFromDb<EntityRevision>(query);
-            return item;
+            return BObjectList.ObjectFromDb<EntityRevision>(query);
 
         }
 

@@ -568,8 +568,7 @@ namespace TaltaTor.Core.Business
             $"   ," +
             $"   WFL11.DT_UPDATE DESC " +
             $" limit 1 ";
-            var instance = BObjectList.ObjectFromDb<Instance>(query);
-            return instance;
+            return BObjectList.ObjectFromDb<Instance>(query);
         }
         
         public static Instance GetLastInstanceFromAgendaSubsetByIdModelRevision (long idModelRevision, List<Guid> listOfUiEvent)
@@ -599,8 +598,7 @@ namespace TaltaTor.Core.Business
                 $"   ," +
                 $"   WFL11.DT_UPDATE DESC " +
                 $" limit 1 ";
-            var instance = BObjectList.ObjectFromDb<Instance>(query);
-            return instance;
+            return BObjectList.ObjectFromDb<Instance>(query);
         }
 
         /// <summary>
@@ -612,8 +610,7 @@ namespace TaltaTor.Core.Business
                         " FROM WFL11_INSTANCES WFL11 " +
                         " WHERE WFL11.DT_UPDATE > " + QueryFormatUtility.Q(Synchronizer.LimitDateOfSynchronization);
 
-            var counts = App.Instance.Db.QueryValue(query, 0);
-            return counts;
+            return App.Instance.Db.QueryValue(query, 0);
         }
 
         /// <summary>

@@ -421,8 +421,7 @@ namespace TaltaTor.Core.Business
             }
             // A single object is expected. When the assignment and whitelist branches differ in
             // any column, for example the icon, the query can produce more than one row.
-            ModelInfo result = BObjectList.ObjectFromDb<ModelInfo>(strSQL);
-            return result;
+            return BObjectList.ObjectFromDb<ModelInfo>(strSQL);
         }
         #endregion
 
@@ -484,8 +483,7 @@ namespace TaltaTor.Core.Business
             
             // Returns the object built from the combined query. As with the id lookup, the UNION
             // can yield several rows for one title.
-            ModelInfo result = BObjectList.ObjectFromDb<ModelInfo>(strSQL);
-            return result;
+            return BObjectList.ObjectFromDb<ModelInfo>(strSQL);
         }
 
         /// <summary>

@@ -107,8 +107,7 @@ namespace TaltaTor.Core.Business
                 return null;
             }
             string query = " SELECT * FROM ARC06_PRODUCTS_REVISIONS WHERE UI_SYNC = " + QueryFormatUtility.Q(uiProductRevision);
-            var revision = BObjectList.ObjectFromDb<ProductRevision>(query);
-            return revision;
+            return BObjectList.ObjectFromDb<ProductRevision>(query);
         }
         
         public static ProductRevision GetProductRevision(string filterCategory, string code, long idCenter)
@@ -121,8 +120,7 @@ namespace TaltaTor.Core.Business
                 query = query + " AND (" + filterCategory + ") ";
             }
 
-            var revision = BObjectList.ObjectFromDb<ProductRevision>(query);
-            return revision;
+            return BObjectList.ObjectFromDb<ProductRevision>(query);
         }
         
         public static ProductRevision GetLastProductRevision(Guid uiProduct)
@@ -136,8 +134,7 @@ namespace TaltaTor.Core.Business
 							" WHERE  " +
 							"ARC05.UI_SYNC = " + QueryFormatUtility.Q(uiProduct);
 
-            var revision = BObjectList.ObjectFromDb<ProductRevision>(query);
-            return revision;
+            return BObjectList.ObjectFromDb<ProductRevision>(query);
         }
 
         public static ProductRevision TryGetCurrentProductRevisionByCdErpCode(string CdErpCode, long idCenter)
@@ -157,8 +154,7 @@ namespace TaltaTor.Core.Business
                 " where prodRev.CD_ERP_CODE = " + QueryFormatUtility.Q(CdErpCode) +
                 "       and prod.ID_MAIN_CENTER = " + QueryFormatUtility.Q(idCenter);
 
-            var revision = BObjectList.ObjectFromDb<ProductRevision>(query);
-            return revision;
+            return BObjectList.ObjectFromDb<ProductRevision>(query);
         }
 
         public static double GetDiscountedPrice(double price, double discount)

@@ -37,8 +37,7 @@ namespace TaltaTor.Core.Data
         {
             string sql = null;
             sql = "DELETE FROM " + TableName + " WHERE UI_SYNC=" + QueryFormatUtility.Q(UiSync);
-            int rc = App.Instance.Db.QueryExec(sql);
-            return rc;
+            return App.Instance.Db.QueryExec(sql);
         }
         /// <summary>
         /// Builds the deletion record but does not insert it. It needs an authenticated user with a

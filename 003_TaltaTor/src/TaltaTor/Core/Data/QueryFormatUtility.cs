@@ -296,8 +296,7 @@ namespace TaltaTor.Core.Data
         public static T RNT<T>(object value, T replacement)
         {
             object o = RN(value, replacement);
-            T converted = (T)Convert.ChangeType(o, typeof(T));
-            return converted;
+            return (T)Convert.ChangeType(o, typeof(T));
         }
 
         [Obsolete("This method is deprecated: use RN(Of T)(ByVal value As Object, ByVal replacement As T) As T")]

@@ -20,8 +20,7 @@ namespace TaltaTor.Core.Mapper
         {
             try
             {
-                var destination = _Mapper.Map<TSource, TDest>(source);
-                return destination;
+                return _Mapper.Map<TSource, TDest>(source);
             }
             catch (Exception e)
             {

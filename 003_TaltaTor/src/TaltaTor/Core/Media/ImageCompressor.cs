@@ -21,8 +21,7 @@ namespace TaltaTor.Core.Media
 
         public async Task<Stream> GetCompressedImageStreamAsync(Stream imageStream, int compressRatio)
         {
-            var stream = await GetCompressedImageStreamInternalAsync(imageStream, compressRatio).ConfigureAwait(false);
-            return stream;
+            return await GetCompressedImageStreamInternalAsync(imageStream, compressRatio).ConfigureAwait(false);
         }
 
         public async Task<Stream> GetCompressedImageStreamAsync(byte[] imageBytes, int compressRatio)
@@ -33,8 +32,7 @@ namespace TaltaTor.Core.Media
             // MemoryStream already filled from it.
             using (var stream = new MemoryStream(imageBytes))
             {
-                var compressedStream = await GetCompressedImageStreamInternalAsync(stream, compressRatio).ConfigureAwait(false);
-                return compressedStream;
+                return await GetCompressedImageStreamInternalAsync(stream, compressRatio).ConfigureAwait(false);
             }
         }
 
@@ -187,8 +185,7 @@ namespace TaltaTor.Core.Media
             // JPEG quality accepts only 1 to 100, so other values are rejected before any decoding
             // happens.
             Condition.Requires(compressRatio, "compressRatio").Evaluate(r => r <= 100 && r >= 1, "compressRatio must be between 1 and 100");
-            var stream = await CompressImageInternalAsync(imageStream, compressRatio).ConfigureAwait(false);
-            return stream;
+            return await CompressImageInternalAsync(imageStream, compressRatio).ConfigureAwait(false);
         }
 
         async Task<byte[]> GetByteArray(Stream contentStream)
@@ -410,8 +407,7 @@ namespace TaltaTor.Core.Media
             }
             if (exceptionCaptured)
             {
-                var ms = await ResizeImageInternalOld(imageData, width, height).ConfigureAwait(false);
-                return ms;
+                return await ResizeImageInternalOld(imageData, width, height).ConfigureAwait(false);
             }
             // Only reachable if neither branch returns without an OutOfMemoryError being caught,
             // which the code above cannot do.

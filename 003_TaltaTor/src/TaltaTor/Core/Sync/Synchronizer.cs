@@ -1082,8 +1082,7 @@ namespace TaltaTor.Core.Sync
             _ws.GetServerTime(App.Instance.Device.GetCompactDeviceId());
             _ws.Timeout = App.Instance.Config.SyncRequestTimeoutSeconds * 1000;
             SetStatusAction("SyncTime - Transferring 2...");
-            DateTime rtn = _ws.GetServerTime(App.Instance.Device.GetCompactDeviceId());
-            return rtn;
+            return _ws.GetServerTime(App.Instance.Device.GetCompactDeviceId());
         }
 
         /// <summary>

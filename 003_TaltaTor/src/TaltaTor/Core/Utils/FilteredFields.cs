@@ -156,8 +156,7 @@ namespace TaltaTor.Core.Utils
             _object["Date"] = !_date.HasValue ? "" : _date.ToString();
             _object["SearchString"] = string.IsNullOrEmpty(_searchString) ? "" : _searchString;
 
-            JObject ret = JObject.FromObject(_object);
-            return ret;
+            return JObject.FromObject(_object);
         }
         #endregion
         #region Methods

@@ -43,8 +43,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(pair);
@@ -71,8 +70,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(pair);
@@ -101,8 +99,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<List<SharedFileMap>>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(pair);
@@ -129,8 +126,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(pair);
@@ -163,8 +159,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(uiInstance);
@@ -205,8 +200,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<SharedFileInfo>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(workflowData);
@@ -237,8 +231,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(pair);
@@ -266,8 +259,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(pair);
@@ -296,8 +288,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<SharedAdditionalData>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(pair);
@@ -420,8 +411,7 @@ namespace ValvaRex.Core.WebApiClient.IWebApiClientExtensions
             },
             (response) =>
             {
-                var obj = JsonConvert.DeserializeObject<SharedUserPosition>(response.ResponseString);
-                return obj;
+                return JsonConvert.DeserializeObject<SharedUserPosition>(response.ResponseString);
             },
             WebApiContentTypes.ApplicationJson,
             WebApiContentTypes.ApplicationJson)(pair);
