@@ -30,7 +30,7 @@ namespace ValvaRex.Core.Utils
 
         private IDevice _Device;
 
-        private bool isCoping = false;
+        private bool isCopying = false;
 
         #endregion FIELDS
 
@@ -100,9 +100,9 @@ namespace ValvaRex.Core.Utils
         /// </summary>
         public async Task Copy() 
         {
-            if (isCoping)
+            if (isCopying)
                 return; 
-            isCoping = true;
+            isCopying = true;
             try
             {
             var copiedInstance = copyInstance(_instanceToBeCopied);
@@ -147,7 +147,7 @@ namespace ValvaRex.Core.Utils
             finally
             {
             // The flag is cleared whether the copy succeeds or fails.
-            isCoping = false;        
+            isCopying = false;        
             }
         }        
    

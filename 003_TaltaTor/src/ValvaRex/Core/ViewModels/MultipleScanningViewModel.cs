@@ -29,7 +29,7 @@ namespace ValvaRex.Core.ViewModels
         Guid _uiInstanceToClone = Guid.Empty;
         EventInfo _eventInfoToClone;
         InstanceCopier _copier;
-        bool isCoping = false;
+        bool isCopying = false;
         readonly object _copyLock = new object();
 
         List<EventInfo> _listOfEventInfoDone = new List<EventInfo>();
@@ -186,11 +186,11 @@ namespace ValvaRex.Core.ViewModels
         {
             lock (_copyLock)
             {
-                if (isCoping)
+                if (isCopying)
                 {
                     return;
                 }
-                isCoping = true;
+                isCopying = true;
             }
             try
             {
@@ -258,7 +258,7 @@ namespace ValvaRex.Core.ViewModels
             }
             finally
             {
-                this.isCoping = false;
+                this.isCopying = false;
             }
         }
 
