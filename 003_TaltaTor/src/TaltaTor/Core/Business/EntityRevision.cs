@@ -321,9 +321,7 @@ namespace TaltaTor.Core.Business
                 query = query + " AND (" + filterCategory + ") ";
             }
 
-            var item = BObjectList.ObjectFromDb<EntityRevision>(query);
-
-            return item;
+            return BObjectList.ObjectFromDb<EntityRevision>(query);
         }
 
 

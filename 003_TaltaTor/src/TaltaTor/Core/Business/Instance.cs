@@ -437,9 +437,7 @@ namespace TaltaTor.Core.Business
 
             // Returns the first matching row, or whatever ObjectFromDb gives when there is none;
             // SetInstanceStatus treats a null result as not found.
-            Instance outBo = BObjectList.ObjectFromDb<Instance>(query);
-
-            return outBo;
+            return BObjectList.ObjectFromDb<Instance>(query);
         }
 
         #endregion
@@ -516,9 +514,7 @@ namespace TaltaTor.Core.Business
                 " AND M.ID_CENTER = " + QueryFormatUtility.Q(idCenter);
             
             // Int32.MinValue is the fallback when the query yields no value.
-            var count = App.Instance.Db.QueryValue<int>(query, Int32.MinValue);
-            
-            return count;    
+            return App.Instance.Db.QueryValue<int>(query, Int32.MinValue);    
         }
 
         /// <summary>
@@ -546,9 +542,7 @@ namespace TaltaTor.Core.Business
                 "                   )" +
                 "   ) as table1 ";
 
-            var count = App.Instance.Db.QueryValue<int>(query, Int32.MinValue);
-
-            return count;
+            return App.Instance.Db.QueryValue<int>(query, Int32.MinValue);
         }
 
         /// <summary>

@@ -178,9 +178,7 @@ namespace TaltaTor.Core.Business
                               "	CD_MODEL = " + CdModel.Q();
             // No check is made here, so a caller must test for long.MinValue itself when no model
             // has this code.
-            long v = App.Instance.Db.QueryValue<long>(query, long.MinValue);
-
-            return v;
+            return App.Instance.Db.QueryValue<long>(query, long.MinValue);
         }
 
         public static long GetWorkflowModel(string CdModel, long idCenter)
@@ -194,9 +192,7 @@ namespace TaltaTor.Core.Business
                            " AND    ID_CENTER = " + idCenter.Q();
             // Returns long.MinValue when no model with this code exists in the given center.
             // Callers must compare against it before using the id.
-            long v = App.Instance.Db.QueryValue<long>(query, long.MinValue);
-
-            return v;
+            return App.Instance.Db.QueryValue<long>(query, long.MinValue);
         }
 
         public static bool CanStartNewInstanceFromIdModel(long id, long idUser)

@@ -114,9 +114,7 @@ namespace TaltaTor.Core.Business
                           FROM 	{User.TableName}
                           WHERE 	{User.ColIdUs} = {QueryFormatUtility.Q(idUs)}";
 
-            var u = BObjectList.ObjectFromDb<User>(sql);
-            
-            return u;
+            return BObjectList.ObjectFromDb<User>(sql);
         }
 
         public static User GetUser(long idUs)
@@ -151,9 +149,7 @@ namespace TaltaTor.Core.Business
                           FROM 	{User.TableName}
                           WHERE 	{User.ColTxEmail} = {QueryFormatUtility.Q(eMail)}";
 
-            var u = BObjectList.ObjectFromDb<User>(sql);
-
-            return u;
+            return BObjectList.ObjectFromDb<User>(sql);
         }
 
         public static bool IsThisUserInFilterCategory(string filterCategory, long idUs)

@@ -566,9 +566,7 @@ namespace TaltaTor.Core.File {
             }
 
 
-            Stream retrievedFileStream = await GetStreamFromFileInternal(wantedFile).ConfigureAwait(false);
-
-            return retrievedFileStream;
+            return await GetStreamFromFileInternal(wantedFile).ConfigureAwait(false);
 
         }
 
@@ -608,9 +606,7 @@ namespace TaltaTor.Core.File {
             }
 
 
-            Stream retrievedFileStream = await GetStreamFromFileInternal(wantedFile).ConfigureAwait(false);
-
-            return retrievedFileStream;
+            return await GetStreamFromFileInternal(wantedFile).ConfigureAwait(false);
 
         }
 

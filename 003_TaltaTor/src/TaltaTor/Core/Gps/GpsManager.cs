@@ -57,9 +57,7 @@ namespace TaltaTor.Core.Gps
         {
             // Asks for updates every second at the desired accuracy, with no minimum distance
             // filter.
-            var res = await locator.StartListeningAsync(TimeSpan.FromSeconds(1), 0, false, null);
-
-            return res;
+            return await locator.StartListeningAsync(TimeSpan.FromSeconds(1), 0, false, null);
         }
 
         /// <summary>

@@ -251,9 +251,7 @@ namespace TaltaTor.Core.SQLNet
 			/// <returns></returns>
 			public static List<ProductsInfo> GetListOfProductsWithFilter(SQLiteConnection db, int? fromRowNumber, int? toRowNumber)
 			{
-				List<ProductsInfo> products = GetListOfProduct(db, fromRowNumber, toRowNumber);
-
-				return products;
+				return GetListOfProduct(db, fromRowNumber, toRowNumber);
 			}
 
 			public static void CreateTempTable(SQLiteConnection db, 
