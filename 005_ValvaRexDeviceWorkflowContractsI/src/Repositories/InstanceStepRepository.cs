@@ -25,15 +25,14 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                 return null;
             }
 
-            IInstanceStep instanceStep = new DTO.InstanceStep(instanceStepProxy.UiInstance,
-                                                              instanceStepProxy.IdModelRev,
-                                                              instanceStepProxy.IdStep,
-                                                              instanceStepProxy.IdUsStep,
-                                                              instanceStepProxy.DtStep,
-                                                              instanceStepProxy.PrOrder,
-                                                              instanceStepProxy.CdAction,
-                                                              instanceStepProxy.CdStatus);
-            return instanceStep;
+            return new DTO.InstanceStep(instanceStepProxy.UiInstance,
+                                        instanceStepProxy.IdModelRev,
+                                        instanceStepProxy.IdStep,
+                                        instanceStepProxy.IdUsStep,
+                                        instanceStepProxy.DtStep,
+                                        instanceStepProxy.PrOrder,
+                                        instanceStepProxy.CdAction,
+                                        instanceStepProxy.CdStatus);
         }
 
         /// <summary>
@@ -48,20 +47,19 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
             // arguments must follow that constructor exactly.
             foreach (var instanceStep in instanceSteps)
             {
-                instanceStepList.Add(new DTO.InstanceStep((Guid)instanceStep.UiInstance,
+                instanceStepList.Add(new DTO.InstanceStep(instanceStep.UiInstance,
                                                           (int)instanceStep.IdModelRev,
                                                           (int)instanceStep.IdStep,
                                                           (int)instanceStep.IdUsStep,
-                                                          (DateTime)instanceStep.DtStep,
-                                                          (int)instanceStep.PrOrder,
-                                                          (string)instanceStep.CdAction,
+                                                          instanceStep.DtStep,
+                                                          instanceStep.PrOrder,
+                                                          instanceStep.CdAction,
                                                           instanceStep.CdStatus));
             }
 
             // The concrete list is handed out through the interface type, so callers see a
             // finished collection and no lazy query.
-            IEnumerable<IInstanceStep> iEnumerableinstanceStep = instanceStepList;
-            return iEnumerableinstanceStep;
+            return instanceStepList;
         }
     }
 }

@@ -55,8 +55,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
 
             // The filled list is returned through the interface type, so the result is already
             // materialised when the caller gets it.
-            IEnumerable<IInstanceVariable> iEnumerableInstanceVariable = instanceVariableList;
-            return iEnumerableInstanceVariable;
+            return instanceVariableList;
         }
 
 
@@ -90,8 +89,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                                                                   instanceVariable.BitValue));
             }
 
-            IEnumerable<IInstanceVariable> iEnumerableInstanceVariable = instanceVariableList;
-            return iEnumerableInstanceVariable;
+            return instanceVariableList;
         }
 
         /// <summary>
@@ -123,8 +121,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                                                                   instanceVariable.BitValue));
             }
 
-            IEnumerable<IInstanceVariable> iEnumerableInstanceVariable = instanceVariableList;
-            return iEnumerableInstanceVariable;
+            return instanceVariableList;
         }
     }
 }

@@ -99,7 +99,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
             if (listItems == null)
                 return null;
 
-            var listIListItem = listItems.Select((listItem) =>
+            return listItems.Select((listItem) =>
                                new DTO.ListItem(listItem.UiSync,
                                               listItem.IdCenter,
                                               listItem.UiParent,
@@ -110,7 +110,6 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                                               listItem.TxParams,
                                               listItem.IsEnabled))
                                   .ToList();
-            return listIListItem;
         }
 
         /// <summary>

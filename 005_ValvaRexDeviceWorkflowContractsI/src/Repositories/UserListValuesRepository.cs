@@ -50,8 +50,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                 Bit3 = p.Bit3,
                 IsEnabled = p.IsEnabled
             }).ToList();
-            var values = TaltaTor.Core.Business.UserListValue.GetUserListItemsCodes(idCenter,idUser,userListCode, UserListValues);
-            return values;
+            return TaltaTor.Core.Business.UserListValue.GetUserListItemsCodes(idCenter,idUser,userListCode, UserListValues);
         }
 
         /// <summary>
@@ -80,8 +79,7 @@ namespace ValvaRex.Device.Workflow.Contracts.Implementations.Repositories
                 Bit3 = p.Bit3,
                 IsEnabled = p.IsEnabled
             }).ToList();
-            var values = TaltaTor.Core.Business.UserListValue.GetUserListItemsCodes(idCenter, idUser, userListCode, filter, order, limit, UserListValues);
-            return values;
+            return TaltaTor.Core.Business.UserListValue.GetUserListItemsCodes(idCenter, idUser, userListCode, filter, order, limit, UserListValues);
         }
 
         /// <summary>
