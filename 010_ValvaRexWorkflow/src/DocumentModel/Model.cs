@@ -210,7 +210,7 @@ namespace ValvaRex.Workflow.DocumentModel
                         if (userlistValueContainer.ChangeAction != null)
                         {
                             // An empty actions array means the result is always false.
-                            if (actions.Contains((InstanceUsersListChangeAction)userlistValueContainer.ChangeAction.Value))
+                            if (actions.Contains(userlistValueContainer.ChangeAction.Value))
                             {
                                 returnValue = true;
                             }

@@ -76,7 +76,7 @@ namespace ValvaRex.Workflow.State
             // The data container holds the values of previous steps and variables that the
             // selector formulas are evaluated against; it is built once and shared by every
             // definition of this step.
-            DataContainer container = ((IDataContainerBuilder)new DataContainerBuilder(_User, _Center, _Model))
+            DataContainer container = new DataContainerBuilder(_User, _Center, _Model)
                 .CreateForUserListFormula(orderedPreviousStepsDescribers, previousVariableDescribers, step);
 
             return await CreateAsyncInternal(

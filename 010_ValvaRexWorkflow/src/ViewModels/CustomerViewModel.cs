@@ -181,7 +181,7 @@ namespace ValvaRex.Workflow.ViewModels
 
         public override IItem GetCurrentItem()
         {
-            return _CustomerItem.Clone() as IItem;
+            return _CustomerItem.Clone();
         }
 
         /// <summary>

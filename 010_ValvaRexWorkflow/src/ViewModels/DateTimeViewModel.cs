@@ -135,7 +135,7 @@ namespace ValvaRex.Workflow.ViewModels
 
         public override IItem GetCurrentItem()
         {
-            return _DateTimeItem.Clone() as IItem;
+            return _DateTimeItem.Clone();
         }
 
         public override IViewModelValidationInfo Validate()

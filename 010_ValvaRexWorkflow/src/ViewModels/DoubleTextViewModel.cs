@@ -103,7 +103,7 @@ namespace ValvaRex.Workflow.ViewModels
 
         public override IItem GetCurrentItem()
         {
-            return _DoubleTextItem.Clone() as IItem;
+            return _DoubleTextItem.Clone();
         }
 
         /// <summary>

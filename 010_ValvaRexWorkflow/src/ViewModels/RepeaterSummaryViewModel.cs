@@ -142,28 +142,28 @@ namespace ValvaRex.Workflow.ViewModels
                 .Select(iv => new RepeaterSummaryCountElement(((IRepeaterFormulaItem)iv).Value.Value.HasValue ? (int)((IRepeaterFormulaItem)iv).Value.Value.Value : 0
                                                         , FormulaValues.Count
                                                         , true
-                                                        , ((FormulaValues)FormulaValues.Count).GetValvaRexValue())).FirstOrDefault();
+                                                        , FormulaValues.Count.GetValvaRexValue())).FirstOrDefault();
 
             _AgendaCount = _Items
                 .Where(iv => iv.VariableDescriber is IRepeaterFormulaVariableDescriber && ((IRepeaterFormulaVariableDescriber)iv.VariableDescriber).Formula == FormulaValues.AgendaCount)
                 .Select(iv => new RepeaterSummaryCountElement(((IRepeaterFormulaItem)iv).Value.Value.HasValue ? (int)((IRepeaterFormulaItem)iv).Value.Value.Value : 0
                                                         , FormulaValues.AgendaCount
                                                         , false
-                                                        , ((FormulaValues)FormulaValues.AgendaCount).GetValvaRexValue())).FirstOrDefault();
+                                                        , FormulaValues.AgendaCount.GetValvaRexValue())).FirstOrDefault();
 
             _ConfirmedAgendaCount = _Items
                 .Where(iv => iv.VariableDescriber is IRepeaterFormulaVariableDescriber && ((IRepeaterFormulaVariableDescriber)iv.VariableDescriber).Formula == FormulaValues.ConfirmedAgendaCount)
                 .Select(iv => new RepeaterSummaryCountElement(((IRepeaterFormulaItem)iv).Value.Value.HasValue ? (int)((IRepeaterFormulaItem)iv).Value.Value.Value : 0
                                                         , FormulaValues.ConfirmedAgendaCount
                                                         , false
-                                                        , ((FormulaValues)FormulaValues.ConfirmedAgendaCount).GetValvaRexValue())).FirstOrDefault();
+                                                        , FormulaValues.ConfirmedAgendaCount.GetValvaRexValue())).FirstOrDefault();
 
             _ExtraCount = _Items
                 .Where(iv => iv.VariableDescriber is IRepeaterFormulaVariableDescriber && ((IRepeaterFormulaVariableDescriber)iv.VariableDescriber).Formula == FormulaValues.ExtraCount)
                 .Select(iv => new RepeaterSummaryCountElement(((IRepeaterFormulaItem)iv).Value.Value.HasValue ? (int)((IRepeaterFormulaItem)iv).Value.Value.Value : 0
                                                         , FormulaValues.ExtraCount
                                                         , false
-                                                        , ((FormulaValues)FormulaValues.ExtraCount).GetValvaRexValue())).FirstOrDefault();
+                                                        , FormulaValues.ExtraCount.GetValvaRexValue())).FirstOrDefault();
 
             // Only items whose formula is Sum, Avg, Min or Max and whose describer names a linked
             // variable are kept here; linked variables of input type Product go to the product
@@ -212,7 +212,7 @@ namespace ValvaRex.Workflow.ViewModels
                                                                     && (((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableKeyReference.AsValvaRexValueOrDefault<KeyTypes>() != KeyTypes.PriceCalculated || ((IProductVariableDescriber)_VariableDescribers.FirstOrDefault(vd => vd.IdVariable == Convert.ToInt32(((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableReference))).ProductParamsVisibility.IsVisibleFinalPrice)
                                                                     && (((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableKeyReference.AsValvaRexValueOrDefault<KeyTypes>() != KeyTypes.Subtotal || ((IProductVariableDescriber)_VariableDescribers.FirstOrDefault(vd => vd.IdVariable == Convert.ToInt32(((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableReference))).ProductParamsVisibility.IsVisibleSubtotal)
                                                                     && (((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableKeyReference.AsValvaRexValueOrDefault<KeyTypes>() != KeyTypes.Total || ((IProductVariableDescriber)_VariableDescribers.FirstOrDefault(vd => vd.IdVariable == Convert.ToInt32(((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableReference))).ProductParamsVisibility.IsVisibleTotal)
-                                                                , _VariableDescribers.FirstOrDefault(vd => vd.IdVariable == Convert.ToInt32(((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableReference)).Name + " " + ((KeyTypes)((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableKeyReference.AsValvaRexValueOrDefault<KeyTypes>()).GetValvaRexValue()))
+                                                                , _VariableDescribers.FirstOrDefault(vd => vd.IdVariable == Convert.ToInt32(((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableReference)).Name + " " + ((IRepeaterFormulaVariableLinkedVariableDescriber)iv.VariableDescriber).VariableKeyReference.AsValvaRexValueOrDefault<KeyTypes>().GetValvaRexValue()))
                 .GroupBy(e => e.IdVariableRef)
                 .ToDictionary(g => g.Key, g => g.AsEnumerable());
 

@@ -572,7 +572,7 @@ namespace ValvaRex.Workflow.Workflow
 
             // The formula only sees the steps before this one and the variables of those steps, so
             // a condition cannot depend on its own step or on later steps.
-            DataContainer data = ((IDataContainerBuilder)new DataContainerBuilder(_User, _Center, model)).CreateForSkipStepFormula(
+            DataContainer data = new DataContainerBuilder(_User, _Center, model).CreateForSkipStepFormula(
                 GetPreviousSteps(currentStepFrame.IdStep),
                 GetPreviousStepsVariableDescribers(currentStepFrame.IdStep));
 
