@@ -65,8 +65,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // category, this line fails.
             var agendaItemValue = new CategoryListAgendaItemValue(category.CdCategory, category.TxDescription, category.CdClassification);
 
-            IAgendaItem item = new CategoryListAgendaItem(_VariableDescriber, eventObject.PrIndex, eventObject.IsFixedValue, agendaItemValue);
-            return item;
+            return new CategoryListAgendaItem(_VariableDescriber, eventObject.PrIndex, eventObject.IsFixedValue, agendaItemValue);
         }
         public Task<IAgendaItem> CreateAsync(int index)
         {

@@ -87,8 +87,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
             // Index and the fixed-value flag come from the stored event, so a restored item keeps
             // its position and lock state.
-            IAgendaItem item = new CustomerAgendaItem(_VariableDescriber, eventObject.PrIndex, eventObject.IsFixedValue, agendaItemValue);
-            return item;
+            return new CustomerAgendaItem(_VariableDescriber, eventObject.PrIndex, eventObject.IsFixedValue, agendaItemValue);
         }
         /// <summary>
         /// Creates an empty, non-fixed item without reading the repository.

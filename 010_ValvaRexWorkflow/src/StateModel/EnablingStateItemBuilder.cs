@@ -23,8 +23,7 @@ namespace ValvaRex.Workflow.StateModel
         #region IStateItemBuilder Members
         public IStateItem Create(int index)
         {
-            IStateItem item = new EnablingStateItem(_VariableDescriber, index);
-            return item;
+            return new EnablingStateItem(_VariableDescriber, index);
         }
         #endregion
     }
