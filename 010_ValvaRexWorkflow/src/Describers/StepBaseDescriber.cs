@@ -34,7 +34,7 @@ namespace ValvaRex.Workflow.Describers
         private readonly bool _SaveAndResumeOnNextStep;
         private readonly ConditionFormula _CheckCondition;
         private readonly ConditionFormula _SkipStepCondition;
-        private readonly UserListDefinitions _UersListsDefinitions;
+        private readonly UserListDefinitions _UserListsDefinitions;
 
         public StepBaseDescriber(long idModelRev, long idStep, string title, string message, ModelStep.StepTypes stepType, long? idNextStep, ModelStep.StepExitStatus? exitStatus, bool saveAndResumeOnNextStep, bool checkConditionBlocking, string checkMessage, ConditionFormula checkCondition, ConditionFormula skipStepCondition, UserListDefinitions usersListsDefinitions)
         {
@@ -50,7 +50,7 @@ namespace ValvaRex.Workflow.Describers
             _CheckMessage = checkMessage;
             _CheckCondition = checkCondition;
             _SkipStepCondition = skipStepCondition;
-            _UersListsDefinitions = usersListsDefinitions;
+            _UserListsDefinitions = usersListsDefinitions;
         }
 
         public string Message => _Message;
@@ -66,6 +66,6 @@ namespace ValvaRex.Workflow.Describers
         public ModelStep.StepExitStatus? ExitStatus => _ExitStatus;
         public string CheckMessage => _CheckMessage;
         public bool CheckConditionBlocking => _CheckConditionBlocking;
-        public UserListDefinitions UserListsDefinitions => _UersListsDefinitions;
+        public UserListDefinitions UserListsDefinitions => _UserListsDefinitions;
     }
 }

@@ -38,7 +38,7 @@ namespace ValvaRex.Workflow.Describers
             int numberOfLines,
             bool allowScan,
             bool allowPrint,
-            bool isRecomputingEnalber,
+            bool isRecomputingEnabler,
             GuiModeValues guiMode,
             FormulaDefinition defaultValueFormula,
             FormulaDefinition userListSelectorFormulaForAutoCompile,
@@ -50,9 +50,7 @@ namespace ValvaRex.Workflow.Describers
             this._AllowScan = allowScan;
             this._AllowPrint = allowPrint;
             this._GuiMode = guiMode;
-            // The parameter is spelled isRecomputingEnalber. Callers that pass it by name have to
-            // use that spelling.
-            this._IsRecomputingEnabler = isRecomputingEnalber;
+            this._IsRecomputingEnabler = isRecomputingEnabler;
             this._DefaultValueFormula = defaultValueFormula;
             this._FormatFormula = formatFormula;
             // The two user-list formulas arrive under names ending in ForAutoCompile. They are

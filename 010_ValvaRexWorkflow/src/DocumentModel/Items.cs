@@ -35,9 +35,9 @@ namespace ValvaRex.Workflow.DocumentModel
         {
             Condition.Requires(items, nameof(items)).IsNotNull();
             _Items = new List<IItem>();
-            foreach (var itemse in items)
+            foreach (var itemSet in items)
             {
-                itemse.ForEach(i => _Items.Add(i));
+                itemSet.ForEach(i => _Items.Add(i));
             }
 
             // Same ordering as the other constructor, reapplied after merging, so a union is

@@ -94,8 +94,8 @@ namespace ValvaRex.Workflow.DocumentModel
         hash = hash * 989 ^ stepComparer.GetHashCode(step);
       foreach (var variable in this.Value.InstanceVariables)
         hash = hash * 989 ^ variableComparer.GetHashCode(variable);
-      foreach (var userListChage in this.Value.InstanceUsersListsChanges)
-        hash = hash * 989 ^ userListComparer.GetHashCode(userListChage);
+      foreach (var userListChange in this.Value.InstanceUsersListsChanges)
+        hash = hash * 989 ^ userListComparer.GetHashCode(userListChange);
       return hash;
     }
 
