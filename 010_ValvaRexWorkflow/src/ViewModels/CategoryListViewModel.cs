@@ -231,8 +231,8 @@ namespace ValvaRex.Workflow.ViewModels
                         _CategoryListItem.VariableDescriber.IdStep,
                         _CategoryListItem.VariableDescriber.IdModelRevision,
                         new IViewModelValidationError[] {
-                        new ViewModelValidationError(1000,
-                        string.Format(ValidationMessages.ValidationCodesAndMessages[1000], _CategoryListItem.VariableDescriber.Label ?? _CategoryListItem.VariableDescriber.Name))
+                        new ViewModelValidationError(ValidationMessages.IsMandatory,
+                        string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory], _CategoryListItem.VariableDescriber.Label ?? _CategoryListItem.VariableDescriber.Name))
                         });
                 }
 
@@ -247,8 +247,8 @@ namespace ValvaRex.Workflow.ViewModels
                         _CategoryListItem.VariableDescriber.IdStep,
                         _CategoryListItem.VariableDescriber.IdModelRevision,
                         new IViewModelValidationError[] {
-                        new ViewModelValidationError(1001,
-                        string.Format(ValidationMessages.ValidationCodesAndMessages[1001], _CategoryListItem.VariableDescriber.Label ?? _CategoryListItem.VariableDescriber.Name))
+                        new ViewModelValidationError(ValidationMessages.MustHaveProgrammedValue,
+                        string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.MustHaveProgrammedValue], _CategoryListItem.VariableDescriber.Label ?? _CategoryListItem.VariableDescriber.Name))
                         });
                 }
             }

@@ -99,8 +99,8 @@ namespace ValvaRex.Workflow.ViewModels
                     _CheckItem.VariableDescriber.IdStep,
                     _CheckItem.VariableDescriber.IdModelRevision,
                     new IViewModelValidationError[] {
-                        new ViewModelValidationError(1000,
-                        string.Format(ValidationMessages.ValidationCodesAndMessages[1000],
+                        new ViewModelValidationError(ValidationMessages.IsMandatory,
+                        string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory],
                         _CheckItem.VariableDescriber.Label ?? _CheckItem.VariableDescriber.Name))
                         });
 

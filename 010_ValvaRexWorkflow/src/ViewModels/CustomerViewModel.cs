@@ -204,8 +204,8 @@ namespace ValvaRex.Workflow.ViewModels
                         new IViewModelValidationError[]
                         {
                              new ViewModelValidationError(
-                                 1000,
-                                 string.Format( ValidationMessages.ValidationCodesAndMessages[1000],
+                                 ValidationMessages.IsMandatory,
+                                 string.Format( ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory],
                                                 _CustomerItem.VariableDescriber.Label??_CustomerItem.VariableDescriber.Name))
                         });
                 }
@@ -222,8 +222,8 @@ namespace ValvaRex.Workflow.ViewModels
                         new IViewModelValidationError[]
                         {
                                  new ViewModelValidationError(
-                                        1001,
-                                        string.Format( ValidationMessages.ValidationCodesAndMessages[1001],
+                                        ValidationMessages.MustHaveProgrammedValue,
+                                        string.Format( ValidationMessages.ValidationCodesAndMessages[ValidationMessages.MustHaveProgrammedValue],
                                                 _CustomerItem.VariableDescriber.Label??_CustomerItem.VariableDescriber.Name))
                         });
                 }

@@ -153,9 +153,9 @@ namespace ValvaRex.Workflow.ViewModels
                             new IViewModelValidationError[]
                             {
                              new ViewModelValidationError(
-                                 1000,
+                                 ValidationMessages.IsMandatory,
                                  string.Format(
-                                     ValidationMessages.ValidationCodesAndMessages[1000],
+                                     ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory],
                                                 _DateTimeItem.VariableDescriber.Label??_DateTimeItem.VariableDescriber.Name))
                             });
             }

@@ -125,8 +125,8 @@ namespace ValvaRex.Workflow.ViewModels
                  new IViewModelValidationError[]
                  {
                              new ViewModelValidationError(
-                                 1000,
-                                 string.Format(ValidationMessages.ValidationCodesAndMessages[1000],
+                                 ValidationMessages.IsMandatory,
+                                 string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory],
                                                 _DoubleTextItem.VariableDescriber.Label??_DoubleTextItem.VariableDescriber.Name))
                  });
                 }
@@ -143,8 +143,8 @@ namespace ValvaRex.Workflow.ViewModels
                         new IViewModelValidationError[]
                         {
                            new ViewModelValidationError(
-                                 1001,
-                                 string.Format(ValidationMessages.ValidationCodesAndMessages[1001],
+                                 ValidationMessages.MustHaveProgrammedValue,
+                                 string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.MustHaveProgrammedValue],
                                                 _DoubleTextItem.VariableDescriber.Label??_DoubleTextItem.VariableDescriber.Name))
                         }
                         );

@@ -153,8 +153,8 @@ namespace ValvaRex.Workflow.ViewModels
                     new IViewModelValidationError[]
                     {
                         new ViewModelValidationError(
-                                1000,
-                                string.Format(ValidationMessages.ValidationCodesAndMessages[1000], _FixedListItem.VariableDescriber.Label ?? _FixedListItem.VariableDescriber.Name)
+                                ValidationMessages.IsMandatory,
+                                string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory], _FixedListItem.VariableDescriber.Label ?? _FixedListItem.VariableDescriber.Name)
                         )
                     }
                 );

@@ -173,8 +173,8 @@ namespace ValvaRex.Workflow.ViewModels
                     new IViewModelValidationError[]
                     {
                         new ViewModelValidationError(
-                                1000,
-                                string.Format(ValidationMessages.ValidationCodesAndMessages[1000], _GpsItem.VariableDescriber.Label ?? _GpsItem.VariableDescriber.Name)
+                                ValidationMessages.IsMandatory,
+                                string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory], _GpsItem.VariableDescriber.Label ?? _GpsItem.VariableDescriber.Name)
                         )
                     }
                 );

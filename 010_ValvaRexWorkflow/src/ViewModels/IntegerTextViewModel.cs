@@ -121,8 +121,8 @@ namespace ValvaRex.Workflow.ViewModels
                         new IViewModelValidationError[]
                         {
                             new ViewModelValidationError(
-                                1000,
-                                string.Format(ValidationMessages.ValidationCodesAndMessages[1000], _IntegerTextItem.VariableDescriber.Label ?? _IntegerTextItem.VariableDescriber.Name)
+                                ValidationMessages.IsMandatory,
+                                string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory], _IntegerTextItem.VariableDescriber.Label ?? _IntegerTextItem.VariableDescriber.Name)
                             )
                         }
                     );
@@ -142,8 +142,8 @@ namespace ValvaRex.Workflow.ViewModels
                         new IViewModelValidationError[]
                         {
                             new ViewModelValidationError(
-                                1001,
-                                string.Format(ValidationMessages.ValidationCodesAndMessages[1001], _IntegerTextItem.VariableDescriber.Label ?? _IntegerTextItem.VariableDescriber.Name)
+                                ValidationMessages.MustHaveProgrammedValue,
+                                string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.MustHaveProgrammedValue], _IntegerTextItem.VariableDescriber.Label ?? _IntegerTextItem.VariableDescriber.Name)
                             )
                         }
                     );

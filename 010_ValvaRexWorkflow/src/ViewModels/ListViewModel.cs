@@ -229,7 +229,7 @@ namespace ValvaRex.Workflow.ViewModels
                         _ListItem.VariableDescriber.IdVariable,
                         _ListItem.VariableDescriber.IdStep,
                         _ListItem.VariableDescriber.IdModelRevision,
-                        new IViewModelValidationError[] { new ViewModelValidationError(1000, string.Format(ValidationMessages.ValidationCodesAndMessages[1000], _ListItem.VariableDescriber.Label ?? _ListItem.VariableDescriber.Name)) });
+                        new IViewModelValidationError[] { new ViewModelValidationError(ValidationMessages.IsMandatory, string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory], _ListItem.VariableDescriber.Label ?? _ListItem.VariableDescriber.Name)) });
                 }
 
                 // A fixed agenda value must still equal the current value, otherwise error 1001.
@@ -241,7 +241,7 @@ namespace ValvaRex.Workflow.ViewModels
                             _ListItem.VariableDescriber.IdVariable,
                             _ListItem.VariableDescriber.IdStep,
                             _ListItem.VariableDescriber.IdModelRevision,
-                            new IViewModelValidationError[] { new ViewModelValidationError(1001, string.Format(ValidationMessages.ValidationCodesAndMessages[1001], _ListItem.VariableDescriber.Label ?? _ListItem.VariableDescriber.Name)) });
+                            new IViewModelValidationError[] { new ViewModelValidationError(ValidationMessages.MustHaveProgrammedValue, string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.MustHaveProgrammedValue], _ListItem.VariableDescriber.Label ?? _ListItem.VariableDescriber.Name)) });
                 }
             }
 

@@ -208,7 +208,7 @@ namespace ValvaRex.Workflow.ViewModels
                     _PhotoItem.VariableDescriber.IdVariable,
                     _PhotoItem.VariableDescriber.IdStep,
                     _PhotoItem.VariableDescriber.IdModelRevision,
-                    new IViewModelValidationError[] { new ViewModelValidationError(1000, string.Format(ValidationMessages.ValidationCodesAndMessages[1000], _PhotoItem.VariableDescriber.Label ?? _PhotoItem.VariableDescriber.Name)) });
+                    new IViewModelValidationError[] { new ViewModelValidationError(ValidationMessages.IsMandatory, string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory], _PhotoItem.VariableDescriber.Label ?? _PhotoItem.VariableDescriber.Name)) });
             }
 
             return new ViewModelValidValidationInfo(_PhotoItem.VariableDescriber.Name,

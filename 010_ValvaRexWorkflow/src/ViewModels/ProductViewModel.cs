@@ -283,8 +283,8 @@ namespace ValvaRex.Workflow.ViewModels
                         {
                             return new ViewModelNotValidValidationInfo(_ProductItem.VariableDescriber.Name, _ProductItem.VariableDescriber.Label, _ProductItem.VariableDescriber.IdVariable,
                                 _ProductItem.VariableDescriber.IdStep, _ProductItem.VariableDescriber.IdModelRevision,
-                                new ViewModelValidationError(1003,
-                                    string.Format(ValidationMessages.ValidationCodesAndMessages[1003], _ProductItem.VariableDescriber.Label ?? _ProductItem.VariableDescriber.Name)));
+                                new ViewModelValidationError(ValidationMessages.Missing_Product,
+                                    string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.Missing_Product], _ProductItem.VariableDescriber.Label ?? _ProductItem.VariableDescriber.Name)));
                         }
                     }
                 }
@@ -295,16 +295,16 @@ namespace ValvaRex.Workflow.ViewModels
                 {
                     return new ViewModelNotValidValidationInfo(_ProductItem.VariableDescriber.Name, _ProductItem.VariableDescriber.Label, _ProductItem.VariableDescriber.IdVariable,
                         _ProductItem.VariableDescriber.IdStep, _ProductItem.VariableDescriber.IdModelRevision,
-                        new ViewModelValidationError(1000,
-                            string.Format(ValidationMessages.ValidationCodesAndMessages[1000], _ProductItem.VariableDescriber.Label ?? _ProductItem.VariableDescriber.Name)));
+                        new ViewModelValidationError(ValidationMessages.IsMandatory,
+                            string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory], _ProductItem.VariableDescriber.Label ?? _ProductItem.VariableDescriber.Name)));
                 }
                 // When planning is fixed, the value must differ from the agenda's fixed value.
                 if (_AgendaProductItem.IsFixedValue && _AgendaProductItem.Value.Equals(_ProductItem.Value))
                 {
                     return new ViewModelNotValidValidationInfo(_ProductItem.VariableDescriber.Name, _ProductItem.VariableDescriber.Label, _ProductItem.VariableDescriber.IdVariable,
                         _ProductItem.VariableDescriber.IdStep, _ProductItem.VariableDescriber.IdModelRevision,
-                        new ViewModelValidationError(1001,
-                            string.Format(ValidationMessages.ValidationCodesAndMessages[1001], _ProductItem.VariableDescriber.Label ?? _ProductItem.VariableDescriber.Name)));
+                        new ViewModelValidationError(ValidationMessages.MustHaveProgrammedValue,
+                            string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.MustHaveProgrammedValue], _ProductItem.VariableDescriber.Label ?? _ProductItem.VariableDescriber.Name)));
                 }
             }
             return new ViewModelValidValidationInfo(_ProductItem.VariableDescriber.Name, _ProductItem.VariableDescriber.Label,

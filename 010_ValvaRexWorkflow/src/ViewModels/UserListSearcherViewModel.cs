@@ -362,7 +362,7 @@ namespace ValvaRex.Workflow.ViewModels
             {
                 return new ViewModelNotValidValidationInfo(_UserListSearcherItem.VariableDescriber.Name, _UserListSearcherItem.VariableDescriber.Label,
                     _UserListSearcherItem.VariableDescriber.IdVariable, _UserListSearcherItem.VariableDescriber.IdStep,
-                    _UserListSearcherItem.VariableDescriber.IdModelRevision, new ViewModelValidationError(1000, string.Format(ValidationMessages.ValidationCodesAndMessages[1000], _UserListSearcherItem.VariableDescriber.Label ?? _UserListSearcherItem.VariableDescriber.Name)));
+                    _UserListSearcherItem.VariableDescriber.IdModelRevision, new ViewModelValidationError(ValidationMessages.IsMandatory, string.Format(ValidationMessages.ValidationCodesAndMessages[ValidationMessages.IsMandatory], _UserListSearcherItem.VariableDescriber.Label ?? _UserListSearcherItem.VariableDescriber.Name)));
             }
             return new ViewModelValidValidationInfo(_UserListSearcherItem.VariableDescriber.Name, _UserListSearcherItem.VariableDescriber.Label,
                     _UserListSearcherItem.VariableDescriber.IdVariable, _UserListSearcherItem.VariableDescriber.IdStep,
