@@ -153,7 +153,7 @@ namespace ValvaRex.Workflow.DocumentModel
         DateTime? date1,
         DateTime? date2,
         DateTime? date3,
-        bool? bi1,
+        bool? bit1,
         bool? bit2,
         bool? bit3,
         bool? availableItems)
@@ -172,7 +172,7 @@ namespace ValvaRex.Workflow.DocumentModel
       this.date1 = date1;
       this.date2 = date2;
       this.date3 = date3;
-      bit1 = bi1;
+      this.bit1 = bit1;
       this.bit2 = bit2;
       this.bit3 = bit3;
       this.availableItems = availableItems;
