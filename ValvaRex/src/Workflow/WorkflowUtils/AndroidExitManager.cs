@@ -118,10 +118,7 @@ namespace ValvaRex.Workflow.WorkflowUtils
                         // This runs inside an async void click handler, so the failure is handled
                         // here: an open transaction is rolled back and the first inner exception
                         // of an AggregateException is reported.
-                        if (App.Instance.Db.IsTransactionAlive)
-                        {
-                            App.Instance.Db.RollbackTransaction();
-                        }
+                        App.Instance.Db.RollbackTransaction();
                         _Activity.ManageException(saveEx is AggregateException aggregateEx ? aggregateEx.InnerExceptions[0] : saveEx);
                     }
                     finally
@@ -517,10 +514,7 @@ namespace ValvaRex.Workflow.WorkflowUtils
                         // The outer catch blocks of this method do not see failures from this
                         // async void click handler, so an open transaction is rolled back here and
                         // the first inner exception of an AggregateException is reported.
-                        if (App.Instance.Db.IsTransactionAlive)
-                        {
-                            App.Instance.Db.RollbackTransaction();
-                        }
+                        App.Instance.Db.RollbackTransaction();
                         _Activity.ManageException(saveEx is AggregateException aggregateEx ? aggregateEx.InnerExceptions[0] : saveEx);
                     }
                     finally
