@@ -25,15 +25,10 @@ namespace ValvaRex.Workflow.State
         private readonly IModel _Model;
 
         /// <summary>
-        /// The key is the XOR of the variable id hash codes, and the value is the resolved list.
+        /// The key is the sorted list of variable ids, and the value is the resolved list.
         /// This list must never be handed out directly.
         /// </summary>
-        private readonly Dictionary<long, List<DataContainerVariable>> _PreviousStepsDataContainersCache;
-
-        /// <summary>
-        /// Holds, per cache key, the sorted variable ids that the cached list was built for.
-        /// </summary>
-        private readonly Dictionary<long, string> _PreviousStepsCacheIdKeys = new Dictionary<long, string>();
+        private readonly Dictionary<string, List<DataContainerVariable>> _PreviousStepsDataContainersCache;
 
         public DataContainerBuilder(IUser user, ICenter center, IModel model)
         {
@@ -45,7 +40,7 @@ namespace ValvaRex.Workflow.State
             _Center = center;
             _Model = model;
 
-            _PreviousStepsDataContainersCache = new Dictionary<long, List<DataContainerVariable>>();
+            _PreviousStepsDataContainersCache = new Dictionary<string, List<DataContainerVariable>>();
         }
 
         /// <summary>
@@ -98,27 +93,18 @@ namespace ValvaRex.Workflow.State
         List<DataContainerVariable> GetPreviousStepsDataContainerVariable(IStepBaseDescriber[] stepDescribers, IEnumerable<IVariableDescriber> variableDescribers)
         {
             var idSteps = variableDescribers.Select(v => v.IdVariable).ToArray();
-            long hash = 0;
-
-            foreach (var idStep in idSteps)
-            {
-                // The cache key XORs the hash codes of the variable ids, so it ignores order: {3,
-                // 5} and {5, 3} give the same key. Ids listed twice cancel out, so {3, 3} gives 0,
-                // the same key as an empty list, and distinct sets can also collide. The step
-                // describers play no part in the key.
-                hash ^= idStep.GetHashCode();
-            }
-            // The full sorted id list is kept beside each entry, so a hit is taken only when the
-            // ids really match.
+            // The cache key is the sorted id list, so it ignores order: {3, 5} and {5, 3} give the
+            // same key, and a hit is taken only when the ids really match. The step describers
+            // play no part in the key.
             var idKey = string.Join(",", idSteps.OrderBy(i => i));
 
             var result = new List<DataContainerVariable>();
             // A hit returns a copy of the cached list, so callers may AddRange current-step items
             // to it without changing the cache. The elements inside are shared with the cache,
             // though, so changing a variable's values would change it for later callers too.
-            if (_PreviousStepsDataContainersCache.ContainsKey(hash) && _PreviousStepsCacheIdKeys[hash] == idKey)
+            if (_PreviousStepsDataContainersCache.ContainsKey(idKey))
             {
-                result = new List<DataContainerVariable>(_PreviousStepsDataContainersCache[hash]);
+                result = new List<DataContainerVariable>(_PreviousStepsDataContainersCache[idKey]);
             }
             else
             {
@@ -156,9 +142,9 @@ namespace ValvaRex.Workflow.State
                     result.Add(element);
                 }
 
-                // When the key already holds a list for other ids, that entry is replaced.
-                _PreviousStepsDataContainersCache[hash] = result;
-                _PreviousStepsCacheIdKeys[hash] = idKey;
+                // Add throws if the key is already present. That cannot happen here, because this
+                // branch runs only when ContainsKey was false.
+                _PreviousStepsDataContainersCache.Add(idKey, result);
                 // The list is copied again after caching, so the caller never holds the cached
                 // list itself.
                 result = new List<DataContainerVariable>(result);
