@@ -44,7 +44,16 @@ namespace TaltaTor.Core.Business
         /// <param name="text">Texto</param>
         internal static bool ContainsReservedWord(string text)
         {
-            return text != null && _ReservedWords.Any(s => Regex.IsMatch(text, @"\b" + s + @"\b", RegexOptions.IgnoreCase));
+            return ContainsReservedWord(text, _ReservedWords);
+        }
+
+        /// <summary>
+        /// Indica si el texto contiene alguna de las palabras dadas como palabra entera, o alguno de
+        /// los signos dados en cualquier lugar, sin distinguir mayúsculas
+        /// </summary>
+        internal static bool ContainsReservedWord(string text, IEnumerable<string> reservedWords)
+        {
+            return text != null && reservedWords.Any(s => Regex.IsMatch(text, char.IsLetter(s[0]) ? @"\b" + s + @"\b" : Regex.Escape(s), RegexOptions.IgnoreCase));
         }
 
 		/// <summary>

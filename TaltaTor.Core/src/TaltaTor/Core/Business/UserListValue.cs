@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Text.RegularExpressions;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Data;
 
@@ -96,14 +95,6 @@ namespace TaltaTor.Core.Business
         private static readonly string[] _ReservedWords = { "SELECT", "DROP", "CREATE", "DELETE", "UPDATE", "TRUNCATE", ";", "--", "/*" };
 
         /// <summary>
-        /// Whether the text holds a reserved word as a whole word or a reserved mark anywhere, in any case
-        /// </summary>
-        private static bool ContainsReservedWord(string text)
-        {
-            return text != null && _ReservedWords.Any(s => Regex.IsMatch(text, char.IsLetter(s[0]) ? @"\b" + s + @"\b" : Regex.Escape(s), RegexOptions.IgnoreCase));
-        }
-
-        /// <summary>
         /// Will return a list of codes
         /// </summary>
         public static IEnumerable<string> GetUserListItemsCodes(long idCenter, long idUser, string userListCode, List<UserListValue> additionalUserListValues)
@@ -154,13 +145,13 @@ namespace TaltaTor.Core.Business
         /// </summary>
         private static string GetQuery(long idCenter, long idUser, string userListCode, string filter, string order, string limit, List<UserListValue> additionalUserListValues)
         {
-            if (ContainsReservedWord(filter))
+            if (UserListSearcherItem.ContainsReservedWord(filter, _ReservedWords))
                 throw new Exception();
 
-            if (ContainsReservedWord(order))
+            if (UserListSearcherItem.ContainsReservedWord(order, _ReservedWords))
                 throw new Exception();
 
-            if (ContainsReservedWord(limit))
+            if (UserListSearcherItem.ContainsReservedWord(limit, _ReservedWords))
                 throw new Exception();
 
             var additionalUserListValuesQuery = string.Join(" union ", additionalUserListValues.Select(a => @"select
