@@ -547,8 +547,6 @@ namespace TaltaTor.Core.Business
         /// </summary>
         public static void DeleteUsersListsChanges(params Guid[] uiSyncToDelete)
         {
-            if (uiSyncToDelete.Length == 0)
-                return;
             // Each id is formatted with Q() and the results are joined with commas to build the IN
             // list. For example, two ids give "a,b" with each id in its Q() form. Passing the same
             // id twice only repeats it inside the IN list.
