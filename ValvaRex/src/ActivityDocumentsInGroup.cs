@@ -44,9 +44,6 @@ namespace ValvaRex
                 // the intent the same way.
                 this.OnNewIntent(this.Intent);
 
-                // long.MinValue is the marker for a missing group, and DoSearch then shows an
-                // empty list.
-                idGroup = Intent.GetLongExtra("loadGroup", long.MinValue);               
                 lytModel = LayoutInflater.Inflate(Resource.Layout.PanelList_With_Nodata, null);
                 SetView(lytModel);
                 lytModel.FindViewById<TextView>(Resource.Id.txtInfo).Text = App.Instance.Lang.GetTranslation("No_data_available");
@@ -80,6 +77,10 @@ namespace ValvaRex
             {
                 base.OnResume();
                 ShowInfoPanelWait(App.Instance.Lang.GetTranslation("Please wait loading data"));
+                // Read from the latest launch's intent, which OnNewIntent keeps, so a relaunch with
+                // another group lists that group. long.MinValue is the marker for a missing group,
+                // and DoSearch then shows an empty list.
+                idGroup = Intent.GetLongExtra("loadGroup", long.MinValue);
 
                 // The list is rebuilt here only when SyncOnResume returns false; otherwise
                 // OnAfterSync reloads it once syncing is done.
