@@ -1,7 +1,7 @@
 /*
  * Shows customers as rows with their ERP code as the title and their full name as the detail,
  * reusing recycled rows through a holder. Tapping a row's forward image raises ItemClick with the
- * row position as sender. UpdateListItem replaces the data and schedules the refresh on the UI
+ * row position as sender. UpdateListItem schedules the data swap and the refresh on the UI
  * thread of the activity passed as context.
  */
 using Android.App;
@@ -41,15 +41,15 @@ namespace ValvaRex
 
         /// <summary>
         /// The context must be an Activity, or the cast throws InvalidCastException. Both fields
-        /// then reference the same list, and the refresh is posted through RunOnUiThread so callers
-        /// on other threads can use this.
+        /// are set to the same list on the UI thread just before the refresh, so callers on other
+        /// threads can use this and the list view never sees the count change unannounced.
         /// </summary>
         public void UpdateListItem(List<EntityInfo> updatedList)
         {
-            this.items = updatedList;
-            this._originalData = updatedList;
             ((Activity)this.context).RunOnUiThread(() =>
             {
+                this.items = updatedList;
+                this._originalData = updatedList;
                 //END DATA UPDATE
                 this.NotifyDataSetChanged();
             });
