@@ -33,16 +33,15 @@ namespace ValvaRex
                 Looper.Prepare();
 
             this.activityContext = context;
+            // Dialog is created and set up in the posted UI-thread action, which runs before the
+            // Show that Confirm posts after it.
             ((Activity)(AppForm)activityContext).RunOnUiThread(() =>
            {
                Dialog = new AlertDialog.Builder((AppForm)activityContext).Create();
+               Dialog.SetMessage(msg);
+               Dialog.SetButton((int)DialogButtonType.Positive, App.Instance.Lang.GetTranslation("Yes"), onOK);
+               Dialog.SetButton((int)DialogButtonType.Negative, App.Instance.Lang.GetTranslation("No"), onKO);
            });
-
-            // Dialog is only set by the posted UI-thread action. Called off the UI thread, these
-            // lines can run before Dialog has been created.
-            Dialog.SetMessage(msg);
-            Dialog.SetButton((int)DialogButtonType.Positive, App.Instance.Lang.GetTranslation("Yes"), onOK);
-            Dialog.SetButton((int)DialogButtonType.Negative, App.Instance.Lang.GetTranslation("No"), onKO);
 
         }
 
