@@ -284,16 +284,17 @@ namespace TaltaTor.Core.Business
                 "       INNER JOIN WFL02_MODELS_REVISIONS CURR_WFL02" +
                 "               ON M.ID_CURRENT_REVISION = CURR_WFL02.ID_MODEL_REV" +
                 "       INNER JOIN WFL15_REVISION_MIN_VERSION RMV" +
-                "     ON RMV.ID_MODEL_REV = MR.ID_MODEL_REV" +
+                "     ON RMV.ID_MODEL_REV = CURR_WFL02.ID_MODEL_REV" +
                 "       LEFT JOIN WFL21_MODELS_FILES MF" +
                 "                ON M.ID_MODEL = MF.ID_MODEL" +
                 " WHERE" +
-                "  WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.Open.GetValvaRexValue()) + " AND WFL04.CD_INPUT_TYPE  = " + QueryFormatUtility.Q(controlType);
-            // In this running branch the input type and minimum version are checked against the
-            // revision that has the running instance, not against the current one. The returned
-            // revision columns are still the current revision's. If that older revision has
-            // several variables of the type or several running instances, the duplicate rows are
-            // collapsed by UNION.
+                "  WFL11.CD_STATUS = " + QueryFormatUtility.Q(InstanceStatus.Open.GetValvaRexValue()) + " AND WFL04.CD_INPUT_TYPE  = " + QueryFormatUtility.Q(controlType) +
+                "  AND M.ID_CENTER = " + QueryFormatUtility.Q(idCenter);
+            // In this running branch the input type is checked against the revision that has the
+            // running instance, not against the current one. The returned revision columns and
+            // minimum version are the current revision's, as in the other searches. If that older
+            // revision has several variables of the type or several running instances, the
+            // duplicate rows are collapsed by UNION.
             return BObjectList.FromDb<ModelInfo>(strSQL, null);
         }
         #endregion
