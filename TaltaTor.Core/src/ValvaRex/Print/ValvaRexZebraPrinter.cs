@@ -274,13 +274,14 @@ namespace ValvaRex.Print
             conZpl = conZpl.Replace("^XA", "^XA\r\n^CI27\r\n");
 
             // Step 5:
+            conZpl = conZpl.Replace("_", "_5F");
             conZpl = conZpl.Replace("!", "_21");
             // Each replacement writes an underscore followed by two hex digits, which ^FH decodes
             // as one byte, since underscore is its default escape indicator; "-" becomes "_2D".
-            // The inserted text uses only underscore, digits and A-F, none of which appear in the
-            // table, so the replacements cannot re-escape each other and their order does not
-            // matter. The pass covers the whole string, including command text, not only field
-            // data.
+            // The underscore itself is escaped first, before any replacement inserts one. The
+            // other inserted text uses only digits and A-F, none of which appear in the table, so
+            // the later replacements cannot re-escape each other. The pass covers the whole
+            // string, including command text, not only field data.
             conZpl = conZpl.Replace("#", "_23");
             conZpl = conZpl.Replace("$", "_24");
             conZpl = conZpl.Replace("%", "_25");
