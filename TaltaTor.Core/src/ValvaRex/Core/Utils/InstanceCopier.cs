@@ -529,7 +529,7 @@ namespace ValvaRex.Core.Utils
             {
                 // search values from ripetitor
                 valueObject = AgendaValues.FirstOrDefault(x => x.CdName == boVar.CdName && x.IdStep == boVar.IdStep && x.CdVarKey == "BARCODE");
-                barcode = valueObject.TxValue; // não pode vir null se cair aqui
+                barcode = valueObject != null ? valueObject.TxValue : null;
 
                 valueObject = AgendaValues.FirstOrDefault(x => x.CdName == boVar.CdName && x.IdStep == boVar.IdStep && x.CdVarKey == "DESCRIPTION");
                 txDescription = valueObject != null ? valueObject.TxValue : "";
