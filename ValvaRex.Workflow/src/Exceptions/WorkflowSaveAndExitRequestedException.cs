@@ -5,13 +5,14 @@ using ValvaRex.Workflow.State;
 namespace ValvaRex.Workflow.Exceptions
 {
     /// <summary>
-    /// Asks the caller to save and exit. It holds the function that gives the next step state.
+    /// Asks the caller to save and exit. It holds the function that gives the next step state, which
+    /// the caller runs to go on once it has saved.
     /// </summary>
     public class WorkflowSaveAndExitRequestedException : WorkflowException
     {
         private const string _Message = "The workflow has to be saved and exited";
 
-        private Func<Task<IStepStateBase>> Next { get; }
+        public Func<Task<IStepStateBase>> Next { get; }
 
         internal WorkflowSaveAndExitRequestedException(Func<Task<IStepStateBase>> nextFunction) : base(_Message)
         {
