@@ -338,10 +338,20 @@ namespace ValvaRex.Utils
                 {
                     Instance.LockInstance(editingInstance);
 
-                    // Pushes the new lock before editing starts; a failure of this second sync is
-                    // not checked here.
-                    await context.StartSynchronization(false);
-                    await StartEditInstance(context, boModelInfo.UiInstance, redirectActivity);
+                    try
+                    {
+                        // Pushes the new lock before editing starts; a failure of this second sync is
+                        // not checked here.
+                        await context.StartSynchronization(false);
+                        await StartEditInstance(context, boModelInfo.UiInstance, redirectActivity);
+                    }
+                    catch
+                    {
+                        // A start that is refused or fails releases the lock again, as leaving the
+                        // workflow does; the next sync passes the release on.
+                        Instance.SetLockInstance(boModelInfo.UiInstance, false);
+                        throw;
+                    }
                 }
             }
             else
