@@ -32,7 +32,7 @@ namespace ValvaRex.Workflow.DocumentModel
         {
             Condition.Requires(value, "value")
                 .IsNotNull();
-            // Accepts both plain category lists and user list mappings, but both must hold Text.
+            // Accepts both category drop-down and category radio lists, but both must hold Text.
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, "variableDescriber")
                 .Evaluate(variableDescriber.InputType == ValvaRexModelEnum.InputTypes.CategoryDropDownList || variableDescriber.InputType == ValvaRexModelEnum.InputTypes.CategoryRadio, "Wrong variable describer. Must be a 'Category List' type.")

@@ -1,6 +1,6 @@
 /*
  * Holds a single checkbox state for one variable at a fixed position. The constructor accepts only
- * a check-true-or-false input whose value type is bit-always-1. SetValue replaces the value and
+ * a Check input whose value type is Bit. SetValue replaces the value and
  * awaits the AsyncPropertyChanged handler only on a real change. Equality and hashing combine
  * value, index and describer, and GetDataContainerVariable exports the state under one key.
  */

@@ -1,6 +1,6 @@
 /*
  * Holds one date value for a variable at a fixed position. The constructor accepts only a
- * TypeDateTime input whose value type is Date. SetValue replaces the value and awaits
+ * DateTime input whose value type is Date. SetValue replaces the value and awaits
  * AsyncPropertyChanged only on a change. Clone, Equals and GetHashCode share the value, index and
  * describer, and GetDataContainerVariable exports the inner date under a single key.
  */

@@ -6,7 +6,7 @@ using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 namespace ValvaRex.Workflow.DocumentModel
 {
     /// <summary>
-    /// List entry that accepts either ShortList or DeepList input, always with Text values. These
+    /// List entry that accepts either DropDownList or Radio input, always with Text values. These
     /// are the same rules that ListAgendaItem uses.
     /// </summary>
     internal class FixedListAgendaItem : AgendaItem, IFixedListAgendaItem

@@ -1,6 +1,6 @@
 /*
  * Holds one static label entry. The constructors accept only a describer whose input type is
- * Static and whose value type is Text, and they keep an ILabelItemValue together with the entry's
+ * Label and whose value type is Text, and they keep an ILabelItemValue together with the entry's
  * position. SetValue still replaces the value and awaits the AsyncPropertyChanged handler on a
  * change. GetDataContainerVariable carries only the describer's name and types. Clone, Equals and
  * GetHashCode use the value, the index and the describer as the other entries do.
@@ -28,7 +28,7 @@ namespace ValvaRex.Workflow.DocumentModel
 
         /// <summary>
         /// A null describer throws ArgumentNullException before its properties are read. Any input
-        /// type other than Static, or a value type other than Text, throws ArgumentException with
+        /// type other than Label, or a value type other than Text, throws ArgumentException with
         /// the given message.
         /// </summary>
         public LabelItem(IVariableDescriber variableDescriber, int index)

@@ -1,6 +1,6 @@
 /*
- * Holds one entry picked from a list. The constructors accept only a describer with a FreeList or
- * FreeMultiList input type and a Text value type, and they keep a ListItemValue together with the
+ * Holds one entry picked from a list. The constructors accept only a describer with a DropDownList or
+ * Radio input type and a Text value type, and they keep a ListItemValue together with the
  * entry's position. SetValue swaps the value and awaits the AsyncPropertyChanged handler only when
  * the value really changes. GetDataContainerVariable exports the chosen entry's code, description
  * and caption. Equality and hashing combine the value, the position and the describer.

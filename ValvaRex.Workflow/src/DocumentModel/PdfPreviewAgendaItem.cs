@@ -6,7 +6,7 @@ using ModelVariable = ValvaRex.Enums.Model.ModelVariable;
 namespace ValvaRex.Workflow.DocumentModel
 {
     /// <summary>
-    /// PDF preview entry. It is tied to the FormPreview input type with a Text value.
+    /// PDF preview entry. It is tied to the PdfPreview input type with a Text value.
     /// </summary>
     internal class PdfPreviewAgendaItem : AgendaItem, IPdfPreviewAgendaItem
     {
@@ -15,7 +15,7 @@ namespace ValvaRex.Workflow.DocumentModel
         public PdfPreviewAgendaItem(IVariableDescriber variableDescriber, int index, bool isFixedValue) : this(variableDescriber, index, isFixedValue, new PdfPreviewAgendaItemValue()) { }
 
         /// <summary>
-        /// A null value throws first. A describer that is not FormPreview, or that does not hold
+        /// A null value throws first. A describer that is not PdfPreview, or that does not hold
         /// Text, then throws ArgumentException.
         /// </summary>
         public PdfPreviewAgendaItem(IVariableDescriber variableDescriber, int index, bool isFixedValue, IPdfPreviewAgendaItemValue value) : base(variableDescriber, index, isFixedValue)

@@ -1,6 +1,6 @@
 /*
  * Holds the value of one PDF preview field at a given index, bound to a variable descriptor that
- * must be a text-output input with a string value. Callers replace the value through SetValue,
+ * must be a PdfPreview input with a Text value. Callers replace the value through SetValue,
  * which awaits the AsyncPropertyChanged handler only when the new value differs from the current
  * one. Clone copies the value but keeps the descriptor and index, and equality and hashing combine
  * all three.

@@ -1,5 +1,5 @@
 /*
- * Holds a captured signature image at one index, tied to a descriptor that must be a Signature
+ * Holds a captured signature image at one index, tied to a descriptor that must be a Sign
  * input with an Image value. It keeps the same contract as the photo item: validated construction,
  * a SetValue that notifies only on a real change, cloning with a copied value, and equality over
  * value, index and descriptor. Formula evaluation sees only the image's Hash.

@@ -27,7 +27,7 @@ namespace ValvaRex.Workflow.DocumentModel
             // Null is checked first so the type checks below never dereference a null describer.
             Condition.Requires(variableDescriber, "variableDescriber")
                 .IsNotNull();
-            // The describer must be a user list input holding Text; other combinations throw
+            // The describer must be a user list searcher input holding Text; other combinations throw
             // ArgumentException.
             Condition.WithExceptionOnFailure<ArgumentException>()
                 .Requires(variableDescriber, "variableDescriber")

@@ -457,7 +457,7 @@ namespace ValvaRex.Workflow.ViewModels {
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.Bit3;
                                     break;
                                 case ModelVariable.KeyTypes.AvailableItems:
-                                    // The ID column is filled with AvailableItems.
+                                    // The AVAILABLE_ITEMS column shows the AvailableItems flag.
                                     row[item.Name] = ((IUserListSearcherItem)item.InstanceVariable).Value.AvailableItems;
                                     break;
                             }
