@@ -124,6 +124,52 @@ namespace ValvaRex.Tests.AppScreens
         }
 
         [Fact]
+        public void TheGroupScreenLaunchedAgainListsTheNewGroupsModels()
+        {
+            foreach (var (model, group) in new[] { (540L, 54L), (550L, 55L) })
+            {
+                _H.AddModel(model, model * 10, model * 10 + 1);
+                _H.Exec("INSERT INTO WFL15_REVISION_MIN_VERSION (UI_SYNC, ID_MODEL_REV) VALUES (?, ?)", Guid.NewGuid(), model * 10);
+                _H.Exec("INSERT INTO REF00_USERS_MODELS (UI_SYNC, ID_MODEL, ID_USER, ONLY_AGENDA) VALUES (?, ?, 11, 0)", Guid.NewGuid(), model);
+                _H.Exec("INSERT INTO MODELS_GROUPS_MODELS (UI_SYNC, ID_MODEL, ID_MODEL_GROUP) VALUES (?, ?, ?)", Guid.NewGuid(), model, group);
+            }
+            // The user's role at the center; setting the center again reads it, as the login does.
+            _H.Exec("INSERT INTO TYPE_ROLES (UI_SYNC, ID_ROLE, CD_ROLE_CODE) VALUES (?, 5, 'EXT')", Guid.NewGuid());
+            _H.Exec("INSERT INTO ADM02_USERS_ROLES_CENTERS (UI_SYNC, ID_US, ID_ROLE, ID_CENTER) VALUES (?, 11, 5, 3)", Guid.NewGuid());
+            TaltaTor.Core.Base.App.Instance.AuthenticatedUser.CurrentCenter = TaltaTor.Core.Base.App.Instance.AuthenticatedUser.CurrentCenter;
+            Func<long[]> listed = () =>
+            {
+                var adapter = _H.View<ListView>(Resource.Id.lstModels)?.Adapter as ListCtlAdapter;
+                return adapter == null ? new long[0] : Enumerable.Range(0, adapter.Count).Select(i => ((ModelInfo)adapter[i].Item).IdModel).ToArray();
+            };
+            Start(new Intent(Android.App.Application.Context, typeof(ActivityDocumentsInGroup)).PutExtra("loadGroup", 54L));
+            _H.WaitFor(() => _H.Top is ActivityDocumentsInGroup && listed().SequenceEqual(new[] { 540L }));
+            var screen = _H.Top;
+
+            // The single-task screen is reused: only the new intent and the resume run.
+            Start(new Intent(Android.App.Application.Context, typeof(ActivityDocumentsInGroup)).PutExtra("loadGroup", 55L));
+            _H.WaitFor(() => _H.Top == screen && listed().SequenceEqual(new[] { 550L }));
+            _H.OnMain(screen.Finish);
+        }
+
+        [Fact]
+        public void AListAndADialogMadeFromABackgroundThreadWaitForTheUiThread()
+        {
+            var screen = _H.Top;
+            var adapter = new ListCtlClientiAdapter(screen);
+            int countBeforeTheNotify = -1;
+            _H.OnMain(() =>
+            {
+                System.Threading.Tasks.Task.Run(() => adapter.UpdateListItem(new System.Collections.Generic.List<EntityInfo> { new EntityInfo() })).Wait();
+                countBeforeTheNotify = adapter.Count;
+            });
+            Assert.Equal(0, countBeforeTheNotify);
+            _H.WaitFor(() => adapter.Count == 1);
+
+            System.Threading.Tasks.Task.Run(() => new WaitingDialog((AppForm)screen, "Go on?", null, null)).Wait();
+        }
+
+        [Fact]
         public void ACustomerPickedFromDocumentsListsItsOpenInstance()
         {
             Guid[] revs = { Guid.NewGuid(), Guid.NewGuid() };

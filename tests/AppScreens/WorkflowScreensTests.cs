@@ -219,6 +219,41 @@ namespace ValvaRex.Tests.AppScreens
             _H.OnMain(_H.Top.Finish);
         }
 
+        /// <summary>
+        /// A screen whose syncs succeed and bring nothing new, as the instance list's would with
+        /// the server agreeing.
+        /// </summary>
+        private class SyncedScreen : Activity, TaltaTor.Core.Interfaces.ISynchronizable
+        {
+            public TaltaTor.Core.Sync.EnumStatus Status { get; set; } = TaltaTor.Core.Sync.EnumStatus.ConnTrue;
+            public Task StartSynchronization(bool isFullSync) => Task.CompletedTask;
+        }
+
+        [Fact]
+        public async Task AMultiuserEditThePlanRefusesAfterLockingLeavesTheInstanceUnlocked()
+        {
+            _H.AddModel(960, 9600, 9601);
+            _H.AddStep(9600, 9601, "OK", null, "CLOSED");
+            _H.AddVariable(9600, 9601, 96011, "PICTURE", "PHOTO", "TX");
+            _H.Exec("UPDATE WFL02_MODELS_REVISIONS SET IS_MULTIUSER = 1 WHERE ID_MODEL_REV = 9600");
+            Guid instance = Guid.NewGuid();
+            _H.Exec("INSERT INTO WFL11_INSTANCES (UI_INSTANCE, UI_SYNC, ID_MODEL_REV, CD_STATUS, IS_LOCKED, IS_ENABLED) VALUES (?, ?, 9600, 'OPEN', 0, 1)", instance, Guid.NewGuid());
+            // The plan forbids photos, so the edit start after the lock refuses this model.
+            var rules = TaltaTor.Core.Base.App.Instance.AuthenticatedUser.PaymentProfileRules.WorkflowRules;
+            var noPhoto = new ValvaRex.Enums.Model.PaymentProfile.WorkflowRule { Component = ValvaRex.Enums.Model.PaymentProfile.ComponentType.Photo, Enabled = false };
+            rules.Add(noPhoto);
+            try
+            {
+                await Assert.ThrowsAsync<TaltaTor.Core.Base.Exceptions.InputException>(() =>
+                    InstanceStarter.CheckAndEditMultiuserInstance(new SyncedScreen(), new TaltaTor.Core.Business.InstanceInfo { UiInstance = instance }, typeof(LoginForm)));
+            }
+            finally
+            {
+                rules.Remove(noPhoto);
+            }
+            Assert.Equal(1L, _H.Value<long>("SELECT COUNT(*) FROM WFL11_INSTANCES WHERE UI_INSTANCE = ? AND IS_LOCKED = 0", instance));
+        }
+
         [Fact]
         public void SummaryStepAddsAndRemovesARepeaterRow()
         {
@@ -250,14 +285,14 @@ namespace ValvaRex.Tests.AppScreens
             _H.AddStep(9000, 9001, "OK", null, "CLOSED");
             _H.AddVariable(9000, 9001, 90011, "LABEL", "TXT", "TX");
             _H.Exec("UPDATE WFL04_MODELS_VARIABLES SET TX_PARAMS = ?, TX_VALUE_FORMULA = ? WHERE ID_VARIABLE = 90011", "{\"ALLOW_PRINT\":true}",
-                "<FormulaDefinitions><Events><FormulaDefinition><ValueType>VALUE</ValueType><MethodName>onDefaultValue</MethodName><Implementation>^XA^FDValve 7^FS^XZ</Implementation></FormulaDefinition></Events></FormulaDefinitions>");
+                "<FormulaDefinitions><Events><FormulaDefinition><ValueType>VALUE</ValueType><MethodName>onDefaultValue</MethodName><Implementation>^XA^FDValve_7^FS^XZ</Implementation></FormulaDefinition></Events></FormulaDefinitions>");
             string printer = Path.Combine(Application.Context.FilesDir.Path, "printer.txt");
             File.Delete(printer);
             Open(900);
 
             var print = AppScreensHost.Descendants(_H.View<LinearLayout>(Resource.Id.llControls)).OfType<Button>().Single();
             _H.OnMain(() => print.PerformClick());
-            _H.WaitFor(() => File.Exists(printer) && File.ReadAllText(printer).Contains("^CI27\r\n^FH^FDValve 7^FS^XZ"));
+            _H.WaitFor(() => File.Exists(printer) && File.ReadAllText(printer).Contains("^CI27\r\n^FH^FDValve_5F7^FS^XZ"));
             _H.OnMain(_H.Top.Finish);
         }
 
