@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Base.Exceptions;
 using TaltaTor.Core.Business;
@@ -11,6 +12,7 @@ using TaltaTor.Core.Data;
 using TaltaTor.Core.Managers;
 using TaltaTor.Core.Sync;
 using TaltaTor.Core.Utils;
+using ValvaRex.Core.Utils;
 using ValvaRex.Enums.Formula.Model;
 using ValvaRex.Enums.Model.ModelVariable.CategoryFilter;
 using Xunit;
@@ -206,6 +208,57 @@ namespace ValvaRex.Tests.Core
             group.CategoryFilters[0].Type = "unknown";
             Assert.Throws<InputException>(() => new FilterBuilder(FilterTypes.Product, 11, 3).CreateSqlFilter(new DataContainer(), group));
         }
+
+        [Fact]
+        public void ModelsWithControlListRunningTemplatesOfTheCenterWithTheCurrentRevision()
+        {
+            // Each template's open instance is of its old revision, which has the PRODUCT input;
+            // the current revision has none. Template 2 is of another center; template 3's old
+            // revision has no minimum version row.
+            foreach (var (idModel, idCenter, oldMin) in new[] { (1L, 3L, "1.0"), (2L, 4L, "1.0"), (3L, 3L, null) })
+            {
+                long oldRev = idModel * 10, currRev = oldRev + 1;
+                Exec("INSERT INTO WFL01_MODELS (UI_SYNC, ID_MODEL, ID_CENTER, ID_CURRENT_REVISION, IS_ENABLED) VALUES (?, ?, ?, ?, 1)", Guid.NewGuid(), idModel, idCenter, currRev);
+                Exec("INSERT INTO WFL02_MODELS_REVISIONS (UI_SYNC, ID_MODEL, ID_MODEL_REV, NR_REVISION) VALUES (?, ?, ?, 1), (?, ?, ?, 2)", Guid.NewGuid(), idModel, oldRev, Guid.NewGuid(), idModel, currRev);
+                Exec("INSERT INTO WFL04_MODELS_VARIABLES (UI_SYNC, ID_MODEL_REV, ID_STEP, ID_VARIABLE, CD_INPUT_TYPE) VALUES (?, ?, 1, 1, 'PRODUCT')", Guid.NewGuid(), oldRev);
+                Exec("INSERT INTO WFL11_INSTANCES (UI_INSTANCE, UI_SYNC, ID_MODEL_REV, CD_STATUS) VALUES (?, ?, ?, 'OPEN')", Guid.NewGuid(), Guid.NewGuid(), oldRev);
+                Exec("INSERT INTO WFL15_REVISION_MIN_VERSION (UI_SYNC, ID_MODEL_REV, TX_MIN_VERSION) VALUES (?, ?, '2.0')", Guid.NewGuid(), currRev);
+                if (oldMin != null)
+                    Exec("INSERT INTO WFL15_REVISION_MIN_VERSION (UI_SYNC, ID_MODEL_REV, TX_MIN_VERSION) VALUES (?, ?, ?)", Guid.NewGuid(), oldRev, oldMin);
+            }
+
+            var models = ModelInfo.GetWorkflowModelsWithControl("PRODUCT", 3, 11, "EXT").OrderBy(m => m.IdModel).ToList();
+
+            Assert.Equal(new[] { (1L, 11L, 2, "2.0"), (3L, 31L, 2, "2.0") }, models.Select(m => (m.IdModel, m.IdModelRev, m.NrRevision, m.TxMinVersion)));
+        }
+
+        [Fact]
+        public async Task InstanceCopierFillsAProductFromAnAppointmentObjectWithoutProductOrBarcodeKey()
+        {
+            CoreTestHost.SignIn(11, 3);
+            Exec("INSERT INTO WFL01_MODELS (UI_SYNC, ID_MODEL, ID_CENTER, ID_CURRENT_REVISION, IS_ENABLED) VALUES (?, 1, 3, 10, 1)", Guid.NewGuid());
+            Exec("INSERT INTO WFL02_MODELS_REVISIONS (UI_SYNC, ID_MODEL, ID_MODEL_REV, NR_REVISION) VALUES (?, 1, 10, 1)", Guid.NewGuid());
+            Exec("INSERT INTO WFL04_MODELS_VARIABLES (UI_SYNC, ID_MODEL_REV, ID_STEP, ID_VARIABLE, CD_NAME, CD_INPUT_TYPE) VALUES (?, 10, 1, 1, 'P', 'PRODUCT')", Guid.NewGuid());
+            Guid original = Guid.NewGuid(), uiEvent = Guid.NewGuid();
+            Exec("INSERT INTO WFL11_INSTANCES (UI_INSTANCE, UI_SYNC, ID_MODEL_REV, CD_STATUS) VALUES (?, ?, 10, 'CLOSED')", original, Guid.NewGuid());
+            // The copy writes only variables of steps the original went through.
+            Exec("INSERT INTO WFL12_INSTANCES_STEPS (UI_INSTANCE, UI_SYNC, ID_MODEL_REV, ID_STEP) VALUES (?, ?, 10, 1)", original, Guid.NewGuid());
+            Exec("INSERT INTO TYPE_EVENT_STATUS (UI_SYNC, ID_EVENT_STATUS, CD_STATUS_CODE) VALUES (?, 2, 'DONE')", Guid.NewGuid());
+            Exec("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_CENTER, ID_EVENT_STATUS) VALUES (?, 3, 1)", uiEvent);
+            // The appointment's object for the product variable carries only a quantity.
+            Exec("INSERT INTO EVT02_EVENTS_OBJECTS (UI_SYNC, UI_EVENT, CD_NAME, ID_STEP, CD_VAR_KEY, CD_VALUE_TYPE, FL_VALUE) VALUES (?, ?, 'P', 1, 'QTY', 'FL', 4)", Guid.NewGuid(), uiEvent);
+
+            await new InstanceCopier(original, 11, _App.FileManager, _App.Device).SetAgendaEvent(Event.GetEventByUiSync(uiEvent)).Copy();
+
+            Guid copy = Event.GetEventByUiSync(uiEvent).UiInstance;
+            Assert.NotEqual(Guid.Empty, copy);
+            Assert.Equal(2, _App.Db.QueryValue<int>("SELECT ID_EVENT_STATUS FROM EVT01_EVENTS", 0));
+            string vars = "SELECT {0} FROM WFL14_INSTANCES_VARIABLES WHERE UI_INSTANCE = " + copy.Q() + " AND CD_VAR_KEY = '{1}'";
+            Assert.Equal(DBNull.Value, _App.Db.QueryRow(string.Format(vars, "TX_VALUE", "BARCODE"))["TX_VALUE"]);
+            Assert.Equal(4.0, _App.Db.QueryValue<double>(string.Format(vars, "FL_VALUE", "QTY")));
+        }
+
+        private void Exec(string sql, params object[] args) => _App.Db.QueryExec(QueryFormatUtility.FormatSql(sql, args));
     }
 
     /// <summary>
