@@ -154,6 +154,18 @@ namespace ValvaRex.Tests.Engine
         }
 
         [Fact]
+        public async Task SaveAndResumeStepAsksToSaveAndItsNextGoesOnToTheNextStep()
+        {
+            Exec("UPDATE WFL03_MODELS_STEPS SET TX_PARAMS = ? WHERE ID_STEP = ?", StepParams + "SaveAndResumeOnNextStep=1;", Step1);
+            var step = (IStepState)await (await Start(null)).GetEntryStepAsync();
+            var error = await Assert.ThrowsAsync<WorkflowSaveAndExitRequestedException>(() => FillFirstStep(step));
+            // After saving, the caller runs Next to go on.
+            var second = (IStepState)await error.Next();
+            Assert.Equal(Step2, second.Id);
+            Assert.Equal(8, Field<IIntegerTextViewModel>(second, "DOUBLE").CurrentTextValue);
+        }
+
+        [Fact]
         public async Task RepeaterSummaryAddsEditsAndRemovesRows()
         {
             var step = (IStepState)await (await Start(null)).GetEntryStepAsync();
