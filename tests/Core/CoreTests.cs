@@ -171,11 +171,11 @@ namespace ValvaRex.Tests.Core
         public void CleanerRemovesEventObjectsOfDeletedEvents()
         {
             Guid liveEvent = Guid.NewGuid();
-            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_CENTER, ID_EVENT_STATUS) VALUES (?, 1, 2)", liveEvent));
+            Exec("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_CENTER, ID_EVENT_STATUS) VALUES (?, 1, 2)", liveEvent);
             Guid kept = Guid.NewGuid();
             Guid orphan = Guid.NewGuid();
-            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO EVT02_EVENTS_OBJECTS (UI_SYNC, UI_EVENT, CD_NAME) VALUES (?, ?, 'A')", kept, liveEvent));
-            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO EVT02_EVENTS_OBJECTS (UI_SYNC, UI_EVENT, CD_NAME) VALUES (?, ?, 'B')", orphan, Guid.NewGuid()));
+            Exec("INSERT INTO EVT02_EVENTS_OBJECTS (UI_SYNC, UI_EVENT, CD_NAME) VALUES (?, ?, 'A')", kept, liveEvent);
+            Exec("INSERT INTO EVT02_EVENTS_OBJECTS (UI_SYNC, UI_EVENT, CD_NAME) VALUES (?, ?, 'B')", orphan, Guid.NewGuid());
 
             new TaltaTor.Core.Cleaner.Cleaner(null).CleanDirtyEventsObject();
 
@@ -186,10 +186,10 @@ namespace ValvaRex.Tests.Core
         public void CategoryFilterSqlSelectsTheProductsOfTheCategory()
         {
             Guid cat = Guid.NewGuid(), inCat = Guid.NewGuid(), outCat = Guid.NewGuid();
-            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO CAT_CATEGORIES (UI_SYNC, ID_CENTER, CD_CATEGORY) VALUES (?, 3, ?)", cat, "O'NEIL"));
-            _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO CAT_PRODUCTS (UI_SYNC, UI_PRODUCT, UI_CATEGORY) VALUES (?, ?, ?)", Guid.NewGuid(), inCat, cat));
+            Exec("INSERT INTO CAT_CATEGORIES (UI_SYNC, ID_CENTER, CD_CATEGORY) VALUES (?, 3, ?)", cat, "O'NEIL");
+            Exec("INSERT INTO CAT_PRODUCTS (UI_SYNC, UI_PRODUCT, UI_CATEGORY) VALUES (?, ?, ?)", Guid.NewGuid(), inCat, cat);
             foreach (Guid p in new[] { inCat, outCat })
-                _App.Db.QueryExec(QueryFormatUtility.FormatSql("INSERT INTO ARC06_PRODUCTS_REVISIONS (UI_SYNC, UI_PRODUCT) VALUES (?, ?)", Guid.NewGuid(), p));
+                Exec("INSERT INTO ARC06_PRODUCTS_REVISIONS (UI_SYNC, UI_PRODUCT) VALUES (?, ?)", Guid.NewGuid(), p);
             var group = new CategoryFilterGroup
             {
                 CategoryFilters = new List<CategoryFilter>
