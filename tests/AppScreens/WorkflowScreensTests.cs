@@ -285,14 +285,14 @@ namespace ValvaRex.Tests.AppScreens
             _H.AddStep(9000, 9001, "OK", null, "CLOSED");
             _H.AddVariable(9000, 9001, 90011, "LABEL", "TXT", "TX");
             _H.Exec("UPDATE WFL04_MODELS_VARIABLES SET TX_PARAMS = ?, TX_VALUE_FORMULA = ? WHERE ID_VARIABLE = 90011", "{\"ALLOW_PRINT\":true}",
-                "<FormulaDefinitions><Events><FormulaDefinition><ValueType>VALUE</ValueType><MethodName>onDefaultValue</MethodName><Implementation>^XA^FDValve_7^FS^XZ</Implementation></FormulaDefinition></Events></FormulaDefinitions>");
+                "<FormulaDefinitions><Events><FormulaDefinition><ValueType>VALUE</ValueType><MethodName>onDefaultValue</MethodName><Implementation>^XA^BY2,3.0^FDValve_7^FS^XZ</Implementation></FormulaDefinition></Events></FormulaDefinitions>");
             string printer = Path.Combine(Application.Context.FilesDir.Path, "printer.txt");
             File.Delete(printer);
             Open(900);
 
             var print = AppScreensHost.Descendants(_H.View<LinearLayout>(Resource.Id.llControls)).OfType<Button>().Single();
             _H.OnMain(() => print.PerformClick());
-            _H.WaitFor(() => File.Exists(printer) && File.ReadAllText(printer).Contains("^CI27\r\n^FH^FDValve_5F7^FS^XZ"));
+            _H.WaitFor(() => File.Exists(printer) && File.ReadAllText(printer).Contains("^CI27\r\n^BY2,3.0^FH^FDValve_5F7^FS^XZ"));
             _H.OnMain(_H.Top.Finish);
         }
 
