@@ -44,6 +44,12 @@ namespace ValvaRex.Print
 		readonly Timer _TimeoutTimer;
 
 		/// <summary>
+		/// Set when the timeout has ended the run, so that the end of the network search does not
+		/// raise DiscoveryFinished a second time. StartDiscovery clears it.
+		/// </summary>
+		bool _TimedOut;
+
+		/// <summary>
 		/// Replaced by a new list on every StartDiscovery, so callers that kept the old reference
 		/// do not see printers from later runs.
 		/// </summary>
@@ -106,6 +112,7 @@ namespace ValvaRex.Print
 			// Timer period is also 15000 ms, but the callback disarms the timer on its first
 			// firing, so it fires at most once per arming.
 			_PrintersList = new List<IDiscoveredPrinter>();
+			_TimedOut = false;
 
 			//we check if one of the three following methods throws DiscoveryFinished() event to continue searching in other connection types.
 			_TimeoutTimer.Change(15000, 15000);
@@ -215,7 +222,7 @@ namespace ValvaRex.Print
 
 		/// <summary>
 		/// USB moves on to Bluetooth and Bluetooth moves on to network. Only the end of the network
-		/// search disarms the timer and raises DiscoveryFinished.
+		/// search disarms the timer and raises DiscoveryFinished, unless the timeout already raised it.
 		/// </summary>
 		void OnDiscoveryFinished(object sender)
 		{
@@ -235,7 +242,7 @@ namespace ValvaRex.Print
 				_TimeoutTimer.Change(-1, -1);
 
 				//If network is the last search type then we send final event that the discovery has finished.
-				if (DiscoveryFinished != null)
+				if (DiscoveryFinished != null && !_TimedOut)
 				{
 					DiscoveryFinished();
 				}
@@ -273,13 +280,15 @@ namespace ValvaRex.Print
 
 		/// <summary>
 		/// Runs on a thread-pool thread when 15 s pass with no printer found. It disarms the timer
-		/// and raises DiscoveryFinished even if the network search is still running.
+		/// and raises DiscoveryFinished even if the network search is still running; that search's
+		/// end then raises none.
 		/// </summary>
 		private void TimerTimeoutCallback(object state)
 		{ // if the timer reaches here it means no printers were found in the discovery process
 	
 			// we stop the timer and send the DiscoveryFinished() event.
 			_TimeoutTimer.Change(-1, -1);
+			_TimedOut = true;
 
 			if (DiscoveryFinished != null)
 			{
