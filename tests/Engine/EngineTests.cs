@@ -205,6 +205,23 @@ namespace ValvaRex.Tests.Engine
         }
 
         [Fact]
+        public async Task RepeaterAverageLeavesOutRowsWithoutAValue()
+        {
+            AddVariable(Step3, 11, "AVERAGE", "REPEATER_FORMULA", "FL");
+            Exec("UPDATE WFL04_MODELS_VARIABLES SET TX_PARAMS = '{\"FORMULA\":\"AVG\",\"VARIABLE_REF\":\"10\"}' WHERE ID_VARIABLE = 11");
+            var summary = (ISummaryStepState)await (await FillFirstStep((IStepState)await (await Start(null)).GetEntryStepAsync())).Next();
+            foreach (var pieces in new int?[] { 4, null })
+            {
+                var row = (IRepeatedStepState)await summary.Add();
+                await row.ViewModels.OfType<IStringTextViewModel>().Single().SetTextValue("bolt");
+                if (pieces.HasValue)
+                    await row.ViewModels.OfType<IIntegerTextViewModel>().Single().SetTextValue(pieces);
+                summary = (ISummaryStepState)await row.Next();
+            }
+            Assert.Equal(4, Assert.Single(summary.SummaryViewModel.Averages).Value);
+        }
+
+        [Fact]
         public async Task SaveAndAbortGiveTheInstanceDataAndTheSavedInstanceReopensWithItsValues()
         {
             var manager = await Start(null);

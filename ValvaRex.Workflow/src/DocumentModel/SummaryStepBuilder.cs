@@ -206,8 +206,8 @@ namespace ValvaRex.Workflow.DocumentModel
         }
 
         /// <summary>
-        /// Nulls are ignored by Sum, Min and Max; each returns null when no value is present rather
-        /// than 0.
+        /// Nulls are ignored by Sum, Avg, Min and Max; each returns null when no value is present
+        /// rather than 0.
         /// </summary>
         private double? CalculateMath(IEnumerable<double?> listOfValue, ModelVariable.FormulaValues mathCalculation)
         {
@@ -230,12 +230,12 @@ namespace ValvaRex.Workflow.DocumentModel
                         return null;
                     return nonNulls.Max();
                 case ModelVariable.FormulaValues.Avg:
-                    // The sum uses only non-null values but the count includes nulls, so nulls act
-                    // as zeros: values {4, null} average to 2.
+                    // Both the sum and the count use only non-null values: values {4, null}
+                    // average to 4.
                     if (listOfValue.Count() == 0 || nonNulls.Count() == 0)
                         return null;
                     var sum = nonNulls.Sum();
-                    var count = (double)listOfValue.Count();
+                    var count = (double)nonNulls.Count();
                     return sum == null ? null : sum / count;
                 default:
                     throw new System.NotImplementedException();
