@@ -1,8 +1,10 @@
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using ValvaRex.Enums.Model.ModelVariable;
 using ValvaRex.Enums.Model.ModelVariable.Params;
+using ValvaRex.Enums.Services.Globalization;
 using ValvaRex.Enums.Settings.CustomSettings;
 using ValvaRex.Enums.Settings.CustomSettings.CustomSettingValues;
 using ValvaRex.Enums.Utils;
@@ -61,6 +63,13 @@ namespace ValvaRex.Tests.Enums
             Assert.Equal(AgendaGroupingMode.DateGrouping, read.GroupingMode);
             Assert.Equal(12, read.DateModeEventsBackHoursVisibility);
             Assert.Null(read.DateModeEventsForwardHoursVisibility);
+        }
+
+        [Fact]
+        public void ALanguageOnlyCultureMapsToItsLanguage()
+        {
+            Assert.Equal(Languages.it_IT, new CultureInfo("it").ToLanguage());
+            Assert.Null(CultureInfo.InvariantCulture.ToLanguage());
         }
     }
 }

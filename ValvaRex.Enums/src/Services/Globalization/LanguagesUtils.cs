@@ -25,10 +25,10 @@ namespace ValvaRex.Enums.Services.Globalization
                 }
             }
 
-            // The prefix fallback runs only for names longer than two characters, because a bare
-            // two-letter name was already tried as an exact match. The order of the enum values
-            // decides which value wins.
-            if (!language.HasValue && cultureInfo.Name.Length > 2)
+            // The prefix fallback runs for names of two characters or more, so a bare two-letter
+            // name such as "it" takes the first value whose code starts with it. The order of the
+            // enum values decides which value wins.
+            if (!language.HasValue && cultureInfo.Name.Length >= 2)
             {
                 var lang = cultureInfo.Name.Substring(0, 2);
                 foreach (var val in ValvaRex.Enums.Utils.EnumUtils.GetValues<Languages>())
