@@ -1,6 +1,6 @@
 /*
  * Holds one entry of a list field whose exported data is a single description. The constructors
- * accept only a describer with a FreeList or FreeMultiList input type and a Text value type, and
+ * accept only a describer with a DropDownList or Radio input type and a Text value type, and
  * they keep a FixedListItemValue together with the entry's position. SetValue swaps the value and
  * awaits AsyncPropertyChanged only on a real change. Equality and hashing combine the value, the
  * position and the describer, and GetDataContainerVariable exports just the value's Description.

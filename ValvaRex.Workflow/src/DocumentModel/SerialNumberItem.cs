@@ -1,8 +1,8 @@
 /*
  * Holds a serial number string at one index, bound to a descriptor that must be a SerialNumber
- * input with a String value. Changes go through SetValue, which ignores equal values and otherwise
+ * input with a Text value. Changes go through SetValue, which ignores equal values and otherwise
  * stores the new one before awaiting the AsyncPropertyChanged handler. The item exports the string
- * under the StringValue key. Its clone, equality and hash all build on the value, the index and
+ * under the Value key. Its clone, equality and hash all build on the value, the index and
  * the descriptor.
  */
 using Conditions;
