@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using TaltaTor.Core.Base;
 using TaltaTor.Core.Data;
+using ValvaRex.Device.Workflow.Contracts.Implementations.DTO;
 using ValvaRex.Device.Workflow.Contracts.Implementations.Repositories;
 using ValvaRex.Device.Workflow.Contracts.Implementations.Services.Deserializer;
 using ValvaRex.Device.Workflow.Contracts.Implementations.Services.FileManager;
@@ -18,6 +19,7 @@ using ValvaRex.Enums.Model.ModelVariable.VisibleCondition;
 using ValvaRex.Enums.Utils;
 using ValvaRex.Tests.Core;
 using ValvaRex.Workflow;
+using ValvaRex.Workflow.Contracts.DTO;
 using ValvaRex.Workflow.Contracts.Save;
 using ValvaRex.Workflow.Exceptions;
 using ValvaRex.Workflow.State;
@@ -263,7 +265,19 @@ namespace ValvaRex.Tests.Engine
             Assert.Equal(Step1, resumed.Id);
         }
 
-        private static async Task<IWorkflowManager> Start(Guid? uiInstance)
+        [Fact]
+        public async Task RepeaterAgendaRowWithAnEmptyPlannedDateGivesAnEmptyCell()
+        {
+            AddVariable(Step3, 11, "PLANNED", "DTP", "DT", repeater: true);
+            Exec("UPDATE WFL04_MODELS_VARIABLES SET TX_PARAMS = ? WHERE ID_VARIABLE = 11", "{\"DATETIME_PICKER_MODE\":\"DATE\"}");
+            // The agenda plans one row whose date is unset, which the event carries as DateTime.MinValue.
+            var planned = new EventObject(Guid.NewGuid(), "DTP", "PLANNED", Step3, 0, 0, false, null, "DT", null, 0, DateTime.MinValue, 0, Guid.Empty, null, false);
+            var step = (IStepState)await (await Start(null, new[] { planned })).GetEntryStepAsync();
+            var summary = (ISummaryStepState)await (await FillFirstStep(step)).Next();
+            Assert.Null(Assert.Single(summary.RepeaterViewModel.DataSource.Rows)["PLANNED"]);
+        }
+
+        private static async Task<IWorkflowManager> Start(Guid? uiInstance, IEnumerable<IEventObject> eventObjects = null)
         {
             var products = new ProductRevisionRepository();
             var entities = new EntityRevisionRepository();
@@ -284,7 +298,7 @@ namespace ValvaRex.Tests.Engine
                     new InstanceStepRepository(), new InstanceVariableRepository(), new EventObjectRepository(), new UserListValuesRepository(), new UserListFieldsRepository(),
                     new InstanceUserListChangeRepository(), products, entities, lists, categories, new UserListSearcherItemRepository(),
                     new FileManager(App.Instance.FileManager), new ValvaRexGps(null), new MediaManager(null), new ImageCompressor(null));
-            await manager.InitializeAsync();
+            await manager.InitializeAsync(eventObjects);
             return manager;
         }
     }

@@ -538,9 +538,14 @@ namespace ValvaRex.Workflow.ViewModels {
                             row[item.Name] = labelItem.Value.Value;
                             break;
                         case ModelVariable.InputTypes.DateTime:
-                            // Agenda dates are read as present. DATE shows the short date and
-                            // DATE_TIME appends the time of day. Other modes leave the cell unset.
-                            if (((IDateTimeVariableDescriber)item.AgendaItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.Date)
+                            // A missing agenda date clears the cell. Otherwise DATE shows the short
+                            // date and DATE_TIME appends the time of day. Other modes leave the cell
+                            // unset.
+                            if (!((IDateTimeAgendaItem)item.AgendaItem).Value.Value.HasValue)
+                            {
+                                row[item.Name] = null;
+                            }
+                            else if (((IDateTimeVariableDescriber)item.AgendaItem.VariableDescriber).DateTimePickerMode == ModelVariable.DateTimePickerModeValues.Date)
                             {
                                 row[item.Name] = ((IDateTimeAgendaItem)item.AgendaItem).Value.Value.Value.Date.ToString("d");
                             }
