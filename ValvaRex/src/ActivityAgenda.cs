@@ -1144,16 +1144,16 @@ namespace ValvaRex
                     #region COMPLETED
 
                     // A completed event is added to ClosedEvents only when closed events are shown
-                    // and its instance ended later than now plus ClosedEventsValidityHours. It is
-                    // then removed from the first list that holds it: planned, then pending, then
-                    // closed.
+                    // and its instance ended within the last ClosedEventsValidityHours hours (later
+                    // than now minus that many hours). It is then removed from the first list that
+                    // holds it: planned, then pending, then closed.
                     if (evtDone.CdStatusCode == TEventStatus.DONE.ToString())
                     {
                         if (ShowClosed)
                         {
                             InstanceInfo instance = InstanceInfo.GetInstanceInfo(evtDone.UiInstance);
 
-                            if (instance.DtEnd > DateTime.Now.AddHours(((IAdvancedDataDownloadSettingsProvider)App.Instance.CustomSettingsProvider).AdvancedDataDownloadSettings.ClosedEventsValidityHours))
+                            if (instance.DtEnd > DateTime.Now.AddHours(-((IAdvancedDataDownloadSettingsProvider)App.Instance.CustomSettingsProvider).AdvancedDataDownloadSettings.ClosedEventsValidityHours))
                                 ClosedEvents.Add(evtDone);
                         }
 

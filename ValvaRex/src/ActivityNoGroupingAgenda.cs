@@ -209,9 +209,10 @@ namespace ValvaRex
         /// <summary>
         /// Moves each reported event to the list that matches its current stored status. A
         /// Completed event leaves the confirmed or pending list. It is added to the completed list
-        /// only when closed events are shown and its instance end is later than now plus
-        /// ClosedEventsValidityHours. A Pending event moves from the confirmed or completed list
-        /// into the pending list. Any other status leaves the lists unchanged.
+        /// only when closed events are shown and its instance ended within the last
+        /// ClosedEventsValidityHours hours (later than now minus that many hours). A Pending event
+        /// moves from the confirmed or completed list into the pending list. Any other status
+        /// leaves the lists unchanged.
         /// </summary>
         private void ManageEventsWhenNotSynched(List<Guid> listOfUiEventDone)
         {
@@ -224,7 +225,7 @@ namespace ValvaRex
                     if (_ShowCompletedEvents)
                     {
                         InstanceInfo instanceInfo = InstanceInfo.GetInstanceInfo(eventInfoUpdated.UiInstance);
-                        if (instanceInfo.DtEnd > DateTime.Now.AddHours(App.Instance.CustomSettingsProvider.AdvancedDataDownloadSettings.ClosedEventsValidityHours))
+                        if (instanceInfo.DtEnd > DateTime.Now.AddHours(-App.Instance.CustomSettingsProvider.AdvancedDataDownloadSettings.ClosedEventsValidityHours))
                             _CompletedEvents.Add(eventInfoUpdated);
                     }
                     // The lookup order is confirmed, then pending, then completed. The first list

@@ -367,11 +367,12 @@ namespace ValvaRex
                 if (ei.CdStatusCode == TEventStatus.DONE.ToString())
                 {
                     // A completed event is added only when closed events are shown and its
-                    // instance ended after now plus the closed-events validity hours setting.
+                    // instance ended within the last ClosedEventsValidityHours hours (later than
+                    // now minus that many hours).
                     if (_ShowCompletedEvents == true)
                     {
                         var instanceInfo = InstanceInfo.GetInstanceInfo(ei.UiInstance);
-                        if (instanceInfo.DtEnd > DateTime.Now.AddHours(App.Instance.CustomSettingsProvider.AdvancedDataDownloadSettings.ClosedEventsValidityHours))
+                        if (instanceInfo.DtEnd > DateTime.Now.AddHours(-App.Instance.CustomSettingsProvider.AdvancedDataDownloadSettings.ClosedEventsValidityHours))
                         {
                             _CompletedEvents.Add(ei);
                         }

@@ -97,6 +97,30 @@ namespace ValvaRex.Tests.AppScreens
         }
 
         [Fact]
+        public void AnEventDoneOnTheDeviceAnHourAgoShowsAmongTheClosedEventsWithoutASync()
+        {
+            _H.AddModel(570, 5700, 5701);
+            _H.Exec("INSERT INTO WFL15_REVISION_MIN_VERSION (UI_SYNC, ID_MODEL_REV) VALUES (?, 5700)", Guid.NewGuid());
+            _H.Exec("INSERT INTO TYPE_EVENT_STATUS (UI_SYNC, ID_EVENT_STATUS, CD_STATUS_CODE, IS_ENABLED) SELECT ?, 4, 'DONE', 1 WHERE NOT EXISTS (SELECT 1 FROM TYPE_EVENT_STATUS WHERE ID_EVENT_STATUS = 4)", Guid.NewGuid());
+            // Closed events always shown; the closed-events validity stays at its default hours.
+            Guid setting = Guid.NewGuid(), uiEvent = Guid.NewGuid(), instance = Guid.NewGuid();
+            _H.Exec("INSERT INTO SYS22_CUSTOM_SETTINGS (UI_SYNC, CD_SETTING, ID_CENTER, IS_ENABLED, TX_VALUE) VALUES (?, 'PDA_DEVICE_AGENDA_SETTINGS', 3, 1, ?)",
+                setting, "<sys22params ver=\"1.0\"><DeviceAgendaSettings><ClosedEventsMode>ALWAYS</ClosedEventsMode></DeviceAgendaSettings></sys22params>");
+            _H.Exec("INSERT INTO WFL11_INSTANCES (UI_INSTANCE, UI_SYNC, ID_MODEL_REV, CD_STATUS, ID_US_OPERATOR, DT_BEGIN, DT_END, IS_ENABLED) VALUES (?, ?, 5700, 'CLOSED', 11, ?, ?, 1)",
+                instance, Guid.NewGuid(), DateTime.Now.AddHours(-2), DateTime.Now.AddHours(-1));
+            _H.Exec("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_MODEL, ID_CENTER, ID_US, ID_EVENT_STATUS, UI_INSTANCE, EVENT_START, EVENT_END, IS_EVENT_VALID) VALUES (?, 570, 3, 11, 4, ?, ?, ?, 1)",
+                uiEvent, instance, DateTime.Today, DateTime.Today.AddHours(1));
+            Start(new Intent(Android.App.Application.Context, typeof(ActivityNoGroupingAgenda)).PutStringArrayListExtra("UiEventDoneList", new System.Collections.Generic.List<string> { uiEvent.ToString() }));
+            Func<ListView> list = () => _H.View<ListView>(Resource.Id.NoGroupingEventsList);
+            _H.WaitFor(() => _H.Top is ActivityNoGroupingAgenda && list() != null && !((AppForm)_H.Top).IsUiBlocked);
+
+            Assert.Contains(uiEvent, Enumerable.Range(0, list().Count).Select(i => list().GetItemAtPosition(i).NETCast<EventInfo>().UiEvent));
+            _H.OnMain(_H.Top.Finish);
+            _H.Exec("DELETE FROM SYS22_CUSTOM_SETTINGS WHERE UI_SYNC = ?", setting);
+            TaltaTor.Core.Base.App.Instance.CustomSettingsProvider.ClearCache();
+        }
+
+        [Fact]
         public void ADayPickedInTheAgendasCalendarListsThatDaysEvents()
         {
             _H.AddModel(510, 5100, 5101);
