@@ -110,14 +110,20 @@ namespace ValvaRex.Tests.AppScreens
                 instance, Guid.NewGuid(), DateTime.Now.AddHours(-2), DateTime.Now.AddHours(-1));
             _H.Exec("INSERT INTO EVT01_EVENTS (UI_SYNC, ID_MODEL, ID_CENTER, ID_US, ID_EVENT_STATUS, UI_INSTANCE, EVENT_START, EVENT_END, IS_EVENT_VALID) VALUES (?, 570, 3, 11, 4, ?, ?, ?, 1)",
                 uiEvent, instance, DateTime.Today, DateTime.Today.AddHours(1));
-            Start(new Intent(Android.App.Application.Context, typeof(ActivityNoGroupingAgenda)).PutStringArrayListExtra("UiEventDoneList", new System.Collections.Generic.List<string> { uiEvent.ToString() }));
-            Func<ListView> list = () => _H.View<ListView>(Resource.Id.NoGroupingEventsList);
-            _H.WaitFor(() => _H.Top is ActivityNoGroupingAgenda && list() != null && !((AppForm)_H.Top).IsUiBlocked);
+            try
+            {
+                Start(new Intent(Android.App.Application.Context, typeof(ActivityNoGroupingAgenda)).PutStringArrayListExtra("UiEventDoneList", new System.Collections.Generic.List<string> { uiEvent.ToString() }));
+                Func<ListView> list = () => _H.View<ListView>(Resource.Id.NoGroupingEventsList);
+                _H.WaitFor(() => _H.Top is ActivityNoGroupingAgenda && list() != null && !((AppForm)_H.Top).IsUiBlocked);
 
-            Assert.Contains(uiEvent, Enumerable.Range(0, list().Count).Select(i => list().GetItemAtPosition(i).NETCast<EventInfo>().UiEvent));
-            _H.OnMain(_H.Top.Finish);
-            _H.Exec("DELETE FROM SYS22_CUSTOM_SETTINGS WHERE UI_SYNC = ?", setting);
-            TaltaTor.Core.Base.App.Instance.CustomSettingsProvider.ClearCache();
+                Assert.Contains(uiEvent, Enumerable.Range(0, list().Count).Select(i => list().GetItemAtPosition(i).NETCast<EventInfo>().UiEvent));
+                _H.OnMain(_H.Top.Finish);
+            }
+            finally
+            {
+                _H.Exec("DELETE FROM SYS22_CUSTOM_SETTINGS WHERE UI_SYNC = ?", setting);
+                TaltaTor.Core.Base.App.Instance.CustomSettingsProvider.ClearCache();
+            }
         }
 
         [Fact]

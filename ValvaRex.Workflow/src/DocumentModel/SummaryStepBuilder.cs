@@ -230,13 +230,10 @@ namespace ValvaRex.Workflow.DocumentModel
                         return null;
                     return nonNulls.Max();
                 case ModelVariable.FormulaValues.Avg:
-                    // Both the sum and the count use only non-null values: values {4, null}
-                    // average to 4.
-                    if (listOfValue.Count() == 0 || nonNulls.Count() == 0)
+                    // Only non-null values are averaged: values {4, null} average to 4.
+                    if (nonNulls.Count() == 0)
                         return null;
-                    var sum = nonNulls.Sum();
-                    var count = (double)nonNulls.Count();
-                    return sum == null ? null : sum / count;
+                    return nonNulls.Average();
                 default:
                     throw new System.NotImplementedException();
             }
